@@ -1,0 +1,113 @@
+using System;
+
+namespace BririRo.ConfigurationSettings
+{
+    /// <summary>
+    /// Values run 0 to 92 in declaration order; from DrsIsEquipped on they sit at least 2 above
+    /// DataItemsProShift (69 against 67).
+    /// </summary>
+    [Serializable]
+    public enum DataItemsRelayController
+    {
+        None,
+        Abs,
+        BatteryWarning,
+        OilWarning,
+        WaterTempWarning,
+        RevLimiterWarning,
+        FuelPressureWarning,
+        EngineStalledWarning,
+        EngineFailure,
+        FullBeam,
+        Ignition,
+        Pit,
+        SpeedLimiter,
+        ShiftLight,
+        TC,
+        TurnLightBoth,
+        TurnLightAny,
+        TurnLightLeft,
+        TurnLightRight,
+        CurrentLap,
+        Position,
+        WhiteFlag,
+        BlackFlag,
+        BlueFlag,
+        GreenFlag,
+        RedFlag,
+        YellowFlag,
+        Gear,
+        HandBrake,
+        Rpm,
+        RpmPercentage,
+        Speed,
+        Brake,
+        Throttle,
+        Clutch,
+        Fuel,
+        FuelPerc,
+        OilTemp,
+        OilPress,
+        WaterTemp,
+        Turbo,
+        WheelFL_Wear,
+        WheelFR_Wear,
+        WheelRL_Wear,
+        WheelRR_Wear,
+        WheelFL_Pressure,
+        WheelFR_Pressure,
+        WheelRL_Pressure,
+        WheelRR_Pressure,
+        WheelFL_BrakeTemp,
+        WheelFR_BrakeTemp,
+        WheelRL_BrakeTemp,
+        WheelRR_BrakeTemp,
+        WheelFL_Temp_L,
+        WheelFL_Temp_C,
+        WheelFL_Temp_R,
+        WheelFR_Temp_L,
+        WheelFR_Temp_C,
+        WheelFR_Temp_R,
+        WheelRL_Temp_L,
+        WheelRL_Temp_C,
+        WheelRL_Temp_R,
+        WheelRR_Temp_L,
+        WheelRR_Temp_C,
+        WheelRR_Temp_R,
+        AutoShifter,
+        IsInPitLane,
+        /// <summary>
+        /// KersCharge and KersInput have no DataItemsProShift counterpart and push every later
+        /// member higher than there.
+        /// </summary>
+        KersCharge,
+        KersInput,
+        DrsIsEquipped,
+        DrsIsActive,
+        DrsActivationsLeft,
+        DrsNumberOfActivationsLeft,
+        CruiseControlEnabled,
+        MotorBrake,
+        FuelQuantityWarning,
+        BrakeAirPressurePsi,
+        BrakeAirPressureWarning,
+        EmergencyBrakesActive,
+        AdBlueLiters,
+        AdBlueWarning,
+        HeadLights,
+        Wipers,
+        WipersSpeed,
+        /// <summary>
+        /// AnySpotterCarsLeft is 84 here and 86 in DataItemsProShift.
+        /// </summary>
+        AnySpotterCarsLeft,
+        AnySpotterCarsRight,
+        SpotterCarLeft,
+        SpotterCarRight,
+        SpotterCarsLeft,
+        SpotterCarsRight,
+        SpotterCarsLeftAndRight,
+        PitSpeedHigh,
+        PitSpeedLow
+    }
+}

@@ -1,0 +1,171 @@
+using System;
+using System.Configuration;
+using System.Xml.Serialization;
+
+using BririRo.Common;
+using BririRo.Common.Delegates;
+using BririRo.Common.Data;
+
+namespace BririRo.ConfigurationSettings
+{
+    /// <summary>
+    /// One configurable item on a device: the data it shows, its brightness and unit, and
+    /// type-specific formatting held in AdvanceSettings.
+    /// </summary>
+    [Serializable]
+    public class DisplayGroupSettings
+    {
+        private string name;
+        private bool enabled;
+        private byte brightness;
+        private string unit;
+        private AdvanceSettings advanceSettings;
+        private DataItemsDLC dataItem;
+
+        private byte[] evaluationResultSegments;
+        private byte[] evaluationResultBlinkSlow;
+        private byte[] evaluationResultBlinkNorm;
+        private byte[] evaluationResultBlinkFast;
+
+        public DisplayGroupSettings()
+        {
+
+        }
+
+        public string Name
+        {
+            get
+            {
+                return name;
+            }
+            set
+            {
+                name = value;
+            }
+        }
+
+        public bool Enabled
+        {
+            get
+            {
+                return enabled;
+            }
+            set
+            {
+                enabled = value;
+            }
+        }
+
+        public DataItemsDLC DataItem
+        {
+            get
+            {
+                return dataItem;
+            }
+            // Setting the data item replaces AdvanceSettings with a fresh default for its value
+            // type, discarding earlier options. Assign AdvanceSettings after DataItem to keep
+            // custom options. A null item throws at the switch.
+            set
+            {
+                dataItem = value;
+
+                switch (dataItem.ValueType)
+                {
+                    case ValueType.GEAR_VALUE:
+                        advanceSettings = new GearValueSettings();
+                        break;
+                    case ValueType.LAP_TIME:
+                        advanceSettings = new LapTimeSettings();
+                        break;
+                    case ValueType.GAP_TIME:
+                        advanceSettings = new GapTimeSettings();
+                        break;
+                    case ValueType.DELTA_TIME:
+                        advanceSettings = new DeltaTimeSettings();
+                        break;
+                    // Every other value type gets the general settings.
+                    default:
+                        advanceSettings = new GeneralValuesSettings();
+                        break;
+                    }
+            }
+        }
+
+        public byte Brightness
+        {
+            get
+            {
+                return brightness;
+            }
+            set
+            {
+                brightness = value;
+            }
+        }
+
+        public string Unit
+        {
+            get
+            {
+                return unit;
+            }
+            set
+            {
+                unit = value;
+            }
+        }
+
+        public AdvanceSettings AdvanceSettings
+        {
+            get
+            {
+                return advanceSettings;
+            }
+            set
+            {
+                advanceSettings = value;
+            }
+        }
+
+        /// <summary>
+        /// Null until Evaluate has run, and each Evaluate call replaces these arrays.
+        /// </summary>
+        internal byte[] EvaluationResultSegments
+        {
+            get
+            {
+                return evaluationResultSegments;
+            }
+        }
+        internal byte[] EvaluationResultBlinkSlow
+        {
+            get
+            {
+                return evaluationResultBlinkSlow;
+            }
+        }
+        internal byte[] EvaluationResultsBlinkNorm
+        {
+            get
+            {
+                return evaluationResultBlinkNorm;
+            }
+        }
+        internal byte[] EvaluationResultBlinkFast
+        {
+            get
+            {
+                return evaluationResultBlinkFast;
+            }
+        }
+
+        /// <summary>
+        /// Requires AdvanceSettings to be set, either directly or through DataItem. The evaluator
+        /// supplies all four result arrays through out parameters.
+        /// </summary>
+        internal void Evaluate(IBririRoData data)
+        {
+            advanceSettings.GetEvaluator().Evaluate(data, name, brightness, unit, out evaluationResultSegments, out evaluationResultBlinkSlow, out evaluationResultBlinkNorm, out evaluationResultBlinkFast);
+        }
+    }
+}

@@ -1,0 +1,133 @@
+using System;
+
+using BririRo.Common.Data;
+using BririRo.Plugins.DLC247;
+using BririRo.Plugins.DLC247.Values;
+
+namespace BririRo.ConfigurationSettings
+{
+    /// <summary>
+    /// Options for the gear display, which uses two digits, along with its shift-light and blink
+    /// preferences.
+    /// </summary>
+    [Serializable]
+    public class GearValueSettings : AdvanceSettings
+    {
+        private bool readInGameShiftLight;
+        private bool blinkRpmEnabled; //the blinking feature of the calsses switch to rpm or perc
+        private bool blinkPercEnabled; //the blinking feature of the calsses switch to rpm or perc
+        private int blinkRpm; //in rpm
+        /// <summary>
+        /// The byte type bounds this to 0..255.
+        /// </summary>
+        private byte blinkPerc; //in percent
+        private bool dontBlinkAboveGearEnabled; //the dont blink above gear feature
+        private byte dontBlinkAboveGearValue; //the gear above shouldn't blink
+
+        public GearValueSettings()
+        {
+
+        }
+
+        public bool ReadInGameShiftLight
+        {
+            get
+            {
+                return readInGameShiftLight;
+            }
+            set
+            {
+                readInGameShiftLight = value;
+            }
+        }
+
+        public bool BlinkRpmEnabled
+        {
+            get
+            {
+                return blinkRpmEnabled;
+            }
+            set
+            {
+                blinkRpmEnabled = value;
+            }
+        }
+
+        public bool BlinkPercEnabled
+        {
+            get
+            {
+                return blinkPercEnabled;
+            }
+            set
+            {
+                blinkPercEnabled = value;
+            }
+        }
+
+        public int BlinkRpm
+        {
+            get
+            {
+                return blinkRpm;
+            }
+            set
+            {
+                blinkRpm = value;
+            }
+        }
+
+        public byte BlinkPerc
+        {
+            get
+            {
+                return blinkPerc;
+            }
+            set
+            {
+                blinkPerc = value;
+            }
+        }
+
+        public bool DontBlinkAboveGearEnabled
+        {
+            get
+            {
+                return dontBlinkAboveGearEnabled;
+            }
+            set
+            {
+                dontBlinkAboveGearEnabled = value;
+            }
+        }
+
+        public byte DontBlinkAboveGearValue
+        {
+            get
+            {
+                return dontBlinkAboveGearValue;
+            }
+            set
+            {
+                dontBlinkAboveGearValue = value;
+            }
+        }
+
+        /// <summary>
+        /// Built from the digit count and a gear transformer, then cached by the base class until
+        /// the settings object is recreated.
+        /// </summary>
+        protected override void SetEvaluator()
+        {
+            evaluator = new GearValueEvaluator(GetTotalNumberOfDigits(), new GearValueGearTransformer());
+        }
+
+        /// <summary>
+        /// Two digits, passed to the evaluator as its width.
+        /// </summary>
+        internal override byte GetTotalNumberOfDigits()
+        {
+            return 2;
+        }
+    }
+}

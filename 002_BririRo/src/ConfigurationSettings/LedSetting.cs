@@ -1,0 +1,176 @@
+using System;
+using System.Xml.Serialization;
+using iRSDKSharp;
+using BririRo.Common.Data;
+namespace BririRo.ConfigurationSettings;
+
+/// <summary>
+/// One shift-light LED: a data item tested by one or two threshold conditions joined by Operator,
+/// plus slow, normal and fast blink rules.
+/// </summary>
+[Serializable]
+public class LedSetting : IComparable<LedSetting>
+{
+  private string name;
+  private Byte order;
+  private byte byteIndex;
+  private byte bitIndex;
+  private DataItemsProShift data;
+  private string displayedUnit;
+  private CriteriaProShift criteria;
+  private double criteriaValue;
+  private double displayedValue;
+  private CriteriaProShift criteria2;
+  private double criteriaValue2;
+  private double displayedValue2;
+  /// <summary>
+  /// The @ prefix lets the keyword operator serve as a field name.
+  /// </summary>
+  private LogicOperatorProShift @operator;
+  private ProShiftBlinkingSettings slowBlinkSettings;
+  private ProShiftBlinkingSettings normBlinkSettings;
+  private ProShiftBlinkingSettings fastBlinkSettings;
+
+  /// <summary>
+  /// Kept public and parameterless so XmlSerializer can create the object on load; the other
+  /// constructor alone would prevent that.
+  /// </summary>
+  public LedSetting()
+  {
+  }
+
+  public LedSetting(
+    string name,
+    byte order,
+    byte byteIndex,
+    byte bitIndex,
+    DataItemsProShift dataItem,
+    CriteriaProShift criteria1,
+    double criteriaValue1,
+    double displayedValue1,
+    string displayedUnit)
+  {
+  }
+
+  public string Name
+  {
+      get => null;
+      set { }
+  }
+
+  public Byte Order
+  {
+      get => new byte();
+      set { }
+  }
+
+  public byte ByteIndex
+  {
+      get => new byte();
+      set { }
+  }
+
+  public byte BitIndex
+  {
+      get => new byte();
+      set { }
+  }
+
+  /// <summary>
+  /// XmlSerializer names elements after public properties, so renaming one leaves values saved
+  /// under the old name unread.
+  /// </summary>
+  public DataItemsProShift Data
+  {
+    get => data;
+    set => data = value;
+  }
+
+  public string DisplayedUnit
+  {
+      get => null;
+      set { }
+  }
+
+  public CriteriaProShift Criteria
+  {
+    get => criteria;
+    set => criteria = value;
+  }
+
+  public double CriteriaValue
+  {
+      get => new double();
+      set { }
+  }
+
+  public double DisplayedValue
+  {
+      get => new double();
+      set { }
+  }
+
+  public CriteriaProShift Criteria2
+  {
+    get => criteria2;
+    set => criteria2 = value;
+  }
+
+  public double CriteriaValue2
+  {
+      get => new double();
+      set { }
+  }
+
+  public double DisplayedValue2
+  {
+      get => new double();
+      set { }
+  }
+
+  public LogicOperatorProShift Operator
+  {
+    get => @operator;
+    set => @operator = value;
+  }
+
+  public ProShiftBlinkingSettings SlowBlinkSettings
+  {
+      get => null;
+      set { }
+  }
+
+  public ProShiftBlinkingSettings NormBlinkSettings
+  {
+      get => null;
+      set { }
+  }
+
+  public ProShiftBlinkingSettings FastBlinkSettings
+  {
+      get => null;
+      set { }
+  }
+
+  public int CompareTo(LedSetting other)
+  {
+    return 0;
+  }
+
+  internal void Evaluate(IBririRoData bririRoData, byte[] buff)
+  {
+  }
+
+  private void EvaluateDoubleValue(double value, byte[] buff)
+  {
+  }
+
+  private static bool CheckBlinkConditions(ProShiftBlinkingSettings blinkSettings, double value)
+  {
+    return true;
+  }
+
+  private void EvaluateFlagValue(bool value, byte[] buff)
+  {
+  }
+}

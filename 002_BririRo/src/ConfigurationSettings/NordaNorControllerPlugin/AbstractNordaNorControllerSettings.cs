@@ -1,0 +1,46 @@
+using System.Collections.Generic;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Documents;
+using BririRo.Plugins.NordaNorControllerPlugin;
+using System;
+using System.Xml.Serialization;
+
+using System.Windows.Forms;
+
+namespace BririRo.ConfigurationSettings.NordaNorControllerPlugin
+{
+    /// <summary>
+    /// XmlSerializer handles only the subclasses listed in XmlInclude; a new controller type must
+    /// be added here or saving it fails.
+    /// </summary>
+    [Serializable()]
+    [XmlInclude(typeof(NordaNorControllerSettings))]
+    [XmlInclude(typeof(NordaNorNoButtonsControllerSettings))]
+    public abstract class AbstractNordaNorControllerSettings
+    {
+        #region Properties
+        public int ProductId { get; set; }
+        public string SerialNumber { get; set; }
+        /// <summary>
+        /// Brightness serves the first bank; banks two to four each have their own byte.
+        /// </summary>
+        public byte Brightness { get; set; }
+        public byte BrightnessBank2 { get; set; }
+        public byte BrightnessBank3 { get; set; }
+        public byte BrightnessBank4 { get; set; }
+        public List<DisplayGroupSettingsNordaNor> DisplayGroups { get; set; }
+        public List<DisplaySettingsNordaNor> DisplaySettings { get; set; }
+        #endregion
+        #region Constructors
+        public static AbstractNordaNorControllerSettings CreateInstance(int productId, string serialNumber)
+        {
+            return null;
+        }
+
+        protected AbstractNordaNorControllerSettings(){ }
+        #endregion
+
+        internal abstract AbstractNordaNorControllerEvaluator GetEvaluator();
+    }
+}

@@ -1,0 +1,33 @@
+using BririRo.Common.Data;
+using BririRo.Plugins.NordaNorControllerPlugin;
+using System;
+
+namespace BririRo.ConfigurationSettings.NordaNorControllerPlugin
+{
+    [Serializable()]
+    public class GapTimeSettingsNordaNor : AdvanceSettingsNordaNor
+    {
+        #region Properties
+        public bool DisplayDashesWhenNoTime { get; set; }
+        public bool DisplayZerosWhenNoTime { get; set; }
+        #endregion
+
+        #region Concrete methods
+        /// <summary>
+        /// The evaluator is built from this instance.
+        /// </summary>
+        protected override void SetEvaluator()
+        {
+            evaluator = new GapTimeEvaluatorNordaNor(this);
+        }
+        #endregion
+
+        /// <summary>
+        /// Always four digits, whichever no-time flag is set.
+        /// </summary>
+        internal override byte GetTotalNumberOfDigits()
+        {
+            return 4;
+        }
+    }
+}

@@ -1,0 +1,50 @@
+using BririRo.Common.Data;
+using BririRo.Plugins.NordaNorControllerPlugin;
+using System;
+
+namespace BririRo.ConfigurationSettings.NordaNorControllerPlugin
+{
+    /// <summary>
+    /// XML stores these by name, so renaming a member breaks saved files while reordering does not;
+    /// NONE is the default.
+    /// </summary>
+    public enum BlinkMode
+    {
+        NONE,
+        FAST,
+        NORMAL,
+        SLOW
+    }
+
+    [Serializable()]
+    public class GeneralValuesSettingsNordaNor : AdvanceSettingsNordaNor
+    {
+        #region Properties
+        public byte NumberOfIntegers { get; set; }
+        public byte NumberOfDecimals { get; set; }
+        public bool ShowDecimalPoint { get; set; }
+        public bool ShowZeros { get; set; }
+        public BlinkMode BlinkMode { get; set; }
+        public Criteria Criteria1 { get; set; }
+        public double CriteriaValue1 { get; set; }
+        public Criteria Criteria2 { get; set; }
+        public double CriterialValue2 { get; set; }
+        public LogicOperator LogicOperator { get; set; }
+        #endregion
+
+        #region Override methods
+        protected override void SetEvaluator()
+        {
+            evaluator = new GeneralValuesEvaluatorNordaNor(this);
+        }
+        #endregion
+
+        /// <summary>
+        /// Always three digits, whatever NumberOfIntegers and NumberOfDecimals hold.
+        /// </summary>
+        internal override byte GetTotalNumberOfDigits()
+        {
+            return 3;
+        }
+    }
+}

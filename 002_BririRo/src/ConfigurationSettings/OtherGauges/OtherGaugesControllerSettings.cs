@@ -1,0 +1,161 @@
+using BririRo.Plugins.OtherGauges;
+using System;
+
+namespace BririRo.ConfigurationSettings.OtherGauges
+{
+	/// <summary>
+	/// Gauge-controller settings. The constructor creates none of the nested settings, so every
+	/// gauge, speed and relay property is null until assigned.
+	/// </summary>
+	[Serializable]
+    public class OtherGaugesControllerSettings : OtherGaugesAbstractControllerSettings
+    {
+        #region Fields
+
+        /// <summary>
+        /// Kept out of binary serialization. XmlSerializer skips it anyway because it is a private
+        /// field.
+        /// </summary>
+        [NonSerialized]
+        private readonly OtherGaugesEvaluator evaluator;
+
+		private RevCounterSettings revCounter;
+		private SpeedSettings speedSettings;
+		private SmallGaugeSettings smallGauge1;
+		private SmallGaugeSettings smallGauge2;
+		private SmallGaugeSettings smallGauge3;
+		private SmallGaugeSettings smallGauge4;
+		private SmallGaugeSettings smallGauge5;
+		private SmallGaugeSettings smallGauge6;
+		private RelaySettings relaySettings;
+
+		#endregion
+
+		#region Constructors
+		public OtherGaugesControllerSettings() : base() {
+        }
+		#endregion
+
+		#region Other methods
+		internal override AbstractEvaluator GetEvaluator() {
+            return evaluator;
+		}
+		#endregion
+
+		#region Public properties
+
+		/// <summary>
+		/// XML element names come from these property names (SettingsRpm, SettingsGauge1 and so
+		/// on), not from the field names. Renaming a property leaves it null when loading files
+		/// saved under the old name.
+		/// </summary>
+		public RevCounterSettings SettingsRpm
+		{
+			get
+			{
+				return this.revCounter;
+			}
+			set
+			{
+				this.revCounter = value;
+			}
+		}
+		
+		public SpeedSettings SettingsSpeed
+		{
+			get
+			{
+				return speedSettings;
+			}
+			set
+			{
+				speedSettings = value;
+			}
+		}
+		
+		public SmallGaugeSettings SettingsGauge1
+		{
+			get
+			{
+				return this.smallGauge1;
+			}
+			set
+			{
+				this.smallGauge1 = value;
+			}
+		}
+		
+		public SmallGaugeSettings SettingsGauge2
+		{
+			get
+			{
+				return this.smallGauge2;
+			}
+			set
+			{
+				this.smallGauge2 = value;
+			}
+		}
+		
+		public SmallGaugeSettings SettingsGauge3
+		{
+			get
+			{
+				return this.smallGauge3;
+			}
+			set
+			{
+				this.smallGauge3 = value;
+			}
+		}
+		
+		public SmallGaugeSettings SettingsGauge4
+		{
+			get
+			{
+				return this.smallGauge4;
+			}
+			set
+			{
+				this.smallGauge4 = value;
+			}
+		}
+		
+		public SmallGaugeSettings SettingsGauge5
+		{
+			get
+			{
+				return this.smallGauge5;
+			}
+			set
+			{
+				this.smallGauge5 = value;
+			}
+		}
+		
+		public SmallGaugeSettings SettingsGauge6
+		{
+			get
+			{
+				return this.smallGauge6;
+			}
+			set
+			{
+				this.smallGauge6 = value;
+			}
+		}
+		
+		public RelaySettings RelaySettings
+		{
+			get
+			{
+				return this.relaySettings;
+			}
+			set
+			{
+				this.relaySettings = value;
+			}
+		}
+		#endregion
+	}
+}

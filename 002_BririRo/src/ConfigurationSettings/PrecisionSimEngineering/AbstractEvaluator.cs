@@ -1,0 +1,275 @@
+using BririRo.Common.Data;
+using System;
+
+namespace BririRo.ConfigurationSettings.PrecisionSimEngineering
+{
+    /// <summary>
+    /// Internal, so evaluators can only be defined and used inside this assembly.
+    /// </summary>
+    abstract internal class AbstractEvaluator
+    {
+
+        public static byte AdjustBrightness(byte color, byte globalBrightness)
+        {
+            return 0;
+        }
+
+        /// <summary>
+        /// Because ledsData is an out parameter, every override must assign it on every return path
+        /// before returning.
+        /// </summary>
+        public abstract void Evaluate(AbstractPseControllerSettings displaySettings, IBririRoData data, out byte[] ledsData);
+    }
+    /// <summary>
+    /// XmlSerializer can only write or read a derived type through this abstract base if that type
+    /// is listed here. A new subclass needs its own XmlInclude line.
+    /// </summary>
+    [Serializable]
+    [System.Xml.Serialization.XmlInclude(typeof(GpxSettings))]
+    [System.Xml.Serialization.XmlInclude(typeof(DduRSettings))]
+    [System.Xml.Serialization.XmlInclude(typeof(DduSettings))]
+    [System.Xml.Serialization.XmlInclude(typeof(DduMaxSettings))]
+    public abstract class AbstractPseControllerSettings
+    {
+        private int productId;
+        private string serialNumber;
+
+        /// <summary>
+        /// Internal and abstract, so only classes in this assembly can derive from
+        /// AbstractPseControllerSettings.
+        /// </summary>
+        internal abstract AbstractEvaluator GetEvaluator();
+
+        public static AbstractPseControllerSettings CreateInstance(int productId)
+        {
+            return null;
+        }
+
+        public int ProductId
+        {
+            get
+            {
+                return this.productId;
+            }
+            set
+            {
+                productId = value;
+            }
+        }
+        public string SerialNumber
+        {
+            get
+            {
+                return this.serialNumber;
+            }
+            set
+            {
+                serialNumber = value;
+            }
+        }
+    }
+
+    /// <summary>
+    /// A condition made of two comparisons, each with its own data item, criterion, value and unit,
+    /// with LogicOperator between them.
+    /// </summary>
+    [System.Serializable]
+    public class ConditionPSE
+    {
+        private DataItemPSE dataItem;
+        private double value;
+        private CriteriaPSE criteria1;
+        private string unit;
+        private LogicOperatorPSE logicOperator;
+        private DataItemPSE dataItem2;
+        private double value2;
+        private CriteriaPSE criteria2;
+        private string unit2;
+
+        public ConditionPSE()
+        { }
+        public DataItemPSE DataItem
+        {
+            get
+            {
+                return dataItem;
+            }
+            set
+            {
+                this.dataItem = value;
+            }
+        }
+        /// <summary>
+        /// The backing field is named value. In the getter, value means the field; in the setter,
+        /// value means the incoming argument, so this.value is needed to reach the field.
+        /// </summary>
+        public double CriteriaValue1
+        {
+            get
+            {
+                return value;
+            }
+            set
+            {
+                this.value = value;
+            }
+        }
+        public CriteriaPSE Criteria1
+        {
+            get
+            {
+                return criteria1;
+            }
+            set
+            {
+                this.criteria1 = value;
+            }
+        }
+
+        public string Unit
+        {
+            get
+            {
+                return unit;
+            }
+            set
+            {
+                this.unit = value;
+            }
+        }
+        public LogicOperatorPSE LogicOperator
+        {
+            get
+            {
+                return logicOperator;
+            }
+            set
+            {
+                this.logicOperator = value;
+            }
+        }
+
+        public DataItemPSE DataItem2
+        {
+            get
+            {
+                return dataItem2;
+            }
+            set
+            {
+                this.dataItem2 = value;
+            }
+        }
+        public double CriteriaValue2
+        {
+            get
+            {
+                return value2;
+            }
+            set
+            {
+                this.value2 = value;
+            }
+        }
+        public CriteriaPSE Criteria2
+        {
+            get
+            {
+                return criteria2;
+            }
+            set
+            {
+                this.criteria2 = value;
+            }
+        }
+
+        public string Unit2
+        {
+            get
+            {
+                return unit2;
+            }
+            set
+            {
+                this.unit2 = value;
+            }
+        }
+    }
+
+    [System.Serializable]
+    public class DduLedSettings
+    {
+        /// <summary>
+        /// The index fields are bytes, so each ranges from 0 to 255.
+        /// </summary>
+        private byte ledIndex;
+        private byte shiftLightIndex;
+        private byte functionalLightIndex;
+        private bool isShiftLight;
+        /// <summary>
+        /// Null until assigned, like the other lists in these settings.
+        /// </summary>
+        private System.Collections.Generic.List<DduLedConditionSettings> conditions;
+
+        public DduLedSettings()
+        { }
+        public byte LedIndex
+        {
+            get
+            {
+                return this.ledIndex;
+            }
+            set
+            {
+                this.ledIndex = value;
+            }
+        }
+
+        public byte ShiftLightIndex
+        {
+            get
+            {
+                return this.shiftLightIndex;
+            }
+            set
+            {
+                this.shiftLightIndex = value;
+            }
+        }
+
+        public byte FunctionalLightIndex
+        {
+            get
+            {
+                return this.functionalLightIndex;
+            }
+            set
+            {
+                this.functionalLightIndex = value;
+            }
+        }
+
+        public bool IsShiftLight
+        {
+            get
+            {
+                return this.isShiftLight;
+            }
+            set
+            {
+                this.isShiftLight = value;
+            }
+        }
+        public System.Collections.Generic.List<DduLedConditionSettings> Conditions
+        {
+            get
+            {
+                return this.conditions;
+            }
+            set
+            {
+                this.conditions = value;
+            }
+        }
+    }
+}

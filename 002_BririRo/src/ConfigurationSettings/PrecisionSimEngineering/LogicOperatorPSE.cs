@@ -1,0 +1,15 @@
+using System;
+
+namespace BririRo.ConfigurationSettings.PrecisionSimEngineering
+{
+    [Serializable]
+    public enum LogicOperatorPSE
+    {
+        /// <summary>
+        /// Or and And are implicitly 1 and 2. A member inserted before them renumbers them.
+        /// </summary>
+        None = 0,
+        Or,
+        And,
+    }
+}

@@ -1,0 +1,135 @@
+using System;
+using BririRo.ConfigurationSettings.PrecisionSimEngineering.DDU_R;
+
+namespace BririRo.ConfigurationSettings.PrecisionSimEngineering
+{
+	/// <summary>
+	/// Saved guided-setup choices used by DduRSettings. Its members match WizardSettingsDduMax, but
+	/// the two are separate types and not interchangeable.
+	/// </summary>
+	[Serializable]
+	public class WizardSettingsDduR
+	{
+		private bool shiftLightsSymmetric;
+
+		private bool shiftLightsON;
+
+		/// <summary>
+		/// From and To are independent ints, and no check keeps From at or below To.
+		/// </summary>
+		private int shiftLightsRpmFrom;
+
+		private int shiftLightsRpmTo;
+
+		/// <summary>
+		/// The setter keeps the caller's array reference, not a copy. Null or empty arrays are
+		/// accepted.
+		/// </summary>
+		private LedColor[] shiftLightsColor;
+
+		private string shiftLightsRpmUnit;
+
+		private bool shiftPointON;
+
+		private int shiftPointRPM;
+
+		/// <summary>
+		/// Unit text is stored as given, and changing it does not rescale ShiftPointRPM.
+		/// </summary>
+		private string shiftPointRpmUnit;
+
+		private LedColor shiftPointLedsColor;
+
+		private bool disablePitStopLights;
+
+		private bool configurePitStopLightsIndividually;
+
+		private bool alternatedPitStopLights;
+
+		private LedColor[] pitStopLightsColors;
+
+		public bool ShiftLightsSymmetric
+		{
+			get { return shiftLightsSymmetric; }
+			set { shiftLightsSymmetric = value; }
+		}
+
+		public bool ShiftLightsON
+		{
+			get { return shiftLightsON; }
+			set { shiftLightsON = value; }
+		}
+
+		public int ShiftLightsRpmFrom
+		{
+			get { return shiftLightsRpmFrom; }
+			set { shiftLightsRpmFrom = value; }
+		}
+
+		public int ShiftLightsRpmTo
+		{
+			get { return shiftLightsRpmTo; }
+			set { shiftLightsRpmTo = value; }
+		}
+
+		public LedColor[] ShiftLightsColor
+		{
+			get { return shiftLightsColor; }
+			set { shiftLightsColor = value; }
+		}
+
+		public string ShiftLightsRpmUnit
+		{
+			get { return shiftLightsRpmUnit; }
+			set { shiftLightsRpmUnit = value; }
+		}
+
+		public bool ShiftPointON
+		{
+			get { return shiftPointON; }
+			set { shiftPointON = value; }
+		}
+
+		public int ShiftPointRPM
+		{
+			get { return shiftPointRPM; }
+			set { shiftPointRPM = value; }
+		}
+
+		public string ShiftPointRpmUnit
+		{
+			get { return shiftPointRpmUnit; }
+			set { shiftPointRpmUnit = value; }
+		}
+
+		public LedColor ShiftPointLedsColor
+		{
+			get { return shiftPointLedsColor; }
+			set { shiftPointLedsColor = value; }
+		}
+
+		public bool DisablePitStopLights
+		{
+			get { return disablePitStopLights; }
+			set { disablePitStopLights = value; }
+		}
+
+		public bool ConfigurePitStopLightsIndividually
+		{
+			get { return configurePitStopLightsIndividually; }
+			set { configurePitStopLightsIndividually = value; }
+		}
+
+		public bool AlternatedPitStopLights
+		{
+			get { return alternatedPitStopLights; }
+			set { alternatedPitStopLights = value; }
+		}
+
+		public LedColor[] PitStopLightsColors
+		{
+			get { return pitStopLightsColors; }
+			set { pitStopLightsColors = value; }
+		}
+	}
+}

@@ -1,0 +1,90 @@
+using System;
+namespace BririRo.ConfigurationSettings;
+
+/// <summary>
+/// Blink rule for one speed (slow, normal or fast), with up to two criteria joined by Operator.
+/// </summary>
+[Serializable]
+public class ProShiftBlinkingSettings
+{
+  private bool blinkAlways;
+  private bool blinkNever;
+  private BlinkModeProShift blinkMode;
+  private CriteriaProShift criteria;
+  private double criteriaValue;
+  private double displayedValue;
+  private CriteriaProShift criteria2;
+  private double criteriaValue2;
+  private double displayedValue2;
+  private LogicOperatorProShift @operator;
+  private string unit;
+
+  public bool BlinkAlways
+  {
+      get => false;
+      set { }
+  }
+
+  public bool BlinkNever
+  {
+      get => false;
+      set { }
+  }
+
+  public BlinkModeProShift BlinkMode
+  {
+    get => blinkMode;
+    set => blinkMode = value;
+  }
+
+  /// <summary>
+  /// Saved under the property name Criteria1, not the field name criteria.
+  /// </summary>
+  public CriteriaProShift Criteria1
+  {
+    get => criteria;
+    set => criteria = value;
+  }
+
+  public double CriteriaValue1
+  {
+      get => new double();
+      set { }
+  }
+
+  public double DisplayedValue1
+  {
+      get => new double();
+      set { }
+  }
+
+  public CriteriaProShift Criteria2
+  {
+    get => criteria2;
+    set => criteria2 = value;
+  }
+
+  public double CriteriaValue2
+  {
+      get => new double();
+      set { }
+  }
+
+  public double DisplayedValue2
+  {
+      get => new double();
+      set { }
+  }
+
+  public LogicOperatorProShift Operator
+  {
+    get => @operator;
+    set => @operator = value;
+  }
+
+  public string Unit
+  {
+      get => null;
+      set { }
+  }
+}

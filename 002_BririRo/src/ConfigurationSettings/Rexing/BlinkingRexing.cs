@@ -1,0 +1,16 @@
+using System;
+
+namespace BririRo.ConfigurationSettings.Rexing
+{
+    [Serializable]
+    public enum BlinkingRexing
+    {
+        /// <summary>
+        /// None (0) is the default. The values grow as the blink slows, from Fast 1 to Slow 3.
+        /// </summary>
+        None = 0,
+        Fast = 1,
+        Normal = 2,
+        Slow = 3
+    }
+}

@@ -1,0 +1,83 @@
+using System;
+using System.Xml.Serialization;
+
+
+namespace BririRo.ConfigurationSettings.SimracingHardware
+{
+    /// <summary>
+    /// XmlSerializer only knows the derived types listed here. A new settings subclass must be
+    /// added, or saving and loading it through this base type throws.
+    /// </summary>
+    [Serializable]
+    [XmlInclude(typeof(ProRace5Settings))]
+    [XmlInclude(typeof(ProRaceMicroSettings))]
+    [XmlInclude(typeof(ProRaceSettings))]
+    [XmlInclude(typeof(ProRace2Settings))]
+    [XmlInclude(typeof(ProRace4Settings))]
+    [XmlInclude(typeof(ProRace3Settings))]
+    public abstract class AbstractControllerSettings
+    {
+        private int _ProductId;
+        private string _SerialNumber;
+
+        public int ProductId
+        {
+            get => this._ProductId;
+            set => this._ProductId = value;
+        }
+
+        public string SerialNumber
+        {
+            get => this._SerialNumber;
+            set => this._SerialNumber = value;
+        }
+
+        /// <summary>
+        /// Each device type supplies its own storage for the shift-light array. ProRaceSettings
+        /// seals its override.
+        /// </summary>
+        public abstract LedSettingsSRH[] ShiftLightSettings
+        { get; set; }
+
+
+        /// <summary>
+        /// Maps a product id to its settings subclass. Any id without a case returns null, so
+        /// callers must check the result before use.
+        /// </summary>
+        public static AbstractControllerSettings CreateInstance(int productId)
+        {
+            AbstractControllerSettings instance;
+            switch (productId)
+            {
+                case HidControllerSrh.ProRace2_PID:
+                    instance = new ProRace2Settings();
+                    break;
+                case HidControllerSrh.ProRace4_PID:
+                    instance = new ProRace4Settings();
+                    break;
+                case HidControllerSrh.ProRaceMicro_PID:
+                    instance = new ProRaceMicroSettings();
+                    break;
+                case HidControllerSrh.ProRace3_PID:
+                    instance = new ProRace3Settings();
+                    break;
+                case HidControllerSrh.ProRace_PID:
+                    instance = new ProRaceSettings();
+                    break;
+                case HidControllerSrh.ProRace5_PID:
+                    instance = new ProRace5Settings();
+                    break;
+                default:
+                    instance = null;
+                    break;
+            }
+            return instance;
+        }
+
+        /// <summary>
+        /// Because this member is internal abstract, only types in this assembly can derive from
+        /// the public base.
+        /// </summary>
+        internal abstract BririRo.Plugins.SimracingHardware.AbstractEvaluator GetEvaluator();
+    }
+}

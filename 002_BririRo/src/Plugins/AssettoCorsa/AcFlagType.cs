@@ -1,0 +1,16 @@
+namespace BririRo.Plugins.AssettoCorsa
+{
+    /// <summary>
+    /// Implicit values run 0 to 6 in this order; AC_PENALTY_FLAG is 6.
+    /// </summary>
+    internal enum AcFlagType
+    {
+        AC_NO_FLAG,
+        AC_BLUE_FLAG,
+        AC_YELLOW_FLAG,
+        AC_BLACK_FLAG,
+        AC_WHITE_FLAG,
+        AC_CHECKERED_FLAG,
+        AC_PENALTY_FLAG,
+    }
+}

@@ -1,0 +1,47 @@
+using BririRo.ConfigurationSettings;
+using BririRo.Common.Data;
+using BririRo.Common.Exceptions;
+using BririRo.Common.Data.Parsers;
+using BririRo.Common.Data.Parsers.Results;
+using BririRo.Common.Data.Items;
+
+namespace BririRo.Plugins.DLC247
+{
+    /// <summary>
+    /// Display-group evaluator for gear.
+    /// </summary>
+    class GearEvaluator : Evaluator
+    {
+        /// <summary>
+        /// Outputs four zeroed arrays of SegmentsCount bytes. Neither the settings nor the data are
+        /// read.
+        /// </summary>
+        public override void Evaluate(DisplayGroupSettings displaySettings, IBririRoData data, out byte[] segments, out byte[] blinkSlow, out byte[] blinkNornm, out byte[] blinkFast)
+        {
+            byte[] Array1 = new byte[DefaultSettings.SegmentsCount];
+            blinkFast = Array1;
+            byte[] Array2 = new byte[DefaultSettings.SegmentsCount];
+            blinkNornm = Array2;
+            byte[] Array3 = new byte[DefaultSettings.SegmentsCount];
+            blinkSlow = Array3;
+            byte[] Array4 = new byte[DefaultSettings.SegmentsCount];
+            segments = Array4;
+
+            // Clear-out the segment array
+            for (int i = 0; i < segments.Length; i++)
+                Array4[i] = 0;
+
+            // Clear-out the segment blink slow
+            for (int i = 0; i < segments.Length; i++)
+                Array3[i] = 0;
+
+            // Clear-out the segment normal blink
+            for (int i = 0; i < segments.Length; i++)
+                Array2[i] = 0;
+
+            // Clear-out the segment blink fast
+            for (int i = 0; i < segments.Length; i++)
+                Array1[i] = 0;
+        }
+    }
+}

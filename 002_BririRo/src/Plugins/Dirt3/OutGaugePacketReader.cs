@@ -1,0 +1,102 @@
+using System.Linq;
+using System.Net.Sockets;
+using System.Net;
+using System.Threading;
+using System.Diagnostics;
+
+namespace BririRo.Plugins.Dirt3
+{
+    /// <summary>
+    /// Receives datagrams on a background thread and keeps only the newest packet. OutGauge is null
+    /// until the first one arrives.
+    /// </summary>
+    public class OutGaugePacketReader
+    {
+        private readonly IPAddress[] localIPs;
+        private readonly int port;
+        private readonly System.Threading.Timer timer;
+        private Socket listener;
+        private Thread listenerThread;
+        private OutGaugePacket outGauge;
+        private EndPoint remoteEP;
+        private bool reset;
+
+        public OutGaugePacketReader(int port)
+        {
+            this.port = port;
+            IPHostEntry host = Dns.GetHostEntry(Dns.GetHostName());
+            this.localIPs = host.AddressList;
+            this.timer = new System.Threading.Timer(this.timer_callback);
+            // The timer first fires after 5 s and then every 5 s. It restarts the listener only
+            // while Reset is true.
+            this.timer.Change(5000, 5000);
+            this.Start();
+        }
+
+        public bool Reset
+        {
+            get { return this.reset; }
+            private set { this.reset = value; }
+        }
+
+        private void timer_callback(object state)
+        {
+            if (this.Reset)
+            {
+                this.Reset = false;
+                Debug.WriteLine("Restarting");
+                this.Stop();
+                Thread.Sleep(1000);
+                this.Start();
+            }
+        }
+
+        private void Listen()
+        {
+            // A starting value only. ReceiveFrom replaces it with the sender's address that
+            // RemoteIP reports.
+            this.remoteEP = new IPEndPoint(IPAddress.Any, this.port);
+            EndPoint localEP = new IPEndPoint(IPAddress.Parse("127.0.0.1"), this.port);
+            this.listener = new Socket(localEP.AddressFamily, SocketType.Dgram, ProtocolType.Udp);
+            // Shared address use lets another program bind the same port without Bind failing.
+            this.listener.ExclusiveAddressUse = false;
+            this.listener.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
+            this.listener.Bind(localEP);
+            byte[] buffer;
+            while (true)
+            {
+                buffer = new byte[1024];
+                int bytes = this.listener.ReceiveFrom(buffer, SocketFlags.None, ref this.remoteEP);
+                this.outGauge = new OutGaugePacket(buffer);
+            }
+        }
+
+        public void Start()
+        {
+            this.listenerThread = new Thread(new ThreadStart(this.Listen));
+            this.listenerThread.IsBackground = true;
+            this.listenerThread.Start();
+        }
+
+        public void Stop()
+        {
+            this.listenerThread.Abort();
+            this.listener.Close();
+        }
+
+        public IPAddress[] LocalIPs
+        {
+            get { return this.localIPs; }
+        }
+
+        public OutGaugePacket OutGauge
+        {
+            get { return this.outGauge; }
+        }
+
+        public IPAddress RemoteIP
+        {
+            get { return ((IPEndPoint)this.remoteEP).Address; }
+        }
+    }
+}

@@ -1,0 +1,106 @@
+using System.Linq;
+using System.Net.Sockets;
+using System.Net;
+using System.Threading;
+using System.Diagnostics;
+
+namespace BririRo.Plugins.Dirt4
+{
+    /// <summary>
+    /// A background thread receives datagrams on one UDP port and keeps only the newest packet.
+    /// OutGauge is null before the first arrives.
+    /// </summary>
+    public class OutGaugePacketReader
+    {
+        private Socket listener;
+        private Thread listenerThread;
+        private readonly IPAddress[] localIPs;
+        private OutGaugePacket outGauge;
+        private int port;
+        private EndPoint remoteEP;
+        private System.Threading.Timer timer;
+
+        public OutGaugePacketReader(int port)
+        {
+            this.port = port;
+            IPHostEntry host = Dns.GetHostEntry(Dns.GetHostName());
+            this.localIPs = host.AddressList;
+            this.timer = new System.Threading.Timer(this.timer_callback);
+            // The timer first fires after 5 s and then every 5 s. It restarts the listener only
+            // when Reset is true.
+            this.timer.Change(5000, 5000);
+
+            this.Start();
+        }
+
+        private bool reset;
+
+        private void timer_callback(object state)
+        {
+            if (this.Reset)
+            {
+                this.Reset = false;
+                Debug.WriteLine("Restarting");
+                this.Stop();
+                Thread.Sleep(1000);
+                this.Start();
+            }
+        }
+
+        public bool Reset
+        {
+            get { return this.reset; }
+            private set { this.reset = value; }
+        }
+
+        private void Listen()
+        {
+            // This is a placeholder. ReceiveFrom fills in the actual sender, which RemoteIP
+            // returns.
+            this.remoteEP = new IPEndPoint(IPAddress.Parse("127.0.0.1"), this.port);
+            EndPoint localEP = new IPEndPoint(IPAddress.Any, this.port);
+            this.listener = new Socket(localEP.AddressFamily, SocketType.Dgram, ProtocolType.Udp);
+            // Shared address use allows another listener on the same port instead of Bind failing.
+            this.listener.ExclusiveAddressUse = false;
+            this.listener.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
+            this.listener.Bind(localEP);
+            byte[] buffer;
+            while (true)
+            {
+                buffer = new byte[1024];
+                int bytes = this.listener.ReceiveFrom(buffer, SocketFlags.None, ref this.remoteEP);
+                // The packet is replaced whole, so readers see one datagram's values at a time.
+                this.outGauge = new OutGaugePacket(buffer);
+            }
+        }
+
+        public void Start()
+        {
+            this.listenerThread = new Thread(new ThreadStart(this.Listen));
+            this.listenerThread.IsBackground = true;
+            this.listenerThread.Start();
+        }
+
+        public void Stop()
+        {
+            this.listenerThread.Abort();
+            this.listener.Close();
+        }
+
+        public IPAddress[] LocalIPs
+        {
+            get { return this.localIPs; }
+        }
+
+        public OutGaugePacket OutGauge
+        {
+            get { return this.outGauge; }
+        }
+
+        public IPAddress RemoteIP
+        {
+            get { return ((IPEndPoint)this.remoteEP).Address; }
+        }
+
+    }
+}

@@ -1,0 +1,79 @@
+using System;
+using System.Drawing;
+using BririRo.Plugins.LcdPlugin.Widgets;
+
+namespace BririRo.Plugins.LcdPlugin
+{
+    internal class ImageArray : IDisposable
+    {
+        private int _FrameCount;
+        BitmapFrame[] frames;
+        private readonly Size _widgetSize;
+        private int imageLoopCount;
+
+        public ImageArray(Image image, SizeMode sizeMode, Size widgetSize)
+        {
+
+        }
+
+        public int FrameCount
+        {
+            get
+            {
+                return _FrameCount;
+            }
+            set
+            {
+                _FrameCount = value;
+                Array.Resize(ref this.frames, value);
+            }
+
+        }
+
+        public BitmapFrame this[int index]
+        {
+            get { return this.frames[index]; }
+        }
+
+        public int LoopCount
+        {
+            get
+            {
+                return imageLoopCount;
+            }
+            set
+            {
+                imageLoopCount = Math.Abs(value);
+            }
+        }
+
+        public void Dispose()
+        {
+            int i = 0;
+            while (i < FrameCount)
+            {
+                if (this.frames[i] != null)
+                {
+                    if (this.frames[i].Image != null)
+                    {
+                        this.frames[i].Image.Dispose();
+                    }
+                    this.frames[i].Image = null;
+                    this.frames[i] = null;
+                }
+                i++;
+            }
+            if (this.frames != null)
+                Array.Clear(this.frames, 0, this.frames.Length);
+            this.FrameCount = 0;
+        }
+
+        public void DrawImage(int frameNumber, Bitmap destinationBitmap)
+        {
+        }
+
+        private void ProcessImage(Image Image, SizeMode SizeMode, Size widgetSize)
+        {
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace BririRo.Plugins.LcdPlugin.Widgets
+{
+    internal enum DataAffection
+    {
+        /// <summary>
+        /// Position is 0 and is therefore the default.
+        /// </summary>
+        Position, Speed
+    };
+}

@@ -1,0 +1,768 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Windows.Forms;
+using BririRo.Common.Data;
+using BririRo.Common.UsbLibrary;
+using BririRo.ConfigurationSettings.SimracingHardware;
+using BririRo.Records;
+
+namespace BririRo.Plugins.SimracingHardware;
+
+/// <summary>
+/// Settings page for one wheel. It copies control states into ProRaceSettings and, while its timer
+/// runs, sends LED frames built by the plugin's evaluator to the USB controller.
+/// </summary>
+internal class WheelDisplayConfig : UserControl, IBaseControllerConfig
+{
+    private ProRaceSettings controllerSettings;
+
+    private SimRacingHardwarePlugin plugin;
+
+    /// <summary>
+    /// The callback runs on a thread-pool thread, not the UI thread. It keeps running until Unload
+    /// calls Change(-1, -1).
+    /// </summary>
+    private readonly System.Threading.Timer timer;
+
+    /// <summary>
+    /// Set after every frame sent: "SHIFT" when report byte 14 is non-zero, otherwise
+    /// "BLINK_SHIFT".
+    /// </summary>
+    private string shiftState;
+
+    /// <summary>
+    /// Counts frames sent by the timer. Unload resets it to zero and uses it as the fill value of
+    /// its blank report.
+    /// </summary>
+    private int flushCount;
+
+    private IContainer components;
+
+    private TabControl tabControl1;
+
+    private TabPage tabPageBrightness;
+
+    private GroupBox grpGear;
+
+    private TrackBar trcBrightnessGear;
+
+    private Label lblBrightnessGear;
+
+    private GroupBox grpLeftRightDisplays;
+
+    private Label lblBrightnessLeftRightDisplays;
+
+    private TrackBar trcBrightnessRightLeftDisplays;
+
+    private TabPage tabPageData;
+
+    private ListView lstLeftDisplays;
+
+    private Label label2;
+
+    private Label label1;
+
+    private ListView lstRightDisplays;
+
+    private ComboBox cmbDataLeftDisplayUp;
+
+    private Label label4;
+
+    private ComboBox cmbDataLeftDisplayDown;
+
+    private Label label3;
+
+    private Label label5;
+
+    private ComboBox cmbDataRightDisplayDown;
+
+    private Label label6;
+
+    private ComboBox cmbDataRightDisplayUp;
+
+    private TabPage tabPageButtons;
+
+    private GroupBox groupBox1;
+
+    private CheckBox chkRotaryEncoder0102;
+
+    private CheckBox chkRotaryEncoder0708;
+
+    private CheckBox chkRotaryEncoder0506;
+
+    private CheckBox chkRotaryEncoder0304;
+
+    private CheckBox chkRotaryEncoder1920;
+
+    private CheckBox chkRotaryEncoder1718;
+
+    private CheckBox chkRotaryEncoder1516;
+
+    private CheckBox chkRotaryEncoder1314;
+
+    private CheckBox chkRotaryEncoder1112;
+
+    private CheckBox chkRotaryEncoder0910;
+
+    private TabPage tabShiftLights;
+
+    private Panel panelShiftLight;
+
+    private Label label7;
+
+    private TabPage tabOtherLEDs;
+
+    private Label label8;
+
+    private Panel panelOtherLeds;
+
+    private GroupBox groupBox3;
+
+    private ComboBox cmbPollingInverval;
+
+    private Label label13;
+
+    private TabPage tabPageBrightnessLeds;
+
+    private GroupBox grpLEDsBlue;
+
+    private TrackBar trcBrightnessLEDsBlue;
+
+    private Label lblBrightnessLEDsBlue;
+
+    private GroupBox grpLEDsYellow;
+
+    private Label lblBrightnessLEDsYellow;
+
+    private TrackBar trcBrightnessLEDsYellow;
+
+    private GroupBox grpLEDsGreen;
+
+    private Label lblBrightnessLEDsGreen;
+
+    private TrackBar trcBrightnessLEDsGreen;
+
+    private GroupBox grpLEDsRed;
+
+    private Label lblBrightnessLEDsRed;
+
+    private TrackBar trcBrightnessLEDsRed;
+
+    private CheckBox chkSpeedLimiter;
+
+    private ToolTip toolTip;
+
+    private Button btnQuickConfig;
+
+    private ColumnHeader columnHeader1;
+
+    private ColumnHeader columnHeader2;
+
+    private GroupBox groupBox2;
+
+    private CheckBox chkShowDataDescription;
+
+    private GroupBox groupBox4;
+
+    private CheckBox chkToggle12;
+
+    private CheckBox chkToggle11;
+
+    private CheckBox chkToggle10;
+
+    private CheckBox chkToggle09;
+
+    private CheckBox chkToggle08;
+
+    private CheckBox chkToggle07;
+
+    private CheckBox chkToggle06;
+
+    private CheckBox chkToggle05;
+
+    private CheckBox chkToggle04;
+
+    private CheckBox chkToggle03;
+
+    private CheckBox chkToggle02;
+
+    private CheckBox chkToggle01;
+
+    private CheckBox chkToggle20;
+
+    private CheckBox chkToggle19;
+
+    private CheckBox chkToggle18;
+
+    private CheckBox chkToggle17;
+
+    private CheckBox chkToggle16;
+
+    private CheckBox chkToggle15;
+
+    private CheckBox chkToggle14;
+
+    private CheckBox chkToggle13;
+
+    private Button btnSerialNumber;
+
+    private Label lblDontBlinkGear;
+
+    private CheckBox chkDonBlinkGear;
+
+    private NumericUpDown txtDontBlinkGear;
+
+    public string SerialNumber
+	{
+		get;
+		private set;
+	}
+
+    public int ProductId
+	{
+		get;
+		private set;
+	}
+
+    private SimRacingHardwarePlugin Plugin
+	{
+        get
+		{
+			return this.plugin;
+		}
+        set
+		{
+			this.plugin = value;
+		}
+	}
+	public WheelDisplayConfig()
+	{
+		// A due time and period of -1 (Timeout.Infinite) create the timer disabled. No frame is
+		// sent until something calls Change with finite values.
+		this.timer = new System.Threading.Timer(new System.Threading.TimerCallback(this.timer_callback), null, -1, -1);
+		this.InitializeComponent();
+	}
+
+    public void Initialize(SpecifiedDevice device, AbstractControllerSettings controllerSetting, SimRacingHardwarePlugin plugin)
+	{
+	}
+
+    /// <summary>
+    /// Blanks the LEDs and stops the frame timer. flushCount is zeroed first because the blank
+    /// report's five data bytes are read from it. If the reset moved below the array, the report
+    /// would carry the last frame count instead of zeros.
+    /// </summary>
+    public void Unload()
+	{
+		Logging.Current.Info("Disabling Leds");
+		this.flushCount = 0;
+		byte[] buffer = new byte[]
+		{
+			0,
+			(byte)this.flushCount,
+			(byte)this.flushCount,
+			(byte)this.flushCount,
+			(byte)this.flushCount,
+			(byte)this.flushCount
+		};
+		// Plugin must be set before Unload; a null plugin throws NullReferenceException here.
+		this.Plugin.UsbController.OutputReport(buffer);
+		// Stops further timer callbacks once the blank report has gone out.
+		this.timer.Change(-1, -1);
+	}
+
+    /// <summary>
+    /// Copies every control into the settings object. The argument must be a ProRaceSettings, or
+    /// each cast throws InvalidCastException. All four data combos need a selected
+    /// ProRaceDisplayedDataItem. The polling combo's items must be boxed ints, because the (int)
+    /// cast unboxes and throws on any other type. Sensor toggle N takes the encoder box for pair
+    /// 2N-1/2N, e.g. SensorToggleCheckBox03 from chkRotaryEncoder0506. NumericUpDown.Value is
+    /// decimal, so the gear cast drops any fraction.
+    /// </summary>
+    public void Save(AbstractControllerSettings abstractControllerSettings)
+	{
+		((ProRaceSettings)abstractControllerSettings).DataLeftDisplayUp = ((ProRaceDisplayedDataItem)this.cmbDataLeftDisplayUp.SelectedItem).DataItem;
+		((ProRaceSettings)abstractControllerSettings).DataLeftDisplayDown = ((ProRaceDisplayedDataItem)this.cmbDataLeftDisplayDown.SelectedItem).DataItem;
+		((ProRaceSettings)abstractControllerSettings).DataRightDisplayUp = ((ProRaceDisplayedDataItem)this.cmbDataRightDisplayUp.SelectedItem).DataItem;
+		((ProRaceSettings)abstractControllerSettings).DataRightDisplayDown = ((ProRaceDisplayedDataItem)this.cmbDataRightDisplayDown.SelectedItem).DataItem;
+		((ProRaceSettings)abstractControllerSettings).ToggleCheckBox01 = this.chkToggle01.Checked;
+		((ProRaceSettings)abstractControllerSettings).ToggleCheckBox02 = this.chkToggle02.Checked;
+		((ProRaceSettings)abstractControllerSettings).ToggleCheckBox03 = this.chkToggle03.Checked;
+		((ProRaceSettings)abstractControllerSettings).ToggleCheckBox04 = this.chkToggle04.Checked;
+		((ProRaceSettings)abstractControllerSettings).ToggleCheckBox05 = this.chkToggle05.Checked;
+		((ProRaceSettings)abstractControllerSettings).ToggleCheckBox06 = this.chkToggle06.Checked;
+		((ProRaceSettings)abstractControllerSettings).ToggleCheckBox07 = this.chkToggle07.Checked;
+		((ProRaceSettings)abstractControllerSettings).ToggleCheckBox08 = this.chkToggle08.Checked;
+		((ProRaceSettings)abstractControllerSettings).ToggleCheckBox09 = this.chkToggle09.Checked;
+		((ProRaceSettings)abstractControllerSettings).ToggleCheckBox10 = this.chkToggle10.Checked;
+		((ProRaceSettings)abstractControllerSettings).ToggleCheckBox11 = this.chkToggle11.Checked;
+		((ProRaceSettings)abstractControllerSettings).ToggleCheckBox12 = this.chkToggle12.Checked;
+		((ProRaceSettings)abstractControllerSettings).ToggleCheckBox13 = this.chkToggle13.Checked;
+		((ProRaceSettings)abstractControllerSettings).ToggleCheckBox14 = this.chkToggle14.Checked;
+		((ProRaceSettings)abstractControllerSettings).ToggleCheckBox15 = this.chkToggle15.Checked;
+		((ProRaceSettings)abstractControllerSettings).ToggleCheckBox16 = this.chkToggle16.Checked;
+		((ProRaceSettings)abstractControllerSettings).ToggleCheckBox17 = this.chkToggle17.Checked;
+		((ProRaceSettings)abstractControllerSettings).ToggleCheckBox18 = this.chkToggle18.Checked;
+		((ProRaceSettings)abstractControllerSettings).ToggleCheckBox19 = this.chkToggle19.Checked;
+		((ProRaceSettings)abstractControllerSettings).ToggleCheckBox20 = this.chkToggle20.Checked;
+		((ProRaceSettings)abstractControllerSettings).BrightnessDefault = (int)this.trcBrightnessGear.Value;
+		((ProRaceSettings)abstractControllerSettings).BrightnessLeftRightDisplays = (int)this.trcBrightnessRightLeftDisplays.Value;
+		((ProRaceSettings)abstractControllerSettings).BrightnessGreenLeds = (int)this.trcBrightnessLEDsGreen.Value;
+		((ProRaceSettings)abstractControllerSettings).BrightnessRedLeds = (int)this.trcBrightnessLEDsRed.Value;
+		((ProRaceSettings)abstractControllerSettings).BrightnessYellowLeds = (int)this.trcBrightnessLEDsYellow.Value;
+		((ProRaceSettings)abstractControllerSettings).BrightnessBlueLeds = (int)this.trcBrightnessLEDsBlue.Value;
+		((ProRaceSettings)abstractControllerSettings).PollingIntreval = (int)this.cmbPollingInverval.SelectedItem;
+		((ProRaceSettings)abstractControllerSettings).ShowDataDescription = this.chkShowDataDescription.Checked;
+		((ProRaceSettings)abstractControllerSettings).UseSpeedLimiter = this.chkSpeedLimiter.Checked;
+		((ProRaceSettings)abstractControllerSettings).SensorToggleCheckBox01 = this.chkRotaryEncoder0102.Checked;
+		((ProRaceSettings)abstractControllerSettings).SensorToggleCheckBox02 = this.chkRotaryEncoder0304.Checked;
+		((ProRaceSettings)abstractControllerSettings).SensorToggleCheckBox03 = this.chkRotaryEncoder0506.Checked;
+		((ProRaceSettings)abstractControllerSettings).SensorToggleCheckBox04 = this.chkRotaryEncoder0708.Checked;
+		((ProRaceSettings)abstractControllerSettings).SensorToggleCheckBox05 = this.chkRotaryEncoder0910.Checked;
+		((ProRaceSettings)abstractControllerSettings).SensorToggleCheckBox06 = this.chkRotaryEncoder1112.Checked;
+		((ProRaceSettings)abstractControllerSettings).SensorToggleCheckBox07 = this.chkRotaryEncoder1314.Checked;
+		((ProRaceSettings)abstractControllerSettings).SensorToggleCheckBox08 = this.chkRotaryEncoder1516.Checked;
+		((ProRaceSettings)abstractControllerSettings).SensorToggleCheckBox09 = this.chkRotaryEncoder1718.Checked;
+		((ProRaceSettings)abstractControllerSettings).SensorToggleCheckBox10 = this.chkRotaryEncoder1920.Checked;
+		((ProRaceSettings)abstractControllerSettings).DontBlinkGear = this.chkDonBlinkGear.Checked;
+		((ProRaceSettings)abstractControllerSettings).LastKnownGear = (int)this.txtDontBlinkGear.Value;
+	}
+
+    /// <summary>
+    /// Runs on each timer tick on a worker thread and does nothing until plugin is set. Evaluate
+    /// fills four arrays, but only the segment array is sent. That array must be at least 19 bytes
+    /// long, because indices 15 to 18 carry LED brightness.
+    /// </summary>
+    private void timer_callback(object state)
+	{
+		if (this.plugin != null)
+		{
+			byte[] array = null;
+			byte[] array2 = null;
+			byte[] array3 = null;
+			byte[] array4 = null;
+			this.plugin.Evaluator.Evaluate(this.controllerSettings, this.plugin.CurrentData, out array, out array2, out array3, out array4);
+			// The overlay below runs only when an iRacing map is present and its ShowHonda flag is
+			// set.
+			if (this.plugin.iRacingMap != null && this.plugin.iRacingMap.ShowHonda)
+			{
+				// The plugin's evaluator must derive from AbstractProRace2Evaluator; any other
+				// evaluator throws InvalidCastException here.
+				bool[] array5 = ((AbstractProRace2Evaluator)this.plugin.Evaluator).EvaluateIRacingShiftLights(5, this.plugin.CurrentData);
+				// Light i goes into report byte 14 - i, so five lights fill bytes 14 down to 10.
+				// Panels named shiftLightLedBefore1 to shiftLightLedBefore5 must exist, or
+				// Find(...)[0] throws.
+				for (int i = 0; i < array5.Length; i++)
+				{
+					array[14 - i] = (array5[i] ? byte.MaxValue : (byte)0);
+					((Control)this.tabShiftLights.Controls.Find("shiftLightLedBefore" + (i + 1), false)[0]).BackColor = (array5[i] ? System.Drawing.Color.Red : System.Drawing.Color.DimGray);
+				}
+			}
+			// The checked casts throw OverflowException for a brightness outside 0 to 255 instead
+			// of wrapping.
+			array[15] = checked((byte)this.controllerSettings.BrightnessGreenLeds);
+			array[16] = checked((byte)this.controllerSettings.BrightnessRedLeds);
+			array[17] = checked((byte)this.controllerSettings.BrightnessYellowLeds);
+			array[18] = checked((byte)this.controllerSettings.BrightnessBlueLeds);
+			this.Plugin.UsbController.OutputReport(array);
+			// Read after the overlay, so with ShowHonda on it follows the first iRacing shift
+			// light.
+			this.shiftState = ((array[14] > 0) ? "SHIFT" : "BLINK_SHIFT");
+			this.flushCount++;
+			Logging.Current.Info(string.Format("SRWheelDisplay::Controller flush buffer {0}", this.flushCount));
+		}
+	}
+
+    private void LoadSettings(ProRaceSettings settings)
+	{
+	}
+
+    /// <summary>
+    /// Maps a click position on the shift-light picture to LED 1 to 15, or to 0 on a miss. All
+    /// boxes share the row y 90 to 135, and bounds are inclusive. Numbering does not run left to
+    /// right: 3 and 4 sit left of 1, 11 sits left of 10, and 15 down to 12 run left to right. No x
+    /// ranges overlap, so the order of the tests does not change the result.
+    /// </summary>
+    private static int GetLedHitShiftLights(int x, int y)
+	{
+		if (117 <= x && x <= 140 && 90 <= y && y <= 135)
+		{
+			return 1;
+		}
+		if (162 <= x && x <= 186 && 90 <= y && y <= 135)
+		{
+			return 2;
+		}
+		if (27 <= x && x <= 50 && 90 <= y && y <= 135)
+		{
+			return 3;
+		}
+		if (72 <= x && x <= 95 && 90 <= y && y <= 135)
+		{
+			return 4;
+		}
+		if (207 <= x && x <= 230 && 90 <= y && y <= 135)
+		{
+			return 5;
+		}
+		if (252 <= x && x <= 275 && 90 <= y && y <= 135)
+		{
+			return 6;
+		}
+		if (297 <= x && x <= 320 && 90 <= y && y <= 135)
+		{
+			return 7;
+		}
+		if (342 <= x && x <= 365 && 90 <= y && y <= 135)
+		{
+			return 8;
+		}
+		if (387 <= x && x <= 410 && 90 <= y && y <= 135)
+		{
+			return 9;
+		}
+		if (477 <= x && x <= 500 && 90 <= y && y <= 135)
+		{
+			return 10;
+		}
+		if (432 <= x && x <= 455 && 90 <= y && y <= 135)
+		{
+			return 11;
+		}
+		if (682 <= x && x <= 704 && 90 <= y && y <= 135)
+		{
+			return 12;
+		}
+		if (638 <= x && x <= 660 && 90 <= y && y <= 135)
+		{
+			return 13;
+		}
+		if (592 <= x && x <= 615 && 90 <= y && y <= 135)
+		{
+			return 14;
+		}
+		if (547 <= x && x <= 570 && 90 <= y && y <= 135)
+		{
+			return 15;
+		}
+		return 0;
+	}
+
+    private void shiftLightLeds_MouseClick(object sender, MouseEventArgs e)
+	{
+	}
+
+    /// <summary>
+    /// Restarts the controller's timer when the pointer leaves the picture; skipped while no plugin
+    /// is attached.
+    /// </summary>
+    private void shiftLightLeds_MouseLeave(object sender, EventArgs e)
+	{
+		if (this.plugin != null)
+		{
+			this.Plugin.UsbController.StopTimer();
+			this.Plugin.UsbController.RestartTimer();
+		}
+	}
+
+    private void shiftLightLeds_MouseMove(object sender, MouseEventArgs e)
+	{
+	}
+
+    private string CreateTooltipShiftLight(int index)
+	{
+		return null;
+	}
+
+    /// <summary>
+    /// The index matches the values from GetLedHitOtherLeds. 0 or any other number yields null, so
+    /// there is no tooltip text.
+    /// </summary>
+    private string CreateTooltipOtherLeds(int index)
+	{
+		return index switch
+		{
+			1 => "Pit indicator LED on the left below the 123 display. Only 2 Segments are available; see diagram below. Default: Off (0)", 
+			2 => "Pit indicator LED on the right below the 456 display. Only 2 Segments are available; see diagram below. Default: Off (0)", 
+			3 => "LED above the shift lights left on 30% of the max. RPM. Default: On (1)", 
+			4 => "LED above the shift lights at 45 % of max. RPM. Default: Off (0)", 
+			5 => "LED above the shift lights right on 60 % of max. RPM. Default: Off (0)", 
+			6 => "Pit indicator LED on the left above the 123 display. Only three Segments are available; see diagram below. Default: Off (0)", 
+			7 => "Pit indicator LED on the right above the 456 display. Only three Segments are available; see diagram below. Default: Off (0)", 
+			8 => "Copy (setting) LED. Indicates that the wheel is in copy mode. Default: Off (0)", 
+			9 => "Lap count LED above the 123 display. Default: Off (0)", 
+			10 => "Rev lights end color red at 90 % of max. RPM. Default: Off (0)", 
+			11 => "Left Rev light at 30% of max. RPM. Default: Off (0)", 
+			12 => "Lap count LED above the 987 display. Default: On (1)", 
+			13 => "Lap count LED above the 456 display. Default: Off (0)", 
+			14 => "Rev lights end color blue at 90 % of max. RPM. Default: Off (0)", 
+			15 => "Right rev light at 60 % of max. RPM. Default: Off (0)", 
+			_ => null, 
+		};
+	}
+
+    /// <summary>
+    /// Works like GetLedHitShiftLights for the other-LED picture, with two rows: y 9 to 33 holds
+    /// LEDs 6 to 11 and 13 to 15, and y 70 to 95 holds LEDs 1 to 5 and 12. Boxes within a row do
+    /// not overlap, and gaps return 0.
+    /// </summary>
+    private static int GetLedHitOtherLeds(int x, int y)
+	{
+		if (24 <= x && x <= 40 && 70 <= y && y <= 95)
+		{
+			return 1;
+		}
+		if (84 <= x && x <= 106 && 70 <= y && y <= 95)
+		{
+			return 2;
+		}
+		if (313 <= x && x <= 332 && 70 <= y && y <= 95)
+		{
+			return 3;
+		}
+		if (362 <= x && x <= 381 && 70 <= y && y <= 95)
+		{
+			return 4;
+		}
+		if (419 <= x && x <= 438 && 70 <= y && y <= 95)
+		{
+			return 5;
+		}
+		if (24 <= x && x <= 40 && 9 <= y && y <= 33)
+		{
+			return 6;
+		}
+		if (84 <= x && x <= 106 && 9 <= y && y <= 33)
+		{
+			return 7;
+		}
+		if (164 <= x && x <= 190 && 9 <= y && y <= 33)
+		{
+			return 8;
+		}
+		if (651 <= x && x <= 665 && 9 <= y && y <= 33)
+		{
+			return 9;
+		}
+		if (313 <= x && x <= 332 && 9 <= y && y <= 33)
+		{
+			return 10;
+		}
+		if (441 <= x && x <= 451 && 9 <= y && y <= 33)
+		{
+			return 11;
+		}
+		if (651 <= x && x <= 665 && 70 <= y && y <= 95)
+		{
+			return 12;
+		}
+		if (609 <= x && x <= 628 && 9 <= y && y <= 33)
+		{
+			return 13;
+		}
+		if (556 <= x && x <= 578 && 9 <= y && y <= 33)
+		{
+			return 14;
+		}
+		if (501 <= x && x <= 523 && 9 <= y && y <= 33)
+		{
+			return 15;
+		}
+		return 0;
+	}
+
+    private void othertLeds_MouseClick(object sender, MouseEventArgs e)
+	{
+	}
+
+    private void otherLeds_MouseLeave(object sender, EventArgs e)
+	{
+		if (this.plugin != null)
+		{
+			this.Plugin.UsbController.StopTimer();
+			this.Plugin.UsbController.RestartTimer();
+		}
+	}
+
+    private void otherLeds_MouseMove(object sender, MouseEventArgs e)
+	{
+	}
+
+    private void trcBrightnessGear_Scroll(object sender, EventArgs e)
+	{
+	}
+
+    private void trcBrightnessRightLeftDisplays_Scroll(object sender, EventArgs e)
+	{
+	}
+
+    private void trcBrightnessLEDsRed_Scroll(object sender, EventArgs e)
+	{
+	}
+
+    private void trcBrightnessLEDsGreen_Scroll(object sender, EventArgs e)
+	{
+	}
+
+    private void trcBrightnessLEDsYellow_Scroll(object sender, EventArgs e)
+	{
+	}
+
+    private void trcBrightnessLEDsBlue_Scroll(object sender, EventArgs e)
+	{
+	}
+
+    /// <summary>
+    /// Applies the current page to the live controllerSettings and saves the profile at once. Each
+    /// list's items are ordered by their data item's Index; the first becomes the Up value and the
+    /// second the Down value. Each list needs at least two items and every Tag must be a
+    /// ProRaceDisplayedDataItem, otherwise the ordering or list[1] throws. The DataItem of the
+    /// object currently selected in each combo is overwritten as well. The remaining fields mirror
+    /// Save one for one.
+    /// </summary>
+    private void btnQuickConfig_Click(object sender, EventArgs e)
+	{
+		IEnumerable<ProRaceDisplayedDataItem> source = from i in this.lstLeftDisplays.Items.Cast<ListViewItem>().Where(listViewItem => true).Select(listViewItem => listViewItem.Tag as ProRaceDisplayedDataItem)
+		orderby i.Index
+		select i;
+		IList<ProRaceDisplayedDataItem> list = source.ToList<ProRaceDisplayedDataItem>();
+		this.controllerSettings.DataLeftDisplayUp = list[0].DataItem;
+		this.controllerSettings.DataLeftDisplayDown = list[1].DataItem;
+		((ProRaceDisplayedDataItem)this.cmbDataLeftDisplayUp.SelectedItem).DataItem = list[0].DataItem;
+		((ProRaceDisplayedDataItem)this.cmbDataLeftDisplayDown.SelectedItem).DataItem = list[1].DataItem;
+		IEnumerable<ProRaceDisplayedDataItem> enumerable = from i in this.lstRightDisplays.Items.Cast<ListViewItem>().Where(listViewItem => true).Select(listViewItem => listViewItem.Tag as ProRaceDisplayedDataItem)
+		orderby i.Index
+		select i;
+		list = enumerable.ToList<ProRaceDisplayedDataItem>();
+		this.controllerSettings.DataRightDisplayUp = list[0].DataItem;
+		this.controllerSettings.DataRightDisplayDown = list[1].DataItem;
+		((ProRaceDisplayedDataItem)this.cmbDataRightDisplayUp.SelectedItem).DataItem = list[0].DataItem;
+		((ProRaceDisplayedDataItem)this.cmbDataRightDisplayDown.SelectedItem).DataItem = list[1].DataItem;
+		this.controllerSettings.ToggleCheckBox01 = this.chkToggle01.Checked;
+		this.controllerSettings.ToggleCheckBox02 = this.chkToggle02.Checked;
+		this.controllerSettings.ToggleCheckBox03 = this.chkToggle03.Checked;
+		this.controllerSettings.ToggleCheckBox04 = this.chkToggle04.Checked;
+		this.controllerSettings.ToggleCheckBox05 = this.chkToggle05.Checked;
+		this.controllerSettings.ToggleCheckBox06 = this.chkToggle06.Checked;
+		this.controllerSettings.ToggleCheckBox07 = this.chkToggle07.Checked;
+		this.controllerSettings.ToggleCheckBox08 = this.chkToggle08.Checked;
+		this.controllerSettings.ToggleCheckBox09 = this.chkToggle09.Checked;
+		this.controllerSettings.ToggleCheckBox10 = this.chkToggle10.Checked;
+		this.controllerSettings.ToggleCheckBox11 = this.chkToggle11.Checked;
+		this.controllerSettings.ToggleCheckBox12 = this.chkToggle12.Checked;
+		this.controllerSettings.ToggleCheckBox13 = this.chkToggle13.Checked;
+		this.controllerSettings.ToggleCheckBox14 = this.chkToggle14.Checked;
+		this.controllerSettings.ToggleCheckBox15 = this.chkToggle15.Checked;
+		this.controllerSettings.ToggleCheckBox16 = this.chkToggle16.Checked;
+		this.controllerSettings.ToggleCheckBox17 = this.chkToggle17.Checked;
+		this.controllerSettings.ToggleCheckBox18 = this.chkToggle18.Checked;
+		this.controllerSettings.ToggleCheckBox19 = this.chkToggle19.Checked;
+		this.controllerSettings.ToggleCheckBox20 = this.chkToggle20.Checked;
+		this.controllerSettings.BrightnessDefault = (int)this.trcBrightnessGear.Value;
+		this.controllerSettings.BrightnessLeftRightDisplays = (int)this.trcBrightnessRightLeftDisplays.Value;
+		this.controllerSettings.BrightnessGreenLeds = (int)this.trcBrightnessLEDsGreen.Value;
+		this.controllerSettings.BrightnessRedLeds = (int)this.trcBrightnessLEDsRed.Value;
+		this.controllerSettings.BrightnessYellowLeds = (int)this.trcBrightnessLEDsYellow.Value;
+		this.controllerSettings.BrightnessBlueLeds = (int)this.trcBrightnessLEDsBlue.Value;
+		this.controllerSettings.PollingIntreval = (int)this.cmbPollingInverval.SelectedItem;
+		this.controllerSettings.ShowDataDescription = this.chkShowDataDescription.Checked;
+		this.controllerSettings.UseSpeedLimiter = this.chkSpeedLimiter.Checked;
+		this.controllerSettings.SensorToggleCheckBox01 = this.chkRotaryEncoder0102.Checked;
+		this.controllerSettings.SensorToggleCheckBox02 = this.chkRotaryEncoder0304.Checked;
+		this.controllerSettings.SensorToggleCheckBox03 = this.chkRotaryEncoder0506.Checked;
+		this.controllerSettings.SensorToggleCheckBox04 = this.chkRotaryEncoder0708.Checked;
+		this.controllerSettings.SensorToggleCheckBox05 = this.chkRotaryEncoder0910.Checked;
+		this.controllerSettings.SensorToggleCheckBox06 = this.chkRotaryEncoder1112.Checked;
+		this.controllerSettings.SensorToggleCheckBox07 = this.chkRotaryEncoder1314.Checked;
+		this.controllerSettings.SensorToggleCheckBox08 = this.chkRotaryEncoder1516.Checked;
+		this.controllerSettings.SensorToggleCheckBox09 = this.chkRotaryEncoder1718.Checked;
+		this.controllerSettings.SensorToggleCheckBox10 = this.chkRotaryEncoder1920.Checked;
+		this.controllerSettings.DontBlinkGear = this.chkDonBlinkGear.Checked;
+		this.controllerSettings.LastKnownGear = (int)this.txtDontBlinkGear.Value;
+		// Kept last so the stored profile holds every field copied above.
+		ProfileManager.Current.SaveCurrectProfile();
+	}
+
+    /// <summary>
+    /// Each encoder toggle change restarts the controller's timer; nothing happens while no plugin
+    /// is attached.
+    /// </summary>
+    private void chkRotaryEncoder_CheckedChanged(object sender, EventArgs e)
+	{
+		if (this.plugin != null)
+		{
+			this.Plugin.UsbController.StopTimer();
+			this.Plugin.UsbController.RestartTimer();
+		}
+	}
+
+    /// <summary>
+    /// Each button toggle change restarts the controller's timer; nothing happens while no plugin
+    /// is attached.
+    /// </summary>
+    private void chkToggle_CheckedChanged(object sender, EventArgs e)
+	{
+		if (this.plugin != null)
+		{
+			this.Plugin.UsbController.StopTimer();
+			this.Plugin.UsbController.RestartTimer();
+		}
+	}
+
+    /// <summary>
+    /// Only an OK result changes anything. The entered text goes into
+    /// controllerSettings.SerialNumber, not this control's SerialNumber property. The profile is
+    /// saved before the report, so the value persists even with no plugin attached. The 13-byte
+    /// report holds fixed values only; the entered text is not part of it.
+    /// </summary>
+    private void btnSerialNumber_Click(object sender, EventArgs e)
+	{
+		FormSetDescription formSetDescription = new FormSetDescription(this.controllerSettings);
+		formSetDescription.StartPosition = FormStartPosition.CenterParent;
+		formSetDescription.Owner = BririRoApplication.Current.MainForm;
+		if (formSetDescription.ShowDialog() == DialogResult.OK)
+		{
+			this.controllerSettings.SerialNumber = formSetDescription.Description;
+			ProfileManager.Current.SaveCurrectProfile();
+			if (this.plugin != null)
+			{
+				this.plugin.UsbController.OutputReport(new byte[]
+				{
+					0,
+					89,
+					83,
+					82,
+					48,
+					0,
+					0,
+					0,
+					0,
+					0,
+					0,
+					0,
+					0
+				});
+			}
+		}
+	}
+
+    /// <summary>
+    /// The gear input and its label are enabled only while the box is checked; Save stores the
+    /// number either way.
+    /// </summary>
+    private void chkDonBlinkGear_CheckedChanged(object sender, EventArgs e)
+	{
+		this.txtDontBlinkGear.Enabled = this.chkDonBlinkGear.Checked;
+		this.lblDontBlinkGear.Enabled = this.chkDonBlinkGear.Checked;
+	}
+
+    protected override void Dispose(bool disposing)
+	{
+	}
+
+    private void InitializeComponent()
+	{
+	}
+}

@@ -1,0 +1,21 @@
+namespace BririRo.Plugins.Simulators.F1_2013
+{
+    /// <summary>
+    /// Every field is a float, gear and lap included. Round or cast before treating them as whole
+    /// numbers.
+    /// </summary>
+    internal class OutGaugePacket
+    {
+        public float SessionTime;
+        public float CurrentLapTime;
+        public float Speed;
+        public float Throttle;
+        public float Brake;
+        public float Gear;
+        public float Rpm;
+        public float Lap;
+        public OutGaugePacket(byte[] message)
+        {
+        }
+    }
+}

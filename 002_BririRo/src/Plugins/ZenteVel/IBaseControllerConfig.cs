@@ -1,0 +1,17 @@
+using BririRo.Common.UsbLibrary;
+using BririRo.ConfigurationSettings.ZenteVel;
+
+namespace BririRo.Plugins.ZenteVel
+{
+    internal interface IBaseControllerConfig
+    {
+        void Initialize(SpecifiedDevice device, AbstractPseControllerSettings controllerSetting, ZenteVelPlugin plugin);
+
+        /// <summary>
+        /// Save returns nothing, so a failed save gives the caller no result.
+        /// </summary>
+        void Save(AbstractPseControllerSettings abstractControllerSettings);
+
+        void Unload();
+    }
+}

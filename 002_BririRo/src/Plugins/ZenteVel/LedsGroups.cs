@@ -1,0 +1,13 @@
+namespace BririRo.Plugins.ZenteVel
+{
+    internal enum LedsGroups : byte
+    {
+        /// <summary>
+        /// The value times 8, plus 1, is the first LED: 0x02 gives 17.
+        /// </summary>
+        Leds_1_to_8 = 0x00,
+        Leds_9_to_16 = 0x01,
+        Leds_17_to_24 = 0x02,
+        Leds_25_to_32 = 0x03
+    };
+}

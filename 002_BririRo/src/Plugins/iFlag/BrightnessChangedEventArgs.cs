@@ -1,0 +1,20 @@
+using System;
+using System.Runtime.CompilerServices;
+
+namespace BririRo.Plugins.iFlag
+{
+    class BrightnessChangedEventArgs : EventArgs
+    {
+        private int _Brightness;
+        /// <summary>
+        /// Brightness value passed to BrightnessChanged subscribers.
+        /// </summary>
+        public int Brightness
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return 0; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { }
+        }
+    }
+}

@@ -1,0 +1,33 @@
+using BririRo.Common.Data;
+
+namespace BririRo.Common
+{
+	/// <summary>
+	/// A plugin that reads telemetry from a running sim; it also exposes that telemetry by being an
+	/// IBririRoData itself.
+	/// </summary>
+	internal interface IDataInputPlugin : IBririRoPlugin, IBririRoData
+	{
+		void OnAttach();
+
+		void OnDataAcquisitionEnd();
+
+		void OnDataAcquisitionStart();
+
+		void OnDetach();
+
+		/// <summary>
+		/// An array, so one plugin can match several process names.
+		/// </summary>
+		string[] SimProcessName { get; }
+
+		string SimVersion { get; }
+
+		System.Drawing.Image PluginImage { get; }
+
+		/// <summary>
+		/// Tells the host whether to open the sim process for memory reads.
+		/// </summary>
+		bool AttachProcessToMemory { get; }
+	}
+}

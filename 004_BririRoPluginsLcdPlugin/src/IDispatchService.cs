@@ -1,0 +1,9 @@
+namespace BririRo.Plugins.LcdPlugin;
+
+/// <summary>
+/// Queues a dispatch; its progress is tracked with DispatchState.
+/// </summary>
+internal interface IDispatchService
+{
+	void Add(Dispatch dispatch);
+}

@@ -1,0 +1,9 @@
+namespace BririRo.Plugins.LcdPlugin;
+
+/// <summary>
+/// Name shown for a document in the user interface.
+/// </summary>
+internal interface IDocumentName
+{
+	string DisplayName { get; }
+}

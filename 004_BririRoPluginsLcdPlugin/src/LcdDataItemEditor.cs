@@ -1,0 +1,26 @@
+using System;
+using System.ComponentModel;
+using System.Drawing.Design;
+using System.Runtime.CompilerServices;
+
+namespace BririRo.Plugins.LcdPlugin
+{
+    /// <summary>
+    /// Property grid editor for a data item reference; GetEditStyle tells the grid which kind of
+    /// editor to offer.
+    /// </summary>
+    internal class LcdDataItemEditor : UITypeEditor
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, Object value)
+        {
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override UITypeEditorEditStyle GetEditStyle(ITypeDescriptorContext context)
+        {
+            return default;
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace BririRo.Plugins.LcdPlugin;
+
+/// <summary>
+/// Display orientation of a screen.
+/// </summary>
+internal enum Orientation
+{
+    Portrait,
+    Landscape
+}

@@ -1,0 +1,10 @@
+namespace BririRo.Plugins.LcdPlugin.Widgets;
+
+/// <summary>
+/// Selects the basic or the advanced gauge widget.
+/// </summary>
+internal enum GaugeWidgetType
+{
+    Basic,
+    Advance
+}

@@ -1,0 +1,11 @@
+namespace BririRo.Plugins.LcdPlugin.Widgets;
+
+/// <summary>
+/// Widget operating mode: standard, threshold based or rotating.
+/// </summary>
+internal enum Mode
+{
+    Standard,
+    Threshold,
+    Rotation
+}
