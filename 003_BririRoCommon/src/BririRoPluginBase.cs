@@ -95,12 +95,13 @@ namespace BririRo.Common
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return mhost;
             }
             // The host is assigned through this setter when the plugin is first loaded.
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                mhost = value;
             }
         }
 

@@ -15,6 +15,45 @@ namespace BririRo.Common
         /// </summary>
         readonly SpaceVector mLocalAccelleration;
 
+        public bool Active { get; set; }
+
+        public virtual string PluginCode => PluginName;
+
+        /// <summary>
+        /// The plugin's key/value settings, shared with its configuration form.
+        /// </summary>
+        public PluginConfiguration Configuration { get; } = new PluginConfiguration();
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public virtual void Start()
+        {
+            OnAttach();
+            OnDataAcquisitionStart();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public virtual void Notify(object data)
+        {
+        }
+
+        /// <summary>
+        /// Copies every reading of this plugin into a new BririRoData.
+        /// </summary>
+        public BririRoData Data
+        {
+            get
+            {
+                BririRoData data = new BririRoData();
+                foreach (System.Reflection.PropertyInfo property in typeof(IBririRoData).GetProperties())
+                {
+                    System.Reflection.PropertyInfo target = typeof(BririRoData).GetProperty(property.Name);
+                    if (target != null && target.CanWrite)
+                        target.SetValue(data, property.GetValue(this));
+                }
+                return data;
+            }
+        }
+
         /// <summary>
         /// Lifecycle hooks are empty, so a derived plugin that overrides them need not call the
         /// base method.

@@ -12,11 +12,17 @@ namespace BririRo.Common
     abstract class DataOutputPluginBase : BririRoPluginBase, IDataOutputPlugin
     {
         /// <summary>
-        /// Called with each data update; does nothing by default.
+        /// The data of the last update.
+        /// </summary>
+        public IBririRoData Data { get; private set; }
+
+        /// <summary>
+        /// Called with each data update; keeps it as Data.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual void OnUpdateData(IBririRoData data)
         {
+            Data = data;
         }
 
         /// <summary>
@@ -46,7 +52,9 @@ namespace BririRo.Common
             }
         }
 
-        public abstract void Init();
+        public virtual void Init()
+        {
+        }
 
         public abstract void UsbDeviceChanging();
 

@@ -29,5 +29,24 @@ namespace BririRo.Common
 		/// Tells the host whether to open the sim process for memory reads.
 		/// </summary>
 		bool AttachProcessToMemory { get; }
+
+		/// <summary>
+		/// Whether the host has made this the simulator it reads.
+		/// </summary>
+		bool Active { get; set; }
+
+		string PluginCode { get; }
+
+		/// <summary>
+		/// Attaches to the simulator and starts reading it.
+		/// </summary>
+		void Start();
+
+		void Notify(object data);
+
+		/// <summary>
+		/// A snapshot of the plugin's current values.
+		/// </summary>
+		BririRoData Data { get; }
 	}
 }

@@ -7,6 +7,11 @@ namespace BririRo.Common
 	/// </summary>
 	internal interface IMemoryReader
 	{
+		/// <summary>
+		/// Whether reads are made at all.
+		/// </summary>
+		bool Enabled { get; set; }
+
 		byte ReadByte(IntPtr address);
 
 		/// <summary>

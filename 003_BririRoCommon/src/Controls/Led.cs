@@ -41,6 +41,15 @@ namespace BririRo.Common.Controls
             return status;
         }
 
+        /// <summary>
+        /// On shows green, off red.
+        /// </summary>
+        public bool On
+        {
+            get { return status == LedStatus.Green; }
+            set { SetStatus(value ? LedStatus.Green : LedStatus.Red); }
+        }
+
         private void Led_Load(object sender, EventArgs e)
         {
 

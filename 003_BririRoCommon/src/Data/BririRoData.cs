@@ -1,5 +1,3 @@
-using iRacingSDK;
-
 namespace BririRo.Common.Data
 {
     /// <summary>

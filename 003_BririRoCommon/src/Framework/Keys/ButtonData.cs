@@ -16,6 +16,28 @@ namespace BririRo.Common.Framework.Keys
         /// </summary>
         public int ButtonNumber { get; set; }
 
+        public BririRo.Common.UsbLibrary.SpecifiedDevice SpecifiedDevice { get; set; }
+
+        /// <summary>
+        /// Pressed (true) or released.
+        /// </summary>
+        public bool Status { get; set; }
+
+        /// <summary>
+        /// The button bits as the device sent them.
+        /// </summary>
+        public long InButtons { get; set; }
+
+        /// <summary>
+        /// Milliseconds since the previous event of this button.
+        /// </summary>
+        public double EventInterval { get; set; }
+
+        /// <summary>
+        /// The keys to send for this button (SendKeys syntax).
+        /// </summary>
+        public string SendKeysStrContent { get; set; }
+
         public ButtonData(string serialNumber, int productId,int buttonNumber)
         {
             SerialNumber = serialNumber;
@@ -23,4 +45,6 @@ namespace BririRo.Common.Framework.Keys
             ButtonNumber = buttonNumber;
         }
     }
+
+    delegate void ButtonPressedEventHandler(object sender, ButtonData buttonData);
 }

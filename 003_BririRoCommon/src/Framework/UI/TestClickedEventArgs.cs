@@ -9,6 +9,10 @@ namespace BririRo.Common.Framework.UI
     {
         public int Value { get; set; }
 
+        public TestClickedEventArgs()
+        {
+        }
+
         public TestClickedEventArgs(int value)
         {
             Value = value;
