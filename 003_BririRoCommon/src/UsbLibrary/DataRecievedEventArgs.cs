@@ -14,7 +14,7 @@ namespace BririRo.Common.UsbLibrary
         {
             get
             {
-                return null;
+                return _data;
             }
 
             // Private setter: the data and the device are fixed at construction and handlers
@@ -31,7 +31,7 @@ namespace BririRo.Common.UsbLibrary
         {
             get
             {
-                return null;
+                return _specifiedDevice;
             }
 
             // Private for the same reason as Data: the source device cannot be swapped by a
@@ -44,6 +44,8 @@ namespace BririRo.Common.UsbLibrary
 
         public DataRecievedEventArgs(byte[] data, SpecifiedDevice specifiedDevice)
         {
+            Data = data;
+            SpecifiedDevice = specifiedDevice;
         }
     }
 }

@@ -28,6 +28,8 @@ namespace BririRo.Common.UsbLibrary
         /// <param name="arrData">The data coming from the listening thread.</param>  
         public void SetData(byte[] arrData)
         {
+            SetBuffer(arrData);
+            ProcessData();
         }
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Runtime.InteropServices;
 
 namespace BririRo.Common.UsbLibrary
@@ -45,13 +46,16 @@ namespace BririRo.Common.UsbLibrary
         {
             get
             {
-                return 0;
+                return IntPtr.Size * 8;
             }
         }
 
         public static int MajorVersion()
         {
-            return 0;
+            OSVERSIONINFO oInfo = new OSVERSIONINFO();
+            oInfo.dwOSVersionInfoSize = Marshal.SizeOf(oInfo);
+            GetVersionEx(ref oInfo);
+            return oInfo.dwMajorVersion;
         }
     }
 }

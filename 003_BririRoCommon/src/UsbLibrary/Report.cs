@@ -1,3 +1,5 @@
+using System;
+
 namespace BririRo.Common.UsbLibrary
 {
     /// <summary>
@@ -30,6 +32,9 @@ namespace BririRo.Common.UsbLibrary
         /// <param name="oDev">The device from which this should report should originate.</param>
         protected Report(HIDDevice oDev)
         {
+            m_nLength = oDev.UseFeatureReports ? oDev.FeatureReportLenght
+                : this is InputReport ? oDev.InputReportLength : oDev.OutputReportLength;
+            m_arrBuffer = new byte[m_nLength];
         }
 
         /// <summary>
@@ -41,6 +46,11 @@ namespace BririRo.Common.UsbLibrary
         /// defined as members of the report.</param>
         protected void SetBuffer(byte[] arrBytes)
         {
+            if (arrBytes.Length > m_nLength)
+            {
+                throw HIDDeviceException.GenerateError("The report is longer than the device's report length");
+            }
+            Array.Copy(arrBytes, m_arrBuffer, arrBytes.Length);
         }
 
 

@@ -9,6 +9,21 @@ namespace BririRo.Common.UsbLibrary
     /// </summary>
     internal class SpecifiedDevice : HIDDevice
     {
+        #region Other names
+        // The plugins read the product ID and the serial number under these names as well.
+        public int PID => ProductId;
+
+        public int Pid => ProductId;
+
+        public int productId => ProductId;
+
+        public int DeviceProductId => ProductId;
+
+        public string DeviceSerial => SerialNumber;
+
+        public string serialNumber => SerialNumber;
+        #endregion
+
         #region Events
         /// <summary>
         /// Event that is raised when a device sends a valid packet to the host.
@@ -25,9 +40,11 @@ namespace BririRo.Common.UsbLibrary
             // field exists.
             add
             {
+                DataReceivedEvent += value;
             }
             remove
             {
+                DataReceivedEvent -= value;
             }
         }
         #endregion
@@ -39,7 +56,7 @@ namespace BririRo.Common.UsbLibrary
         /// <returns>Returns the input report of the correct type.</returns>
         public override InputReport CreateInputReport()
         {
-            return null;
+            return new SpecifiedInputReport(this);
         }
 
         /// <summary>
@@ -48,6 +65,9 @@ namespace BririRo.Common.UsbLibrary
         /// <param name="oInRep">Input report read from the device.</param>
         protected override void HandleDataReceived(InputReport oInRep)
         {
+            // Fire the event handler if assigned
+            SpecifiedInputReport report = (SpecifiedInputReport)oInRep;
+            DataReceivedEvent?.Invoke(this, new DataRecievedEventArgs(report.Data, this));
         }
         #endregion
 
@@ -60,7 +80,17 @@ namespace BririRo.Common.UsbLibrary
         [SuppressMessage("Microsoft.Reliability", "CA2000:DisposeObjectsBeforeLosingScope")]
         public bool SendData(byte[] data)
         {
-            return true;
+            try
+            {
+                SpecifiedOutputReport oRep = new SpecifiedOutputReport(this);
+                oRep.SetData(data);
+                Write(oRep);
+                return true;
+            }
+            catch (HIDDeviceException)
+            {
+                return false;
+            }
         }
         #endregion
 
@@ -71,6 +101,11 @@ namespace BririRo.Common.UsbLibrary
         /// <param name="bDisposing">Indicates whether we are disposing or whether the class is in the process of being finalized.</param>
         protected override void Dispose(bool bDisposing)
         {
+            if (bDisposing)
+            {
+                DataReceivedEvent = null;
+            }
+            base.Dispose(bDisposing);
         }
         #endregion
     }

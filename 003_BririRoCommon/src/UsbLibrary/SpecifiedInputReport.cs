@@ -1,3 +1,5 @@
+using System;
+
 namespace BririRo.Common.UsbLibrary
 {
     internal class SpecifiedInputReport : InputReport
@@ -19,6 +21,10 @@ namespace BririRo.Common.UsbLibrary
         /// </summary>  
         public override void ProcessData()
         {
+            // Byte 0 is the report ID; the data follows it
+            byte[] arrBuffer = Buffer;
+            arrData = new byte[arrBuffer.Length - 1];
+            Array.Copy(arrBuffer, 1, arrData, 0, arrData.Length);
         }
 
         /// <summary>  

@@ -1,3 +1,5 @@
+using System;
+
 namespace BririRo.Common.UsbLibrary
 {
     /// <summary>  
@@ -6,10 +8,16 @@ namespace BririRo.Common.UsbLibrary
     internal class SpecifiedOutputReport : OutputReport
     {
         /// <summary>
+        /// The report ID that goes in byte 0, ahead of the data.
+        /// </summary>
+        private readonly byte outReportId;
+
+        /// <summary>
         /// Concrete output report, tied to the device it is created for.
         /// </summary>
         public SpecifiedOutputReport(HIDDevice oDev) : base(oDev)
         {
+            outReportId = oDev.OutReportId ?? 0;
         }
 
         /// <summary>
@@ -17,6 +25,13 @@ namespace BririRo.Common.UsbLibrary
         /// </summary>
         public void SetData(byte[] data)
         {
+            byte[] arrBuff = Buffer;
+            if (data.Length > arrBuff.Length - 1)
+            {
+                throw HIDDeviceException.GenerateError("The data is longer than the device's report");
+            }
+            arrBuff[0] = outReportId;
+            Array.Copy(data, 0, arrBuff, 1, data.Length);
         }
     }
 }

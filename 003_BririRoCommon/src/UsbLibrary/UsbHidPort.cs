@@ -40,9 +40,11 @@ namespace BririRo.Common.UsbLibrary
         {
             add
             {
+                DeviceChangingEvent += value;
             }
             remove
             {
+                DeviceChangingEvent -= value;
             }
         }
 
@@ -50,9 +52,11 @@ namespace BririRo.Common.UsbLibrary
         {
             add
             {
+                DeviceChangedEvent += value;
             }
             remove
             {
+                DeviceChangedEvent -= value;
             }
         }
 
@@ -64,9 +68,11 @@ namespace BririRo.Common.UsbLibrary
         {
             add
             {
+                RecieveEvent += value;
             }
             remove
             {
+                RecieveEvent -= value;
             }
         }
 
@@ -77,6 +83,7 @@ namespace BririRo.Common.UsbLibrary
         /// </summary>
         public UsbHidPort()
         {
+            DeviceClass = Win32Usb.HIDGuid;
         }
         #endregion
 
@@ -93,10 +100,11 @@ namespace BririRo.Common.UsbLibrary
         {
             get
             {
-                return null;
+                return usbSettings;
             }
             set
             {
+                usbSettings = value;
             }
         }
         #endregion
@@ -166,6 +174,8 @@ namespace BririRo.Common.UsbLibrary
         /// <param name="Handle">The handle of the window.</param>
         public void RegisterHandle(IntPtr Handle)
         {
+            usb_event_handle = Win32Usb.RegisterForUsbEvents(Handle, DeviceGuid);
+            this.handle = Handle;
         }
 
         /// <summary>
@@ -178,7 +188,14 @@ namespace BririRo.Common.UsbLibrary
         /// <returns></returns>
         public bool UnregisterHandle()
         {
-            return true;
+            if (usb_event_handle == IntPtr.Zero)
+            {
+                return true;
+            }
+            bool bUnregistered = Win32Usb.UnregisterForUsbEvents(usb_event_handle);
+            usb_event_handle = IntPtr.Zero;
+            this.handle = IntPtr.Zero;
+            return bUnregistered;
         }
         #endregion
 
@@ -192,6 +209,16 @@ namespace BririRo.Common.UsbLibrary
         /// <param name="m">The message coming from Windows.</param>
         public void ParseMessages(Message m)
         {
+            if (m.Msg == Win32Usb.WM_DEVICECHANGE)
+            {
+                switch (m.WParam.ToInt32())
+                {
+                    case Win32Usb.DEVICE_ARRIVAL:
+                    case Win32Usb.DEVICE_REMOVECOMPLETE:
+                        CheckDevicePresent();
+                        break;
+                }
+            }
         }
         #endregion
 
@@ -204,6 +231,38 @@ namespace BririRo.Common.UsbLibrary
         /// </summary>
         public void CheckDevicePresent()
         {
+            List<SpecifiedDevice> devices = SpecifiedDevice.FindDevices(Vid, usbSettings ?? new UsbSettings[0]);
+
+            // Same devices as before: keep the ones already open
+            if (_ConnectedDevices != null && SameDevices(_ConnectedDevices, devices))
+            {
+                devices.ForEach(device => device.Dispose());
+                return;
+            }
+
+            DeviceChangingEvent?.Invoke(this, EventArgs.Empty);
+            if (_ConnectedDevices != null)
+            {
+                foreach (SpecifiedDevice device in _ConnectedDevices)
+                {
+                    device.DataReceived -= connectedDevice_DataReceived;
+                    device.Dispose();
+                }
+            }
+            foreach (SpecifiedDevice device in devices)
+            {
+                device.DataReceived += connectedDevice_DataReceived;
+            }
+            ConnectedDevices = devices;
+            DeviceChangedEvent?.Invoke(this, new DevicesChangedEventArgs());
+        }
+
+        /// <summary>
+        /// Whether both lists hold the same device paths.
+        /// </summary>
+        private static bool SameDevices(List<SpecifiedDevice> known, List<SpecifiedDevice> found)
+        {
+            return known.Count == found.Count && known.TrueForAll(device => found.Exists(other => other.ID == device.ID));
         }
         #endregion
 
@@ -215,12 +274,22 @@ namespace BririRo.Common.UsbLibrary
         /// <param name="e">Arguments associated with the read.</param>
         private void connectedDevice_DataReceived(object sender, DataRecievedEventArgs e)
         {
+            RecieveEvent?.Invoke(this, e);
         }
         #endregion
 
         #region Dispose
         public void Dispose()
         {
+            UnregisterHandle();
+            if (_ConnectedDevices != null)
+            {
+                foreach (SpecifiedDevice device in _ConnectedDevices)
+                {
+                    device.DataReceived -= connectedDevice_DataReceived;
+                    device.Dispose();
+                }
+            }
         }
         #endregion
 

@@ -1,6 +1,7 @@
 using BririRo.Common.Framework.USB;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace BririRo.Common.UsbLibrary
@@ -22,9 +23,11 @@ namespace BririRo.Common.UsbLibrary
         {
             add
             {
+                ConnectedDevicesChangedEvent += value;
             }
             remove
             {
+                ConnectedDevicesChangedEvent -= value;
             }
         }
         #endregion
@@ -49,20 +52,39 @@ namespace BririRo.Common.UsbLibrary
         /// </summary>
         private IDictionary<int, IDataOutputPlugin> pluginsMap = new Dictionary<int, IDataOutputPlugin>();
 
+        /// <summary>
+        /// The devices handed to the plugins, i.e. those whose product ID has a plugin.
+        /// </summary>
+        public IList<SpecifiedDevice> ConnectedDevices
+        {
+            get { return specifiedDevicesMap.Where(MatchesDeviceEntry).SelectMany(entry => entry.Value).ToList(); }
+        }
+
+        /// <summary>
+        /// Looks for the given products now and then whenever Windows tells of a device change.
+        /// </summary>
         public void Init(UsbSettings[] usbSettings)
         {
+            usb.DeviceChanging += usb_DeviceChanging;
+            usb.DeviceChanged += usb_DeviceChanged;
+            usb.DataRecieved += usb_DataRecieved;
+            usb.ProductIds = usbSettings ?? this.usbSettings;
+            usb.CheckDevicePresent();
         }
 
         public void RegisterHandle(IntPtr Handle)
         {
+            usb.RegisterHandle(Handle);
         }
 
         public void UnregisterHandle()
         {
+            usb.UnregisterHandle();
         }
 
         public void ProcessMessage(Message m)
         {
+            usb.ParseMessages(m);
         }
 
         /// <summary>
@@ -71,6 +93,10 @@ namespace BririRo.Common.UsbLibrary
         /// </summary>
         public void RegisterPlugin(int[] productIds, IDataOutputPlugin plugin)
         {
+            foreach (int productId in productIds)
+            {
+                pluginsMap[productId] = plugin;
+            }
         }
 
         /// <summary>
@@ -80,6 +106,11 @@ namespace BririRo.Common.UsbLibrary
         /// <param name="e"></param>
         private void usb_DeviceChanging(object sender, EventArgs e)
         {
+            specifiedDevicesMap.Clear();
+            foreach (IDataOutputPlugin plugin in pluginsMap.Values.Distinct())
+            {
+                plugin.UsbDeviceChanging();
+            }
         }
 
         /// <summary>
@@ -89,24 +120,51 @@ namespace BririRo.Common.UsbLibrary
         /// <param name="e"></param>
         private void usb_DeviceChanged(object sender, DevicesChangedEventArgs e)
         {
+            specifiedDevicesMap.Clear();
+            foreach (SpecifiedDevice device in usb.ConnectedDevices)
+            {
+                IList<SpecifiedDevice> devices;
+                if (!specifiedDevicesMap.TryGetValue(device.ProductId, out devices))
+                {
+                    devices = new List<SpecifiedDevice>();
+                    specifiedDevicesMap.Add(device.ProductId, devices);
+                }
+                devices.Add(device);
+            }
+
+            // Each plugin gets the devices of all its product IDs at once; one without devices gets an empty list
+            List<KeyValuePair<int, IList<SpecifiedDevice>>> entries = specifiedDevicesMap.Where(MatchesDeviceEntry).ToList();
+            foreach (IDataOutputPlugin plugin in pluginsMap.Values.Distinct())
+            {
+                plugin.UpdateDevices(entries.Where(entry => pluginsMap[entry.Key] == plugin).SelectMany(entry => entry.Value).ToList());
+            }
+            ConnectedDevicesChangedEvent?.Invoke(this, EventArgs.Empty);
         }
 
         private void usb_DataRecieved(object sender, DataRecievedEventArgs e)
         {
+            if (MatchesProductId(e.SpecifiedDevice.ProductId))
+            {
+                pluginsMap[e.SpecifiedDevice.ProductId].DataReceived(e.SpecifiedDevice, e.Data);
+            }
         }
 
         public void Dispose()
         {
+            usb.DeviceChanging -= usb_DeviceChanging;
+            usb.DeviceChanged -= usb_DeviceChanged;
+            usb.DataRecieved -= usb_DataRecieved;
+            usb.Dispose();
         }
 
         private bool MatchesProductId(int productId)
         {
-            return true;
+            return pluginsMap.ContainsKey(productId);
         }
 
         private bool MatchesDeviceEntry(KeyValuePair<int, IList<SpecifiedDevice>> keyValuePair)
         {
-            return true;
+            return MatchesProductId(keyValuePair.Key);
         }
     }
 }
