@@ -93,11 +93,12 @@ namespace BririRo.Tests
                 Assert.Equal(new[] { "A", "B" }, lights.Updates.Single().Select(d => d.SerialNumber).OrderBy(s => s));
 
                 DeviceChange(usb, Win32Usb.DEVICE_ARRIVAL);
-                DeviceChange(usb, 0x0007);
                 Assert.Single(lights.Updates);
 
                 using (UsbStandIn.Plug(0x1234, ShiftLightsPlugin.PRODUCT_ID, "C"))
                 {
+                    DeviceChange(usb, 0x0007);
+                    Assert.Single(lights.Updates);
                     DeviceChange(usb, Win32Usb.DEVICE_ARRIVAL);
                     Assert.Equal(2, lights.Updates.Count);
                     Assert.Equal(new[] { "A", "B", "C" }, lights.Updates.Last().Select(d => d.SerialNumber).OrderBy(s => s));
