@@ -5,7 +5,7 @@ cd "$(dirname "$0")"
 dotnet build BririRo.sln -c Release -nologo -v q
 runner=$(ls -d "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 export MONO_IOMAP=all
-xvfb-run -a mono "$runner" tests/BririRo.Tests/bin/Release/net48/BririRo.Tests.dll -xml TestResults.xml "$@"
+xvfb-run -a -n $((100 + RANDOM % 800)) mono "$runner" tests/BririRo.Tests/bin/Release/net48/BririRo.Tests.dll -xml TestResults.xml "$@"
 python3 - <<'PY'
 import xml.etree.ElementTree as ET
 a = ET.parse('TestResults.xml').getroot().find('assembly')
