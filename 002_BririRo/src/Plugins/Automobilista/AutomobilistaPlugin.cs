@@ -20,10 +20,11 @@ namespace BririRo.Plugins.Automobilista
         /// </summary>
         private const string MEMORY_NAME = "$BririRo-rFactor$";
         /// <summary>
-        /// Typed to GameStockCarData, so the bytes are read with that struct's layout. A struct
-        /// with different field order or sizes would misread the same mapping.
+        /// Typed to rFactor's rFactorData: the writer fills the same block, so the bytes are read
+        /// with that struct's layout. A struct with different field order or sizes would misread
+        /// the same mapping.
         /// </summary>
-        private SharedMemoryReader<GameStockCarData> mSharedMemory; 
+        private SharedMemoryReader<rFactor.rFactorData> mSharedMemory;
         /// <summary>
         /// Static readonly fixes only the array reference. Its single element can still be
         /// reassigned by any code that holds procs.
@@ -37,6 +38,8 @@ namespace BririRo.Plugins.Automobilista
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void OnAttach()
         {
+            mSharedMemory = new SharedMemoryReader<rFactor.rFactorData>(MEMORY_NAME);
+            mSharedMemory.AutoRelease = true;
         }
 
         /// <summary>
@@ -45,7 +48,7 @@ namespace BririRo.Plugins.Automobilista
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void OnDataAcquisitionStart()
         {
-            
+            mSharedMemory.OpenSharedMemory();
         }
 
         /// <summary>
@@ -55,6 +58,16 @@ namespace BririRo.Plugins.Automobilista
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void OnDetach()
         {
+            mSharedMemory.Dispose();
+            mSharedMemory = null;
+        }
+
+        // Returns the parameter's value if it is greater than 0.9, otherwise value + 0.1 * (1 - value),
+        // as the rFactor plugin does: it corrects the starting values of the wear indicator.
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static double CalcSimTireWear(double value)
+        {
+            return value > 0.9 ? value : value + 0.1 * (1.0 - value);
         }
 
         /// <summary>
@@ -67,7 +80,7 @@ namespace BririRo.Plugins.Automobilista
             // with its own frame in stack traces and profilers. Every accessor in this class
             // carries the same attribute.
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return mSharedMemory.Data.BestLapTime; }
         }
 
         /// <summary>
@@ -76,10 +89,8 @@ namespace BririRo.Plugins.Automobilista
         /// </summary>
         public override Double Brake
         {
-            // None of the telemetry getters in this class reads mSharedMemory, so their values do
-            // not change with the game's state or with whether the mapping exists.
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return mSharedMemory.Data.Brake; }
         }
 
         /// <summary>
@@ -89,7 +100,7 @@ namespace BririRo.Plugins.Automobilista
         public override Int32 Cars
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return mSharedMemory.Data.NumCars; }
         }
 
         /// <summary>
@@ -99,7 +110,7 @@ namespace BririRo.Plugins.Automobilista
         public override Int32 CurrentLap
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return mSharedMemory.Data.CurrentLap; }
         }
 
         /// <summary>
@@ -108,10 +119,8 @@ namespace BririRo.Plugins.Automobilista
         /// </summary>
         public override Double CurrentLapTime
         {
-            // CurrentLapTime, LastLapTime, BestLapTime and SplitTime are Doubles that all read 0.
-            // A delta such as LastLapTime minus BestLapTime is therefore 0 − 0 = 0.
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return mSharedMemory.Data.CurrentLapTime; }
         }
 
         /// <summary>
@@ -123,7 +132,7 @@ namespace BririRo.Plugins.Automobilista
             // The gap to the leader is split across two members: a Double here and an Int32 lap
             // count in LapsFromLeader.
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return mSharedMemory.Data.TimeBehindLeader; }
         }
 
         /// <summary>
@@ -133,7 +142,7 @@ namespace BririRo.Plugins.Automobilista
         public override Int32 LapsFromLeader
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return mSharedMemory.Data.LapsBehindLeader; }
         }
 
         /// <summary>
@@ -143,73 +152,61 @@ namespace BririRo.Plugins.Automobilista
         public override Double GapFromNext
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return mSharedMemory.Data.TimeBehindNext; }
         }
 
         public override Int32 LapsFromNext
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return mSharedMemory.Data.LapsBehingNext; }
         }
 
-        /// <summary>
-        /// The Boolean status getters in this class, EngineFailure, RedFlag, ShiftLight and
-        /// YellowFlag, return true on every read, independent of the game.
-        /// </summary>
         public override Boolean EngineFailure
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return true; }
+            get { return false; }
         }
 
         public override Double Fuel
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return 100.0 * mSharedMemory.Data.Fuel; }
         }
 
         public override Int32 Gear
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return mSharedMemory.Data.Gear; }
         }
 
         public override Int32 Laps
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return mSharedMemory.Data.NumLaps; }
         }
 
         public override Double LastLapTime
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return mSharedMemory.Data.LastLapTime; }
         }
 
-        /// <summary>
-        /// MaxRPM is 0, so dividing RPM by it as Int32 throws DivideByZeroException, while a Double
-        /// division gives NaN for 0 / 0.
-        /// </summary>
         public override Int32 MaxRPM
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return (int) mSharedMemory.Data.MaxRpm; }
         }
 
-        /// <summary>
-        /// RpmPerc is returned as its own value rather than computed from RPM and MaxRPM, so
-        /// reading it never divides by zero.
-        /// </summary>
         public override Double RpmPerc
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return MaxRPM > 0 ? mSharedMemory.Data.Rpm / MaxRPM : 0; }
         }
 
         public override Double OilTemp
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return mSharedMemory.Data.OilTemp; }
         }
 
         /// <summary>
@@ -251,11 +248,8 @@ namespace BririRo.Plugins.Automobilista
         /// </summary>
         public override String PluginName
         {
-            // PluginName and PluginNotes are null, not empty strings. string.IsNullOrEmpty returns
-            // true for them, but reading Length or calling any instance method throws
-            // NullReferenceException.
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return null; }
+            get { return "Automobilista"; }
         }
 
         /// <summary>
@@ -274,7 +268,7 @@ namespace BririRo.Plugins.Automobilista
         public override Int32 Position
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return mSharedMemory.Data.Position; }
         }
 
         /// <summary>
@@ -282,10 +276,8 @@ namespace BririRo.Plugins.Automobilista
         /// </summary>
         public override Boolean RedFlag
         {
-            // RedFlag and YellowFlag are separate Booleans, and both read true at once. They do
-            // not form one exclusive flag state.
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return true; }
+            get { return mSharedMemory.Data.RedFlag != 0; }
         }
 
         /// <summary>
@@ -295,7 +287,7 @@ namespace BririRo.Plugins.Automobilista
         public override Int32 RPM
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return (int) mSharedMemory.Data.Rpm; }
         }
 
         /// <summary>
@@ -304,10 +296,8 @@ namespace BririRo.Plugins.Automobilista
         /// </summary>
         public override Boolean ShiftLight
         {
-            // ShiftLight is a plain Boolean and is not derived from RPM and MaxRPM. With MaxRPM at
-            // 0, no RPM threshold could be formed anyway.
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return true; }
+            get { return RpmPerc > 0.95; }
         }
 
         /// <summary>
@@ -316,10 +306,8 @@ namespace BririRo.Plugins.Automobilista
         /// </summary>
         public override String[] SimProcessName
         {
-            // Returns null rather than the procs array or an empty array, so a foreach over the
-            // result throws NullReferenceException.
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return null; }
+            get { return procs; }
         }
 
         /// <summary>
@@ -328,8 +316,6 @@ namespace BririRo.Plugins.Automobilista
         /// </summary>
         public override String SimVersion
         {
-            // SimVersion is also null, so formatting or comparing it as a version needs a null
-            // check first.
             [MethodImpl(MethodImplOptions.NoInlining)]
             get { return null; }
         }
@@ -340,7 +326,7 @@ namespace BririRo.Plugins.Automobilista
         public override double Speed
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return 3.6 * mSharedMemory.Data.Speed; }
         }
 
         /// <summary>
@@ -350,7 +336,7 @@ namespace BririRo.Plugins.Automobilista
         public override double SplitTime
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return mSharedMemory.Data.SplitTime; }
         }
 
         /// <summary>
@@ -359,7 +345,7 @@ namespace BririRo.Plugins.Automobilista
         public override double Throttle
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return mSharedMemory.Data.Throttle; }
         }
 
         /// <summary>
@@ -368,7 +354,7 @@ namespace BririRo.Plugins.Automobilista
         public override double Clutch
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return mSharedMemory.Data.Clutch; }
         }
 
         /// <summary>
@@ -378,7 +364,7 @@ namespace BririRo.Plugins.Automobilista
         public override double WaterTemp
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return mSharedMemory.Data.WaterTemp; }
         }
 
         /// <summary>
@@ -391,7 +377,7 @@ namespace BririRo.Plugins.Automobilista
             // Wheel, then FrontLeft, FrontRight, RearLeft or RearRight, then Pressure, TempBrake,
             // TempCenter, TempLeft, TempRight or Wear. New wheel members should follow it.
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return mSharedMemory.Data.WheelFL.Pressure; }
         }
 
         /// <summary>
@@ -401,7 +387,7 @@ namespace BririRo.Plugins.Automobilista
         public override double WheelFrontLeftTempBrake
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return mSharedMemory.Data.WheelFL.BrakeTemp; }
         }
 
         /// <summary>
@@ -411,7 +397,7 @@ namespace BririRo.Plugins.Automobilista
         public override double WheelFrontLeftTempCenter
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return mSharedMemory.Data.WheelFL.TempC; }
         }
 
         /// <summary>
@@ -421,7 +407,7 @@ namespace BririRo.Plugins.Automobilista
         public override double WheelFrontLeftTempLeft
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return mSharedMemory.Data.WheelFL.TempL; }
         }
 
         /// <summary>
@@ -431,7 +417,7 @@ namespace BririRo.Plugins.Automobilista
         public override double WheelFrontLeftTempRight
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return mSharedMemory.Data.WheelFL.TempR; }
         }
 
         /// <summary>
@@ -441,7 +427,7 @@ namespace BririRo.Plugins.Automobilista
         public override double WheelFrontLeftWear
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return CalcSimTireWear(mSharedMemory.Data.WheelFL.Wear); }
         }
 
         /// <summary>
@@ -451,7 +437,7 @@ namespace BririRo.Plugins.Automobilista
         public override double WheelFrontRightPressure
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return mSharedMemory.Data.WheelFR.Pressure; }
         }
 
         /// <summary>
@@ -461,7 +447,7 @@ namespace BririRo.Plugins.Automobilista
         public override double WheelFrontRightTempBrake
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return mSharedMemory.Data.WheelFR.BrakeTemp; }
         }
 
         /// <summary>
@@ -471,7 +457,7 @@ namespace BririRo.Plugins.Automobilista
         public override double WheelFrontRightTempCenter
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return mSharedMemory.Data.WheelFR.TempC; }
         }
 
         /// <summary>
@@ -481,7 +467,7 @@ namespace BririRo.Plugins.Automobilista
         public override double WheelFrontRightTempLeft
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return mSharedMemory.Data.WheelFR.TempL; }
         }
 
         /// <summary>
@@ -491,7 +477,7 @@ namespace BririRo.Plugins.Automobilista
         public override double WheelFrontRightTempRight
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return mSharedMemory.Data.WheelFR.TempR; }
         }
 
         /// <summary>
@@ -501,7 +487,7 @@ namespace BririRo.Plugins.Automobilista
         public override double WheelFrontRightWear
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return CalcSimTireWear(mSharedMemory.Data.WheelFR.Wear); }
         }
 
         /// <summary>
@@ -511,7 +497,7 @@ namespace BririRo.Plugins.Automobilista
         public override double WheelRearLeftPressure
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return mSharedMemory.Data.WheelRL.Pressure; }
         }
 
         /// <summary>
@@ -521,7 +507,7 @@ namespace BririRo.Plugins.Automobilista
         public override double WheelRearLeftTempBrake
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return mSharedMemory.Data.WheelRL.BrakeTemp; }
         }
 
         /// <summary>
@@ -531,7 +517,7 @@ namespace BririRo.Plugins.Automobilista
         public override double WheelRearLeftTempCenter
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return mSharedMemory.Data.WheelRL.TempC; }
         }
 
         /// <summary>
@@ -541,7 +527,7 @@ namespace BririRo.Plugins.Automobilista
         public override double WheelRearLeftTempLeft
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return mSharedMemory.Data.WheelRL.TempL; }
         }
 
         /// <summary>
@@ -551,7 +537,7 @@ namespace BririRo.Plugins.Automobilista
         public override double WheelRearLeftTempRight
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return mSharedMemory.Data.WheelRL.TempR; }
         }
 
         /// <summary>
@@ -561,7 +547,7 @@ namespace BririRo.Plugins.Automobilista
         public override double WheelRearLeftWear
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return CalcSimTireWear(mSharedMemory.Data.WheelRL.Wear); }
         }
 
         /// <summary>
@@ -571,7 +557,7 @@ namespace BririRo.Plugins.Automobilista
         public override double WheelRearRightPressure
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return mSharedMemory.Data.WheelRR.Pressure; }
         }
 
         /// <summary>
@@ -581,7 +567,7 @@ namespace BririRo.Plugins.Automobilista
         public override double WheelRearRightTempBrake
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return mSharedMemory.Data.WheelRR.BrakeTemp; }
         }
 
         /// <summary>
@@ -591,7 +577,7 @@ namespace BririRo.Plugins.Automobilista
         public override double WheelRearRightTempCenter
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return mSharedMemory.Data.WheelRR.TempC; }
         }
 
         /// <summary>
@@ -601,7 +587,7 @@ namespace BririRo.Plugins.Automobilista
         public override double WheelRearRightTempLeft
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return mSharedMemory.Data.WheelRR.TempL; }
         }
 
         /// <summary>
@@ -611,7 +597,7 @@ namespace BririRo.Plugins.Automobilista
         public override double WheelRearRightTempRight
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return mSharedMemory.Data.WheelRR.TempR; }
         }
 
         /// <summary>
@@ -621,7 +607,7 @@ namespace BririRo.Plugins.Automobilista
         public override double WheelRearRightWear
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return CalcSimTireWear(mSharedMemory.Data.WheelRR.Wear); }
         }
 
         /// <summary>
@@ -631,7 +617,7 @@ namespace BririRo.Plugins.Automobilista
         public override Boolean YellowFlag
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return true; }
+            get { return mSharedMemory.Data.YellowFlag != 0; }
         }
     }
 }

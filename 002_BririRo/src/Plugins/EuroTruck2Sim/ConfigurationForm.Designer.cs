@@ -66,7 +66,7 @@ namespace BririRo.Plugins.EuroTruck2Sim
             // 
             // ConfigurationForm
             // 
-            this.AcceptButton = this.buttonOK;
+            this.AcceptButton = this.btnOK;
             this.ClientSize = new System.Drawing.Size(558, 125);
             this.Controls.Add(this.btnFolder);
             this.Controls.Add(this.label1);

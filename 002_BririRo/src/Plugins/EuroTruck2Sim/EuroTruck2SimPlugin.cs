@@ -1,6 +1,5 @@
 using BririRo.Common;
 using BririRo.Common.Data;
-using BririRo.Framework;
 using BririRo.Framework.SharedMemory;
 
 namespace BririRo.Plugins.EuroTruck2Sim
@@ -20,6 +19,11 @@ namespace BririRo.Plugins.EuroTruck2Sim
         SharedMemoryReader<EuroTruck2SimData> mSharedMemory;
 
         /// <summary>
+        /// Bar per psi.
+        /// </summary>
+        const double PSI_TO_BAR = 0.0689476;
+
+        /// <summary>
         /// Process name without the extension, used to detect that the game is running.
         /// </summary>
         static readonly string[] procs =
@@ -29,14 +33,19 @@ namespace BririRo.Plugins.EuroTruck2Sim
 
         public override void OnAttach()
         {
+            mSharedMemory = new SharedMemoryReader<EuroTruck2SimData>(MEMORY_NAME);
+            mSharedMemory.AutoRelease = true;
         }
 
         public override void OnDataAcquisitionStart()
         {
+            mSharedMemory.OpenSharedMemory();
         }
 
         public override void OnDetach()
         {
+            mSharedMemory.Dispose();
+            mSharedMemory = null;
         }
 
         public override void OnUnload()
@@ -60,7 +69,7 @@ namespace BririRo.Plugins.EuroTruck2Sim
 
         public override string PluginName
         {
-            get { return null; }
+            get { return "Euro Truck Simulator 2"; }
         }
 
         public override string PluginNotes
@@ -70,7 +79,7 @@ namespace BririRo.Plugins.EuroTruck2Sim
 
         public override string[] SimProcessName
         {
-            get { return null; }
+            get { return procs; }
         }
 
         public override string SimVersion
@@ -80,121 +89,121 @@ namespace BririRo.Plugins.EuroTruck2Sim
 
         public override double Speed
         {
-            get { return 0; }
+            get { return 3.6 * mSharedMemory.Data.Speed; }
         }
 
         public override int Gear
         {
-            get { return 0; }
+            get { return mSharedMemory.Data.Gear; }
         }
 
         public override int RPM
         {
-            get { return 0; }
+            get { return (int) mSharedMemory.Data.Rpm; }
         }
 
         public override double Throttle
         {
-            get { return 0; }
+            get { return mSharedMemory.Data.Throttle; }
         }
 
         public override double Brake
         {
-            get { return 0; }
+            get { return mSharedMemory.Data.Brake; }
         }
 
         public override double Clutch
         {
-            get { return 0; }
+            get { return mSharedMemory.Data.Clutch; }
         }
 
         public override double Fuel
         {
-            get { return 0; }
+            get { return mSharedMemory.Data.Fuel; }
         }
 
         public override bool HandBrake
         {
-            get { return true; }
+            get { return mSharedMemory.Data.ParkingBrake != 0; }
         }
 
         public override bool FuelQuantityWarning
         {
-            get { return true; }
+            get { return mSharedMemory.Data.FuelQuantityWarning != 0; }
         }
 
         public override bool MotorBrake
         {
-            get { return true; }
+            get { return mSharedMemory.Data.MotorBrake != 0; }
         }
 
         /// <summary>
-        /// Named in bar while the shared data holds psi. 1 psi is about 0.0689 bar, so 50 psi is
+        /// The shared data holds psi, converted here to bar: 1 psi is about 0.0689 bar, so 50 psi is
         /// about 3.45 bar.
         /// </summary>
         public override double OilPressBar
         {
-            get { return 0; }
+            get { return mSharedMemory.Data.OilPressurePsi * PSI_TO_BAR; }
         }
 
         public override bool OilWarning
         {
-            get { return true; }
+            get { return mSharedMemory.Data.OilPressureWarning != 0; }
         }
 
         public override double WaterTemp
         {
-            get { return 0; }
+            get { return mSharedMemory.Data.WaterTemperatureDegreeC; }
         }
 
         public override bool WaterTempWarning
         {
-            get { return true; }
+            get { return mSharedMemory.Data.WaterTemperatureWarning != 0; }
         }
 
         public override bool BatteryWarning
         {
-            get { return true; }
+            get { return mSharedMemory.Data.BatteryVoltageWarning != 0; }
         }
 
         public override bool AdBlueWarning
         {
-            get { return true; }
+            get { return mSharedMemory.Data.AdBlueWarning != 0; }
         }
 
         public override bool LightsFullBeam
         {
-            get { return true; }
+            get { return mSharedMemory.Data.LightsFullBeam != 0; }
         }
 
         public override bool Wipers
         {
-            get { return true; }
+            get { return mSharedMemory.Data.Wipers != 0; }
         }
 
         public override bool HeadLights
         {
-            get { return true; }
+            get { return mSharedMemory.Data.LightsLowBeam != 0; }
         }
 
         public override bool TurnLightRight
         {
-            get { return true; }
+            get { return mSharedMemory.Data.TurningLightRight != 0; }
         }
 
         public override bool TurnLightLeft
         {
-            get { return true; }
+            get { return mSharedMemory.Data.TurningLightLeft != 0; }
         }
 
         public override bool TurnLightAny
         {
-            get { return true; }
+            get { return TurnLightLeft || TurnLightRight; }
         }
 
         public override double OilTemp
         {
-            get { return 0; }
+            get { return mSharedMemory.Data.OilTemperatureDegreeC; }
         }
 
         /// <summary>
@@ -202,40 +211,40 @@ namespace BririRo.Plugins.EuroTruck2Sim
         /// </summary>
         public override float CruiseControlSpeedMs
         {
-            get { return 0; }
+            get { return mSharedMemory.Data.CruiseControlSpeedMs; }
         }
 
         public override float OdometerKm
         {
-            get { return 0; }
+            get { return mSharedMemory.Data.OdometerKm; }
         }
 
         public override float AdBlueLiters
         {
-            get { return 0; }
+            get { return mSharedMemory.Data.AdBlueLiters; }
         }
 
         public override bool CruiseControlEnabled
         {
-            get { return true; }
+            get { return mSharedMemory.Data.CruiseControlEnabled != 0; }
         }
 
         /// <summary>
-        /// Psi, unlike OilPressBar, which is named in bar.
+        /// Psi as in the shared data, unlike OilPressBar, which is converted to bar.
         /// </summary>
         public override float BrakeAirPressurePsi
         {
-            get { return 0; }
+            get { return mSharedMemory.Data.BrakeAirPressurePsi; }
         }
 
         public override bool BrakeAirPressureWarning
         {
-            get { return true; }
+            get { return mSharedMemory.Data.BrakeAirPressureWarning != 0; }
         }
 
         public override bool EmergencyBrakesActive
         {
-            get { return true; }
+            get { return mSharedMemory.Data.EmergencyBrakesActive != 0; }
         }
 
         /// <summary>
@@ -243,22 +252,22 @@ namespace BririRo.Plugins.EuroTruck2Sim
         /// </summary>
         public override uint RetarderLevel
         {
-            get { return 0; }
+            get { return mSharedMemory.Data.RetarderLevel; }
         }
 
         public override bool ParkingLights
         {
-            get { return true; }
+            get { return mSharedMemory.Data.ParkingLights; }
         }
 
         public override bool BeaconLights
         {
-            get { return true; }
+            get { return mSharedMemory.Data.BeaconLights; }
         }
 
         public override float DashboardBacklight
         {
-            get { return 0; }
+            get { return mSharedMemory.Data.DashboardBacklight; }
         }
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using BririRo.Plugins.Simraceway.Properties;
 
 namespace BririRo.Plugins.Simraceway
 {

@@ -1,7 +1,6 @@
 using System.Drawing;
 
 using BririRo.Framework.SharedMemory;
-using BririRo.Plugins.Simraceway.Properties;
 
 namespace BririRo.Plugins.Simraceway
 {
@@ -13,13 +12,29 @@ namespace BririRo.Plugins.Simraceway
     {
         public SimracewayPlugin() { }
 
-        public override void OnAttach() { }
+        public override void OnAttach()
+        {
+            mSharedMemory = new SharedMemoryReader<SimracewayData>(MEMORY_NAME);
+            mSharedMemory.AutoRelease = true;
+        }
 
         public override void OnDataAcquisitionStart()
         {
+            mSharedMemory.OpenSharedMemory();
         }
 
-        public override void OnDetach() { }
+        public override void OnDetach()
+        {
+            mSharedMemory.Dispose();
+            mSharedMemory = null;
+        }
+
+        // Returns the parameter's value if it is greater than 0.9, otherwise value + 0.1 * (1 - value),
+        // as the rFactor plugin does: it corrects the starting values of the wear indicator.
+        private static double CalcSimTireWear(double value)
+        {
+            return value > 0.9 ? value : value + 0.1 * (1.0 - value);
+        }
 
         public override void OnUnload() { }
 
@@ -37,47 +52,47 @@ namespace BririRo.Plugins.Simraceway
 
         public override double BestLapTime
         {
-            get { return 0; }
+            get { return mSharedMemory.Data.BestLapTime; }
         }
 
         public override double Brake
         {
-            get { return 0; }
+            get { return mSharedMemory.Data.Brake; }
         }
 
         public override int Cars
         {
-            get { return 0; }
+            get { return mSharedMemory.Data.NumCars; }
         }
 
         public override int CurrentLap
         {
-            get { return 0; }
+            get { return mSharedMemory.Data.CurrentLap; }
         }
 
         public override double CurrentLapTime
         {
-            get { return 0; }
+            get { return mSharedMemory.Data.CurrentLapTime; }
         }
 
         public override double GapFromLeader
         {
-            get { return 0; }
+            get { return mSharedMemory.Data.TimeBehindLeader; }
         }
 
         public override int LapsFromLeader
         {
-            get { return 0; }
+            get { return mSharedMemory.Data.LapsBehindLeader; }
         }
 
         public override double GapFromNext
         {
-            get { return 0; }
+            get { return mSharedMemory.Data.TimeBehindNext; }
         }
 
         public override int LapsFromNext
         {
-            get { return 0; }
+            get { return mSharedMemory.Data.LapsBehingNext; }
         }
 
         public override bool EngineFailure
@@ -87,37 +102,37 @@ namespace BririRo.Plugins.Simraceway
 
         public override double Fuel
         {
-            get { return 0; }
+            get { return 100.0 * mSharedMemory.Data.Fuel; }
         }
 
         public override int Gear
         {
-            get { return 0; }
+            get { return mSharedMemory.Data.Gear; }
         }
 
         public override int Laps
         {
-            get { return 0; }
+            get { return mSharedMemory.Data.NumLaps; }
         }
 
         public override double LastLapTime
         {
-            get { return 0; }
+            get { return mSharedMemory.Data.LastLapTime; }
         }
 
         public override int MaxRPM
         {
-            get { return 0; }
+            get { return (int) mSharedMemory.Data.MaxRpm; }
         }
 
         public override double RpmPerc
         {
-            get { return 0; }
+            get { return MaxRPM > 0 ? mSharedMemory.Data.Rpm / MaxRPM : 0; }
         }
 
         public override double OilTemp
         {
-            get { return 0; }
+            get { return mSharedMemory.Data.OilTemp; }
         }
 
         /// <summary>
@@ -145,7 +160,7 @@ namespace BririRo.Plugins.Simraceway
 
         public override string PluginName
         {
-            get { return null; }
+            get { return "Simraceway"; }
         }
 
         public override string PluginNotes
@@ -155,27 +170,27 @@ namespace BririRo.Plugins.Simraceway
 
         public override int Position
         {
-            get { return 0; }
+            get { return mSharedMemory.Data.Position; }
         }
 
         public override bool RedFlag
         {
-            get { return false; }
+            get { return mSharedMemory.Data.RedFlag != 0; }
         }
 
         public override int RPM
         {
-            get { return 0; }
+            get { return (int) mSharedMemory.Data.Rpm; }
         }
 
         public override bool ShiftLight
         {
-            get { return false; }
+            get { return RpmPerc > 0.95; }
         }
 
         public override string[] SimProcessName
         {
-            get { return null; }
+            get { return procs; }
         }
 
         public override string SimVersion
@@ -185,152 +200,152 @@ namespace BririRo.Plugins.Simraceway
 
         public override double Speed
         {
-            get { return 0; }
+            get { return 3.6 * mSharedMemory.Data.Speed; }
         }
 
         public override double SplitTime
         {
-            get { return 0; }
+            get { return mSharedMemory.Data.SplitTime; }
         }
 
         public override double Throttle
         {
-            get { return 0; }
+            get { return mSharedMemory.Data.Throttle; }
         }
 
         public override double Clutch
         {
-            get { return 0; }
+            get { return mSharedMemory.Data.Clutch; }
         }
 
         public override double WaterTemp
         {
-            get { return 0; }
+            get { return mSharedMemory.Data.WaterTemp; }
         }
 
         public override double WheelFrontLeftPressure
         {
-            get { return 0; }
+            get { return mSharedMemory.Data.WheelFL.Pressure; }
         }
 
         public override double WheelFrontLeftTempBrake
         {
-            get { return 0; }
+            get { return mSharedMemory.Data.WheelFL.BrakeTemp; }
         }
 
         public override double WheelFrontLeftTempCenter
         {
-            get { return 0; }
+            get { return mSharedMemory.Data.WheelFL.TempC; }
         }
 
         public override double WheelFrontLeftTempLeft
         {
-            get { return 0; }
+            get { return mSharedMemory.Data.WheelFL.TempL; }
         }
 
         public override double WheelFrontLeftTempRight
         {
-            get { return 0; }
+            get { return mSharedMemory.Data.WheelFL.TempR; }
         }
 
         public override double WheelFrontLeftWear
         {
-            get { return 0; }
+            get { return CalcSimTireWear(mSharedMemory.Data.WheelFL.Wear); }
         }
 
         public override double WheelFrontRightPressure
         {
-            get { return 0; }
+            get { return mSharedMemory.Data.WheelFR.Pressure; }
         }
 
         public override double WheelFrontRightTempBrake
         {
-            get { return 0; }
+            get { return mSharedMemory.Data.WheelFR.BrakeTemp; }
         }
 
         public override double WheelFrontRightTempCenter
         {
-            get { return 0; }
+            get { return mSharedMemory.Data.WheelFR.TempC; }
         }
 
         public override double WheelFrontRightTempLeft
         {
-            get { return 0; }
+            get { return mSharedMemory.Data.WheelFR.TempL; }
         }
 
         public override double WheelFrontRightTempRight
         {
-            get { return 0; }
+            get { return mSharedMemory.Data.WheelFR.TempR; }
         }
 
         public override double WheelFrontRightWear
         {
-            get { return 0; }
+            get { return CalcSimTireWear(mSharedMemory.Data.WheelFR.Wear); }
         }
 
         public override double WheelRearLeftPressure
         {
-            get { return 0; }
+            get { return mSharedMemory.Data.WheelRL.Pressure; }
         }
 
         public override double WheelRearLeftTempBrake
         {
-            get { return 0; }
+            get { return mSharedMemory.Data.WheelRL.BrakeTemp; }
         }
 
         public override double WheelRearLeftTempCenter
         {
-            get { return 0; }
+            get { return mSharedMemory.Data.WheelRL.TempC; }
         }
 
         public override double WheelRearLeftTempLeft
         {
-            get { return 0; }
+            get { return mSharedMemory.Data.WheelRL.TempL; }
         }
 
         public override double WheelRearLeftTempRight
         {
-            get { return 0; }
+            get { return mSharedMemory.Data.WheelRL.TempR; }
         }
 
         public override double WheelRearLeftWear
         {
-            get { return 0; }
+            get { return CalcSimTireWear(mSharedMemory.Data.WheelRL.Wear); }
         }
 
         public override double WheelRearRightPressure
         {
-            get { return 0; }
+            get { return mSharedMemory.Data.WheelRR.Pressure; }
         }
 
         public override double WheelRearRightTempBrake
         {
-            get { return 0; }
+            get { return mSharedMemory.Data.WheelRR.BrakeTemp; }
         }
 
         public override double WheelRearRightTempCenter
         {
-            get { return 0; }
+            get { return mSharedMemory.Data.WheelRR.TempC; }
         }
 
         public override double WheelRearRightTempLeft
         {
-            get { return 0; }
+            get { return mSharedMemory.Data.WheelRR.TempL; }
         }
 
         public override double WheelRearRightTempRight
         {
-            get { return 0; }
+            get { return mSharedMemory.Data.WheelRR.TempR; }
         }
 
         public override double WheelRearRightWear
         {
-            get { return 0; }
+            get { return CalcSimTireWear(mSharedMemory.Data.WheelRR.Wear); }
         }
 
         public override bool YellowFlag
         {
-            get { return false; }
+            get { return mSharedMemory.Data.YellowFlag != 0; }
         }
     }
 }

@@ -7,10 +7,17 @@ using System.Windows.Forms;
 namespace BririRo.Plugins.rFactor
 {
     /// <summary>
-    /// Lets the user pick the game folder and stores it as PluginConfiguration/Folder.
+    /// Lets the user pick the game folder and stores it as Folder in the plugin's configuration.
     /// </summary>
     internal class ConfigurationForm : BaseConfigForm
     {
+        /// <summary>
+        /// The game's executable, whose presence marks the right folder, and the folder under it
+        /// where the game loads the shared-memory writer.
+        /// </summary>
+        private const string GAME_FILE = "rFactor.exe";
+        private const string PLUGINS_FOLDER = "Plugins";
+
         private System.ComponentModel.IContainer components = null;
         private Label label1;
         private Button btnFolder;
@@ -20,13 +27,12 @@ namespace BririRo.Plugins.rFactor
         {
             InitializeComponent();
 
-            // If the configuration, root, element or Folder value is absent, the default install
-            // path is used.
-            string path = (PluginData.Configuration?.Root?.Element("PluginConfiguration")?.Element("Folder")?.Value) ?? "C:\\Program Files (x86)\\NASCAR Racing 2003 Season";
-            // The label shows the MOTION_FILE path only when the folder holds RENDERER_FILE.
+            // If no Folder value is stored, the default install path is used.
+            string path = (Configuration.GetValue("Folder", null) as string) ?? "C:\\Program Files (x86)\\rFactor";
+            // The label shows the plugins folder only when the folder holds GAME_FILE.
             if (IsCorrectFolder(path))
             {
-                label1.Text = Path.Combine(path, NASCAR.Common.Constants.MOTION_FILE);
+                label1.Text = Path.Combine(path, PLUGINS_FOLDER);
             }
             else
             {
@@ -39,14 +45,12 @@ namespace BririRo.Plugins.rFactor
             var result = fbd.ShowDialog();
             if (result == DialogResult.OK)
             {
-                // A folder without RENDERER_FILE leaves the label and the stored folder as they
-                // were.
+                // A folder without GAME_FILE leaves the label and the stored folder as they were.
                 if (IsCorrectFolder(fbd.SelectedPath))
                 {
-                    label1.Text = Path.Combine(fbd.SelectedPath, NASCAR.Common.Constants.MOTION_FILE);
-                    // SetElementValue replaces an existing Folder element or adds one.
-                    PluginData.Configuration?.Root?.Element("PluginConfiguration")?.SetElementValue("Folder", fbd.SelectedPath);
-                    PluginData.ConfigurationSaved = true;
+                    label1.Text = Path.Combine(fbd.SelectedPath, PLUGINS_FOLDER);
+                    // SetValue replaces an existing Folder value or adds one.
+                    Configuration.SetValue("Folder", fbd.SelectedPath);
                 }
             }
         }
@@ -56,8 +60,8 @@ namespace BririRo.Plugins.rFactor
             // Checked first because GetFiles throws on a missing directory.
             if (Directory.Exists(path))
             {
-                // RENDERER_FILE is used as a search pattern on the top directory only.
-                if (Directory.GetFiles(path, NASCAR.Common.Constants.RENDERER_FILE).Count() > 0)
+                // GAME_FILE is used as a search pattern on the top directory only.
+                if (Directory.GetFiles(path, GAME_FILE).Count() > 0)
                 {
                     return true;
                 }
@@ -76,21 +80,23 @@ namespace BririRo.Plugins.rFactor
 
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ConfigurationForm));
             this.label1 = new Label();
             this.btnFolder = new Button();
             this.fbd = new FolderBrowserDialog();
             this.SuspendLayout();
 
-            resources.ApplyResources(this.label1, "label1");
+            this.label1.AutoSize = true;
+            this.label1.Location = new System.Drawing.Point(12, 15);
             this.label1.Name = "label1";
 
-            resources.ApplyResources(this.btnFolder, "btnFolder");
+            this.btnFolder.Location = new System.Drawing.Point(12, 40);
+            this.btnFolder.Text = "...";
             this.btnFolder.Name = "btnFolder";
             this.btnFolder.UseVisualStyleBackColor = true;
             this.btnFolder.Click += new EventHandler(this.btnFolder_Click);
 
-            resources.ApplyResources(this, "$this");
+            this.ClientSize = new System.Drawing.Size(375, 120);
+            this.Text = "rFactor";
             this.Controls.Add(this.btnFolder);
             this.Controls.Add(this.label1);
             this.Name = "ConfigurationForm";

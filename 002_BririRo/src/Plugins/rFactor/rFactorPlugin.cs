@@ -131,7 +131,7 @@ namespace BririRo.Plugins.rFactor {
         }
 
         public override string PluginName {
-            get { return null; }
+            get { return "rFactor"; }
         }
 
         public override string PluginNotes {

@@ -23,47 +23,47 @@ namespace BririRo.Plugins.rFactor2 {
         #region Public Properties
 
         public override double BestLapTime {
-            get { return mSharedMemory.Data.mBestLapTime; }
+            get { return mSharedMemory.Data.BestLapTime; }
         }
 
         public override bool HeadLights {
-            get { return mSharedMemory.Data.mHeadlights != 0; }
+            get { return mSharedMemory.Data.HeadLights != 0; }
         }
 
         public override bool Pit {
-            get { return mSharedMemory.Data.mInPits != 0; }
+            get { return mSharedMemory.Data.Pit != 0; }
         }
 
         public override double Brake {
-            get { return mSharedMemory.Data.mUnfilteredBrake; }
+            get { return mSharedMemory.Data.Brake; }
         }
 
         public override int Cars {
-            get { return mSharedMemory.Data.mNumVehicles; }
+            get { return mSharedMemory.Data.NumCars; }
         }
 
         public override int CurrentLap {
-            get { return mSharedMemory.Data.mLapNumber; }
+            get { return mSharedMemory.Data.CurrentLap; }
         }
 
         public override double CurrentLapTime {
-            get { return mSharedMemory.Data.mCurrentLapTime; }
+            get { return mSharedMemory.Data.CurrentLapTime; }
         }
 
         public override double GapFromLeader {
-            get { return mSharedMemory.Data.mTimeBehindLeader; }
+            get { return mSharedMemory.Data.TimeBehindLeader; }
         }
 
         public override int LapsFromLeader {
-            get { return mSharedMemory.Data.mLapsBehindLeader; }
+            get { return mSharedMemory.Data.LapsBehindLeader; }
         }
 
         public override double GapFromNext {
-            get { return mSharedMemory.Data.mTimeBehindNext; }
+            get { return mSharedMemory.Data.TimeBehindNext; }
         }
 
         public override int LapsFromNext {
-            get { return mSharedMemory.Data.mLapsBehindNext; }
+            get { return mSharedMemory.Data.LapsBehingNext; }
         }
 
         public override bool EngineFailure {
@@ -71,19 +71,19 @@ namespace BririRo.Plugins.rFactor2 {
         }
 
         public override double Fuel {
-            get { return 100.0 * mSharedMemory.Data.mFuel; }
+            get { return 100.0 * mSharedMemory.Data.Fuel; }
         }
 
         public override int Gear {
-            get { return mSharedMemory.Data.mGear; }
+            get { return mSharedMemory.Data.Gear; }
         }
 
         public override int Laps {
-            get { return mSharedMemory.Data.mMaxLaps; }
+            get { return mSharedMemory.Data.NumLaps; }
         }
 
         public override double LastLapTime {
-            get { return mSharedMemory.Data.mLastLapTime; }
+            get { return mSharedMemory.Data.LastLapTime; }
         }
 
         public override int MaxRPM {
@@ -92,11 +92,11 @@ namespace BririRo.Plugins.rFactor2 {
 
         public override double RpmPerc {
             // Divides by the fixed 10000 ceiling rather than a per-car limit.
-            get { return mSharedMemory.Data.mRPM / MaxRPM; }
+            get { return mSharedMemory.Data.Rpm / MaxRPM; }
         }
 
         public override double OilTemp {
-            get { return mSharedMemory.Data.mEngineOilTemp; }
+            get { return mSharedMemory.Data.OilTemp; }
         }
 
         public override BaseConfigForm PluginConfigForm {
@@ -108,7 +108,7 @@ namespace BririRo.Plugins.rFactor2 {
         }
 
         public override int Position {
-            get { return mSharedMemory.Data.mRace_position; }
+            get { return mSharedMemory.Data.Position; }
         }
 
         public override System.Drawing.Image PluginImage {
@@ -116,7 +116,7 @@ namespace BririRo.Plugins.rFactor2 {
         }
 
         public override string PluginName {
-            get { return null; }
+            get { return "rFactor 2"; }
         }
 
         public override bool RedFlag {
@@ -124,12 +124,12 @@ namespace BririRo.Plugins.rFactor2 {
         }
 
         public override int RPM {
-            get { return (int) mSharedMemory.Data.mRPM; }
+            get { return (int) mSharedMemory.Data.Rpm; }
         }
 
         public override bool ShiftLight {
             // 9550 is 95.5% of MaxRPM; the literal does not follow MaxRPM if that changes.
-            get { return mSharedMemory.Data.mRPM > 9550; }
+            get { return mSharedMemory.Data.Rpm > 9550; }
         }
 
         public override string[] SimProcessName {
@@ -144,24 +144,24 @@ namespace BririRo.Plugins.rFactor2 {
 
         public override double Speed {
             // Converts m/s to km/h: 50 m/s becomes 180.
-            get { return 3.6 * mSharedMemory.Data.mSpeed; }
+            get { return 3.6 * mSharedMemory.Data.Speed; }
         }
 
         public override double SplitTime {
             // The last completed sector time is reported as the split.
-            get { return mSharedMemory.Data.mLastSectorTime; }
+            get { return mSharedMemory.Data.SplitTime; }
         }
 
         public override double Throttle {
-            get { return mSharedMemory.Data.mUnfilteredThrottle; }
+            get { return mSharedMemory.Data.Throttle; }
         }
 
         public override double Clutch {
-            get { return mSharedMemory.Data.mUnfilteredClutch; }
+            get { return mSharedMemory.Data.Clutch; }
         }
 
         public override double WaterTemp {
-            get { return mSharedMemory.Data.mEngineWaterTemp; }
+            get { return mSharedMemory.Data.WaterTemp; }
         }
 
         public override double WheelFrontLeftPressure {
@@ -270,15 +270,15 @@ namespace BririRo.Plugins.rFactor2 {
                 // Any of the three conditions raises the flag, but only while the unfiltered brake
                 // is below 0.95; at 0.95 or more it reads false. The >= test relies on the enum
                 // order, so every state numbered from FullCourseYellow upward counts.
-                return (mSharedMemory.Data.mGamePhase == PluginConstants.rF2GamePhase.FormationLap
-                        || mSharedMemory.Data.mFinishStatus == 3
-                        || mSharedMemory.Data.mYellowFlagState >= (sbyte) PluginConstants.rF2YellowFlagStates.FullCourseYellow)
-                    && mSharedMemory.Data.mUnfilteredBrake < 0.95;
+                return (mSharedMemory.Data.GamePhase == PluginConstants.rF2GamePhase.FormationLap
+                        || mSharedMemory.Data.FinishStatus == 3
+                        || mSharedMemory.Data.YellowFlagState >= (sbyte) PluginConstants.rF2YellowFlagStates.FullCourseYellow)
+                    && mSharedMemory.Data.Brake < 0.95;
             }
         }
 
         public override bool SpeedLimiter {
-            get { return mSharedMemory.Data.mSpeedLimiter != 0; }
+            get { return mSharedMemory.Data.SpeedLimiter != 0; }
         }
 
         #endregion Public Properties

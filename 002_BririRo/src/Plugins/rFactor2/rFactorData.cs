@@ -51,5 +51,10 @@ namespace BririRo.Plugins.rFactor2
         public byte HeadLights;
         public byte Pit;
         public byte SpeedLimiter;
+
+        // Session state, for the yellow flag
+        public PluginConstants.rF2GamePhase GamePhase;
+        public sbyte FinishStatus;
+        public sbyte YellowFlagState;
     }
 }
