@@ -31,6 +31,16 @@ namespace BririRo.Tests
                 view.WriteArray(0, bytes, 0, bytes.Length);
         }
 
+        /// <summary>
+        /// A struct as marshalled from zeroed memory: every fixed-size array is there, filled with 0.
+        /// </summary>
+        private static T Blank<T>() where T : struct
+        {
+            GCHandle handle = GCHandle.Alloc(new byte[Marshal.SizeOf(typeof(T))], GCHandleType.Pinned);
+            try { return (T)Marshal.PtrToStructure(handle.AddrOfPinnedObject(), typeof(T)); }
+            finally { handle.Free(); }
+        }
+
         private static DataInputPluginBase Start(Type type)
         {
             DataInputPluginBase plugin = (DataInputPluginBase)Activator.CreateInstance(type);
@@ -74,6 +84,76 @@ namespace BririRo.Tests
             }
             // The game has gone: no data.
             Assert.Equal(0, plugin.Data.RPM);
+            plugin.OnDetach();
+        }
+    
+        private static Plugins.AMS2.V8.ProjectCarsData PCarsBlock(uint version)
+        {
+            var data = Blank<Plugins.AMS2.V8.ProjectCarsData>();
+            data.Version = version;
+            data.Rpm = 7000;
+            data.MaxRPM = 8000;
+            data.Speed = 25;
+            data.Gear = 4;
+            data.FuelLevel = 0.5f;
+            data.FuelCapacity = 80;
+            data.OilPressureKPa = 450;
+            data.NumParticipants = 12;
+            data.ViewedParticipantIndex = 2;
+            data.ParticipantInfo[2].RacePosition = 5;
+            data.CarFlags = (uint)(Plugins.AMS2.V8.CarFlags.CarSpeedLimiter | Plugins.AMS2.V8.CarFlags.CarHeadlight);
+            data.PitMode = (uint)Plugins.AMS2.V8.PitMode.PIT_MODE_IN_PIT;
+            data.TyreTemp[(int)Plugins.AMS2.V8.Tyres.TyreRearRight] = 85;
+            return data;
+        }
+
+        [Theory]
+        [InlineData(typeof(Plugins.AMS2.AMS2Plugin))]
+        [InlineData(typeof(Plugins.ProjectCars3.ProjectCars3Plugin))]
+        public void ProjectCarsFamilyReadsVersion8BlocksAndRefusesOlderOnes(Type type)
+        {
+            DataInputPluginBase plugin = Start(type);
+            using (MemoryMappedFile map = Game("$pcars2$", PCarsBlock(9)))
+            {
+                BririRoData read = plugin.Data;
+                Assert.Equal(7000, read.RPM);
+                Assert.Equal(0.875, read.RpmPerc, 3);
+                Assert.Equal(90, read.Speed, 3);
+                Assert.Equal(4, read.Gear);
+                Assert.Equal(40, read.Fuel, 3);
+                Assert.Equal(50, read.FuelPerc, 3);
+                Assert.Equal(4.5, read.OilPressBar, 3);
+                Assert.Equal(12, read.Cars);
+                Assert.Equal(5, read.Position);
+                Assert.True(read.SpeedLimiter && read.HeadLights && read.Pit);
+                Assert.False(read.ABS);
+                Assert.Equal(85, read.WheelRearRightTempCenter);
+                Assert.Equal("9", plugin.SimVersion);
+
+                // A block of an older layout (version 5) is not read.
+                Write(map, PCarsBlock(5));
+                Assert.Equal(0, plugin.Data.RPM);
+                Assert.Equal("5", plugin.SimVersion);
+            }
+            plugin.OnDetach();
+        }
+
+        [Theory]
+        [InlineData((int)Plugins.AMS2.V8.Flags.FLAG_COLOUR_WHITE_FINAL_LAP, "WhiteFlag")]
+        [InlineData((int)Plugins.AMS2.V8.Flags.FLAG_COLOUR_DOUBLE_YELLOW, "YellowFlag")]
+        [InlineData((int)Plugins.AMS2.V8.Flags.FLAG_COLOUR_BLACK, "BlackFlag")]
+        [InlineData((int)Plugins.AMS2.V8.Flags.FLAG_COLOUR_NONE, null)]
+        public void Ams2RaisesTheFlagOfTheHighestFlagColour(int colour, string flag)
+        {
+            var data = PCarsBlock(9);
+            data.HighestFlagColour = (uint)colour;
+            DataInputPluginBase plugin = Start(typeof(Plugins.AMS2.AMS2Plugin));
+            using (Game("$pcars2$", data))
+            {
+                BririRoData read = plugin.Data;
+                foreach (string name in new[] { "WhiteFlag", "YellowFlag", "BlackFlag", "GreenFlag", "BlueFlag", "RedFlag" })
+                    Assert.Equal(name == flag, (bool)typeof(BririRoData).GetProperty(name).GetValue(read));
+            }
             plugin.OnDetach();
         }
     }

@@ -21,10 +21,20 @@ namespace BririRo.Plugins.AMS2
         private const string MEMORY_NAME = "$pcars2$";
        
         /// <summary>
-        /// Same width as ProjectCarsHeaderData.Version. As a field it starts at 0 until a version
-        /// is stored in it.
+        /// Same width as ProjectCarsHeaderData.Version. It is 0 until CheckApiVersion stores the
+        /// header's version.
         /// </summary>
         private UInt32 apiVersion;
+        /// <summary>
+        /// The oldest block version whose layout ProjectCarsData reads; later versions only append
+        /// fields.
+        /// </summary>
+        private const UInt32 SHARED_MEMORY_VERSION = 8;
+        private const float LITERS_PER_GALLON = 3.785411784f;
+        /// <summary>
+        /// Reads only the version at the head of the same block.
+        /// </summary>
+        private SharedMemoryReader<ProjectCarsHeaderData> mHeader;
         /// <summary>
         /// Typed to ProjectCarsData, so every read uses that struct's layout, not the four-byte
         /// ProjectCarsHeaderData.
@@ -42,12 +52,32 @@ namespace BririRo.Plugins.AMS2
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void OnAttach()
         {
+            mHeader = new SharedMemoryReader<ProjectCarsHeaderData>(MEMORY_NAME) { AutoRelease = true };
+            mSharedMemory = new SharedMemoryReader<ProjectCarsData>(MEMORY_NAME) { AutoRelease = true };
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void CheckApiVersion()
         {
+            apiVersion = mHeader.Data.Version;
         }
+
+        /// <summary>
+        /// The block, read only when its header shows a version this layout can read (default
+        /// otherwise, as while the game is not running).
+        /// </summary>
+        private ProjectCarsData Data
+        {
+            get
+            {
+                CheckApiVersion();
+                return apiVersion >= SHARED_MEMORY_VERSION ? mSharedMemory.Data : default(ProjectCarsData);
+            }
+        }
+
+        private Flags FlagColour => (Flags) Data.HighestFlagColour;
+
+        private bool HasCarFlag(CarFlags flag) => ((CarFlags) Data.CarFlags & flag) != 0;
 
         /// <summary>
         /// This function will be invoked when data acquisition will start.
@@ -55,7 +85,8 @@ namespace BririRo.Plugins.AMS2
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void OnDataAcquisitionStart()
         {
-            
+            CheckApiVersion();
+            mSharedMemory.OpenSharedMemory();
         }
 
         /// <summary>
@@ -65,6 +96,10 @@ namespace BririRo.Plugins.AMS2
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void OnDetach()
         {
+            mHeader.Dispose();
+            mHeader = null;
+            mSharedMemory.Dispose();
+            mSharedMemory = null;
         }
 
         /* HEADER */
@@ -75,8 +110,6 @@ namespace BririRo.Plugins.AMS2
         /// </summary>
         public override Image PluginImage
         {
-            // PluginImage, PluginName and PluginConfigForm all return null, so callers must check
-            // each result before drawing, displaying or showing it.
             [MethodImpl(MethodImplOptions.NoInlining)]
             get { return null; }
         }
@@ -97,10 +130,8 @@ namespace BririRo.Plugins.AMS2
         /// </summary>
         public override String PluginName
         {
-            // PluginName is null, not empty. string.IsNullOrEmpty returns true for it, while
-            // Length or any other instance member throws NullReferenceException.
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return null; }
+            get { return "Automobilista 2"; }
         }
 
         /// <summary>
@@ -119,10 +150,8 @@ namespace BririRo.Plugins.AMS2
         /// </summary>
         public override String[] SimProcessName
         {
-            // Returns null rather than the two-entry procs array or an empty array, so a foreach
-            // over the result throws NullReferenceException.
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return null; }
+            get { return procs; }
         }
 
         /// <summary>
@@ -131,10 +160,9 @@ namespace BririRo.Plugins.AMS2
         /// </summary>
         public override String SimVersion
         {
-            // SimVersion is a string and apiVersion a UInt32; this getter returns null and does
-            // not format apiVersion.
+            // The version of the block as its header last showed it.
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return null; }
+            get { return apiVersion.ToString(); }
         }
 
         /* SPEED AND RPM */
@@ -145,10 +173,8 @@ namespace BririRo.Plugins.AMS2
         /// </summary>
         public override Int32 RPM
         {
-            // None of the getters in this class reads mSharedMemory, so every value is the same
-            // whether or not the game or its mapping is present.
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return (int) Data.Rpm; }
         }
 
         /// <summary>
@@ -158,7 +184,7 @@ namespace BririRo.Plugins.AMS2
         public override Double RpmPerc
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return Data.MaxRPM > 0 ? Data.Rpm / Data.MaxRPM : 0; }
         }
 
         /// <summary>
@@ -166,10 +192,8 @@ namespace BririRo.Plugins.AMS2
         /// </summary>
         public override Int32 MaxRPM
         {
-            // MaxRPM is 0, so dividing RPM by it as Int32 throws DivideByZeroException, and a
-            // Double 0 / 0 gives NaN. RpmPerc above is returned directly and never divides.
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return (int) Data.MaxRPM; }
         }
 
         /// <summary>
@@ -181,7 +205,7 @@ namespace BririRo.Plugins.AMS2
             // OdometerKm is a float, not a Double. Near 100000 km the gap between adjacent float
             // values is 2^-7, about 0.0078 km, so smaller increments added there can round away.
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return Data.OdometerKM; }
         }
 
         /// <summary>
@@ -190,7 +214,7 @@ namespace BririRo.Plugins.AMS2
         public override Double Speed
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return 3.6 * Data.Speed; }
         }
 
         /// <summary>
@@ -199,7 +223,7 @@ namespace BririRo.Plugins.AMS2
         public override Int32 Gear
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return Data.Gear; }
         }
 
         /* PEDALS */
@@ -210,7 +234,7 @@ namespace BririRo.Plugins.AMS2
         public override Double Brake
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return Data.Brake; }
         }
         
         /// <summary>
@@ -219,7 +243,7 @@ namespace BririRo.Plugins.AMS2
         public override Double Throttle
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return Data.Throttle; }
         }
         
         /// <summary>
@@ -228,7 +252,7 @@ namespace BririRo.Plugins.AMS2
         public override Double Clutch
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return Data.Clutch; }
         }
 
         /* CAR ENGINE */
@@ -242,7 +266,7 @@ namespace BririRo.Plugins.AMS2
             // FuelCapacityLiters and FuelCapacityGallons are floats, while Fuel and FuelPerc are
             // Doubles. Mixing them in one expression promotes the float to Double.
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return Data.FuelCapacity; }
         }
 
         /// <summary>
@@ -252,7 +276,7 @@ namespace BririRo.Plugins.AMS2
         public override float FuelCapacityGallons
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return Data.FuelCapacity / LITERS_PER_GALLON; }
         }
 
         /// <summary>
@@ -262,18 +286,15 @@ namespace BririRo.Plugins.AMS2
         {
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return Data.FuelLevel * Data.FuelCapacity; }
         }
         /// <summary>
         /// This property is invoked when the dashboard needs to get the Fuel Percentage.
         /// </summary>
         public override Double FuelPerc
         {
-            // FuelPerc is returned as its own value, not computed from Fuel and a capacity. With a
-            // capacity of 0 such a ratio would be NaN or infinity, because Double division does
-            // not throw.
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return 100.0 * Data.FuelLevel; }
         }
 
         /// <summary>
@@ -283,7 +304,7 @@ namespace BririRo.Plugins.AMS2
         public override Double WaterTemp
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return Data.WaterTempCelsius; }
         }
 
         /// <summary>
@@ -295,7 +316,7 @@ namespace BririRo.Plugins.AMS2
             // OilPressBar and FuelPressure are both Doubles. OilPressBar carries its unit in the
             // name; FuelPressure does not.
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return Data.OilPressureKPa / 100.0; }
         }
 
         /// <summary>
@@ -305,7 +326,7 @@ namespace BririRo.Plugins.AMS2
         public override Double FuelPressure
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return Data.FuelPressureKPa; }
         }
     
         /// <summary>
@@ -315,7 +336,7 @@ namespace BririRo.Plugins.AMS2
         public override Double OilTemp
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return Data.OilTempCelsius; }
         }
 
         /* GENERAL STATE*/
@@ -326,7 +347,7 @@ namespace BririRo.Plugins.AMS2
         public override Int32 Position
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return (int) Data.ViewedParticipant.RacePosition; }
         }
 
         /// <summary>
@@ -336,7 +357,7 @@ namespace BririRo.Plugins.AMS2
         public override Int32 Cars
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return Data.NumParticipants; }
         }
 
         /// <summary>
@@ -346,7 +367,7 @@ namespace BririRo.Plugins.AMS2
         public override Int32 CurrentLap
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return (int) Data.ViewedParticipant.CurrentLap; }
         }
 
         /// <summary>
@@ -356,7 +377,7 @@ namespace BririRo.Plugins.AMS2
         public override Int32 Laps
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return (int) Data.LapsInEvent; }
         }
 
         /// <summary>
@@ -365,10 +386,8 @@ namespace BririRo.Plugins.AMS2
         /// </summary>
         public override Boolean SpeedLimiter
         {
-            // SpeedLimiter and the other Boolean state getters below return true on every read, so
-            // all of them report as set at the same time.
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return true; }
+            get { return HasCarFlag(CarFlags.CarSpeedLimiter); }
         }
 
         /// <summary>
@@ -380,30 +399,26 @@ namespace BririRo.Plugins.AMS2
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return true;
+                return HasCarFlag(CarFlags.CarEngineWarning);
             }
         }
 
-        /// <summary>
-        /// HeadLights, ABS and HandBrake have no doc comment. They are Boolean state getters like
-        /// SpeedLimiter and read true as well.
-        /// </summary>
         public override Boolean HeadLights 
         { 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return true; }
+            get { return HasCarFlag(CarFlags.CarHeadlight); }
         }
 
         public override Boolean ABS 
         { 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return true; }
+            get { return HasCarFlag(CarFlags.CarAbs); }
         }
 
         public override Boolean HandBrake 
         { 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return true; }
+            get { return HasCarFlag(CarFlags.CarHandbrake); }
         }
 
         /// <summary>
@@ -415,9 +430,7 @@ namespace BririRo.Plugins.AMS2
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                // Pit and the flag getters are independent; nothing here ties one value to
-                // another.
-                return true;
+                return (PitMode) Data.PitMode != PitMode.PIT_MODE_NONE;
             }
         }
 
@@ -426,11 +439,8 @@ namespace BririRo.Plugins.AMS2
         /// </summary>
         public override Boolean BlackFlag
         {
-            // The six flag getters, black, blue, green, white, yellow and red, are separate
-            // Booleans, not one exclusive state. Several can be true at once, and here all six
-            // are.
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return true; }
+            get { return FlagColour == Flags.FLAG_COLOUR_BLACK; }
         }
         
         /// <summary>
@@ -439,7 +449,7 @@ namespace BririRo.Plugins.AMS2
         public override Boolean BlueFlag
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return true; }
+            get { return FlagColour == Flags.FLAG_COLOUR_BLUE; }
         }
        
         /// <summary>
@@ -448,7 +458,7 @@ namespace BririRo.Plugins.AMS2
         public override Boolean GreenFlag
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return true; }
+            get { return FlagColour == Flags.FLAG_COLOUR_GREEN; }
         }
         
         /// <summary>
@@ -457,7 +467,7 @@ namespace BririRo.Plugins.AMS2
         public override Boolean WhiteFlag
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return true; }
+            get { return FlagColour == Flags.FLAG_COLOUR_WHITE_SLOW_CAR || FlagColour == Flags.FLAG_COLOUR_WHITE_FINAL_LAP; }
         }
         
         /// <summary>
@@ -469,7 +479,7 @@ namespace BririRo.Plugins.AMS2
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return true;
+                return FlagColour == Flags.FLAG_COLOUR_YELLOW || FlagColour == Flags.FLAG_COLOUR_DOUBLE_YELLOW;
             }
         }
         
@@ -481,7 +491,7 @@ namespace BririRo.Plugins.AMS2
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return true;
+                return FlagColour == Flags.FLAG_COLOUR_RED;
             }
         }
         
@@ -494,9 +504,7 @@ namespace BririRo.Plugins.AMS2
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                // ShiftLight is not derived from RPM or MaxRPM. With MaxRPM at 0, no RPM threshold
-                // could be computed for it.
-                return true;
+                return RpmPerc > 0.95;
             }
         }
 
@@ -505,10 +513,8 @@ namespace BririRo.Plugins.AMS2
         /// </summary>
         public override Double BestLapTime
         {
-            // BestLapTime, LastLapTime, CurrentLapTime and SplitTime are Doubles that all read 0.
-            // A delta such as LastLapTime minus BestLapTime is therefore 0 − 0 = 0.
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return Data.BestLapTime; }
         }
 
         /// <summary>
@@ -518,7 +524,7 @@ namespace BririRo.Plugins.AMS2
         public override Double LastLapTime
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return Data.LastLapTime; }
         }
 
         /// <summary>
@@ -528,7 +534,7 @@ namespace BririRo.Plugins.AMS2
         public override Double CurrentLapTime
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return Data.CurrentTime; }
         }
 
         /// <summary>
@@ -540,11 +546,7 @@ namespace BririRo.Plugins.AMS2
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                // retVal starts at 0 and reaches the return unchanged, so SplitTime matches the
-                // other lap times.
-                Double retVal = 0;
-
-                return retVal;
+                return Data.SplitTime;
             }
         }
 
@@ -556,11 +558,8 @@ namespace BririRo.Plugins.AMS2
         /// </summary>
         public override Double WheelFrontLeftTempLeft
         {
-            // This class overrides 16 wheel getters, 4 wheels × 4 readings: TempLeft, TempCenter,
-            // TempRight and Wear. It has no pressure or brake temperature overrides, unlike the 24
-            // in the Automobilista plugin.
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return ProjectCarsData.Tyre(Data.TyreTemp, Tyres.TyreFrontLeft); }
         }
 
         /// <summary>
@@ -570,7 +569,7 @@ namespace BririRo.Plugins.AMS2
         public override Double WheelFrontLeftTempCenter
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return ProjectCarsData.Tyre(Data.TyreTemp, Tyres.TyreFrontLeft); }
         }
 
         /// <summary>
@@ -580,7 +579,7 @@ namespace BririRo.Plugins.AMS2
         public override Double WheelFrontLeftTempRight
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return ProjectCarsData.Tyre(Data.TyreTemp, Tyres.TyreFrontLeft); }
         }
 
         /// <summary>
@@ -590,7 +589,7 @@ namespace BririRo.Plugins.AMS2
         public override Double WheelFrontLeftWear
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return ProjectCarsData.Tyre(Data.TyreWear, Tyres.TyreFrontLeft); }
         }
 
         /// <summary>
@@ -600,7 +599,7 @@ namespace BririRo.Plugins.AMS2
         public override Double WheelFrontRightTempLeft
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return ProjectCarsData.Tyre(Data.TyreTemp, Tyres.TyreFrontRight); }
         }
 
         /// <summary>
@@ -610,7 +609,7 @@ namespace BririRo.Plugins.AMS2
         public override Double WheelFrontRightTempCenter
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return ProjectCarsData.Tyre(Data.TyreTemp, Tyres.TyreFrontRight); }
         }
 
         /// <summary>
@@ -620,7 +619,7 @@ namespace BririRo.Plugins.AMS2
         public override Double WheelFrontRightTempRight
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return ProjectCarsData.Tyre(Data.TyreTemp, Tyres.TyreFrontRight); }
         }
 
         /// <summary>
@@ -630,7 +629,7 @@ namespace BririRo.Plugins.AMS2
         public override Double WheelFrontRightWear
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return ProjectCarsData.Tyre(Data.TyreWear, Tyres.TyreFrontRight); }
         }
 
         /// <summary>
@@ -640,7 +639,7 @@ namespace BririRo.Plugins.AMS2
         public override Double WheelRearLeftTempLeft
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return ProjectCarsData.Tyre(Data.TyreTemp, Tyres.TyreRearLeft); }
         }
 
         /// <summary>
@@ -650,7 +649,7 @@ namespace BririRo.Plugins.AMS2
         public override Double WheelRearLeftTempCenter
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return ProjectCarsData.Tyre(Data.TyreTemp, Tyres.TyreRearLeft); }
         }
 
         /// <summary>
@@ -660,7 +659,7 @@ namespace BririRo.Plugins.AMS2
         public override Double WheelRearLeftTempRight
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return ProjectCarsData.Tyre(Data.TyreTemp, Tyres.TyreRearLeft); }
         }
 
         /// <summary>
@@ -670,7 +669,7 @@ namespace BririRo.Plugins.AMS2
         public override Double WheelRearLeftWear
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return ProjectCarsData.Tyre(Data.TyreWear, Tyres.TyreRearLeft); }
         }
 
         /// <summary>
@@ -680,7 +679,7 @@ namespace BririRo.Plugins.AMS2
         public override Double WheelRearRightTempLeft
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return ProjectCarsData.Tyre(Data.TyreTemp, Tyres.TyreRearRight); }
         }
 
         /// <summary>
@@ -690,7 +689,7 @@ namespace BririRo.Plugins.AMS2
         public override Double WheelRearRightTempCenter
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return ProjectCarsData.Tyre(Data.TyreTemp, Tyres.TyreRearRight); }
         }
 
         /// <summary>
@@ -700,7 +699,7 @@ namespace BririRo.Plugins.AMS2
         public override Double WheelRearRightTempRight
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return ProjectCarsData.Tyre(Data.TyreTemp, Tyres.TyreRearRight); }
         }
 
         /// <summary>
@@ -710,7 +709,7 @@ namespace BririRo.Plugins.AMS2
         public override Double WheelRearRightWear
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return ProjectCarsData.Tyre(Data.TyreWear, Tyres.TyreRearRight); }
         }
     }
 }

@@ -1,6 +1,6 @@
 using BririRo.Common;
 using BririRo.Framework.SharedMemory;
-using BririRo.Framework.Utilities;
+using BririRo.Plugins.AMS2.V8;
 using BririRo.Plugins.ProjectCars3.V8;
 
 namespace BririRo.Plugins.ProjectCars3
@@ -19,34 +19,70 @@ namespace BririRo.Plugins.ProjectCars3
 
         private uint apiVersion;
         /// <summary>
-        /// The using directive types this to the V8 ProjectCarsData, not the ProjectCars.V4 layout.
-        /// Struct size and field order must therefore follow the V8 block.
+        /// The oldest block version whose layout ProjectCarsData reads; later versions only append
+        /// fields.
+        /// </summary>
+        private const uint SHARED_MEMORY_VERSION = 8;
+        private const float LITERS_PER_GALLON = 3.785411784f;
+        /// <summary>
+        /// Reads only the version at the head of the same block.
+        /// </summary>
+        private SharedMemoryReader<ProjectCarsHeaderData> mHeader;
+        /// <summary>
+        /// Typed to the V8 ProjectCarsData that Automobilista 2 reads too, not the ProjectCars.V4
+        /// layout. Struct size and field order must therefore follow the V8 block.
         /// </summary>
         private SharedMemoryReader<ProjectCarsData> mSharedMemory;
 
         #region Plugin
         public override void OnAttach()
         {
+            mHeader = new SharedMemoryReader<ProjectCarsHeaderData>(MEMORY_NAME) { AutoRelease = true };
+            mSharedMemory = new SharedMemoryReader<ProjectCarsData>(MEMORY_NAME) { AutoRelease = true };
         }
 
         private void CheckApiVersion()
         {
+            apiVersion = mHeader.Data.Version;
         }
+
+        /// <summary>
+        /// The block, read only when its header shows a version this layout can read (default
+        /// otherwise, as while the game is not running).
+        /// </summary>
+        private ProjectCarsData Data
+        {
+            get
+            {
+                CheckApiVersion();
+                return apiVersion >= SHARED_MEMORY_VERSION ? mSharedMemory.Data : default(ProjectCarsData);
+            }
+        }
+
+        private Flags FlagColour => (Flags) Data.HighestFlagColour;
+
+        private bool HasCarFlag(CarFlags flag) => ((CarFlags) Data.CarFlags & flag) != 0;
         #endregion
 
         #region Lifecycle methods
         public override void OnDataAcquisitionStart()
         {
+            CheckApiVersion();
+            mSharedMemory.OpenSharedMemory();
         }
         public override void OnDetach()
         {
+            mHeader.Dispose();
+            mHeader = null;
+            mSharedMemory.Dispose();
+            mSharedMemory = null;
         }
         #endregion
 
         #region IPlugin implementation
         public override System.Drawing.Image PluginImage => null;
         public override bool SupportsConfigurationScreen => true;
-        public override string PluginName => null;
+        public override string PluginName => "Project CARS 3";
         public override Common.BaseConfigForm PluginConfigForm => null;
 
         /// <summary>
@@ -57,7 +93,7 @@ namespace BririRo.Plugins.ProjectCars3
         {
             get
             {
-                return null;
+                return procs;
             }
         }
 
@@ -65,68 +101,68 @@ namespace BririRo.Plugins.ProjectCars3
         {
             get
             {
-                return null;
+                return apiVersion.ToString();
             }
         }
         #endregion
 
         #region IDataInput implementation
-        public override int RPM => 0;
-        public override double RpmPerc => 0;
-        public override int MaxRPM => 0;
-        public override float OdometerKm => 0;
-        public override double Speed => 0;
-        public override int Gear => 0;
-        public override double Brake => 0;
-        public override double Throttle => 0;
-        public override double Clutch => 0;
-        public override float FuelCapacityLiters => 0;
-        public override float FuelCapacityGallons => 0;
-        public override double Fuel => 0;
-        public override double FuelPerc => 0;
-        public override double WaterTemp => 0;
-        public override double OilPressBar => 0;
-        public override double FuelPressure => 0;
-        public override double OilTemp => 0;
+        public override int RPM => (int) Data.Rpm;
+        public override double RpmPerc => Data.MaxRPM > 0 ? Data.Rpm / Data.MaxRPM : 0;
+        public override int MaxRPM => (int) Data.MaxRPM;
+        public override float OdometerKm => Data.OdometerKM;
+        public override double Speed => 3.6 * Data.Speed;
+        public override int Gear => Data.Gear;
+        public override double Brake => Data.Brake;
+        public override double Throttle => Data.Throttle;
+        public override double Clutch => Data.Clutch;
+        public override float FuelCapacityLiters => Data.FuelCapacity;
+        public override float FuelCapacityGallons => Data.FuelCapacity / LITERS_PER_GALLON;
+        public override double Fuel => Data.FuelLevel * Data.FuelCapacity;
+        public override double FuelPerc => 100.0 * Data.FuelLevel;
+        public override double WaterTemp => Data.WaterTempCelsius;
+        public override double OilPressBar => Data.OilPressureKPa / 100.0;
+        public override double FuelPressure => Data.FuelPressureKPa;
+        public override double OilTemp => Data.OilTempCelsius;
 
         // game data
-        public override int Position => 0;
-        public override int Cars => 0;
-        public override int CurrentLap => 0;
-        public override int Laps => 0;
-        public override bool SpeedLimiter => true;
-        public override bool EngineFailure => true;
-        public override bool HeadLights => true;
-        public override bool ABS => true;
-        public override bool HandBrake => true;
-        public override bool Pit => true;
-        public override bool BlackFlag => true;
-        public override bool BlueFlag => true;
-        public override bool GreenFlag => true;
-        public override bool WhiteFlag => true;
-        public override bool YellowFlag => true;
-        public override double BestLapTime => 0;
-        public override double LastLapTime => 0;
-        public override double CurrentLapTime => 0;
-        public override double SplitTime => 0;
+        public override int Position => (int) Data.ViewedParticipant.RacePosition;
+        public override int Cars => Data.NumParticipants;
+        public override int CurrentLap => (int) Data.ViewedParticipant.CurrentLap;
+        public override int Laps => (int) Data.LapsInEvent;
+        public override bool SpeedLimiter => HasCarFlag(CarFlags.CarSpeedLimiter);
+        public override bool EngineFailure => HasCarFlag(CarFlags.CarEngineWarning);
+        public override bool HeadLights => HasCarFlag(CarFlags.CarHeadlight);
+        public override bool ABS => HasCarFlag(CarFlags.CarAbs);
+        public override bool HandBrake => HasCarFlag(CarFlags.CarHandbrake);
+        public override bool Pit => (PitMode) Data.PitMode != PitMode.PIT_MODE_NONE;
+        public override bool BlackFlag => FlagColour == Flags.FLAG_COLOUR_BLACK;
+        public override bool BlueFlag => FlagColour == Flags.FLAG_COLOUR_BLUE;
+        public override bool GreenFlag => FlagColour == Flags.FLAG_COLOUR_GREEN;
+        public override bool WhiteFlag => FlagColour == Flags.FLAG_COLOUR_WHITE_SLOW_CAR || FlagColour == Flags.FLAG_COLOUR_WHITE_FINAL_LAP;
+        public override bool YellowFlag => FlagColour == Flags.FLAG_COLOUR_YELLOW || FlagColour == Flags.FLAG_COLOUR_DOUBLE_YELLOW;
+        public override double BestLapTime => Data.BestLapTime;
+        public override double LastLapTime => Data.LastLapTime;
+        public override double CurrentLapTime => Data.CurrentTime;
+        public override double SplitTime => Data.SplitTime;
 
         // wheels
-        public override double WheelFrontLeftTempLeft => 0;
-        public override double WheelFrontLeftTempCenter => 0;
-        public override double WheelFrontLeftTempRight => 0;
-        public override double WheelFrontLeftWear => 0;
-        public override double WheelFrontRightTempLeft => 0;
-        public override double WheelFrontRightTempCenter => 0;
-        public override double WheelFrontRightTempRight => 0;
-        public override double WheelFrontRightWear => 0;
-        public override double WheelRearLeftTempLeft => 0;
-        public override double WheelRearLeftTempCenter => 0;
-        public override double WheelRearLeftTempRight => 0;
-        public override double WheelRearLeftWear => 0;
-        public override double WheelRearRightTempLeft => 0;
-        public override double WheelRearRightTempCenter => 0;
-        public override double WheelRearRightTempRight => 0;
-        public override double WheelRearRightWear => 0;
+        public override double WheelFrontLeftTempLeft => ProjectCarsData.Tyre(Data.TyreTemp, Tyres.TyreFrontLeft);
+        public override double WheelFrontLeftTempCenter => ProjectCarsData.Tyre(Data.TyreTemp, Tyres.TyreFrontLeft);
+        public override double WheelFrontLeftTempRight => ProjectCarsData.Tyre(Data.TyreTemp, Tyres.TyreFrontLeft);
+        public override double WheelFrontLeftWear => ProjectCarsData.Tyre(Data.TyreWear, Tyres.TyreFrontLeft);
+        public override double WheelFrontRightTempLeft => ProjectCarsData.Tyre(Data.TyreTemp, Tyres.TyreFrontRight);
+        public override double WheelFrontRightTempCenter => ProjectCarsData.Tyre(Data.TyreTemp, Tyres.TyreFrontRight);
+        public override double WheelFrontRightTempRight => ProjectCarsData.Tyre(Data.TyreTemp, Tyres.TyreFrontRight);
+        public override double WheelFrontRightWear => ProjectCarsData.Tyre(Data.TyreWear, Tyres.TyreFrontRight);
+        public override double WheelRearLeftTempLeft => ProjectCarsData.Tyre(Data.TyreTemp, Tyres.TyreRearLeft);
+        public override double WheelRearLeftTempCenter => ProjectCarsData.Tyre(Data.TyreTemp, Tyres.TyreRearLeft);
+        public override double WheelRearLeftTempRight => ProjectCarsData.Tyre(Data.TyreTemp, Tyres.TyreRearLeft);
+        public override double WheelRearLeftWear => ProjectCarsData.Tyre(Data.TyreWear, Tyres.TyreRearLeft);
+        public override double WheelRearRightTempLeft => ProjectCarsData.Tyre(Data.TyreTemp, Tyres.TyreRearRight);
+        public override double WheelRearRightTempCenter => ProjectCarsData.Tyre(Data.TyreTemp, Tyres.TyreRearRight);
+        public override double WheelRearRightTempRight => ProjectCarsData.Tyre(Data.TyreTemp, Tyres.TyreRearRight);
+        public override double WheelRearRightWear => ProjectCarsData.Tyre(Data.TyreWear, Tyres.TyreRearRight);
         #endregion
     }
 }
