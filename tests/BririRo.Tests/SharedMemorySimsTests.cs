@@ -156,5 +156,55 @@ namespace BririRo.Tests
             }
             plugin.OnDetach();
         }
+    
+        [Theory]
+        [InlineData(0.5f, true)]
+        [InlineData(0.96f, false)]
+        public void RFactor2ConvertsKelvinAndShowsFormationLapYellowWhileNotBraking(float brake, bool yellow)
+        {
+            var data = new Plugins.rFactor2.rFactorData
+            {
+                Speed = 20, Rpm = 9600, Pit = 1, Brake = brake, GamePhase = Plugins.rFactor2.PluginConstants.rF2GamePhase.FormationLap,
+                WheelRL = new Plugins.rFactor2.WheelData { TempL = 353.15f, BrakeTemp = 773.15f },
+            };
+            DataInputPluginBase plugin = Start(typeof(Plugins.rFactor2.rFactor2Plugin));
+            using (Game("$BririRo-rFactor2$", data))
+            {
+                BririRoData read = plugin.Data;
+                Assert.Equal(72, read.Speed, 3);
+                Assert.Equal(9600, read.RPM);
+                Assert.True(read.ShiftLight && read.Pit);
+                Assert.False(read.HeadLights);
+                Assert.Equal(80, read.WheelRearLeftTempLeft, 3);
+                Assert.Equal(500, read.WheelRearLeftTempBrake, 3);
+                Assert.Equal(yellow, read.YellowFlag);
+            }
+            plugin.OnDetach();
+        }
+
+        [Fact]
+        public void EuroTruck2ReadsItsBlock()
+        {
+            var data = new Plugins.EuroTruck2Sim.EuroTruck2SimData
+            {
+                Speed = 25, Rpm = 1500, Gear = 7, OilPressurePsi = 50, ParkingBrake = 1, TurningLightLeft = 1, CruiseControlSpeedMs = 22,
+                RetarderLevel = 2, BeaconLights = true, AdBlueLiters = 40,
+            };
+            DataInputPluginBase plugin = Start(typeof(Plugins.EuroTruck2Sim.EuroTruck2SimPlugin));
+            using (Game("$BririRo-EuroTruck2Sim$", data))
+            {
+                BririRoData read = plugin.Data;
+                Assert.Equal(90, read.Speed, 3);
+                Assert.Equal(1500, read.RPM);
+                Assert.Equal(7, read.Gear);
+                Assert.Equal(3.447, read.OilPressBar, 3);
+                Assert.True(read.HandBrake && read.TurnLightAny && read.BeaconLights);
+                Assert.False(read.TurnLightRight || read.ParkingLights || read.HeadLights);
+                Assert.Equal(22, read.CruiseControlSpeedMs);
+                Assert.Equal(2u, read.RetarderLevel);
+                Assert.Equal(40, read.AdBlueLiters);
+            }
+            plugin.OnDetach();
+        }
     }
 }
