@@ -206,5 +206,32 @@ namespace BririRo.Tests
             }
             plugin.OnDetach();
         }
+    
+        [Theory]
+        [InlineData(typeof(Plugins.GTR2.GTR2Plugin), "$gtr2$")]
+        [InlineData(typeof(Plugins.GTL.GTLPlugin), "$gtlegends$")]
+        [InlineData(typeof(Plugins.Simulators.Race07.Race07Plugin), "$Race$")]
+        public void SimBinGamesReadTheirOwnBlock(Type type, string memoryName)
+        {
+            var data = new Plugins.Simulators.Race07.SimBinData
+            {
+                Speed = 30, Rpm = 7700, MaxRpm = 8000, Gear = 5, Fuel = 42, LocalAccelerationX = -9.5f, InPits = 1,
+                WheelFR = new Plugins.Simulators.Race07.SimBinWheelData { Pressure = 180, TempR = 75 },
+            };
+            DataInputPluginBase plugin = Start(type);
+            using (Game(memoryName, data))
+            {
+                BririRoData read = plugin.Data;
+                Assert.Equal(108, read.Speed, 3);
+                Assert.Equal(7700, read.RPM);
+                Assert.True(read.ShiftLight && read.Pit);
+                Assert.False(read.ABS || read.SpeedLimiter);
+                Assert.Equal(42, read.Fuel);
+                Assert.Equal(-9.5, read.LocalAcceleration.X, 3);
+                Assert.Equal(180, read.WheelFrontRightPressure);
+                Assert.Equal(75, read.WheelFrontRightTempRight);
+            }
+            plugin.OnDetach();
+        }
     }
 }

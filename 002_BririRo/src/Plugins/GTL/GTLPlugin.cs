@@ -3,6 +3,8 @@ using System.Drawing;
 using System.Runtime.CompilerServices;
 using BririRo.Common;
 using BririRo.Common.Data;
+using BririRo.Framework.SharedMemory;
+using BririRo.Plugins.Simulators.Race07;
 
 namespace BririRo.Plugins.GTL
 {
@@ -19,16 +21,33 @@ namespace BririRo.Plugins.GTL
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void OnAttach()
         {
+            mSharedMemory = new SharedMemoryReader<SimBinData>(MEMORY_NAME);
+            mSharedMemory.AutoRelease = true;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void OnDataAcquisitionStart()
         {
+            mSharedMemory.OpenSharedMemory();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void OnDetach()
         {
+            mSharedMemory.Dispose();
+            mSharedMemory = null;
+        }
+
+        /// <summary>
+        /// Copies the block's acceleration into the one vector this plugin hands out.
+        /// </summary>
+        private SpaceVector ReadLocalAcceleration()
+        {
+            SimBinData data = mSharedMemory.Data;
+            mLocalAccelleration.X = data.LocalAccelerationX;
+            mLocalAccelleration.Y = data.LocalAccelerationY;
+            mLocalAccelleration.Z = data.LocalAccelerationZ;
+            return mLocalAccelleration;
         }
 
         public override bool AttachProcessToMemory
@@ -56,7 +75,7 @@ namespace BririRo.Plugins.GTL
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(double);
+                return mSharedMemory.Data.BestLapTime;
             }
         }
 
@@ -65,7 +84,7 @@ namespace BririRo.Plugins.GTL
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(int);
+                return mSharedMemory.Data.NumCars;
             }
         }
 
@@ -74,7 +93,7 @@ namespace BririRo.Plugins.GTL
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(int);
+                return mSharedMemory.Data.CurrentLap;
             }
         }
 
@@ -83,7 +102,7 @@ namespace BririRo.Plugins.GTL
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(double);
+                return mSharedMemory.Data.CurrentLapTime;
             }
         }
 
@@ -92,7 +111,7 @@ namespace BririRo.Plugins.GTL
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(double);
+                return mSharedMemory.Data.Fuel;
             }
         }
 
@@ -101,7 +120,7 @@ namespace BririRo.Plugins.GTL
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(int);
+                return mSharedMemory.Data.Gear;
             }
         }
 
@@ -110,7 +129,7 @@ namespace BririRo.Plugins.GTL
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(int);
+                return mSharedMemory.Data.NumLaps;
             }
         }
 
@@ -119,7 +138,7 @@ namespace BririRo.Plugins.GTL
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(double);
+                return mSharedMemory.Data.LastLapTime;
             }
         }
 
@@ -128,7 +147,7 @@ namespace BririRo.Plugins.GTL
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(SpaceVector);
+                return ReadLocalAcceleration();
             }
         }
 
@@ -137,7 +156,7 @@ namespace BririRo.Plugins.GTL
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(int);
+                return (int) mSharedMemory.Data.MaxRpm;
             }
         }
 
@@ -146,7 +165,7 @@ namespace BririRo.Plugins.GTL
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(double);
+                return mSharedMemory.Data.MaxRpm > 0 ? mSharedMemory.Data.Rpm / mSharedMemory.Data.MaxRpm : 0;
             }
         }
 
@@ -155,20 +174,20 @@ namespace BririRo.Plugins.GTL
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(double);
+                return mSharedMemory.Data.OilTemp;
             }
         }
 
         public override Image PluginImage => null;
 
-        public override string PluginName => null;
+        public override string PluginName => "GT Legends";
 
         public override int Position
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(int);
+                return mSharedMemory.Data.Position;
             }
         }
 
@@ -177,7 +196,7 @@ namespace BririRo.Plugins.GTL
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(int);
+                return (int) mSharedMemory.Data.Rpm;
             }
         }
 
@@ -186,11 +205,11 @@ namespace BririRo.Plugins.GTL
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return true;
+                return RpmPerc > 0.95;
             }
         }
 
-        public override string[] SimProcessName => null;
+        public override string[] SimProcessName => procs;
 
         public override string SimVersion => null;
 
@@ -199,7 +218,7 @@ namespace BririRo.Plugins.GTL
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(double);
+                return 3.6 * mSharedMemory.Data.Speed;
             }
         }
 
@@ -208,7 +227,7 @@ namespace BririRo.Plugins.GTL
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(double);
+                return mSharedMemory.Data.WaterTemp;
             }
         }
 
@@ -217,7 +236,7 @@ namespace BririRo.Plugins.GTL
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(double);
+                return mSharedMemory.Data.WheelFL.TempC;
             }
         }
 
@@ -226,7 +245,7 @@ namespace BririRo.Plugins.GTL
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(double);
+                return mSharedMemory.Data.WheelFL.TempL;
             }
         }
 
@@ -235,7 +254,7 @@ namespace BririRo.Plugins.GTL
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(double);
+                return mSharedMemory.Data.WheelFL.TempR;
             }
         }
 
@@ -244,7 +263,7 @@ namespace BririRo.Plugins.GTL
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(double);
+                return mSharedMemory.Data.WheelFR.TempC;
             }
         }
 
@@ -253,7 +272,7 @@ namespace BririRo.Plugins.GTL
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(double);
+                return mSharedMemory.Data.WheelFR.TempL;
             }
         }
 
@@ -262,7 +281,7 @@ namespace BririRo.Plugins.GTL
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(double);
+                return mSharedMemory.Data.WheelFR.TempR;
             }
         }
 
@@ -271,7 +290,7 @@ namespace BririRo.Plugins.GTL
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(double);
+                return mSharedMemory.Data.WheelRL.TempC;
             }
         }
 
@@ -280,7 +299,7 @@ namespace BririRo.Plugins.GTL
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(double);
+                return mSharedMemory.Data.WheelRL.TempL;
             }
         }
 
@@ -289,7 +308,7 @@ namespace BririRo.Plugins.GTL
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(double);
+                return mSharedMemory.Data.WheelRL.TempR;
             }
         }
 
@@ -298,7 +317,7 @@ namespace BririRo.Plugins.GTL
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(double);
+                return mSharedMemory.Data.WheelRR.TempC;
             }
         }
 
@@ -307,7 +326,7 @@ namespace BririRo.Plugins.GTL
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(double);
+                return mSharedMemory.Data.WheelRR.TempL;
             }
         }
 
@@ -316,7 +335,7 @@ namespace BririRo.Plugins.GTL
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(double);
+                return mSharedMemory.Data.WheelRR.TempR;
             }
         }
 
@@ -325,7 +344,7 @@ namespace BririRo.Plugins.GTL
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return true;
+                return mSharedMemory.Data.ABS != 0;
             }
         }
 
@@ -338,7 +357,7 @@ namespace BririRo.Plugins.GTL
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return true;
+                return mSharedMemory.Data.HeadLights != 0;
             }
         }
 
@@ -347,7 +366,7 @@ namespace BririRo.Plugins.GTL
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return true;
+                return mSharedMemory.Data.Ignition != 0;
             }
         }
 
@@ -356,7 +375,7 @@ namespace BririRo.Plugins.GTL
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return true;
+                return mSharedMemory.Data.InPits != 0;
             }
         }
 
@@ -365,7 +384,7 @@ namespace BririRo.Plugins.GTL
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return true;
+                return mSharedMemory.Data.SpeedLimiter != 0;
             }
         }
 
@@ -374,7 +393,7 @@ namespace BririRo.Plugins.GTL
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return true;
+                return mSharedMemory.Data.TC != 0;
             }
         }
 
@@ -383,7 +402,7 @@ namespace BririRo.Plugins.GTL
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(double);
+                return mSharedMemory.Data.WheelFL.Pressure;
             }
         }
 
@@ -392,7 +411,7 @@ namespace BririRo.Plugins.GTL
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(double);
+                return mSharedMemory.Data.WheelFL.BrakeTemp;
             }
         }
 
@@ -401,7 +420,7 @@ namespace BririRo.Plugins.GTL
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(double);
+                return mSharedMemory.Data.WheelFR.Pressure;
             }
         }
 
@@ -410,7 +429,7 @@ namespace BririRo.Plugins.GTL
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(double);
+                return mSharedMemory.Data.WheelFR.BrakeTemp;
             }
         }
 
@@ -419,7 +438,7 @@ namespace BririRo.Plugins.GTL
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(double);
+                return mSharedMemory.Data.WheelRL.Pressure;
             }
         }
 
@@ -428,7 +447,7 @@ namespace BririRo.Plugins.GTL
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(double);
+                return mSharedMemory.Data.WheelRL.BrakeTemp;
             }
         }
 
@@ -437,7 +456,7 @@ namespace BririRo.Plugins.GTL
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(double);
+                return mSharedMemory.Data.WheelRR.Pressure;
             }
         }
 
@@ -446,7 +465,7 @@ namespace BririRo.Plugins.GTL
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(double);
+                return mSharedMemory.Data.WheelRR.BrakeTemp;
             }
         }
 
@@ -455,7 +474,7 @@ namespace BririRo.Plugins.GTL
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(double);
+                return mSharedMemory.Data.Throttle;
             }
         }
 
@@ -464,7 +483,7 @@ namespace BririRo.Plugins.GTL
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(double);
+                return mSharedMemory.Data.Brake;
             }
         }
 
@@ -480,6 +499,11 @@ namespace BririRo.Plugins.GTL
         private const string MEMORY_NAME = "$gtlegends$";
 
         private readonly SpaceVector mLocalAccelleration = new SpaceVector();
+
+        /// <summary>
+        /// The game's block, in the layout all three SimBin games share.
+        /// </summary>
+        private SharedMemoryReader<SimBinData> mSharedMemory;
 
         /// <summary>
         /// Static and readonly fix only the array reference. Its single element can still be

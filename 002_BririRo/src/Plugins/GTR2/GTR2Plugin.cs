@@ -3,6 +3,8 @@ using System.Drawing;
 using System.Runtime.CompilerServices;
 using BririRo.Common;
 using BririRo.Common.Data;
+using BririRo.Framework.SharedMemory;
+using BririRo.Plugins.Simulators.Race07;
 
 namespace BririRo.Plugins.GTR2
 {
@@ -19,16 +21,33 @@ namespace BririRo.Plugins.GTR2
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void OnAttach()
 		{
+			mSharedMemory = new SharedMemoryReader<SimBinData>(MEMORY_NAME);
+			mSharedMemory.AutoRelease = true;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void OnDataAcquisitionStart()
 		{
+			mSharedMemory.OpenSharedMemory();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void OnDetach()
 		{
+			mSharedMemory.Dispose();
+			mSharedMemory = null;
+		}
+
+		/// <summary>
+		/// Copies the block's acceleration into the one vector this plugin hands out.
+		/// </summary>
+		private SpaceVector ReadLocalAcceleration()
+		{
+			SimBinData data = mSharedMemory.Data;
+			mLocalAccelleration.X = data.LocalAccelerationX;
+			mLocalAccelleration.Y = data.LocalAccelerationY;
+			mLocalAccelleration.Z = data.LocalAccelerationZ;
+			return mLocalAccelleration;
 		}
 
 		public override bool AttachProcessToMemory
@@ -56,7 +75,7 @@ namespace BririRo.Plugins.GTR2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(double);
+				return mSharedMemory.Data.BestLapTime;
 			}
 		}
 
@@ -65,7 +84,7 @@ namespace BririRo.Plugins.GTR2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(int);
+				return mSharedMemory.Data.NumCars;
 			}
 		}
 
@@ -74,7 +93,7 @@ namespace BririRo.Plugins.GTR2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(int);
+				return mSharedMemory.Data.CurrentLap;
 			}
 		}
 
@@ -83,7 +102,7 @@ namespace BririRo.Plugins.GTR2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(double);
+				return mSharedMemory.Data.CurrentLapTime;
 			}
 		}
 
@@ -92,7 +111,7 @@ namespace BririRo.Plugins.GTR2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(double);
+				return mSharedMemory.Data.Fuel;
 			}
 		}
 
@@ -101,7 +120,7 @@ namespace BririRo.Plugins.GTR2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(int);
+				return mSharedMemory.Data.Gear;
 			}
 		}
 
@@ -110,7 +129,7 @@ namespace BririRo.Plugins.GTR2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(int);
+				return mSharedMemory.Data.NumLaps;
 			}
 		}
 
@@ -119,7 +138,7 @@ namespace BririRo.Plugins.GTR2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(double);
+				return mSharedMemory.Data.LastLapTime;
 			}
 		}
 
@@ -128,7 +147,7 @@ namespace BririRo.Plugins.GTR2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(SpaceVector);
+				return ReadLocalAcceleration();
 			}
 		}
 
@@ -137,7 +156,7 @@ namespace BririRo.Plugins.GTR2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(int);
+				return (int) mSharedMemory.Data.MaxRpm;
 			}
 		}
 
@@ -146,7 +165,7 @@ namespace BririRo.Plugins.GTR2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(double);
+				return mSharedMemory.Data.MaxRpm > 0 ? mSharedMemory.Data.Rpm / mSharedMemory.Data.MaxRpm : 0;
 			}
 		}
 
@@ -155,20 +174,20 @@ namespace BririRo.Plugins.GTR2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(double);
+				return mSharedMemory.Data.OilTemp;
 			}
 		}
 
 		public override Image PluginImage => null;
 
-		public override string PluginName => null;
+		public override string PluginName => "GTR2";
 
 		public override int Position
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(int);
+				return mSharedMemory.Data.Position;
 			}
 		}
 
@@ -177,7 +196,7 @@ namespace BririRo.Plugins.GTR2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(int);
+				return (int) mSharedMemory.Data.Rpm;
 			}
 		}
 
@@ -186,11 +205,11 @@ namespace BririRo.Plugins.GTR2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return true;
+				return RpmPerc > 0.95;
 			}
 		}
 
-		public override string[] SimProcessName => null;
+		public override string[] SimProcessName => procs;
 
 		public override string SimVersion => null;
 
@@ -199,7 +218,7 @@ namespace BririRo.Plugins.GTR2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(double);
+				return 3.6 * mSharedMemory.Data.Speed;
 			}
 		}
 
@@ -208,7 +227,7 @@ namespace BririRo.Plugins.GTR2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(double);
+				return mSharedMemory.Data.WaterTemp;
 			}
 		}
 
@@ -217,7 +236,7 @@ namespace BririRo.Plugins.GTR2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(double);
+				return mSharedMemory.Data.WheelFL.TempC;
 			}
 		}
 
@@ -226,7 +245,7 @@ namespace BririRo.Plugins.GTR2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(double);
+				return mSharedMemory.Data.WheelFL.TempL;
 			}
 		}
 
@@ -235,7 +254,7 @@ namespace BririRo.Plugins.GTR2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(double);
+				return mSharedMemory.Data.WheelFL.TempR;
 			}
 		}
 
@@ -244,7 +263,7 @@ namespace BririRo.Plugins.GTR2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(double);
+				return mSharedMemory.Data.WheelFR.TempC;
 			}
 		}
 
@@ -253,7 +272,7 @@ namespace BririRo.Plugins.GTR2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(double);
+				return mSharedMemory.Data.WheelFR.TempL;
 			}
 		}
 
@@ -262,7 +281,7 @@ namespace BririRo.Plugins.GTR2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(double);
+				return mSharedMemory.Data.WheelFR.TempR;
 			}
 		}
 
@@ -271,7 +290,7 @@ namespace BririRo.Plugins.GTR2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(double);
+				return mSharedMemory.Data.WheelRL.TempC;
 			}
 		}
 
@@ -280,7 +299,7 @@ namespace BririRo.Plugins.GTR2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(double);
+				return mSharedMemory.Data.WheelRL.TempL;
 			}
 		}
 
@@ -289,7 +308,7 @@ namespace BririRo.Plugins.GTR2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(double);
+				return mSharedMemory.Data.WheelRL.TempR;
 			}
 		}
 
@@ -298,7 +317,7 @@ namespace BririRo.Plugins.GTR2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(double);
+				return mSharedMemory.Data.WheelRR.TempL;
 			}
 		}
 
@@ -307,7 +326,7 @@ namespace BririRo.Plugins.GTR2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(double);
+				return mSharedMemory.Data.WheelRR.TempC;
 			}
 		}
 
@@ -316,7 +335,7 @@ namespace BririRo.Plugins.GTR2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(double);
+				return mSharedMemory.Data.WheelRR.TempR;
 			}
 		}
 
@@ -325,7 +344,7 @@ namespace BririRo.Plugins.GTR2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return true;
+				return mSharedMemory.Data.ABS != 0;
 			}
 		}
 
@@ -334,7 +353,7 @@ namespace BririRo.Plugins.GTR2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return true;
+				return mSharedMemory.Data.EngineFailure != 0;
 			}
 		}
 
@@ -343,7 +362,7 @@ namespace BririRo.Plugins.GTR2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return true;
+				return mSharedMemory.Data.HeadLights != 0;
 			}
 		}
 
@@ -352,7 +371,7 @@ namespace BririRo.Plugins.GTR2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return true;
+				return mSharedMemory.Data.Ignition != 0;
 			}
 		}
 
@@ -361,7 +380,7 @@ namespace BririRo.Plugins.GTR2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return true;
+				return mSharedMemory.Data.InPits != 0;
 			}
 		}
 
@@ -370,7 +389,7 @@ namespace BririRo.Plugins.GTR2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return true;
+				return mSharedMemory.Data.SpeedLimiter != 0;
 			}
 		}
 
@@ -379,7 +398,7 @@ namespace BririRo.Plugins.GTR2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return true;
+				return mSharedMemory.Data.TC != 0;
 			}
 		}
 
@@ -388,7 +407,7 @@ namespace BririRo.Plugins.GTR2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(double);
+				return mSharedMemory.Data.WheelFL.Pressure;
 			}
 		}
 
@@ -397,7 +416,7 @@ namespace BririRo.Plugins.GTR2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(double);
+				return mSharedMemory.Data.WheelFL.BrakeTemp;
 			}
 		}
 
@@ -406,7 +425,7 @@ namespace BririRo.Plugins.GTR2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(double);
+				return mSharedMemory.Data.WheelFR.Pressure;
 			}
 		}
 
@@ -415,7 +434,7 @@ namespace BririRo.Plugins.GTR2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(double);
+				return mSharedMemory.Data.WheelFR.BrakeTemp;
 			}
 		}
 
@@ -424,7 +443,7 @@ namespace BririRo.Plugins.GTR2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(double);
+				return mSharedMemory.Data.WheelRL.Pressure;
 			}
 		}
 
@@ -433,7 +452,7 @@ namespace BririRo.Plugins.GTR2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(double);
+				return mSharedMemory.Data.WheelRL.BrakeTemp;
 			}
 		}
 
@@ -442,7 +461,7 @@ namespace BririRo.Plugins.GTR2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(double);
+				return mSharedMemory.Data.WheelRR.Pressure;
 			}
 		}
 
@@ -451,7 +470,7 @@ namespace BririRo.Plugins.GTR2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(double);
+				return mSharedMemory.Data.WheelRR.BrakeTemp;
 			}
 		}
 
@@ -460,7 +479,7 @@ namespace BririRo.Plugins.GTR2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(double);
+				return mSharedMemory.Data.Throttle;
 			}
 		}
 
@@ -469,7 +488,7 @@ namespace BririRo.Plugins.GTR2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(double);
+				return mSharedMemory.Data.Brake;
 			}
 		}
 
@@ -485,6 +504,11 @@ namespace BririRo.Plugins.GTR2
 		private const string MEMORY_NAME = "$gtr2$";
 
 		private readonly SpaceVector mLocalAccelleration = new SpaceVector();
+
+		/// <summary>
+		/// The game's block, in the layout all three SimBin games share.
+		/// </summary>
+		private SharedMemoryReader<SimBinData> mSharedMemory;
 
 		/// <summary>
 		/// Static and readonly fix only the array reference. The elements can still be overwritten

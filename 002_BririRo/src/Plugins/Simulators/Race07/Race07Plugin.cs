@@ -3,12 +3,12 @@ using System.IO.MemoryMappedFiles;
 using System.Windows.Forms;
 using BririRo.Common;
 using BririRo.Common.Data;
+using BririRo.Framework.SharedMemory;
 
 namespace BririRo.Plugins.Simulators.Race07
 {
     /// <summary>
-    /// Every getter in this class returns a constant, so the readings do not follow the game's
-    /// state.
+    /// Reads RACE 07's shared-memory block (SimBinData, as GTR2 and GT Legends write it).
     /// </summary>
     internal sealed class Race07Plugin : DataInputPluginBase
     {
@@ -21,10 +21,11 @@ namespace BririRo.Plugins.Simulators.Race07
         #region Variables
 
         /// <summary>
-        /// Being readonly, this can only be assigned during construction; after that it keeps the
-        /// same reference, which is null if nothing set it.
+        /// Being readonly, this keeps the same reference; each read of LocalAcceleration refills it.
         /// </summary>
-        private readonly SpaceVector mLocalAccelleration;
+        private readonly SpaceVector mLocalAccelleration = new SpaceVector();
+
+        private SharedMemoryReader<SimBinData> mSharedMemory;
 
         #endregion Variables
         /// <summary>
@@ -39,18 +40,37 @@ namespace BririRo.Plugins.Simulators.Race07
         }
         #region Methods
 
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public override void OnAttach()
+        {
+            mSharedMemory = new SharedMemoryReader<SimBinData>(MEMORY_NAME);
+            mSharedMemory.AutoRelease = true;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public override void OnDataAcquisitionStart()
+        {
+            mSharedMemory.OpenSharedMemory();
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public override void OnDetach()
+        {
+            mSharedMemory.Dispose();
+            mSharedMemory = null;
+        }
+
         /// <summary>
-        /// OnAttach, OnDataAcquisitionStart and OnDetach have no effect, whatever the order or
-        /// number of calls.
+        /// Copies the block's acceleration into the one vector this plugin hands out.
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public override void OnAttach() { }
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public override void OnDataAcquisitionStart() { }
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public override void OnDetach() { }
+        private SpaceVector ReadLocalAcceleration()
+        {
+            SimBinData data = mSharedMemory.Data;
+            mLocalAccelleration.X = data.LocalAccelerationX;
+            mLocalAccelleration.Y = data.LocalAccelerationY;
+            mLocalAccelleration.Z = data.LocalAccelerationZ;
+            return mLocalAccelleration;
+        }
 
 
         #endregion Methods
@@ -82,181 +102,152 @@ namespace BririRo.Plugins.Simulators.Race07
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get { return true; }
         }
-        /// <summary>
-        /// ABS, EngineFailure, HeadLights, Ignition, Pit, SpeedLimiter and TC all report true at
-        /// the same time, so a display cannot use one of them to rule out another.
-        /// </summary>
         public override bool ABS
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return true; }
+            get { return mSharedMemory.Data.ABS != 0; }
         }
         public override bool EngineFailure
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return true; }
+            get { return mSharedMemory.Data.EngineFailure != 0; }
         }
         public override bool HeadLights
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return true; }
+            get { return mSharedMemory.Data.HeadLights != 0; }
         }
         public override bool Ignition
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
-            { return true; }
+            { return mSharedMemory.Data.Ignition != 0; }
         }
 
-        public override bool Pit { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => true; }
+        public override bool Pit { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => mSharedMemory.Data.InPits != 0; }
         public override bool SpeedLimiter
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return true; }
+            get { return mSharedMemory.Data.SpeedLimiter != 0; }
         }
         public override bool TC
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return true; }
+            get { return mSharedMemory.Data.TC != 0; }
         }
 
         #region Axle
 
-        /// <summary>
-        /// All four wheels report 0 for pressure and brake temperature, so any front/rear or
-        /// left/right difference computed from them is 0.
-        /// </summary>
         public override double WheelFrontLeftPressure
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return 0d; }
+            get { return mSharedMemory.Data.WheelFL.Pressure; }
         }
         public override double WheelFrontLeftTempBrake
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return 0d; }
+            get { return mSharedMemory.Data.WheelFL.BrakeTemp; }
         }
         public override double WheelFrontRightPressure
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return 0d; }
+            get { return mSharedMemory.Data.WheelFR.Pressure; }
         }
         public override double WheelFrontRightTempBrake
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return 0d; }
+            get { return mSharedMemory.Data.WheelFR.BrakeTemp; }
         }
         public override double WheelRearLeftPressure
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return 0d; }
+            get { return mSharedMemory.Data.WheelRL.Pressure; }
         }
         public override double WheelRearLeftTempBrake
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return 0d; }
+            get { return mSharedMemory.Data.WheelRL.BrakeTemp; }
         }
         public override double WheelRearRightPressure
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return 0d; }
+            get { return mSharedMemory.Data.WheelRR.Pressure; }
         }
         public override double WheelRearRightTempBrake
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return 0d; }
+            get { return mSharedMemory.Data.WheelRR.BrakeTemp; }
         }
 
         #endregion Axle
 
         #region Car
 
-        /// <summary>
-        /// Lap times are 0, so LastLapTime - BestLapTime is 0, and a ratio between them is 0.0 /
-        /// 0.0, which gives NaN for doubles rather than throwing.
-        /// </summary>
         public override double BestLapTime
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return 0d; }
+            get { return mSharedMemory.Data.BestLapTime; }
         }
-        /// <summary>
-        /// Cars and Position are both 0, so a "position of total" readout shows 0 of 0; anything
-        /// dividing by Cars has to guard against zero.
-        /// </summary>
         public override int Cars
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return mSharedMemory.Data.NumCars; }
         }
         public override int CurrentLap
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return mSharedMemory.Data.CurrentLap; }
         }
         public override double CurrentLapTime
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return mSharedMemory.Data.CurrentLapTime; }
         }
         public override double Fuel
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return 0d; }
+            get { return mSharedMemory.Data.Fuel; }
         }
         public override int Gear
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return mSharedMemory.Data.Gear; }
         }
         public override int Laps
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return mSharedMemory.Data.NumLaps; }
         }
         public override double LastLapTime
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return 0d; }
+            get { return mSharedMemory.Data.LastLapTime; }
         }
-        /// <summary>
-        /// Returns null rather than a zero vector, so callers have to check for null before reading
-        /// any component.
-        /// </summary>
         public override SpaceVector LocalAcceleration
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return null; }
+            get { return ReadLocalAcceleration(); }
         }
-        /// <summary>
-        /// MaxRPM is 0, so a percentage such as RPM * 100 / MaxRPM divides by zero: with ints that
-        /// throws DivideByZeroException, with doubles 0.0 / 0.0 gives NaN. RpmPerc returns 0
-        /// directly and avoids that.
-        /// </summary>
         public override int MaxRPM
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return (int) mSharedMemory.Data.MaxRpm; }
         }
         public override double RpmPerc
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return 0d; }
+            get { return mSharedMemory.Data.MaxRpm > 0 ? mSharedMemory.Data.Rpm / mSharedMemory.Data.MaxRpm : 0; }
         }
         public override double OilTemp
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return 0d; }
+            get { return mSharedMemory.Data.OilTemp; }
         }
 
         #endregion Car
 
         #region Plugin
 
-        /// <summary>
-        /// Image and name are null, so list or menu code has to supply its own fallback picture and
-        /// text.
-        /// </summary>
         public override Image PluginImage
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -265,7 +256,7 @@ namespace BririRo.Plugins.Simulators.Race07
         public override string PluginName
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return null; }
+            get { return "RACE 07"; }
         }
 
         #endregion Plugin
@@ -289,7 +280,7 @@ namespace BririRo.Plugins.Simulators.Race07
         public override int Position
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return mSharedMemory.Data.Position; }
         }
 
         #endregion Session
@@ -299,24 +290,20 @@ namespace BririRo.Plugins.Simulators.Race07
         public override int RPM
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return (int) mSharedMemory.Data.Rpm; }
         }
         public override bool ShiftLight
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return true; }
+            get { return RpmPerc > 0.95; }
         }
 
         #endregion ShiftLight
 
-        /// <summary>
-        /// Null, not an empty array; a foreach over it throws NullReferenceException, so callers
-        /// have to check first.
-        /// </summary>
         public override string[] SimProcessName
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return null; }
+            get { return procs; }
         }
 
         /// <summary>
@@ -334,7 +321,7 @@ namespace BririRo.Plugins.Simulators.Race07
         public override double Speed
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return 0d; }
+            get { return 3.6 * mSharedMemory.Data.Speed; }
         }
 
         #endregion Space
@@ -344,88 +331,84 @@ namespace BririRo.Plugins.Simulators.Race07
         public override double WaterTemp
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return 0d; }
+            get { return mSharedMemory.Data.WaterTemp; }
         }
 
         #endregion Tank
 
         #region Wheel
 
-        /// <summary>
-        /// Left, centre and right temperatures are 0 on every tyre, so a spread such as TempLeft -
-        /// TempRight is 0 at all four corners.
-        /// </summary>
         public override double WheelFrontLeftTempCenter
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return 0d; }
+            get { return mSharedMemory.Data.WheelFL.TempC; }
         }
         public override double WheelFrontLeftTempLeft
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return 0d; }
+            get { return mSharedMemory.Data.WheelFL.TempL; }
         }
         public override double WheelFrontLeftTempRight
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return 0d; }
+            get { return mSharedMemory.Data.WheelFL.TempR; }
         }
         public override double WheelFrontRightTempCenter
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return 0d; }
+            get { return mSharedMemory.Data.WheelFR.TempC; }
         }
         public override double WheelFrontRightTempLeft
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return 0d; }
+            get { return mSharedMemory.Data.WheelFR.TempL; }
         }
         public override double WheelFrontRightTempRight
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return 0d; }
+            get { return mSharedMemory.Data.WheelFR.TempR; }
         }
         public override double WheelRearLeftTempCenter
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return 0d; }
+            get { return mSharedMemory.Data.WheelRL.TempC; }
         }
         public override double WheelRearLeftTempLeft
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return 0d; }
+            get { return mSharedMemory.Data.WheelRL.TempL; }
         }
         public override double WheelRearLeftTempRight
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return 0d; }
+            get { return mSharedMemory.Data.WheelRL.TempR; }
         }
         public override double WheelRearRightTempCenter
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return 0d; }
+            get { return mSharedMemory.Data.WheelRR.TempC; }
         }
         public override double WheelRearRightTempLeft
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return 0d; }
+            get { return mSharedMemory.Data.WheelRR.TempL; }
         }
         public override double WheelRearRightTempRight
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return 0d; }
+            get { return mSharedMemory.Data.WheelRR.TempR; }
         }
 
         #endregion Wheel
         public override double Throttle
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return 0.0; }
+            get { return mSharedMemory.Data.Throttle; }
         }
         public override double Brake
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return 0.0; }
+            get { return mSharedMemory.Data.Brake; }
         }
 
         #endregion Properties
