@@ -233,5 +233,36 @@ namespace BririRo.Tests
             }
             plugin.OnDetach();
         }
+    
+        [Fact]
+        public void RaceRoomConvertsEngineSpeedAndReadsItsFlags()
+        {
+            var data = new R3E.Data.Shared
+            {
+                EngineRps = (float)(6000 * Math.PI / 30), MaxEngineRps = (float)(8000 * Math.PI / 30), UpshiftRps = 700, CarSpeed = 40,
+                CompletedLaps = 2, FuelLeft = 30, FuelCapacity = 120, FlagBlue = 1, DrsEquipped = 1, TimeDeltaFront = 1.25f,
+                TireRearLeft = new R3E.Data.TireData { TempCenter = 95, Wear = 0.8f },
+            };
+            DataInputPluginBase plugin = Start(typeof(Plugins.Simulators.R3E.R3EPlugin));
+            using (MemoryMappedFile map = Game(R3E.Data.Constant.SharedMemoryName, data))
+            {
+                BririRoData read = plugin.Data;
+                Assert.InRange(read.RPM, 5999, 6000);
+                Assert.InRange(read.MaxRPM, 7999, 8000);
+                Assert.False(read.ShiftLight);
+                Assert.Equal(144, read.Speed, 3);
+                Assert.Equal(3, read.CurrentLap);
+                Assert.Equal(25, read.FuelPerc, 3);
+                Assert.True(read.BlueFlag && read.DrsIsEquipped);
+                Assert.False(read.YellowFlag || read.DrsIsActive || read.SpeedLimiter);
+                Assert.Equal(1.25, read.GapFromNext, 3);
+                Assert.Equal(95, read.WheelRearLeftTempCenter);
+
+                data.EngineRps = 710;
+                Write(map, data);
+                Assert.True(plugin.ShiftLight);
+            }
+            plugin.OnDetach();
+        }
     }
 }

@@ -66,7 +66,7 @@ namespace BririRo.Plugins.AMS2
         /// The block, read only when its header shows a version this layout can read (default
         /// otherwise, as while the game is not running).
         /// </summary>
-        private ProjectCarsData Data
+        private ProjectCarsData Block
         {
             get
             {
@@ -75,9 +75,9 @@ namespace BririRo.Plugins.AMS2
             }
         }
 
-        private Flags FlagColour => (Flags) Data.HighestFlagColour;
+        private Flags FlagColour => (Flags) Block.HighestFlagColour;
 
-        private bool HasCarFlag(CarFlags flag) => ((CarFlags) Data.CarFlags & flag) != 0;
+        private bool HasCarFlag(CarFlags flag) => ((CarFlags) Block.CarFlags & flag) != 0;
 
         /// <summary>
         /// This function will be invoked when data acquisition will start.
@@ -174,7 +174,7 @@ namespace BririRo.Plugins.AMS2
         public override Int32 RPM
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return (int) Data.Rpm; }
+            get { return (int) Block.Rpm; }
         }
 
         /// <summary>
@@ -184,7 +184,7 @@ namespace BririRo.Plugins.AMS2
         public override Double RpmPerc
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return Data.MaxRPM > 0 ? Data.Rpm / Data.MaxRPM : 0; }
+            get { return Block.MaxRPM > 0 ? Block.Rpm / Block.MaxRPM : 0; }
         }
 
         /// <summary>
@@ -193,7 +193,7 @@ namespace BririRo.Plugins.AMS2
         public override Int32 MaxRPM
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return (int) Data.MaxRPM; }
+            get { return (int) Block.MaxRPM; }
         }
 
         /// <summary>
@@ -205,7 +205,7 @@ namespace BririRo.Plugins.AMS2
             // OdometerKm is a float, not a Double. Near 100000 km the gap between adjacent float
             // values is 2^-7, about 0.0078 km, so smaller increments added there can round away.
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return Data.OdometerKM; }
+            get { return Block.OdometerKM; }
         }
 
         /// <summary>
@@ -214,7 +214,7 @@ namespace BririRo.Plugins.AMS2
         public override Double Speed
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 3.6 * Data.Speed; }
+            get { return 3.6 * Block.Speed; }
         }
 
         /// <summary>
@@ -223,7 +223,7 @@ namespace BririRo.Plugins.AMS2
         public override Int32 Gear
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return Data.Gear; }
+            get { return Block.Gear; }
         }
 
         /* PEDALS */
@@ -234,7 +234,7 @@ namespace BririRo.Plugins.AMS2
         public override Double Brake
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return Data.Brake; }
+            get { return Block.Brake; }
         }
         
         /// <summary>
@@ -243,7 +243,7 @@ namespace BririRo.Plugins.AMS2
         public override Double Throttle
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return Data.Throttle; }
+            get { return Block.Throttle; }
         }
         
         /// <summary>
@@ -252,7 +252,7 @@ namespace BririRo.Plugins.AMS2
         public override Double Clutch
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return Data.Clutch; }
+            get { return Block.Clutch; }
         }
 
         /* CAR ENGINE */
@@ -266,7 +266,7 @@ namespace BririRo.Plugins.AMS2
             // FuelCapacityLiters and FuelCapacityGallons are floats, while Fuel and FuelPerc are
             // Doubles. Mixing them in one expression promotes the float to Double.
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return Data.FuelCapacity; }
+            get { return Block.FuelCapacity; }
         }
 
         /// <summary>
@@ -276,7 +276,7 @@ namespace BririRo.Plugins.AMS2
         public override float FuelCapacityGallons
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return Data.FuelCapacity / LITERS_PER_GALLON; }
+            get { return Block.FuelCapacity / LITERS_PER_GALLON; }
         }
 
         /// <summary>
@@ -286,7 +286,7 @@ namespace BririRo.Plugins.AMS2
         {
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return Data.FuelLevel * Data.FuelCapacity; }
+            get { return Block.FuelLevel * Block.FuelCapacity; }
         }
         /// <summary>
         /// This property is invoked when the dashboard needs to get the Fuel Percentage.
@@ -294,7 +294,7 @@ namespace BririRo.Plugins.AMS2
         public override Double FuelPerc
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 100.0 * Data.FuelLevel; }
+            get { return 100.0 * Block.FuelLevel; }
         }
 
         /// <summary>
@@ -304,7 +304,7 @@ namespace BririRo.Plugins.AMS2
         public override Double WaterTemp
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return Data.WaterTempCelsius; }
+            get { return Block.WaterTempCelsius; }
         }
 
         /// <summary>
@@ -316,7 +316,7 @@ namespace BririRo.Plugins.AMS2
             // OilPressBar and FuelPressure are both Doubles. OilPressBar carries its unit in the
             // name; FuelPressure does not.
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return Data.OilPressureKPa / 100.0; }
+            get { return Block.OilPressureKPa / 100.0; }
         }
 
         /// <summary>
@@ -326,7 +326,7 @@ namespace BririRo.Plugins.AMS2
         public override Double FuelPressure
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return Data.FuelPressureKPa; }
+            get { return Block.FuelPressureKPa; }
         }
     
         /// <summary>
@@ -336,7 +336,7 @@ namespace BririRo.Plugins.AMS2
         public override Double OilTemp
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return Data.OilTempCelsius; }
+            get { return Block.OilTempCelsius; }
         }
 
         /* GENERAL STATE*/
@@ -347,7 +347,7 @@ namespace BririRo.Plugins.AMS2
         public override Int32 Position
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return (int) Data.ViewedParticipant.RacePosition; }
+            get { return (int) Block.ViewedParticipant.RacePosition; }
         }
 
         /// <summary>
@@ -357,7 +357,7 @@ namespace BririRo.Plugins.AMS2
         public override Int32 Cars
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return Data.NumParticipants; }
+            get { return Block.NumParticipants; }
         }
 
         /// <summary>
@@ -367,7 +367,7 @@ namespace BririRo.Plugins.AMS2
         public override Int32 CurrentLap
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return (int) Data.ViewedParticipant.CurrentLap; }
+            get { return (int) Block.ViewedParticipant.CurrentLap; }
         }
 
         /// <summary>
@@ -377,7 +377,7 @@ namespace BririRo.Plugins.AMS2
         public override Int32 Laps
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return (int) Data.LapsInEvent; }
+            get { return (int) Block.LapsInEvent; }
         }
 
         /// <summary>
@@ -430,7 +430,7 @@ namespace BririRo.Plugins.AMS2
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return (PitMode) Data.PitMode != PitMode.PIT_MODE_NONE;
+                return (PitMode) Block.PitMode != PitMode.PIT_MODE_NONE;
             }
         }
 
@@ -514,7 +514,7 @@ namespace BririRo.Plugins.AMS2
         public override Double BestLapTime
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return Data.BestLapTime; }
+            get { return Block.BestLapTime; }
         }
 
         /// <summary>
@@ -524,7 +524,7 @@ namespace BririRo.Plugins.AMS2
         public override Double LastLapTime
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return Data.LastLapTime; }
+            get { return Block.LastLapTime; }
         }
 
         /// <summary>
@@ -534,7 +534,7 @@ namespace BririRo.Plugins.AMS2
         public override Double CurrentLapTime
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return Data.CurrentTime; }
+            get { return Block.CurrentTime; }
         }
 
         /// <summary>
@@ -546,7 +546,7 @@ namespace BririRo.Plugins.AMS2
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return Data.SplitTime;
+                return Block.SplitTime;
             }
         }
 
@@ -559,7 +559,7 @@ namespace BririRo.Plugins.AMS2
         public override Double WheelFrontLeftTempLeft
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return ProjectCarsData.Tyre(Data.TyreTemp, Tyres.TyreFrontLeft); }
+            get { return ProjectCarsData.Tyre(Block.TyreTemp, Tyres.TyreFrontLeft); }
         }
 
         /// <summary>
@@ -569,7 +569,7 @@ namespace BririRo.Plugins.AMS2
         public override Double WheelFrontLeftTempCenter
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return ProjectCarsData.Tyre(Data.TyreTemp, Tyres.TyreFrontLeft); }
+            get { return ProjectCarsData.Tyre(Block.TyreTemp, Tyres.TyreFrontLeft); }
         }
 
         /// <summary>
@@ -579,7 +579,7 @@ namespace BririRo.Plugins.AMS2
         public override Double WheelFrontLeftTempRight
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return ProjectCarsData.Tyre(Data.TyreTemp, Tyres.TyreFrontLeft); }
+            get { return ProjectCarsData.Tyre(Block.TyreTemp, Tyres.TyreFrontLeft); }
         }
 
         /// <summary>
@@ -589,7 +589,7 @@ namespace BririRo.Plugins.AMS2
         public override Double WheelFrontLeftWear
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return ProjectCarsData.Tyre(Data.TyreWear, Tyres.TyreFrontLeft); }
+            get { return ProjectCarsData.Tyre(Block.TyreWear, Tyres.TyreFrontLeft); }
         }
 
         /// <summary>
@@ -599,7 +599,7 @@ namespace BririRo.Plugins.AMS2
         public override Double WheelFrontRightTempLeft
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return ProjectCarsData.Tyre(Data.TyreTemp, Tyres.TyreFrontRight); }
+            get { return ProjectCarsData.Tyre(Block.TyreTemp, Tyres.TyreFrontRight); }
         }
 
         /// <summary>
@@ -609,7 +609,7 @@ namespace BririRo.Plugins.AMS2
         public override Double WheelFrontRightTempCenter
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return ProjectCarsData.Tyre(Data.TyreTemp, Tyres.TyreFrontRight); }
+            get { return ProjectCarsData.Tyre(Block.TyreTemp, Tyres.TyreFrontRight); }
         }
 
         /// <summary>
@@ -619,7 +619,7 @@ namespace BririRo.Plugins.AMS2
         public override Double WheelFrontRightTempRight
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return ProjectCarsData.Tyre(Data.TyreTemp, Tyres.TyreFrontRight); }
+            get { return ProjectCarsData.Tyre(Block.TyreTemp, Tyres.TyreFrontRight); }
         }
 
         /// <summary>
@@ -629,7 +629,7 @@ namespace BririRo.Plugins.AMS2
         public override Double WheelFrontRightWear
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return ProjectCarsData.Tyre(Data.TyreWear, Tyres.TyreFrontRight); }
+            get { return ProjectCarsData.Tyre(Block.TyreWear, Tyres.TyreFrontRight); }
         }
 
         /// <summary>
@@ -639,7 +639,7 @@ namespace BririRo.Plugins.AMS2
         public override Double WheelRearLeftTempLeft
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return ProjectCarsData.Tyre(Data.TyreTemp, Tyres.TyreRearLeft); }
+            get { return ProjectCarsData.Tyre(Block.TyreTemp, Tyres.TyreRearLeft); }
         }
 
         /// <summary>
@@ -649,7 +649,7 @@ namespace BririRo.Plugins.AMS2
         public override Double WheelRearLeftTempCenter
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return ProjectCarsData.Tyre(Data.TyreTemp, Tyres.TyreRearLeft); }
+            get { return ProjectCarsData.Tyre(Block.TyreTemp, Tyres.TyreRearLeft); }
         }
 
         /// <summary>
@@ -659,7 +659,7 @@ namespace BririRo.Plugins.AMS2
         public override Double WheelRearLeftTempRight
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return ProjectCarsData.Tyre(Data.TyreTemp, Tyres.TyreRearLeft); }
+            get { return ProjectCarsData.Tyre(Block.TyreTemp, Tyres.TyreRearLeft); }
         }
 
         /// <summary>
@@ -669,7 +669,7 @@ namespace BririRo.Plugins.AMS2
         public override Double WheelRearLeftWear
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return ProjectCarsData.Tyre(Data.TyreWear, Tyres.TyreRearLeft); }
+            get { return ProjectCarsData.Tyre(Block.TyreWear, Tyres.TyreRearLeft); }
         }
 
         /// <summary>
@@ -679,7 +679,7 @@ namespace BririRo.Plugins.AMS2
         public override Double WheelRearRightTempLeft
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return ProjectCarsData.Tyre(Data.TyreTemp, Tyres.TyreRearRight); }
+            get { return ProjectCarsData.Tyre(Block.TyreTemp, Tyres.TyreRearRight); }
         }
 
         /// <summary>
@@ -689,7 +689,7 @@ namespace BririRo.Plugins.AMS2
         public override Double WheelRearRightTempCenter
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return ProjectCarsData.Tyre(Data.TyreTemp, Tyres.TyreRearRight); }
+            get { return ProjectCarsData.Tyre(Block.TyreTemp, Tyres.TyreRearRight); }
         }
 
         /// <summary>
@@ -699,7 +699,7 @@ namespace BririRo.Plugins.AMS2
         public override Double WheelRearRightTempRight
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return ProjectCarsData.Tyre(Data.TyreTemp, Tyres.TyreRearRight); }
+            get { return ProjectCarsData.Tyre(Block.TyreTemp, Tyres.TyreRearRight); }
         }
 
         /// <summary>
@@ -709,7 +709,7 @@ namespace BririRo.Plugins.AMS2
         public override Double WheelRearRightWear
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return ProjectCarsData.Tyre(Data.TyreWear, Tyres.TyreRearRight); }
+            get { return ProjectCarsData.Tyre(Block.TyreWear, Tyres.TyreRearRight); }
         }
     }
 }

@@ -50,7 +50,7 @@ namespace BririRo.Plugins.ProjectCars3
         /// The block, read only when its header shows a version this layout can read (default
         /// otherwise, as while the game is not running).
         /// </summary>
-        private ProjectCarsData Data
+        private ProjectCarsData Block
         {
             get
             {
@@ -59,9 +59,9 @@ namespace BririRo.Plugins.ProjectCars3
             }
         }
 
-        private Flags FlagColour => (Flags) Data.HighestFlagColour;
+        private Flags FlagColour => (Flags) Block.HighestFlagColour;
 
-        private bool HasCarFlag(CarFlags flag) => ((CarFlags) Data.CarFlags & flag) != 0;
+        private bool HasCarFlag(CarFlags flag) => ((CarFlags) Block.CarFlags & flag) != 0;
         #endregion
 
         #region Lifecycle methods
@@ -107,62 +107,62 @@ namespace BririRo.Plugins.ProjectCars3
         #endregion
 
         #region IDataInput implementation
-        public override int RPM => (int) Data.Rpm;
-        public override double RpmPerc => Data.MaxRPM > 0 ? Data.Rpm / Data.MaxRPM : 0;
-        public override int MaxRPM => (int) Data.MaxRPM;
-        public override float OdometerKm => Data.OdometerKM;
-        public override double Speed => 3.6 * Data.Speed;
-        public override int Gear => Data.Gear;
-        public override double Brake => Data.Brake;
-        public override double Throttle => Data.Throttle;
-        public override double Clutch => Data.Clutch;
-        public override float FuelCapacityLiters => Data.FuelCapacity;
-        public override float FuelCapacityGallons => Data.FuelCapacity / LITERS_PER_GALLON;
-        public override double Fuel => Data.FuelLevel * Data.FuelCapacity;
-        public override double FuelPerc => 100.0 * Data.FuelLevel;
-        public override double WaterTemp => Data.WaterTempCelsius;
-        public override double OilPressBar => Data.OilPressureKPa / 100.0;
-        public override double FuelPressure => Data.FuelPressureKPa;
-        public override double OilTemp => Data.OilTempCelsius;
+        public override int RPM => (int) Block.Rpm;
+        public override double RpmPerc => Block.MaxRPM > 0 ? Block.Rpm / Block.MaxRPM : 0;
+        public override int MaxRPM => (int) Block.MaxRPM;
+        public override float OdometerKm => Block.OdometerKM;
+        public override double Speed => 3.6 * Block.Speed;
+        public override int Gear => Block.Gear;
+        public override double Brake => Block.Brake;
+        public override double Throttle => Block.Throttle;
+        public override double Clutch => Block.Clutch;
+        public override float FuelCapacityLiters => Block.FuelCapacity;
+        public override float FuelCapacityGallons => Block.FuelCapacity / LITERS_PER_GALLON;
+        public override double Fuel => Block.FuelLevel * Block.FuelCapacity;
+        public override double FuelPerc => 100.0 * Block.FuelLevel;
+        public override double WaterTemp => Block.WaterTempCelsius;
+        public override double OilPressBar => Block.OilPressureKPa / 100.0;
+        public override double FuelPressure => Block.FuelPressureKPa;
+        public override double OilTemp => Block.OilTempCelsius;
 
         // game data
-        public override int Position => (int) Data.ViewedParticipant.RacePosition;
-        public override int Cars => Data.NumParticipants;
-        public override int CurrentLap => (int) Data.ViewedParticipant.CurrentLap;
-        public override int Laps => (int) Data.LapsInEvent;
+        public override int Position => (int) Block.ViewedParticipant.RacePosition;
+        public override int Cars => Block.NumParticipants;
+        public override int CurrentLap => (int) Block.ViewedParticipant.CurrentLap;
+        public override int Laps => (int) Block.LapsInEvent;
         public override bool SpeedLimiter => HasCarFlag(CarFlags.CarSpeedLimiter);
         public override bool EngineFailure => HasCarFlag(CarFlags.CarEngineWarning);
         public override bool HeadLights => HasCarFlag(CarFlags.CarHeadlight);
         public override bool ABS => HasCarFlag(CarFlags.CarAbs);
         public override bool HandBrake => HasCarFlag(CarFlags.CarHandbrake);
-        public override bool Pit => (PitMode) Data.PitMode != PitMode.PIT_MODE_NONE;
+        public override bool Pit => (PitMode) Block.PitMode != PitMode.PIT_MODE_NONE;
         public override bool BlackFlag => FlagColour == Flags.FLAG_COLOUR_BLACK;
         public override bool BlueFlag => FlagColour == Flags.FLAG_COLOUR_BLUE;
         public override bool GreenFlag => FlagColour == Flags.FLAG_COLOUR_GREEN;
         public override bool WhiteFlag => FlagColour == Flags.FLAG_COLOUR_WHITE_SLOW_CAR || FlagColour == Flags.FLAG_COLOUR_WHITE_FINAL_LAP;
         public override bool YellowFlag => FlagColour == Flags.FLAG_COLOUR_YELLOW || FlagColour == Flags.FLAG_COLOUR_DOUBLE_YELLOW;
-        public override double BestLapTime => Data.BestLapTime;
-        public override double LastLapTime => Data.LastLapTime;
-        public override double CurrentLapTime => Data.CurrentTime;
-        public override double SplitTime => Data.SplitTime;
+        public override double BestLapTime => Block.BestLapTime;
+        public override double LastLapTime => Block.LastLapTime;
+        public override double CurrentLapTime => Block.CurrentTime;
+        public override double SplitTime => Block.SplitTime;
 
         // wheels
-        public override double WheelFrontLeftTempLeft => ProjectCarsData.Tyre(Data.TyreTemp, Tyres.TyreFrontLeft);
-        public override double WheelFrontLeftTempCenter => ProjectCarsData.Tyre(Data.TyreTemp, Tyres.TyreFrontLeft);
-        public override double WheelFrontLeftTempRight => ProjectCarsData.Tyre(Data.TyreTemp, Tyres.TyreFrontLeft);
-        public override double WheelFrontLeftWear => ProjectCarsData.Tyre(Data.TyreWear, Tyres.TyreFrontLeft);
-        public override double WheelFrontRightTempLeft => ProjectCarsData.Tyre(Data.TyreTemp, Tyres.TyreFrontRight);
-        public override double WheelFrontRightTempCenter => ProjectCarsData.Tyre(Data.TyreTemp, Tyres.TyreFrontRight);
-        public override double WheelFrontRightTempRight => ProjectCarsData.Tyre(Data.TyreTemp, Tyres.TyreFrontRight);
-        public override double WheelFrontRightWear => ProjectCarsData.Tyre(Data.TyreWear, Tyres.TyreFrontRight);
-        public override double WheelRearLeftTempLeft => ProjectCarsData.Tyre(Data.TyreTemp, Tyres.TyreRearLeft);
-        public override double WheelRearLeftTempCenter => ProjectCarsData.Tyre(Data.TyreTemp, Tyres.TyreRearLeft);
-        public override double WheelRearLeftTempRight => ProjectCarsData.Tyre(Data.TyreTemp, Tyres.TyreRearLeft);
-        public override double WheelRearLeftWear => ProjectCarsData.Tyre(Data.TyreWear, Tyres.TyreRearLeft);
-        public override double WheelRearRightTempLeft => ProjectCarsData.Tyre(Data.TyreTemp, Tyres.TyreRearRight);
-        public override double WheelRearRightTempCenter => ProjectCarsData.Tyre(Data.TyreTemp, Tyres.TyreRearRight);
-        public override double WheelRearRightTempRight => ProjectCarsData.Tyre(Data.TyreTemp, Tyres.TyreRearRight);
-        public override double WheelRearRightWear => ProjectCarsData.Tyre(Data.TyreWear, Tyres.TyreRearRight);
+        public override double WheelFrontLeftTempLeft => ProjectCarsData.Tyre(Block.TyreTemp, Tyres.TyreFrontLeft);
+        public override double WheelFrontLeftTempCenter => ProjectCarsData.Tyre(Block.TyreTemp, Tyres.TyreFrontLeft);
+        public override double WheelFrontLeftTempRight => ProjectCarsData.Tyre(Block.TyreTemp, Tyres.TyreFrontLeft);
+        public override double WheelFrontLeftWear => ProjectCarsData.Tyre(Block.TyreWear, Tyres.TyreFrontLeft);
+        public override double WheelFrontRightTempLeft => ProjectCarsData.Tyre(Block.TyreTemp, Tyres.TyreFrontRight);
+        public override double WheelFrontRightTempCenter => ProjectCarsData.Tyre(Block.TyreTemp, Tyres.TyreFrontRight);
+        public override double WheelFrontRightTempRight => ProjectCarsData.Tyre(Block.TyreTemp, Tyres.TyreFrontRight);
+        public override double WheelFrontRightWear => ProjectCarsData.Tyre(Block.TyreWear, Tyres.TyreFrontRight);
+        public override double WheelRearLeftTempLeft => ProjectCarsData.Tyre(Block.TyreTemp, Tyres.TyreRearLeft);
+        public override double WheelRearLeftTempCenter => ProjectCarsData.Tyre(Block.TyreTemp, Tyres.TyreRearLeft);
+        public override double WheelRearLeftTempRight => ProjectCarsData.Tyre(Block.TyreTemp, Tyres.TyreRearLeft);
+        public override double WheelRearLeftWear => ProjectCarsData.Tyre(Block.TyreWear, Tyres.TyreRearLeft);
+        public override double WheelRearRightTempLeft => ProjectCarsData.Tyre(Block.TyreTemp, Tyres.TyreRearRight);
+        public override double WheelRearRightTempCenter => ProjectCarsData.Tyre(Block.TyreTemp, Tyres.TyreRearRight);
+        public override double WheelRearRightTempRight => ProjectCarsData.Tyre(Block.TyreTemp, Tyres.TyreRearRight);
+        public override double WheelRearRightWear => ProjectCarsData.Tyre(Block.TyreWear, Tyres.TyreRearRight);
         #endregion
     }
 }
