@@ -264,5 +264,34 @@ namespace BririRo.Tests
             }
             plugin.OnDetach();
         }
+    
+        [Fact]
+        public void XSimScalesEachSlotBySettingsAndMapsGearCodes()
+        {
+            var data = Blank<Plugins.XSim.XSimData>();
+            data.SlotData[3] = 75;
+            data.SlotData[4] = 1200;
+            data.SlotData[7] = 41;
+            var plugin = (Plugins.XSim.XSimPlugin)Start(typeof(Plugins.XSim.XSimPlugin));
+            plugin.Settings.RpmSettings = new ConfigurationSettings.XSimDataItemSettings { SlotNumber = 3, DivideOrMultiply = false, MultiplyFactor = 100 };
+            plugin.Settings.SpeedSettings = new ConfigurationSettings.XSimDataItemSettings { SlotNumber = 4, DivideOrMultiply = true, MultiplyFactor = 10, AddFactor = 5 };
+            plugin.Settings.GearIndicatorSettings = new ConfigurationSettings.XSimDataItemSettings { SlotNumber = 7 };
+            using (MemoryMappedFile map = Game("Global\\xsimgaugeslot", data))
+            {
+                BririRoData read = plugin.Data;
+                Assert.Equal(7500, read.RPM);
+                Assert.Equal(125, read.Speed, 3);
+                Assert.Equal(0, read.Gear);
+                Assert.Equal(0, read.WaterTemp);
+
+                data.SlotData[7] = 1;
+                Write(map, data);
+                Assert.Equal(-1, plugin.Gear);
+                data.SlotData[7] = 4;
+                Write(map, data);
+                Assert.Equal(4, plugin.Gear);
+            }
+            plugin.OnDetach();
+        }
     }
 }

@@ -1,5 +1,6 @@
 using System.Drawing;
 using BririRo.Common;
+using BririRo.ConfigurationSettings;
 using BririRo.Framework.SharedMemory;
 
 namespace BririRo.Plugins.XSim;
@@ -28,6 +29,12 @@ internal sealed class XSimPlugin : DataInputPluginBase
 	/// places.
 	/// </summary>
 	private static readonly string[] procs = new string[1] { "dgsj374ggfdg&^%TF89u9ujh8h&^%FDS£$RCV" };
+
+	/// <summary>
+	/// Which slot each value comes from and how it is scaled; the program hands in its settings
+	/// (XSimSettings of the loaded profile), and every value reads 0 until an item is set.
+	/// </summary>
+	public XSimPluginSettings Settings { get; set; } = new XSimPluginSettings();
 
 	public override BaseConfigForm PluginConfigForm
 	{
@@ -59,7 +66,7 @@ internal sealed class XSimPlugin : DataInputPluginBase
 	{
 		get
 		{
-			return null;
+			return "X-Sim";
 		}
 	}
 
@@ -70,7 +77,7 @@ internal sealed class XSimPlugin : DataInputPluginBase
 	{
 		get
 		{
-			return null;
+			return procs;
 		}
 	}
 
@@ -78,7 +85,7 @@ internal sealed class XSimPlugin : DataInputPluginBase
 	{
 		get
 		{
-			return 0;
+			return Evaluator.EvaluateGearPosition(mSharedMemory, Settings.GearIndicatorSettings);
 		}
 	}
 
@@ -86,7 +93,7 @@ internal sealed class XSimPlugin : DataInputPluginBase
 	{
 		get
 		{
-			return 0;
+			return Evaluator.EvaluateGenericIntValue(mSharedMemory, Settings.RpmSettings);
 		}
 	}
 
@@ -94,7 +101,7 @@ internal sealed class XSimPlugin : DataInputPluginBase
 	{
 		get
 		{
-			return 0.0;
+			return Evaluator.EvaluateGenericDoubleValue(mSharedMemory, Settings.SpeedSettings);
 		}
 	}
 
@@ -102,7 +109,7 @@ internal sealed class XSimPlugin : DataInputPluginBase
 	{
 		get
 		{
-			return 0.0;
+			return Evaluator.EvaluateGenericDoubleValue(mSharedMemory, Settings.WaterTempSettings);
 		}
 	}
 
@@ -110,7 +117,7 @@ internal sealed class XSimPlugin : DataInputPluginBase
 	{
 		get
 		{
-			return 0.0;
+			return Evaluator.EvaluateGenericDoubleValue(mSharedMemory, Settings.FuelLitersSettings);
 		}
 	}
 
@@ -118,7 +125,7 @@ internal sealed class XSimPlugin : DataInputPluginBase
 	{
 		get
 		{
-			return 0.0;
+			return Evaluator.EvaluateGenericDoubleValue(mSharedMemory, Settings.OilTempSettings);
 		}
 	}
 
@@ -126,7 +133,7 @@ internal sealed class XSimPlugin : DataInputPluginBase
 	{
 		get
 		{
-			return 0.0;
+			return Evaluator.EvaluateGenericDoubleValue(mSharedMemory, Settings.OilPressSettings);
 		}
 	}
 
@@ -134,7 +141,7 @@ internal sealed class XSimPlugin : DataInputPluginBase
 	{
 		get
 		{
-			return 0.0;
+			return Evaluator.EvaluateGenericDoubleValue(mSharedMemory, Settings.TurboPressSettings);
 		}
 	}
 
@@ -142,7 +149,7 @@ internal sealed class XSimPlugin : DataInputPluginBase
 	{
 		get
 		{
-			return 0.0;
+			return Evaluator.EvaluateGenericDoubleValue(mSharedMemory, Settings.WheelFLPress);
 		}
 	}
 
@@ -150,7 +157,7 @@ internal sealed class XSimPlugin : DataInputPluginBase
 	{
 		get
 		{
-			return 0.0;
+			return Evaluator.EvaluateGenericDoubleValue(mSharedMemory, Settings.WheelFLBrakeTemp);
 		}
 	}
 
@@ -158,7 +165,7 @@ internal sealed class XSimPlugin : DataInputPluginBase
 	{
 		get
 		{
-			return 0.0;
+			return Evaluator.EvaluateGenericDoubleValue(mSharedMemory, Settings.WheelFLTempLeft);
 		}
 	}
 
@@ -166,7 +173,7 @@ internal sealed class XSimPlugin : DataInputPluginBase
 	{
 		get
 		{
-			return 0.0;
+			return Evaluator.EvaluateGenericDoubleValue(mSharedMemory, Settings.WheelFLTempCenter);
 		}
 	}
 
@@ -174,7 +181,7 @@ internal sealed class XSimPlugin : DataInputPluginBase
 	{
 		get
 		{
-			return 0.0;
+			return Evaluator.EvaluateGenericDoubleValue(mSharedMemory, Settings.WheelFLTempRight);
 		}
 	}
 
@@ -182,7 +189,7 @@ internal sealed class XSimPlugin : DataInputPluginBase
 	{
 		get
 		{
-			return 0.0;
+			return Evaluator.EvaluateGenericDoubleValue(mSharedMemory, Settings.WheelFRPress);
 		}
 	}
 
@@ -190,7 +197,7 @@ internal sealed class XSimPlugin : DataInputPluginBase
 	{
 		get
 		{
-			return 0.0;
+			return Evaluator.EvaluateGenericDoubleValue(mSharedMemory, Settings.WheelFRBrakeTemp);
 		}
 	}
 
@@ -198,7 +205,7 @@ internal sealed class XSimPlugin : DataInputPluginBase
 	{
 		get
 		{
-			return 0.0;
+			return Evaluator.EvaluateGenericDoubleValue(mSharedMemory, Settings.WheelFRTempLeft);
 		}
 	}
 
@@ -206,7 +213,7 @@ internal sealed class XSimPlugin : DataInputPluginBase
 	{
 		get
 		{
-			return 0.0;
+			return Evaluator.EvaluateGenericDoubleValue(mSharedMemory, Settings.WheelFRTempCenter);
 		}
 	}
 
@@ -214,7 +221,7 @@ internal sealed class XSimPlugin : DataInputPluginBase
 	{
 		get
 		{
-			return 0.0;
+			return Evaluator.EvaluateGenericDoubleValue(mSharedMemory, Settings.WheelFRTempRight);
 		}
 	}
 
@@ -222,7 +229,7 @@ internal sealed class XSimPlugin : DataInputPluginBase
 	{
 		get
 		{
-			return 0.0;
+			return Evaluator.EvaluateGenericDoubleValue(mSharedMemory, Settings.WheelRLPress);
 		}
 	}
 
@@ -230,7 +237,7 @@ internal sealed class XSimPlugin : DataInputPluginBase
 	{
 		get
 		{
-			return 0.0;
+			return Evaluator.EvaluateGenericDoubleValue(mSharedMemory, Settings.WheelRLBrakeTemp);
 		}
 	}
 
@@ -238,7 +245,7 @@ internal sealed class XSimPlugin : DataInputPluginBase
 	{
 		get
 		{
-			return 0.0;
+			return Evaluator.EvaluateGenericDoubleValue(mSharedMemory, Settings.WheelRLTempLeft);
 		}
 	}
 
@@ -246,7 +253,7 @@ internal sealed class XSimPlugin : DataInputPluginBase
 	{
 		get
 		{
-			return 0.0;
+			return Evaluator.EvaluateGenericDoubleValue(mSharedMemory, Settings.WheelRLTempCenter);
 		}
 	}
 
@@ -254,7 +261,7 @@ internal sealed class XSimPlugin : DataInputPluginBase
 	{
 		get
 		{
-			return 0.0;
+			return Evaluator.EvaluateGenericDoubleValue(mSharedMemory, Settings.WheelRLTempRight);
 		}
 	}
 
@@ -262,7 +269,7 @@ internal sealed class XSimPlugin : DataInputPluginBase
 	{
 		get
 		{
-			return 0.0;
+			return Evaluator.EvaluateGenericDoubleValue(mSharedMemory, Settings.WheelRRPress);
 		}
 	}
 
@@ -270,7 +277,7 @@ internal sealed class XSimPlugin : DataInputPluginBase
 	{
 		get
 		{
-			return 0.0;
+			return Evaluator.EvaluateGenericDoubleValue(mSharedMemory, Settings.WheelRRBrakeTemp);
 		}
 	}
 
@@ -278,7 +285,7 @@ internal sealed class XSimPlugin : DataInputPluginBase
 	{
 		get
 		{
-			return 0.0;
+			return Evaluator.EvaluateGenericDoubleValue(mSharedMemory, Settings.WheelRRTempLeft);
 		}
 	}
 
@@ -286,7 +293,7 @@ internal sealed class XSimPlugin : DataInputPluginBase
 	{
 		get
 		{
-			return 0.0;
+			return Evaluator.EvaluateGenericDoubleValue(mSharedMemory, Settings.WheelRRTempCenter);
 		}
 	}
 
@@ -294,7 +301,7 @@ internal sealed class XSimPlugin : DataInputPluginBase
 	{
 		get
 		{
-			return 0.0;
+			return Evaluator.EvaluateGenericDoubleValue(mSharedMemory, Settings.WheelRRTempRight);
 		}
 	}
 
@@ -302,7 +309,7 @@ internal sealed class XSimPlugin : DataInputPluginBase
 	{
 		get
 		{
-			return 0;
+			return Evaluator.EvaluateGenericIntValue(mSharedMemory, Settings.PositionSettings);
 		}
 	}
 
@@ -310,7 +317,7 @@ internal sealed class XSimPlugin : DataInputPluginBase
 	{
 		get
 		{
-			return 0;
+			return Evaluator.EvaluateGenericIntValue(mSharedMemory, Settings.CurrentLapSettings);
 		}
 	}
 
@@ -318,7 +325,7 @@ internal sealed class XSimPlugin : DataInputPluginBase
 	{
 		get
 		{
-			return 0.0;
+			return Evaluator.EvaluateGenericDoubleValue(mSharedMemory, Settings.LastLapTime);
 		}
 	}
 
@@ -326,7 +333,7 @@ internal sealed class XSimPlugin : DataInputPluginBase
 	{
 		get
 		{
-			return 0.0;
+			return Evaluator.EvaluateGenericDoubleValue(mSharedMemory, Settings.BestLapTime);
 		}
 	}
 
@@ -334,19 +341,24 @@ internal sealed class XSimPlugin : DataInputPluginBase
 	{
 		get
 		{
-			return 0.0;
+			return Evaluator.EvaluateGenericDoubleValue(mSharedMemory, Settings.CurrentLapTime);
 		}
 	}
 
 	public override void OnAttach()
 	{
+		mSharedMemory = new SharedMemoryReader<XSimData>(MEMORY_NAME);
+		mSharedMemory.AutoRelease = true;
 	}
 
 	public override void OnDataAcquisitionStart()
 	{
+		mSharedMemory.OpenSharedMemory();
 	}
 
 	public override void OnDetach()
 	{
+		mSharedMemory.Dispose();
+		mSharedMemory = null;
 	}
 }
