@@ -7,32 +7,34 @@ namespace BririRo.Plugins.Simulators.X_Sim.ConfigControls
     internal partial class SingleDataItemConfig : UserControl
     {
         private XSimDataItemSettings dataItemSettings;
-        private DataItems extraDataItem;
         public DataItems DataItem { get; private set; }
 
         public SingleDataItemConfig()
         {
             InitializeComponent();
+            // One entry per slot of the X-Sim block.
+            for (int slot = 0; slot < 40; slot++)
+                cmbSlot.Items.Add(slot);
         }
 
         /// <summary>
-        /// Fills the row from saved settings only when they belong to this data item. Otherwise the
-        /// controls keep their designer defaults, and the label still shows the item name.
+        /// Fills the row from the item's saved settings. Without them the controls keep their
+        /// designer defaults, and the label still shows the item name.
         /// </summary>
         public void Initialize(XSimDataItemSettings dataItemSettings, DataItems dataItem)
         {
             this.dataItemSettings = dataItemSettings;
             DataItem = dataItem;
             lblName.Text = DataItem.ToString();
-            if (dataItemSettings != null && dataItemSettings.DataItem == DataItem)
+            if (dataItemSettings != null)
             {
-                lblLine.Text = dataItemSettings.Source;
-                // Slot and DivideMultiply are stored as combo indices, so saved values must stay
-                // within the item lists of these combos.
-                cmbSlot.SelectedIndex = dataItemSettings.Slot;
-                cmbDivideMultiply.SelectedIndex = dataItemSettings.DivideMultiply;
-                numericMultiply.Value = Convert.ToDecimal(dataItemSettings.MultiplyBy);
-                numericAdd.Value = Convert.ToDecimal(dataItemSettings.AddValue);
+                lblLine.Text = dataItemSettings.Description;
+                // The slot number is the slot combo's index; the divide/multiply combo lists "/"
+                // (DivideOrMultiply true) before "*".
+                cmbSlot.SelectedIndex = dataItemSettings.SlotNumber;
+                cmbDivideMultiply.SelectedIndex = dataItemSettings.DivideOrMultiply ? 0 : 1;
+                numericMultiply.Value = Convert.ToDecimal(dataItemSettings.MultiplyFactor);
+                numericAdd.Value = Convert.ToDecimal(dataItemSettings.AddFactor);
             }
         }
 
@@ -42,11 +44,11 @@ namespace BririRo.Plugins.Simulators.X_Sim.ConfigControls
         /// </summary>
         public XSimDataItemSettings Save()
         {
-            if (dataItemSettings == null) dataItemSettings = new XSimDataItemSettings { DataItem = DataItem };
-            dataItemSettings.AddValue = (float)numericAdd.Value;
-            dataItemSettings.MultiplyBy = (float)numericMultiply.Value;
-            dataItemSettings.Slot = cmbSlot.SelectedIndex;
-            dataItemSettings.DivideMultiply = cmbDivideMultiply.SelectedIndex;
+            if (dataItemSettings == null) dataItemSettings = new XSimDataItemSettings { Description = DataItem.ToString() };
+            dataItemSettings.AddFactor = (double)numericAdd.Value;
+            dataItemSettings.MultiplyFactor = (double)numericMultiply.Value;
+            dataItemSettings.SlotNumber = (byte)Math.Max(0, cmbSlot.SelectedIndex);
+            dataItemSettings.DivideOrMultiply = cmbDivideMultiply.SelectedIndex != 1;
             return dataItemSettings;
         }
 
@@ -55,7 +57,7 @@ namespace BririRo.Plugins.Simulators.X_Sim.ConfigControls
             SettingsWindow dlg = new SettingsWindow();
 
 
-            dlg.Initialize(this.extraDataItem);
+            dlg.Initialize(DataItem, Save());
             dlg.ShowDialog();
         }
     }
