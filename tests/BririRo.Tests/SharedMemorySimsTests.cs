@@ -293,5 +293,28 @@ namespace BririRo.Tests
             }
             plugin.OnDetach();
         }
+    
+        [Theory]
+        [InlineData(typeof(Plugins.rFactor.rFactorPlugin))]
+        [InlineData(typeof(Plugins.rFactor2.rFactor2Plugin))]
+        [InlineData(typeof(Plugins.Automobilista.AutomobilistaPlugin))]
+        [InlineData(typeof(Plugins.Simraceway.SimracewayPlugin))]
+        [InlineData(typeof(Plugins.EuroTruck2Sim.EuroTruck2SimPlugin))]
+        [InlineData(typeof(Plugins.AMS2.AMS2Plugin))]
+        [InlineData(typeof(Plugins.ProjectCars3.ProjectCars3Plugin))]
+        [InlineData(typeof(Plugins.GTR2.GTR2Plugin))]
+        [InlineData(typeof(Plugins.GTL.GTLPlugin))]
+        [InlineData(typeof(Plugins.Simulators.Race07.Race07Plugin))]
+        [InlineData(typeof(Plugins.Simulators.R3E.R3EPlugin))]
+        [InlineData(typeof(Plugins.XSim.XSimPlugin))]
+        public void WithNoGameRunningThePluginReportsNoData(Type type)
+        {
+            DataInputPluginBase plugin = Start(type);
+            Assert.NotEmpty(plugin.SimProcessName);
+            BririRoData read = plugin.Data;
+            Assert.Equal(0, read.RPM);
+            Assert.Equal(0, read.Speed);
+            plugin.OnDetach();
+        }
     }
 }
