@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using BririRo.Common;
+using BririRo.Common.Logging;
 using System.Windows;
 
 namespace BririRo.Plugins.Dirt3
@@ -63,28 +64,6 @@ namespace BririRo.Plugins.Dirt3
                 if (this.udpReader.Reset)
                     return 0;
 
-                RevLimiterPlugin plugin = this.Input as RevLimiterPlugin;
-
-                if (plugin != null)
-                {
-
-                    int rpm = Convert.ToInt32(this.udpReader.OutGauge.Rpm);
-                    // The correction applies only above MaximumPossibleRPM (default 10000). For
-                    // example, 10600 minus 400 dropped gives 10200, then it is clamped to MaxRPM
-                    // when that is positive.
-                    if (rpm > Configuration.GetDoubleValue("MaximumPossibleRPM", 10000))
-                    {
-
-                        rpm -= plugin.GetDroppedRPM();
-                        if (this.MaxRPM > 0 && rpm > this.MaxRPM)
-                        {
-                            rpm = this.MaxRPM;
-                        }
-                    }
-
-                    return rpm;
-                }
-                // Without a rev limiter input, the raw packet RPM is used.
                 return Convert.ToInt32(this.udpReader.OutGauge.Rpm);
             }
         }
@@ -131,17 +110,17 @@ namespace BririRo.Plugins.Dirt3
         public override double BestLapTime
         {
             // A null bestLapTime makes the comparison false, so the value reads as 0.
-            get { return this.udpReader.Reset ? 0 : (double)(this.bestLapTime >= 0 ? this.bestLapTime.Value : TimeSpan.Zero.TotalMilliseconds); }
+            get { this.UpdateLaps(); return this.udpReader.Reset ? 0 : (double)(this.bestLapTime >= 0 ? this.bestLapTime.Value : TimeSpan.Zero.TotalMilliseconds); }
         }
 
         public override double LastLapTime
         {
-            get { return this.udpReader.Reset ? 0 : (double)this.lastLapTime; }
+            get { this.UpdateLaps(); return this.udpReader.Reset ? 0 : (double)this.lastLapTime; }
         }
 
         public override int CurrentLap
         {
-            get { return this.udpReader.Reset ? 0 : (int)this.lapNumber; }
+            get { this.UpdateLaps(); return this.udpReader.Reset ? 0 : (int)this.lapNumber; }
         }
 
         /// <summary>
@@ -166,7 +145,7 @@ namespace BririRo.Plugins.Dirt3
             }
             catch (Exception ex)
             {
-                Log("Dnr:" + ex.Message);
+                TextFileLogger.LogMessage("Dnr:" + ex.Message);
             }
         }
 
@@ -177,6 +156,33 @@ namespace BririRo.Plugins.Dirt3
         {
         }
         #endregion
+
+        /// <summary>
+        /// Lap bookkeeping from the newest packet, run whenever a lap value is read: a falling
+        /// session time starts a new session, and a higher lap number closes the lap before it with
+        /// the last lap time seen, which also becomes the best lap when it is faster.
+        /// </summary>
+        private void UpdateLaps()
+        {
+            OutGaugePacket packet = this.udpReader.OutGauge;
+            if (packet.SessionTime < this.lastSessionTime)
+            {
+                this.bestLapTime = null;
+                this.lastLapTime = 0;
+            }
+            if (packet.Lap != this.lapNumber)
+            {
+                if (packet.Lap > this.lapNumber && this.lastCurrentLapTime > 0)
+                {
+                    this.lastLapTime = this.lastCurrentLapTime;
+                    if (this.bestLapTime == null || this.lastLapTime < this.bestLapTime)
+                        this.bestLapTime = this.lastLapTime;
+                }
+                this.lapNumber = packet.Lap;
+            }
+            this.lastCurrentLapTime = packet.CurrentLapTime;
+            this.lastSessionTime = packet.SessionTime;
+        }
 
         #region Implementation
 

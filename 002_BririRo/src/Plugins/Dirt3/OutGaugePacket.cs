@@ -27,6 +27,7 @@ namespace BririRo.Plugins.Dirt3
                 this.Speed = r.SPEED;
                 this.Throttle = r.THROTTLE;
                 this.Brake = r.BRAKE;
+                this.Gear = r.GEAR;
                 this.Rpm = r.RPM;
                 this.Lap = r.LAP_COUNTER;
             }

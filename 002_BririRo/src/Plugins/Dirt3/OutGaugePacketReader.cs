@@ -7,8 +7,8 @@ using System.Diagnostics;
 namespace BririRo.Plugins.Dirt3
 {
     /// <summary>
-    /// Receives datagrams on a background thread and keeps only the newest packet. OutGauge is null
-    /// until the first one arrives.
+    /// Receives datagrams on a background thread and keeps only the newest packet. OutGauge reads all
+    /// zeros until the first one arrives.
     /// </summary>
     public class OutGaugePacketReader
     {
@@ -17,7 +17,7 @@ namespace BririRo.Plugins.Dirt3
         private readonly System.Threading.Timer timer;
         private Socket listener;
         private Thread listenerThread;
-        private OutGaugePacket outGauge;
+        private OutGaugePacket outGauge = new OutGaugePacket(new byte[0]);
         private EndPoint remoteEP;
         private bool reset;
 

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using BririRo.Common;
+using BririRo.Common.Logging;
 using System.Windows;
 
 namespace BririRo.Plugins.Dirt4
@@ -50,7 +51,7 @@ namespace BririRo.Plugins.Dirt4
             }
             catch (Exception ex)
             {
-                Log("Dnr:" + ex.Message);
+                TextFileLogger.LogMessage("Dnr:" + ex.Message);
             }
         }
         /// <summary>
@@ -96,28 +97,6 @@ namespace BririRo.Plugins.Dirt4
                 if (this.udpReader.Reset)
                     return 0;
 
-                RevLimiterPlugin plugin = this.Input as RevLimiterPlugin;
-
-                if (plugin != null)
-                {
-
-                    int rpm = Convert.ToInt32(this.udpReader.OutGauge.Rpm);
-                    // The limiter correction applies only above MaximumPossibleRPM (default
-                    // 10000). For example, 10400 minus 200 dropped gives 10200, then it is clamped
-                    // to MaxRPM when that is positive.
-                    if (rpm > Configuration.GetDoubleValue("MaximumPossibleRPM", 10000))
-                    {
-
-                        rpm -= plugin.GetDroppedRPM();
-                        if (this.MaxRPM > 0 && rpm > this.MaxRPM)
-                        {
-                            rpm = this.MaxRPM;
-                        }
-                    }
-
-                    return rpm;
-                }
-                // Without a rev limiter input, the packet RPM is returned as is.
                 return Convert.ToInt32(this.udpReader.OutGauge.Rpm);
             }
         }
@@ -164,20 +143,47 @@ namespace BririRo.Plugins.Dirt4
         public override double BestLapTime
         {
             // A null bestLapTime fails the lifted comparison, so the value reads as 0.
-            get { return this.udpReader.Reset ? 0 : (double)(this.bestLapTime >= 0 ? this.bestLapTime.Value : TimeSpan.Zero.TotalMilliseconds); }
+            get { this.UpdateLaps(); return this.udpReader.Reset ? 0 : (double)(this.bestLapTime >= 0 ? this.bestLapTime.Value : TimeSpan.Zero.TotalMilliseconds); }
         }
 
         public override double LastLapTime
         {
-            get { return this.udpReader.Reset ? 0 : (double)this.lastLapTime; }
+            get { this.UpdateLaps(); return this.udpReader.Reset ? 0 : (double)this.lastLapTime; }
         }
 
         public override int CurrentLap
         {
-            get { return this.udpReader.Reset ? 0 : (int)this.lapNumber; }
+            get { this.UpdateLaps(); return this.udpReader.Reset ? 0 : (int)this.lapNumber; }
         }
 
         #endregion
+
+        /// <summary>
+        /// Lap bookkeeping from the newest packet, run whenever a lap value is read: a falling
+        /// session time starts a new session, and a higher lap number closes the lap before it with
+        /// the last lap time seen, which also becomes the best lap when it is faster.
+        /// </summary>
+        private void UpdateLaps()
+        {
+            OutGaugePacket packet = this.udpReader.OutGauge;
+            if (packet.SessionTime < this.lastSessionTime)
+            {
+                this.bestLapTime = null;
+                this.lastLapTime = 0;
+            }
+            if (packet.Lap != this.lapNumber)
+            {
+                if (packet.Lap > this.lapNumber && this.lastCurrentLapTime > 0)
+                {
+                    this.lastLapTime = this.lastCurrentLapTime;
+                    if (this.bestLapTime == null || this.lastLapTime < this.bestLapTime)
+                        this.bestLapTime = this.lastLapTime;
+                }
+                this.lapNumber = packet.Lap;
+            }
+            this.lastCurrentLapTime = packet.CurrentLapTime;
+            this.lastSessionTime = packet.SessionTime;
+        }
 
         #region Implementation
 

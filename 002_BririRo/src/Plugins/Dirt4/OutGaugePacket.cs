@@ -26,6 +26,7 @@ namespace BririRo.Plugins.Dirt4
                 this.Speed = r.SPEED;
                 this.Throttle = r.THROTTLE;
                 this.Brake = r.BRAKE;
+                this.Gear = r.GEAR;
                 this.Rpm = r.RPM;
                 this.Lap = r.LAP_COUNTER;
             }

@@ -8,14 +8,14 @@ namespace BririRo.Plugins.Dirt4
 {
     /// <summary>
     /// A background thread receives datagrams on one UDP port and keeps only the newest packet.
-    /// OutGauge is null before the first arrives.
+    /// OutGauge reads all zeros before the first arrives.
     /// </summary>
     public class OutGaugePacketReader
     {
         private Socket listener;
         private Thread listenerThread;
         private readonly IPAddress[] localIPs;
-        private OutGaugePacket outGauge;
+        private OutGaugePacket outGauge = new OutGaugePacket(new byte[0]);
         private int port;
         private EndPoint remoteEP;
         private System.Threading.Timer timer;

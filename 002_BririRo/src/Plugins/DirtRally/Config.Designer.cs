@@ -85,7 +85,7 @@ namespace BririRo.Plugins.DirtRally
             // 
             // Config
             // 
-            this.AcceptButton = this.buttonOK;
+            this.AcceptButton = this.btnOK;
             this.ClientSize = new System.Drawing.Size(558, 269);
             this.Controls.Add(this.txtText);
             this.Controls.Add(this.lblWarning);

@@ -20,19 +20,28 @@ namespace BririRo.Plugins.DirtRally
 
         protected override void ReadConfiguration()
         {
+            // Falls back to 20777 when no port is stored. Assigning Value raises ValueChanged,
+            // which rebuilds the instructions text.
+            txtPort.Value = base.Configuration.HasValue("Port") ?
+                Convert.ToInt32(base.Configuration.GetValue("Port", 20777)) :
+                20777;
+            this.UpdateInstructions();
         }
 
         protected override bool SaveConfiguration()
         {
+            base.Configuration.SetValue("Port", txtPort.Value.ToString());
             return true;
         }
 
         private void txtPort_ValueChanged(object sender, EventArgs e)
         {
+            this.UpdateInstructions();
         }
 
         private void UpdateInstructions()
         {
+            txtText.Text = string.Format(INSTRUCTIONS, (int)txtPort.Value);
         }
     }
 }

@@ -1,6 +1,7 @@
-using BririRo;
+using System;
+using System.Runtime.InteropServices;
 using BririRo.Common;
-using BririRo.Common.Data;
+using BririRo.Common.Logging;
 
 namespace BririRo.Plugins.DirtRally
 {
@@ -31,7 +32,7 @@ namespace BririRo.Plugins.DirtRally
 
         public override BaseConfigForm PluginConfigForm
         {
-            get { return null; }
+            get { return new Config(); }
         }
 
         public override bool SupportsConfigurationScreen
@@ -45,20 +46,34 @@ namespace BririRo.Plugins.DirtRally
 
         public override void OnAttach()
         {
+            // The reader binds and starts listening in its constructor; 20777 is the port of the
+            // game's unedited settings line.
+            this.udpReader = new OutGaugePacketReader(this.Configuration.GetIntValue("Port", 20777));
         }
 
         public override void OnDetach()
         {
+            try
+            {
+                this.udpReader.Stop();
+            }
+            catch (Exception ex)
+            {
+                TextFileLogger.LogMessage("Dnr:" + ex.Message);
+            }
         }
 
+        /// <summary>
+        /// Percentage (0 - 100) of the packet's 0-1 fraction.
+        /// </summary>
         public override double Brake
         {
-            get { return 0; }
+            get { return this.udpReader.Reset ? 0 : (double)this.udpReader.OutGauge.Brake * 100; }
         }
 
         public override int Gear
         {
-            get { return 0; }
+            get { return this.udpReader.Reset ? 0 : Convert.ToInt32(this.udpReader.OutGauge.Gear); }
         }
 
         public override System.Drawing.Image PluginImage
@@ -68,52 +83,82 @@ namespace BririRo.Plugins.DirtRally
 
         public override string PluginName
         {
-            get { return null; }
+            get { return "DiRT Rally"; }
         }
 
         public override int RPM
         {
-            get { return 0; }
+            get { return this.udpReader.Reset ? 0 : Convert.ToInt32(this.udpReader.OutGauge.Rpm); }
         }
 
         public override string[] SimProcessName
         {
-            get { return null; }
+            get { return procs; }
         }
 
         public override string SimVersion
         {
-            get { return null; }
+            get { return "1"; }
         }
 
+        /// <summary>
+        /// Kilometres per hour from the packet's metres per second.
+        /// </summary>
         public override double Speed
         {
-            get { return 0; }
+            get { return this.udpReader.Reset ? 0 : Convert.ToDouble(this.udpReader.OutGauge.Speed * 3.6); }
         }
 
         public override double Throttle
         {
-            get { return 0; }
+            get { return this.udpReader.Reset ? 0 : (double)this.udpReader.OutGauge.Throttle * 100; }
         }
 
         public override double CurrentLapTime
         {
-            get { return 0; }
+            get { return this.udpReader.Reset ? 0 : (double)this.udpReader.OutGauge.CurrentLapTime; }
         }
 
         public override double BestLapTime
         {
-            get { return 0; }
+            get { this.UpdateLaps(); return this.udpReader.Reset ? 0 : (double)(this.bestLapTime >= 0 ? this.bestLapTime.Value : 0); }
         }
 
         public override double LastLapTime
         {
-            get { return 0; }
+            get { this.UpdateLaps(); return this.udpReader.Reset ? 0 : (double)this.lastLapTime; }
         }
 
         public override int CurrentLap
         {
-            get { return 0; }
+            get { this.UpdateLaps(); return this.udpReader.Reset ? 0 : (int)this.lapNumber; }
+        }
+
+        /// <summary>
+        /// Lap bookkeeping from the newest packet, run whenever a lap value is read: a falling
+        /// session time starts a new session, and a higher lap number closes the lap before it with
+        /// the last lap time seen, which also becomes the best lap when it is faster.
+        /// </summary>
+        private void UpdateLaps()
+        {
+            OutGaugePacket packet = this.udpReader.OutGauge;
+            if (packet.SessionTime < this.lastSessionTime)
+            {
+                this.bestLapTime = null;
+                this.lastLapTime = 0;
+            }
+            if (packet.Lap != this.lapNumber)
+            {
+                if (packet.Lap > this.lapNumber && this.lastCurrentLapTime > 0)
+                {
+                    this.lastLapTime = this.lastCurrentLapTime;
+                    if (this.bestLapTime == null || this.lastLapTime < this.bestLapTime)
+                        this.bestLapTime = this.lastLapTime;
+                }
+                this.lapNumber = packet.Lap;
+            }
+            this.lastCurrentLapTime = packet.CurrentLapTime;
+            this.lastSessionTime = packet.SessionTime;
         }
     }
 
@@ -133,10 +178,26 @@ namespace BririRo.Plugins.DirtRally
         public float Lap;
 
         /// <summary>
-        /// Built from one raw UDP datagram. Fields not assigned here keep their default of 0.
+        /// Built from one raw UDP datagram through the Tmd layout. Fields not assigned here, and all
+        /// of them for a message under 19 bytes, keep their default of 0.
         /// </summary>
         public OutGaugePacket(byte[] message)
         {
+            if (message.Length >= 19)
+            {
+                GCHandle handle = GCHandle.Alloc(message, GCHandleType.Pinned);
+                Tmd r = Marshal.PtrToStructure<Tmd>(handle.AddrOfPinnedObject());
+                handle.Free();
+
+                this.SessionTime = r.SESSION_TIME;
+                this.CurrentLapTime = r.CURRENT_LAP;
+                this.Speed = r.SPEED;
+                this.Throttle = r.THROTTLE;
+                this.Brake = r.BRAKE;
+                this.Gear = r.GEAR;
+                this.Rpm = r.RPM;
+                this.Lap = r.LAP_COUNTER;
+            }
         }
     }
 }

@@ -8,14 +8,14 @@ namespace BririRo.Plugins.DirtRally
 {
     /// <summary>
     /// Listens on one UDP port on a background thread and keeps only the most recently parsed
-    /// packet. OutGauge stays null until the first datagram arrives.
+    /// packet. OutGauge reads all zeros until the first datagram arrives.
     /// </summary>
     public class OutGaugePacketReader
     {
         private Socket listener;
         private Thread listenerThread;
         private readonly IPAddress[] localIPs;
-        private OutGaugePacket outGauge;
+        private OutGaugePacket outGauge = new OutGaugePacket(new byte[0]);
         private int port;
         private EndPoint remoteEP;
         private System.Threading.Timer timer;

@@ -31,7 +31,7 @@ namespace BririRo.Plugins.DirtRally2
                 // A raw gear of 0 is reported as 1.
                 this.Gear = (r.GEAR == 0 ? 1 : r.GEAR);
                 this.Rpm = r.RPM;
-                this.Lap = r.LAP_NUMBER;
+                this.Lap = r.LAP_COUNTER;
                 this.MaxRpm = r.MAX_RPM;
             }
         }

@@ -8,14 +8,14 @@ namespace BririRo.Plugins.DirtRally2
 {
     /// <summary>
     /// Receives UDP datagrams on a background thread and keeps only the latest parsed packet.
-    /// OutGauge is null until the first one arrives.
+    /// OutGauge reads all zeros until the first one arrives.
     /// </summary>
     class OutGaugePacketReader
     {
         private Socket listener;
         private Thread listenerThread;
         private readonly IPAddress[] localIPs;
-        private OutGaugePacket outGauge;
+        private OutGaugePacket outGauge = new OutGaugePacket(new byte[0]);
         private int port;
         private EndPoint remoteEP;
         private System.Threading.Timer timer;

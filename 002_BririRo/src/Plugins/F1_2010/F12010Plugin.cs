@@ -1,6 +1,6 @@
-using Common.Game;
+using System;
 using BririRo.Common;
-using BririRo.Common.Data;
+using BririRo.Common.Logging;
 
 namespace BririRo.Plugins.F1_2010
 {
@@ -38,7 +38,7 @@ namespace BririRo.Plugins.F1_2010
 
         public override BaseConfigForm PluginConfigForm
         {
-            get { return null; }
+            get { return new Config(); }
         }
 
         public override bool SupportsConfigurationScreen
@@ -48,12 +48,12 @@ namespace BririRo.Plugins.F1_2010
 
         public override double Brake
         {
-            get { return 0; }
+            get { return this.udpReader.Reset ? 0 : (double)this.udpReader.OutGauge.Brake * 100; }
         }
 
         public override int Gear
         {
-            get { return 0; }
+            get { return this.udpReader.Reset ? 0 : Convert.ToInt32(this.udpReader.OutGauge.Gear); }
         }
 
         public override System.Drawing.Image PluginImage
@@ -63,7 +63,7 @@ namespace BririRo.Plugins.F1_2010
 
         public override string PluginName
         {
-            get { return null; }
+            get { return "F1 2010"; }
         }
 
         public override string PluginNotes
@@ -73,56 +73,95 @@ namespace BririRo.Plugins.F1_2010
 
         public override int RPM
         {
-            get { return 0; }
+            get { return this.udpReader.Reset ? 0 : Convert.ToInt32(this.udpReader.OutGauge.Rpm); }
         }
 
         public override string[] SimProcessName
         {
-            get { return null; }
+            get { return procs; }
         }
 
         public override string SimVersion
         {
-            get { return null; }
+            get { return "2010"; }
         }
 
         public override double Speed
         {
-            get { return 0; }
+            get { return this.udpReader.Reset ? 0 : Convert.ToDouble(this.udpReader.OutGauge.Speed * 3.6); }
         }
 
         public override double Throttle
         {
-            get { return 0; }
+            get { return this.udpReader.Reset ? 0 : (double)this.udpReader.OutGauge.Throttle * 100; }
         }
 
         public override double CurrentLapTime
         {
-            get { return 0; }
+            get { return this.udpReader.Reset ? 0 : (double)this.udpReader.OutGauge.CurrentLapTime; }
         }
 
         public override double BestLapTime
         {
-            get { return 0; }
+            get { this.UpdateLaps(); return this.udpReader.Reset ? 0 : (double)(this.bestLapTime >= 0 ? this.bestLapTime.Value : 0); }
         }
 
         public override double LastLapTime
         {
-            get { return 0; }
+            get { this.UpdateLaps(); return this.udpReader.Reset ? 0 : (double)this.lastLapTime; }
         }
 
         public override int CurrentLap
         {
-            get { return 0; }
+            get { this.UpdateLaps(); return this.udpReader.Reset ? 0 : (int)this.lapNumber; }
         }
 
 
         public override void OnAttach()
         {
+            // The reader binds and starts listening in its constructor; 20777 is the port of the
+            // game's unedited settings line.
+            this.udpReader = new OutGaugePacketReader(this.Configuration.GetIntValue("Port", 20777));
         }
 
         public override void OnDetach()
         {
+            try
+            {
+                this.udpReader.Stop();
+            }
+            catch (Exception ex)
+            {
+                TextFileLogger.LogMessage("Dnr:" + ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Lap bookkeeping from the newest packet, run whenever a lap value is read: a falling
+        /// session time starts a new session, and a lap number above the last one closes that lap
+        /// with the last lap time seen, which also becomes the best lap when it is faster.
+        /// </summary>
+        private void UpdateLaps()
+        {
+            OutGaugePacket packet = this.udpReader.OutGauge;
+            if (packet.SessionTime < this.lastSessionTime)
+            {
+                this.bestLapTime = null;
+                this.lastLapTime = 0;
+            }
+            if (packet.Lap != this.lastLapNumber)
+            {
+                if (packet.Lap > this.lastLapNumber && this.lastCurrentLapTime > 0)
+                {
+                    this.lastLapTime = this.lastCurrentLapTime;
+                    if (this.bestLapTime == null || this.lastLapTime < this.bestLapTime)
+                        this.bestLapTime = this.lastLapTime;
+                }
+                this.lastLapNumber = packet.Lap;
+            }
+            this.lapNumber = packet.Lap;
+            this.lastCurrentLapTime = packet.CurrentLapTime;
+            this.lastSessionTime = packet.SessionTime;
         }
 
         public override void ReloadSettings()

@@ -25,27 +25,117 @@ namespace BririRo.Plugins.Simulators.F1_2012
         private TextBox txtText;
         public Config()
         {
+            InitializeComponent();
         }
 
         protected override void ReadConfiguration()
         {
+            // Falls back to 20777 when no port is stored. Assigning Value raises ValueChanged,
+            // which fills in the instructions.
+            txtPort.Value = base.Configuration.HasValue("Port") ?
+                Convert.ToInt32(base.Configuration.GetValue("Port", 20777)) :
+                20777;
+            txtText.Text = string.Format(INSTRUCTIONS, (int)txtPort.Value);
         }
 
         protected override bool SaveConfiguration()
         {
+            base.Configuration.SetValue("Port", txtPort.Value.ToString());
             return true;
         }
 
         private void txtPort_ValueChanged(object sender, EventArgs e)
         {
+            // For example, port 20900 makes the second line read port="20900".
+            txtText.Text = string.Format(INSTRUCTIONS, (int)txtPort.Value);
         }
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
         }
 
         private void InitializeComponent()
         {
+            this.lblWarning = new System.Windows.Forms.Label();
+            this.label1 = new System.Windows.Forms.Label();
+            this.txtPort = new System.Windows.Forms.NumericUpDown();
+            this.txtText = new System.Windows.Forms.TextBox();
+            ((System.ComponentModel.ISupportInitialize)(this.txtPort)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // lblWarning
+            // 
+            this.lblWarning.AutoSize = true;
+            this.lblWarning.ForeColor = System.Drawing.Color.Red;
+            this.lblWarning.Location = new System.Drawing.Point(12, 200);
+            this.lblWarning.Name = "lblWarning";
+            this.lblWarning.Size = new System.Drawing.Size(400, 26);
+            this.lblWarning.TabIndex = 10;
+            this.lblWarning.Text = "Once configuration is complete, you must restart this plugin (Disable, then re-en" +
+    "able from Tools -> Data Input Plugins)";
+            // 
+            // label1
+            // 
+            this.label1.AutoSize = true;
+            this.label1.Location = new System.Drawing.Point(12, 15);
+            this.label1.Name = "label1";
+            this.label1.Size = new System.Drawing.Size(90, 13);
+            this.label1.TabIndex = 9;
+            this.label1.Text = "The port to use:";
+            // 
+            // txtPort
+            // 
+            this.txtPort.Location = new System.Drawing.Point(110, 12);
+            this.txtPort.Maximum = new decimal(new int[] {
+            65535,
+            0,
+            0,
+            0});
+            this.txtPort.Minimum = new decimal(new int[] {
+            1024,
+            0,
+            0,
+            0});
+            this.txtPort.Name = "txtPort";
+            this.txtPort.Size = new System.Drawing.Size(90, 20);
+            this.txtPort.TabIndex = 11;
+            this.txtPort.Value = new decimal(new int[] {
+            20777,
+            0,
+            0,
+            0});
+            this.txtPort.ValueChanged += new System.EventHandler(this.txtPort_ValueChanged);
+            // 
+            // txtText
+            // 
+            this.txtText.BackColor = System.Drawing.SystemColors.Control;
+            this.txtText.Location = new System.Drawing.Point(12, 45);
+            this.txtText.Multiline = true;
+            this.txtText.Name = "txtText";
+            this.txtText.ReadOnly = true;
+            this.txtText.Size = new System.Drawing.Size(560, 145);
+            this.txtText.TabIndex = 8;
+            // 
+            // Config
+            // 
+            this.ClientSize = new System.Drawing.Size(584, 280);
+            this.Controls.Add(this.txtPort);
+            this.Controls.Add(this.lblWarning);
+            this.Controls.Add(this.label1);
+            this.Controls.Add(this.txtText);
+            this.Name = "Config";
+            this.Controls.SetChildIndex(this.txtText, 0);
+            this.Controls.SetChildIndex(this.label1, 0);
+            this.Controls.SetChildIndex(this.lblWarning, 0);
+            this.Controls.SetChildIndex(this.txtPort, 0);
+            ((System.ComponentModel.ISupportInitialize)(this.txtPort)).EndInit();
+            this.ResumeLayout(false);
+            this.PerformLayout();
         }
     }
 }

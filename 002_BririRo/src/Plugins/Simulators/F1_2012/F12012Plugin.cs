@@ -1,4 +1,6 @@
+using System;
 using BririRo.Common;
+using BririRo.Common.Logging;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Runtime;
@@ -39,7 +41,7 @@ namespace BririRo.Plugins.Simulators.F1_2012
         {
             get
             {
-                return null;
+                return new Config();
             }
         }
 
@@ -55,7 +57,7 @@ namespace BririRo.Plugins.Simulators.F1_2012
         {
             get
             {
-                return 0;
+                return this.udpReader.Reset ? 0 : (double)this.udpReader.OutGauge.Brake * 100;
             }
         }
 
@@ -63,7 +65,7 @@ namespace BririRo.Plugins.Simulators.F1_2012
         {
             get
             {
-                return 0;
+                return this.udpReader.Reset ? 0 : Convert.ToInt32(this.udpReader.OutGauge.Gear);
             }
         }
 
@@ -79,7 +81,7 @@ namespace BririRo.Plugins.Simulators.F1_2012
         {
             get
             {
-                return null;
+                return "F1 2012";
             }
         }
 
@@ -95,7 +97,7 @@ namespace BririRo.Plugins.Simulators.F1_2012
         {
             get
             {
-                return 0;
+                return this.udpReader.Reset ? 0 : Convert.ToInt32(this.udpReader.OutGauge.Rpm);
             }
         }
 
@@ -103,7 +105,7 @@ namespace BririRo.Plugins.Simulators.F1_2012
         {
             get
             {
-                return null;
+                return procs;
             }
         }
 
@@ -111,7 +113,7 @@ namespace BririRo.Plugins.Simulators.F1_2012
         {
             get
             {
-                return null;
+                return "2012";
             }
         }
 
@@ -119,7 +121,7 @@ namespace BririRo.Plugins.Simulators.F1_2012
         {
             get
             {
-                return 0;
+                return this.udpReader.Reset ? 0 : Convert.ToDouble(this.udpReader.OutGauge.Speed * 3.6);
             }
         }
 
@@ -127,7 +129,7 @@ namespace BririRo.Plugins.Simulators.F1_2012
         {
             get
             {
-                return 0;
+                return this.udpReader.Reset ? 0 : (double)this.udpReader.OutGauge.Throttle * 100;
             }
         }
 
@@ -135,7 +137,7 @@ namespace BririRo.Plugins.Simulators.F1_2012
         {
             get
             {
-                return 0;
+                return this.udpReader.Reset ? 0 : (double)this.udpReader.OutGauge.CurrentLapTime;
             }
         }
 
@@ -143,7 +145,8 @@ namespace BririRo.Plugins.Simulators.F1_2012
         {
             get
             {
-                return 0;
+                this.UpdateLaps();
+                return this.udpReader.Reset ? 0 : (double)(this.bestLapTime >= 0 ? this.bestLapTime.Value : 0);
             }
         }
 
@@ -151,7 +154,8 @@ namespace BririRo.Plugins.Simulators.F1_2012
         {
             get
             {
-                return 0;
+                this.UpdateLaps();
+                return this.udpReader.Reset ? 0 : (double)this.lastLapTime;
             }
         }
 
@@ -159,16 +163,56 @@ namespace BririRo.Plugins.Simulators.F1_2012
         {
             get
             {
-                return 0;
+                this.UpdateLaps();
+                return this.udpReader.Reset ? 0 : (int)this.lapNumber;
             }
         }
 
         public override void OnAttach()
         {
+            // The reader binds and starts listening in its constructor; 20777 is the port of the
+            // game's unedited settings line.
+            this.udpReader = new OutGaugePacketReader(this.Configuration.GetIntValue("Port", 20777));
         }
 
         public override void OnDetach()
         {
+            try
+            {
+                this.udpReader.Stop();
+            }
+            catch (Exception ex)
+            {
+                TextFileLogger.LogMessage("Dnr:" + ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Lap bookkeeping from the newest packet, run whenever a lap value is read: a falling
+        /// session time starts a new session, and a lap number above the last one closes that lap
+        /// with the last lap time seen, which also becomes the best lap when it is faster.
+        /// </summary>
+        private void UpdateLaps()
+        {
+            OutGaugePacket packet = this.udpReader.OutGauge;
+            if (packet.SessionTime < this.lastSessionTime)
+            {
+                this.bestLapTime = null;
+                this.lastLapTime = 0;
+            }
+            if (packet.Lap != this.lastLapNumber)
+            {
+                if (packet.Lap > this.lastLapNumber && this.lastCurrentLapTime > 0)
+                {
+                    this.lastLapTime = this.lastCurrentLapTime;
+                    if (this.bestLapTime == null || this.lastLapTime < this.bestLapTime)
+                        this.bestLapTime = this.lastLapTime;
+                }
+                this.lastLapNumber = packet.Lap;
+            }
+            this.lapNumber = packet.Lap;
+            this.lastCurrentLapTime = packet.CurrentLapTime;
+            this.lastSessionTime = packet.SessionTime;
         }
 
         public override void ReloadSettings()

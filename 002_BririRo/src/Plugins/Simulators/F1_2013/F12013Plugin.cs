@@ -1,6 +1,8 @@
 using System.Drawing;
 using System.Windows.Forms;
+using System;
 using BririRo.Common;
+using BririRo.Common.Logging;
 using System.Net.Sockets;
 
 
@@ -60,7 +62,7 @@ namespace BririRo.Plugins.Simulators.F1_2013
         {
             get
             {
-                return null;
+                return "F1 2013";
             }
         }
         public override string PluginNotes
@@ -74,22 +76,61 @@ namespace BririRo.Plugins.Simulators.F1_2013
         {
             get
             {
-                return null;
+                return procs;
             }
         }
         public override string SimVersion
         {
             get
             {
-                return null;
+                return "2013";
             }
         }
         public override void OnAttach()
         {
+            // The reader binds and starts listening in its constructor; 20777 is the port of the
+            // game's unedited settings line.
+            this.udpReader = new OutGaugePacketReader(this.Configuration.GetIntValue("Port", 20777));
         }
 
         public override void OnDetach()
         {
+            try
+            {
+                this.udpReader.Stop();
+            }
+            catch (Exception ex)
+            {
+                TextFileLogger.LogMessage("Dnr:" + ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Lap bookkeeping from the newest packet, run whenever a lap value is read: a falling
+        /// session time starts a new session, and a lap number above the last one closes that lap
+        /// with the last lap time seen, which also becomes the best lap when it is faster.
+        /// </summary>
+        private void UpdateLaps()
+        {
+            OutGaugePacket packet = this.udpReader.OutGauge;
+            if (packet.SessionTime < this.lastSessionTime)
+            {
+                this.bestLapTime = null;
+                this.lastLapTime = 0;
+            }
+            if (packet.Lap != this.lastLapNumber)
+            {
+                if (packet.Lap > this.lastLapNumber && this.lastCurrentLapTime > 0)
+                {
+                    this.lastLapTime = this.lastCurrentLapTime;
+                    if (this.bestLapTime == null || this.lastLapTime < this.bestLapTime)
+                        this.bestLapTime = this.lastLapTime;
+                }
+                this.lastLapNumber = packet.Lap;
+            }
+            this.lapNumber = packet.Lap;
+            this.lastCurrentLapTime = packet.CurrentLapTime;
+            this.lastSessionTime = packet.SessionTime;
         }
 
         public override void ReloadSettings()
@@ -100,7 +141,7 @@ namespace BririRo.Plugins.Simulators.F1_2013
         {
             get
             {
-                return 0;
+                return this.udpReader.Reset ? 0 : Convert.ToInt32(this.udpReader.OutGauge.Rpm);
             }
         }
 
@@ -108,7 +149,7 @@ namespace BririRo.Plugins.Simulators.F1_2013
         {
             get
             {
-                return 0;
+                return this.udpReader.Reset ? 0 : (double)this.udpReader.OutGauge.Brake * 100;
             }
         }
 
@@ -116,7 +157,7 @@ namespace BririRo.Plugins.Simulators.F1_2013
         {
             get
             {
-                return 0;
+                return this.udpReader.Reset ? 0 : (double)this.udpReader.OutGauge.Throttle * 100;
             }
         }
 
@@ -124,7 +165,7 @@ namespace BririRo.Plugins.Simulators.F1_2013
         {
             get
             {
-                return 0;
+                return this.udpReader.Reset ? 0 : Convert.ToInt32(this.udpReader.OutGauge.Gear);
             }
         }
 
@@ -132,7 +173,7 @@ namespace BririRo.Plugins.Simulators.F1_2013
         {
             get
             {
-                return 0;
+                return this.udpReader.Reset ? 0 : Convert.ToDouble(this.udpReader.OutGauge.Speed * 3.6);
             }
         }
 
@@ -140,7 +181,7 @@ namespace BririRo.Plugins.Simulators.F1_2013
         {
             get
             {
-                return 0;
+                return this.udpReader.Reset ? 0 : (double)this.udpReader.OutGauge.CurrentLapTime;
             }
         }
 
@@ -148,7 +189,8 @@ namespace BririRo.Plugins.Simulators.F1_2013
         {
             get
             {
-                return 0;
+                this.UpdateLaps();
+                return this.udpReader.Reset ? 0 : (double)(this.bestLapTime >= 0 ? this.bestLapTime.Value : 0);
             }
         }
 
@@ -156,7 +198,8 @@ namespace BririRo.Plugins.Simulators.F1_2013
         {
             get
             {
-                return 0;
+                this.UpdateLaps();
+                return this.udpReader.Reset ? 0 : (double)this.lastLapTime;
             }
         }
 
@@ -164,7 +207,8 @@ namespace BririRo.Plugins.Simulators.F1_2013
         {
             get
             {
-                return 0;
+                this.UpdateLaps();
+                return this.udpReader.Reset ? 0 : (int)this.lapNumber;
             }
         }
 
@@ -172,7 +216,7 @@ namespace BririRo.Plugins.Simulators.F1_2013
         {
             get
             {
-                return 0;
+                return this.udpReader.Reset ? 0 : Convert.ToInt32(this.udpReader.OutGauge.Position);
             }
         }
 
@@ -180,7 +224,7 @@ namespace BririRo.Plugins.Simulators.F1_2013
         {
             get
             {
-                return 0;
+                return this.udpReader.Reset ? 0 : (double)this.udpReader.OutGauge.BrakeTemperatureRearLeft;
             }
         }
 
@@ -188,7 +232,7 @@ namespace BririRo.Plugins.Simulators.F1_2013
         {
             get
             {
-                return 0;
+                return this.udpReader.Reset ? 0 : (double)this.udpReader.OutGauge.BrakeTemperatureRearRight;
             }
         }
 
@@ -196,7 +240,7 @@ namespace BririRo.Plugins.Simulators.F1_2013
         {
             get
             {
-                return 0;
+                return this.udpReader.Reset ? 0 : (double)this.udpReader.OutGauge.BrakeTemperatureFrontLeft;
             }
         }
 
@@ -204,7 +248,7 @@ namespace BririRo.Plugins.Simulators.F1_2013
         {
             get
             {
-                return 0;
+                return this.udpReader.Reset ? 0 : (double)this.udpReader.OutGauge.BrakeTemperatureFrontRight;
             }
         }
     }

@@ -1,0 +1,171 @@
+using BririRo.Common;
+using BririRo.Common.Data;
+using BririRo.Plugins;
+using NascarRacing2003;
+using System;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Runtime.InteropServices;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace BririRo.Tests
+{
+    /// <summary>
+    /// Plays the games: UDP datagrams laid out as each plugin's own packet, sent on loopback to the
+    /// port the plugin was configured with, and the NR2003 telemetry API stand-in's samples.
+    /// </summary>
+    public class UdpSimsTests
+    {
+        internal static byte[] Bytes<T>(T packet) where T : struct
+        {
+            byte[] bytes = new byte[Marshal.SizeOf(typeof(T))];
+            GCHandle handle = GCHandle.Alloc(bytes, GCHandleType.Pinned);
+            Marshal.StructureToPtr(packet, handle.AddrOfPinnedObject(), false);
+            handle.Free();
+            return bytes;
+        }
+
+        internal static int FreePort()
+        {
+            using (var socket = new UdpClient(0))
+                return ((IPEndPoint)socket.Client.LocalEndPoint).Port;
+        }
+
+        /// <summary>
+        /// Sends the datagram every 100 ms until the plugin shows it (UDP may drop one), for 5 s.
+        /// </summary>
+        internal static void SendUntil(int port, byte[] datagram, Func<bool> arrived)
+        {
+            using (var client = new UdpClient())
+            {
+                for (int i = 0; i < 50 && !arrived(); i++)
+                {
+                    client.Send(datagram, datagram.Length, new IPEndPoint(IPAddress.Loopback, port));
+                    Thread.Sleep(100);
+                }
+            }
+            Assert.True(arrived(), "the plugin did not take the datagram");
+        }
+
+        private static Tmd Codemasters(float lap, float lapTime, float lastLapTime, float rpm, float sessionTime)
+        {
+            return new Tmd
+            {
+                SESSION_TIME = sessionTime, CURRENT_LAP = lapTime, LAST_LAP_TIME = lastLapTime, SPEED = 30, THROTTLE = 0.5f,
+                BRAKE = 0.25f, GEAR = 3, LAP_COUNTER = lap, RPM = rpm
+            };
+        }
+
+        [Theory]
+        [InlineData(typeof(Plugins.Dirt3.Dirt3Plugin), true, 1)]
+        [InlineData(typeof(Plugins.Dirt4.Dirt4Plugin), true, 1)]
+        [InlineData(typeof(Plugins.DirtRally.DirtRallyPlugin), false, 1)]
+        [InlineData(typeof(Plugins.DirtRally2.DirtRally2Plugin), true, 1)]
+        [InlineData(typeof(Plugins.F1_2010.F12010Plugin), true, 1)]
+        [InlineData(typeof(Plugins.Simulators.F1_2011.F12011Plugin), true, 1)]
+        [InlineData(typeof(Plugins.Simulators.F1_2012.F12012Plugin), true, 1)]
+        [InlineData(typeof(Plugins.Simulators.F1_2013.F12013Plugin), true, 1)]
+        [InlineData(typeof(Plugins.Simulators.WRC_Generations.WrcGenerationsPlugin), true, 10)]
+        public void CodemastersPacketsReachThePluginOnTheConfiguredPort(Type type, bool formRejectsLowPorts, int rpmScale)
+        {
+            var plugin = (DataInputPluginBase)Activator.CreateInstance(type);
+            Assert.NotNull(plugin.PluginName);
+            Assert.NotEmpty(plugin.SimProcessName);
+            using (BaseConfigForm form = plugin.PluginConfigForm)
+            {
+                if (form == null)
+                {
+                    plugin.Configuration.SetValue("Port", "20778");
+                }
+                else
+                {
+                    form.Plugin = plugin;
+                    form.Show();
+                    NumericUpDown port = form.Controls.OfType<NumericUpDown>().Single();
+                    Assert.Equal(20777, port.Value);
+                    if (formRejectsLowPorts)
+                        Assert.Throws<ArgumentOutOfRangeException>(() => port.Value = 80);
+                    port.Value = 20778;
+                    Assert.True(form.OK());
+                }
+            }
+            plugin.Start();
+            try
+            {
+                Assert.Equal(0, plugin.Data.RPM);
+                SendUntil(20778, Bytes(Codemasters(1, 61.5f, 0, 650 * 10 / rpmScale, 100)), () => plugin.RPM == 6500);
+                BririRoData data = plugin.Data;
+                Assert.Equal(3, data.Gear);
+                Assert.Equal(108, data.Speed, 3);
+                Assert.Equal(50, data.Throttle, 3);
+                Assert.Equal(25, data.Brake, 3);
+                Assert.Equal(61.5, data.CurrentLapTime, 3);
+                Assert.Equal(1, data.CurrentLap);
+                Assert.Equal(0, data.LastLapTime);
+
+                SendUntil(20778, Bytes(Codemasters(2, 0.5f, 61.5f, 700 * 10 / rpmScale, 101)), () => plugin.RPM == 7000);
+                data = plugin.Data;
+                Assert.Equal(2, data.CurrentLap);
+                Assert.Equal(61.5, data.LastLapTime, 3);
+                // WRC Generations takes the last lap from the packet and keeps no best lap.
+                if (rpmScale == 1)
+                    Assert.Equal(61.5, data.BestLapTime, 3);
+            }
+            finally
+            {
+                plugin.OnDetach();
+            }
+        }
+
+        [Fact]
+        public void Nr2003SampleReachesTheGettersInKelvinAndAMissingBlockKeepsItsValues()
+        {
+            var plugin = new NascarRacing2003Plugin();
+            plugin.Start();
+            try
+            {
+                Assert.Equal(0, plugin.Data.RPM);
+                var tires = new PapyTelem.TireData { PressureLF = 30, PavementLFLeft = 70, PavementLFRight = 90, PavementRFLeft = 60, PavementRFRight = 80 };
+                var gauges = new PapyTelem.GaugeData { WaterTemp = 95, OilTemp = 110, OilPress = 5.5f, Warnings = 0x0A };
+                Module1.NewSample(tires, gauges, new PapyTelem.DrivelineData { EngineRPM = 8500.7f },
+                    new PapyTelem.DriverInput { Gear = -2, Brake = 0.2f, Throttle = 0.9f, Clutch = 0.25f },
+                    new PapyTelem.ChassisData { VelocityX = 3, VelocityY = 4 });
+                for (int i = 0; i < 50 && plugin.RPM != 8500; i++)
+                    Thread.Sleep(100);
+                BririRoData data = plugin.Data;
+                Assert.Equal(8500, data.RPM);
+                Assert.Equal(-1, data.Gear);
+                Assert.Equal(5, data.Speed, 3);
+                Assert.Equal(0.75, data.Clutch, 3);
+                Assert.Equal(368.15, data.WaterTemp, 3);
+                Assert.Equal(383.15, data.OilTemp, 3);
+                Assert.Equal(5.5, data.OilPressBar, 3);
+                Assert.Equal(30, data.WheelFrontLeftPressure, 3);
+                Assert.Equal(343.15, data.WheelFrontLeftTempLeft, 3);
+                Assert.Equal(363.15, data.WheelFrontLeftTempRight, 3);
+                Assert.Equal(333.15, data.WheelFrontRightTempLeft, 3);
+                Assert.Equal(353.15, data.WheelFrontRightTempRight, 3);
+                Assert.False(data.ShiftLight);
+                Assert.True(data.WaterTempWarning);
+                Assert.False(data.FuelPressureWarning);
+                Assert.True(data.OilWarning);
+
+                Module1.NewSample(null, null, new PapyTelem.DrivelineData { EngineRPM = 3000 }, null, null);
+                for (int i = 0; i < 50 && plugin.RPM != 3000; i++)
+                    Thread.Sleep(100);
+                data = plugin.Data;
+                Assert.Equal(3000, data.RPM);
+                Assert.Equal(-1, data.Gear);
+                Assert.Equal(368.15, data.WaterTemp, 3);
+                Assert.True(data.OilWarning);
+            }
+            finally
+            {
+                plugin.OnDetach();
+            }
+        }
+    }
+}
