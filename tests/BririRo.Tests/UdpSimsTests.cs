@@ -35,15 +35,16 @@ namespace BririRo.Tests
         }
 
         /// <summary>
-        /// Sends the datagram every 100 ms until the plugin shows it (UDP may drop one), for 5 s.
+        /// Sends the datagrams every 100 ms until the plugin shows them (UDP may drop one), for 5 s.
         /// </summary>
-        internal static void SendUntil(int port, byte[] datagram, Func<bool> arrived)
+        internal static void SendUntil(int port, Func<bool> arrived, params byte[][] datagrams)
         {
             using (var client = new UdpClient())
             {
                 for (int i = 0; i < 50 && !arrived(); i++)
                 {
-                    client.Send(datagram, datagram.Length, new IPEndPoint(IPAddress.Loopback, port));
+                    foreach (byte[] datagram in datagrams)
+                        client.Send(datagram, datagram.Length, new IPEndPoint(IPAddress.Loopback, port));
                     Thread.Sleep(100);
                 }
             }
@@ -96,7 +97,7 @@ namespace BririRo.Tests
             try
             {
                 Assert.Equal(0, plugin.Data.RPM);
-                SendUntil(20778, Bytes(Codemasters(1, 61.5f, 0, 650 * 10 / rpmScale, 100)), () => plugin.RPM == 6500);
+                SendUntil(20778, () => plugin.RPM == 6500, Bytes(Codemasters(1, 61.5f, 0, 650 * 10 / rpmScale, 100)));
                 BririRoData data = plugin.Data;
                 Assert.Equal(3, data.Gear);
                 Assert.Equal(108, data.Speed, 3);
@@ -106,13 +107,83 @@ namespace BririRo.Tests
                 Assert.Equal(1, data.CurrentLap);
                 Assert.Equal(0, data.LastLapTime);
 
-                SendUntil(20778, Bytes(Codemasters(2, 0.5f, 61.5f, 700 * 10 / rpmScale, 101)), () => plugin.RPM == 7000);
+                SendUntil(20778, () => plugin.RPM == 7000, Bytes(Codemasters(2, 0.5f, 61.5f, 700 * 10 / rpmScale, 101)));
                 data = plugin.Data;
                 Assert.Equal(2, data.CurrentLap);
                 Assert.Equal(61.5, data.LastLapTime, 3);
                 // WRC Generations takes the last lap from the packet and keeps no best lap.
                 if (rpmScale == 1)
                     Assert.Equal(61.5, data.BestLapTime, 3);
+            }
+            finally
+            {
+                plugin.OnDetach();
+            }
+        }
+
+        private static byte[] F12019(byte packetId, params byte[][] body)
+        {
+            var header = new Plugins.Simulators.F1_2019.PacketHeader { m_packetFormat = 2019, m_packetId = packetId, m_playerCarIndex = 1 };
+            return body.Aggregate(Bytes(header), (all, part) => all.Concat(part).ToArray());
+        }
+
+        [Fact]
+        public void F12019ReadsThePlayersCarAndDropsOtherPacketsBeforeTheLapData()
+        {
+            var plugin = new Plugins.Simulators.F1_2019.F12019Plugin();
+            using (BaseConfigForm form = plugin.PluginConfigForm)
+            {
+                form.Plugin = plugin;
+                form.Show();
+                NumericUpDown port = form.Controls.OfType<NumericUpDown>().Single();
+                Assert.Equal(20777, port.Value);
+                port.Value = 20779;
+                Assert.True(form.OK());
+            }
+            ushort[] wheels = { 300, 310, 320, 330 };
+            var other = new Plugins.Simulators.F1_2019.CarTelemetryData
+            {
+                m_brakesTemperature = new ushort[4], m_tyresSurfaceTemperature = new ushort[4], m_tyresInnerTemperature = new ushort[4],
+                m_tyresPressure = new float[4], m_surfaceType = new byte[4]
+            };
+            var player = new Plugins.Simulators.F1_2019.CarTelemetryData
+            {
+                m_speed = 250, m_throttle = 0.8f, m_gear = 7, m_engineRPM = 11000, m_drs = 1, m_engineTemperature = 105,
+                m_brakesTemperature = wheels, m_tyresSurfaceTemperature = new ushort[] { 90, 91, 92, 93 }, m_tyresInnerTemperature = new ushort[4],
+                m_tyresPressure = new float[] { 21, 22, 23, 24 }, m_surfaceType = new byte[4]
+            };
+            byte[] telemetry = F12019(6, Bytes(other), Bytes(player));
+            byte[] laps = F12019(2, Bytes(new Plugins.Simulators.F1_2019.LapData { m_currentLapNum = 1 }),
+                Bytes(new Plugins.Simulators.F1_2019.LapData { m_lastLapTime = 90.5f, m_bestLapTime = 89.25f, m_carPosition = 3, m_currentLapNum = 7, m_pitStatus = 2 }));
+            byte[] session = Bytes(new Plugins.Simulators.F1_2019.PacketSessionData
+            {
+                m_header = new Plugins.Simulators.F1_2019.PacketHeader { m_packetId = 1 }, m_totalLaps = 50, m_sessionTimeLeft = 1800,
+                m_marshalZones = new Plugins.Simulators.F1_2019.MarshalZone[21]
+            });
+            plugin.Start();
+            try
+            {
+                using (var client = new UdpClient())
+                    client.Send(telemetry, telemetry.Length, new IPEndPoint(IPAddress.Loopback, 20779));
+                Thread.Sleep(300);
+                SendUntil(20779, () => plugin.CurrentLap == 7, laps);
+                Assert.Equal(0, plugin.RPM);
+
+                SendUntil(20779, () => plugin.RPM == 11000 && plugin.Laps == 50, laps, telemetry, session);
+                BririRoData data = plugin.Data;
+                Assert.Equal(7, data.Gear);
+                Assert.Equal(250, data.Speed);
+                Assert.Equal(80, data.Throttle, 3);
+                Assert.True(data.DrsIsActive);
+                Assert.Equal(new double[] { 300, 310, 320, 330 }, new[] { data.WheelRearLeftTempBrake, data.WheelRearRightTempBrake, data.WheelFrontLeftTempBrake, data.WheelFrontRightTempBrake });
+                Assert.Equal(92, data.WheelFrontLeftTempCenter);
+                Assert.Equal(24, data.WheelFrontRightPressure, 3);
+                Assert.Equal(105, data.WaterTemp);
+                Assert.Equal(3, data.Position);
+                Assert.Equal(90.5, data.LastLapTime, 3);
+                Assert.Equal(89.25, data.BestLapTime, 3);
+                Assert.True(data.Pit);
+                Assert.Equal(1800, data.SessionTimeLeft);
             }
             finally
             {

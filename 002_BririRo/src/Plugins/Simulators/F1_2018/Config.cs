@@ -8,7 +8,6 @@ namespace BririRo.Plugins.Simulators.F1_2018
 
 	using System.Windows.Forms;
     using BririRo.Common;
-	using BririRo.Common.Common;
 
     partial class Config : BaseConfigForm
     {
@@ -31,9 +30,43 @@ to:
 
         
 
+        /// <summary>
+        /// The port setting being edited: the "Port" value of the configured plugin's store (20777
+        /// when none is stored). IsDirty marks a change made through this form.
+        /// </summary>
+        private class PortConfiguration
+        {
+            private readonly PluginConfiguration store;
+
+            public PortConfiguration(PluginConfiguration store)
+            {
+                this.store = store;
+            }
+
+            public int Port
+            {
+                get { return store.GetIntValue("Port", 20777); }
+                set { store.SetValue("Port", value.ToString()); }
+            }
+
+            public bool IsDirty { get; set; }
+        }
+
+        private PortConfiguration config;
+
         public Config()
 		{
             InitializeComponent();
+		}
+
+		/// <summary>
+		/// The base form reads the configuration on Load before this handler runs, so it reads
+		/// again once config is set.
+		/// </summary>
+		private void Config_Load(object sender, EventArgs e)
+		{
+			config = new PortConfiguration(Configuration);
+			ReadConfiguration();
 		}
 
 		/// <summary>

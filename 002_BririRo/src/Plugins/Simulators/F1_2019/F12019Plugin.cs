@@ -5,7 +5,9 @@ namespace BririRo.Plugins.Simulators.F1_2019
 {
     /// <summary>
     /// Input plugin that exposes the player car's values through the dashboard's fixed set of
-    /// overridable properties. Units and ranges follow the Data fields that udpReader fills.
+    /// overridable properties. Units and ranges follow the Data fields that udpReader fills, except
+    /// Brake and Throttle, which read as percentages like Clutch. Every value is 0 (false) until the
+    /// first lap packet.
     /// </summary>
     class F12019Plugin : DataInputPluginBase
     {
@@ -19,7 +21,7 @@ namespace BririRo.Plugins.Simulators.F1_2019
         {
             get
             {
-                return null;
+                return new F1_2018.Config();
             }
         }
 
@@ -35,7 +37,7 @@ namespace BririRo.Plugins.Simulators.F1_2019
 
         public override string PluginName
         {
-            get { return null; }
+            get { return "F1 2019"; }
         }
 
         public override string PluginNotes
@@ -45,20 +47,26 @@ namespace BririRo.Plugins.Simulators.F1_2019
 
         public override string[] SimProcessName
         {
-            get { return null; }
+            get { return procs; }
         }
 
         public override string SimVersion
         {
-            get { return null; }
+            get { return "2019"; }
         }
 
+        /// <summary>
+        /// Starts the reader on the configured port (20777, the game's default, when none is stored).
+        /// </summary>
         public override void OnAttach()
         {
+            udpReader = new UdpPacketReader(Configuration.GetIntValue("Port", 20777));
+            udpReader.Start();
         }
 
         public override void OnDetach()
         {
+            udpReader.Stop();
         }
 
         public override void ReloadSettings()
@@ -69,7 +77,7 @@ namespace BririRo.Plugins.Simulators.F1_2019
         {
             get
             {
-                return 0;
+                return udpReader.Data == null ? 0 : udpReader.Data.Rpm;
             }
         }
 
@@ -81,7 +89,7 @@ namespace BririRo.Plugins.Simulators.F1_2019
         {
             get
             {
-                return 0;
+                return udpReader.Data == null ? 0 : udpReader.Data.Gear;
             }
         }
 
@@ -92,7 +100,7 @@ namespace BririRo.Plugins.Simulators.F1_2019
         {
             get
             {
-                return 0;
+                return udpReader.Data == null ? 0 : udpReader.Data.SpeedKmh;
             }
         }
 
@@ -104,7 +112,7 @@ namespace BririRo.Plugins.Simulators.F1_2019
         {
             get
             {
-                return 0;
+                return udpReader.Data == null ? 0 : udpReader.Data.Clutch;
             }
         }
 
@@ -112,7 +120,7 @@ namespace BririRo.Plugins.Simulators.F1_2019
         {
             get
             {
-                return 0;
+                return udpReader.Data == null ? 0 : udpReader.Data.Brake * 100;
             }
         }
 
@@ -120,7 +128,7 @@ namespace BririRo.Plugins.Simulators.F1_2019
         {
             get
             {
-                return 0;
+                return udpReader.Data == null ? 0 : udpReader.Data.Throttle * 100;
             }
         }
 
@@ -128,7 +136,7 @@ namespace BririRo.Plugins.Simulators.F1_2019
         {
             get
             {
-                return true;
+                return udpReader.Data != null && udpReader.Data.Drs == 1;
             }
         }
 
@@ -136,7 +144,7 @@ namespace BririRo.Plugins.Simulators.F1_2019
         {
             get
             {
-                return 0;
+                return udpReader.Data == null ? 0 : udpReader.Data.BrakeFrontLeftTempCelsius;
             }
         }
 
@@ -144,7 +152,7 @@ namespace BririRo.Plugins.Simulators.F1_2019
         {
             get
             {
-                return 0;
+                return udpReader.Data == null ? 0 : udpReader.Data.BrakeFrontRightTempCelsius;
             }
         }
 
@@ -152,7 +160,7 @@ namespace BririRo.Plugins.Simulators.F1_2019
         {
             get
             {
-                return 0;
+                return udpReader.Data == null ? 0 : udpReader.Data.BrakeRearLeftTempCelsius;
             }
         }
 
@@ -160,7 +168,7 @@ namespace BririRo.Plugins.Simulators.F1_2019
         {
             get
             {
-                return 0;
+                return udpReader.Data == null ? 0 : udpReader.Data.BrakeRearRightTempCelsius;
             }
         }
 
@@ -171,7 +179,7 @@ namespace BririRo.Plugins.Simulators.F1_2019
         {
             get
             {
-                return 0;
+                return udpReader.Data == null ? 0 : udpReader.Data.EngineTemperatureCelsius;
             }
         }
 
@@ -183,7 +191,7 @@ namespace BririRo.Plugins.Simulators.F1_2019
         {
             get
             {
-                return 0;
+                return udpReader.Data == null ? 0 : udpReader.Data.TyreRearLeftSurfaceTempCelsius;
             }
         }
 
@@ -191,7 +199,7 @@ namespace BririRo.Plugins.Simulators.F1_2019
         {
             get
             {
-                return 0;
+                return udpReader.Data == null ? 0 : udpReader.Data.TyreRearLeftSurfaceTempCelsius;
             }
         }
 
@@ -199,7 +207,7 @@ namespace BririRo.Plugins.Simulators.F1_2019
         {
             get
             {
-                return 0;
+                return udpReader.Data == null ? 0 : udpReader.Data.TyreRearLeftSurfaceTempCelsius;
             }
         }
 
@@ -207,7 +215,7 @@ namespace BririRo.Plugins.Simulators.F1_2019
         {
             get
             {
-                return 0;
+                return udpReader.Data == null ? 0 : udpReader.Data.TyreRearRightSurfaceTempCelsius;
             }
         }
 
@@ -215,7 +223,7 @@ namespace BririRo.Plugins.Simulators.F1_2019
         {
             get
             {
-                return 0;
+                return udpReader.Data == null ? 0 : udpReader.Data.TyreRearRightSurfaceTempCelsius;
             }
         }
 
@@ -223,7 +231,7 @@ namespace BririRo.Plugins.Simulators.F1_2019
         {
             get
             {
-                return 0;
+                return udpReader.Data == null ? 0 : udpReader.Data.TyreRearRightSurfaceTempCelsius;
             }
         }
 
@@ -231,7 +239,7 @@ namespace BririRo.Plugins.Simulators.F1_2019
         {
             get
             {
-                return 0;
+                return udpReader.Data == null ? 0 : udpReader.Data.TyreFrontLeftSurfaceTempCelsius;
             }
         }
 
@@ -239,7 +247,7 @@ namespace BririRo.Plugins.Simulators.F1_2019
         {
             get
             {
-                return 0;
+                return udpReader.Data == null ? 0 : udpReader.Data.TyreFrontLeftSurfaceTempCelsius;
             }
         }
 
@@ -247,7 +255,7 @@ namespace BririRo.Plugins.Simulators.F1_2019
         {
             get
             {
-                return 0;
+                return udpReader.Data == null ? 0 : udpReader.Data.TyreFrontLeftSurfaceTempCelsius;
             }
         }
 
@@ -255,7 +263,7 @@ namespace BririRo.Plugins.Simulators.F1_2019
         {
             get
             {
-                return 0;
+                return udpReader.Data == null ? 0 : udpReader.Data.TyreFrontRightSurfaceTempCelsius;
             }
         }
 
@@ -263,7 +271,7 @@ namespace BririRo.Plugins.Simulators.F1_2019
         {
             get
             {
-                return 0;
+                return udpReader.Data == null ? 0 : udpReader.Data.TyreFrontRightSurfaceTempCelsius;
             }
         }
 
@@ -271,7 +279,7 @@ namespace BririRo.Plugins.Simulators.F1_2019
         {
             get
             {
-                return 0;
+                return udpReader.Data == null ? 0 : udpReader.Data.TyreFrontRightSurfaceTempCelsius;
             }
         }
 
@@ -282,7 +290,7 @@ namespace BririRo.Plugins.Simulators.F1_2019
         {
             get
             {
-                return 0;
+                return udpReader.Data == null ? 0 : udpReader.Data.TyreRearLeftPressurePSI;
             }
         }
 
@@ -290,7 +298,7 @@ namespace BririRo.Plugins.Simulators.F1_2019
         {
             get
             {
-                return 0;
+                return udpReader.Data == null ? 0 : udpReader.Data.TyreRearRightPressurePSI;
             }
         }
 
@@ -298,7 +306,7 @@ namespace BririRo.Plugins.Simulators.F1_2019
         {
             get
             {
-                return 0;
+                return udpReader.Data == null ? 0 : udpReader.Data.TyreFrontLeftPressurePSI;
             }
         }
 
@@ -306,7 +314,7 @@ namespace BririRo.Plugins.Simulators.F1_2019
         {
             get
             {
-                return 0;
+                return udpReader.Data == null ? 0 : udpReader.Data.TyreFrontRightPressurePSI;
             }
         }
 
@@ -317,7 +325,7 @@ namespace BririRo.Plugins.Simulators.F1_2019
         {
             get
             {
-                return 0;
+                return udpReader.Data == null ? 0 : udpReader.Data.SessionTimeLeft;
             }
         }
 
@@ -325,7 +333,7 @@ namespace BririRo.Plugins.Simulators.F1_2019
         {
             get
             {
-                return 0;
+                return udpReader.Data == null ? 0 : udpReader.Data.TotalLaps;
             }
         }
 
@@ -333,7 +341,7 @@ namespace BririRo.Plugins.Simulators.F1_2019
         {
             get
             {
-                return 0;
+                return udpReader.Data == null ? 0 : udpReader.Data.CurrentLap;
             }
         }
 
@@ -341,7 +349,7 @@ namespace BririRo.Plugins.Simulators.F1_2019
         {
             get
             {
-                return true;
+                return udpReader.Data != null && udpReader.Data.PitStatus != 0;
             }
         }
 
@@ -349,7 +357,7 @@ namespace BririRo.Plugins.Simulators.F1_2019
         {
             get
             {
-                return true;
+                return udpReader.Data != null && udpReader.Data.PitStatus == 2;
             }
         }
 
@@ -357,7 +365,7 @@ namespace BririRo.Plugins.Simulators.F1_2019
         {
             get
             {
-                return 0;
+                return udpReader.Data == null ? 0 : udpReader.Data.CarPosition;
             }
         }
 
@@ -368,7 +376,7 @@ namespace BririRo.Plugins.Simulators.F1_2019
         {
             get
             {
-                return 0;
+                return udpReader.Data == null ? 0 : udpReader.Data.CurrentLapDistanceMeters;
             }
         }
 
@@ -376,7 +384,7 @@ namespace BririRo.Plugins.Simulators.F1_2019
         {
             get
             {
-                return 0;
+                return udpReader.Data == null ? 0 : udpReader.Data.BestLapTimeSecs;
             }
         }
 
@@ -384,7 +392,7 @@ namespace BririRo.Plugins.Simulators.F1_2019
         {
             get
             {
-                return 0;
+                return udpReader.Data == null ? 0 : udpReader.Data.CurrentLapTimeSecs;
             }
         }
 
@@ -392,7 +400,7 @@ namespace BririRo.Plugins.Simulators.F1_2019
         {
             get
             {
-                return 0;
+                return udpReader.Data == null ? 0 : udpReader.Data.LastLapTimeSecs;
             }
         }
     }

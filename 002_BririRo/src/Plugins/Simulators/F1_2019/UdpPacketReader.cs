@@ -1,4 +1,3 @@
-using BririRo.Common.Common;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -11,8 +10,9 @@ namespace BririRo.Plugins.Simulators.F1_2019
 {
     /// <summary>
     /// Header at the start of every packet, read from byte 0. Field order and types decide its
-    /// marshalled size, which sets every per-car offset further on.
+    /// marshalled size, which sets every per-car offset further on. Packed as on the wire: 23 bytes.
     /// </summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
     struct PacketHeader
     {
         public UInt16 m_packetFormat;
@@ -29,8 +29,9 @@ namespace BririRo.Plugins.Simulators.F1_2019
 
     /// <summary>
     /// One car's telemetry entry. Packets hold one entry per car after the header. The array fields
-    /// are indexed by WheelPosition values.
+    /// are indexed by WheelPosition values. Packed as on the wire: 66 bytes.
     /// </summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
     struct CarTelemetryData
     {
         public ushort m_speed;                     // Speed of car in kilometres per hour
@@ -42,17 +43,24 @@ namespace BririRo.Plugins.Simulators.F1_2019
         public ushort m_engineRPM;                 // Engine RPM
         public byte  m_drs;                       // 0 = off, 1 = on
         public byte  m_revLightsPercent;          // Rev lights indicator (percentage)
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 4)]
         public UInt16[] m_brakesTemperature;// Brakes temperature (celsius)
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 4)]
         public UInt16[] m_tyresSurfaceTemperature;  // Tyres surface temperature (celsius)
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 4)]
         public UInt16[] m_tyresInnerTemperature;    // Tyres inner temperature (celsius)
         public UInt16 m_engineTemperature;         // Engine temperature (celsius)
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 4)]
         public float[] m_tyresPressure; // Tyres pressure (PSI)
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 4)]
         public byte[] m_surfaceType;    // Driving surface
     }
 
     /// <summary>
-    /// One car's lap entry. The player's entry is found by m_playerCarIndex.
+    /// One car's lap entry. The player's entry is found by m_playerCarIndex. Packed as on the wire:
+    /// 41 bytes.
     /// </summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
     struct LapData
     {
         public float m_lastLapTime;            // Last lap time in seconds
@@ -77,6 +85,7 @@ namespace BririRo.Plugins.Simulators.F1_2019
                                         // 6 = retired       
     }
 
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
     struct MarshalZone
     {
         public float m_zoneStart;   // Fraction (0..1) of way through the lap the marshal zone starts
@@ -84,8 +93,10 @@ namespace BririRo.Plugins.Simulators.F1_2019
     }
 
     /// <summary>
-    /// Mapped from offset 0, so it must begin with the header before the session fields.
+    /// Mapped from offset 0, so it must begin with the header before the session fields. Packed as
+    /// on the wire: 149 bytes.
     /// </summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
     struct PacketSessionData
     {
         public PacketHeader m_header;                 // Header
@@ -109,6 +120,7 @@ namespace BririRo.Plugins.Simulators.F1_2019
         public byte m_spectatorCarIndex;              // Index of the car being spectated
         public byte m_sliProNativeSupport;            // SLI Pro support, 0 = inactive, 1 = active
         public byte m_numMarshalZones;                // Number of marshal zones to follow
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 21)]
         public MarshalZone[] m_marshalZones;          // List of marshal zones
         public byte m_safetyCarStatus;                // 0 = no safety car, 1 = full
                                                        // 2 = virtual, 3 = formation lap
@@ -147,8 +159,13 @@ namespace BririRo.Plugins.Simulators.F1_2019
         /// </summary>
         public bool Reset { get; private set; } = true;
 
+        /// <summary>
+        /// Every second the data counts as stale until the next lap packet: session and telemetry
+        /// packets are dropped in between.
+        /// </summary>
         private void timer_callback(object state)
         {
+            Reset = true;
         }
 
         /// <summary>
@@ -223,15 +240,17 @@ namespace BririRo.Plugins.Simulators.F1_2019
 
         public void Stop()
         {
-            // Returns after at most 1 s whether or not the thread has ended.
+            // Listen never returns by itself: the abort ends it, its using block closes the socket,
+            // and the wait lasts at most 1 s.
+            listenerThread.Abort();
             listenerThread.Join(1000);
         }
 
         private void ConvertPacketLapData(byte[] message, PacketHeader header)
         {
-            // The player's entry starts at header size + index × entry size. For example, with a
-            // 24-byte header, 44-byte entries and index 3, the entry starts at 156 and needs bytes
-            // up to 200.
+            // The player's entry starts at header size + index × entry size. For example, with the
+            // 23-byte header, 41-byte entries and index 3, the entry starts at 146 and needs bytes
+            // up to 187.
             if (!FitsInMessage(message, sizeOfHeader + (header.m_playerCarIndex * sizeOfLapData), sizeOfLapData))
                 return;
 
