@@ -191,6 +191,100 @@ namespace BririRo.Tests
             }
         }
 
+        /// <summary>
+        /// Opens the plugin's form, enters the port and saves with OK.
+        /// </summary>
+        private static void SetPortThroughForm(DataInputPluginBase plugin, int port)
+        {
+            using (BaseConfigForm form = plugin.PluginConfigForm)
+            {
+                form.Plugin = plugin;
+                form.Show();
+                form.Controls.OfType<NumericUpDown>().Single().Value = port;
+                Assert.True(form.OK());
+            }
+        }
+
+        private static byte[] Furidashi(string signature, uint gameId, float rpm)
+        {
+            byte[] packet = new byte[64];
+            System.Text.Encoding.ASCII.GetBytes(signature).CopyTo(packet, 0);
+            BitConverter.GetBytes(gameId).CopyTo(packet, 4);
+            BitConverter.GetBytes(150f).CopyTo(packet, 0x34);
+            BitConverter.GetBytes(rpm).CopyTo(packet, 0x38);
+            BitConverter.GetBytes(4).CopyTo(packet, 0x3C);
+            return packet;
+        }
+
+        [Fact]
+        public void FuridashiTakesItsOwnPacketsOnlyAndLightsTheShiftLightNearThePeak()
+        {
+            var plugin = new Plugins.Simulators.Furidashi.FuridashiPlugin();
+            int port = FreePort();
+            SetPortThroughForm(plugin, port);
+            plugin.Start();
+            try
+            {
+                SendUntil(port, () => plugin.RPM == 7200, Furidashi("DTRF", 11, 7200));
+                BririRoData data = plugin.Data;
+                Assert.Equal(4, data.Gear);
+                Assert.Equal(150, data.Speed, 3);
+                Assert.True(data.ShiftLight);
+
+                using (var client = new UdpClient())
+                {
+                    foreach (byte[] foreign in new[] { Furidashi("XTRF", 11, 9000), Furidashi("DTRF", 12, 9000) })
+                        client.Send(foreign, foreign.Length, new IPEndPoint(IPAddress.Loopback, port));
+                }
+                SendUntil(port, () => plugin.RPM == 3600, Furidashi("DTRF", 11, 3600));
+                data = plugin.Data;
+                Assert.Equal(7200, data.MaxRPM);
+                Assert.Equal(50, data.RpmPerc, 3);
+                Assert.False(data.ShiftLight);
+            }
+            finally
+            {
+                plugin.OnDetach();
+            }
+        }
+
+        [Fact]
+        public void WreckFest2ReadsItsPacketOnTheConfiguredPort()
+        {
+            var plugin = new Plugins.Simulators.WreckFest2.WreckFest2Plugin();
+            int port = FreePort();
+            SetPortThroughForm(plugin, port);
+            plugin.Start();
+            try
+            {
+                var packet = new Plugins.Simulators.WreckFest2.Data
+                {
+                    Rpm = 5000, MaxRpm = 8000, SpeedKmh = 120, Gear = -1, OilPressurePsi = 60, CurrentLap = 2, Position = 5,
+                    TotalLaps = 10, BestLapTime = 83456, YellowFlag = true, ShiftLightOn = true
+                };
+                byte[] datagram = new byte[Marshal.SizeOf(typeof(Plugins.Simulators.WreckFest2.Data))];
+                GCHandle handle = GCHandle.Alloc(datagram, GCHandleType.Pinned);
+                Marshal.StructureToPtr(packet, handle.AddrOfPinnedObject(), false);
+                handle.Free();
+                SendUntil(port, () => plugin.RPM == 5000, datagram);
+                BririRoData data = plugin.Data;
+                Assert.Equal(62.5, data.RpmPerc, 3);
+                Assert.Equal(-1, data.Gear);
+                Assert.Equal(120, data.Speed, 3);
+                Assert.Equal(4.137, data.OilPressBar, 3);
+                Assert.Equal(10, data.Laps);
+                Assert.Equal(5, data.Position);
+                Assert.Equal(83.456, data.BestLapTime, 3);
+                Assert.True(data.YellowFlag);
+                Assert.False(data.GreenFlag);
+                Assert.True(data.ShiftLight);
+            }
+            finally
+            {
+                plugin.OnDetach();
+            }
+        }
+
         [Fact]
         public void Nr2003SampleReachesTheGettersInKelvinAndAMissingBlockKeepsItsValues()
         {

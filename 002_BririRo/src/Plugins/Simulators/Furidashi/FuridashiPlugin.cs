@@ -11,7 +11,7 @@ namespace BririRo.Plugins.Simulators.Furidashi
 
         public override BaseConfigForm PluginConfigForm
         {
-            get { return null; }
+            get { return new Config(); }
         }
 
         public override bool SupportsConfigurationScreen

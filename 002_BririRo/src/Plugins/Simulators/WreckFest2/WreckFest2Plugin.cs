@@ -14,7 +14,7 @@ namespace BririRo.Plugins.Simulators.WreckFest2
 
         public override BaseConfigForm PluginConfigForm
         {
-            get { return null; }
+            get { return new Config(); }
         }
 
         public override bool SupportsConfigurationScreen
