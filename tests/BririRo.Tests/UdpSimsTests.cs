@@ -286,6 +286,82 @@ namespace BririRo.Tests
         }
 
         [Fact]
+        public void EaWrcReadsItsPacketOnTheConfiguredPort()
+        {
+            var plugin = new Plugins.Simulators.WRC2023.Wrc2023Plugin();
+            int port = FreePort();
+            SetPortThroughForm(plugin, port);
+            plugin.Start();
+            try
+            {
+                var packet = new Plugins.Simulators.WRC2023.Data
+                {
+                    shiftlights_rpm_start = 6000, shiftlights_rpm_end = 7500, shiftlights_rpm_valid = true, vehicle_gear_index_neutral = 0,
+                    vehicle_gear_index_reverse = 7, vehicle_gear_index = 7, vehicle_engine_rpm_max = 8000, vehicle_engine_rpm_current = 4000,
+                    vehicle_speed = 25, vehicle_brake_temperature_bl = 500, vehicle_throttle = 0.75f, vehicle_handbrake = 1,
+                    stage_length = 10000, stage_current_distance = 2500, stage_current_time = 95.5f
+                };
+                byte[] datagram = new byte[Marshal.SizeOf(typeof(Plugins.Simulators.WRC2023.Data))];
+                GCHandle handle = GCHandle.Alloc(datagram, GCHandleType.Pinned);
+                Marshal.StructureToPtr(packet, handle.AddrOfPinnedObject(), false);
+                handle.Free();
+                SendUntil(port, () => plugin.RPM == 4000, datagram);
+                BririRoData data = plugin.Data;
+                Assert.Equal(-1, data.Gear);
+                Assert.Equal(50, data.RpmPerc, 3);
+                Assert.Equal(7500, data.RpmShiftLightLast);
+                Assert.Equal(90, data.Speed, 3);
+                Assert.Equal(500, data.WheelRearLeftTempBrake, 3);
+                Assert.Equal(75, data.Throttle, 3);
+                Assert.True(data.HandBrake);
+                Assert.Equal(25, data.LapDistancePerc, 3);
+                Assert.Equal(7500, data.DistanceToEnd, 3);
+                Assert.Equal(95.5, data.CurrentLapTime, 3);
+            }
+            finally
+            {
+                plugin.OnDetach();
+            }
+        }
+
+        [Fact]
+        public void KartKraftReadsTheDashboardOfItsFlatBufferFrames()
+        {
+            var plugin = new Plugins.KartKraft.KartKraftPlugin();
+            int port = FreePort();
+            plugin.Configuration.SetValue("Port", port.ToString());
+            plugin.Start();
+            try
+            {
+                var builder = new Google.FlatBuffers.FlatBufferBuilder(256);
+                Plugins.KartKraft.Dashboard.StartDashboard(builder);
+                Plugins.KartKraft.Dashboard.AddSpeed(builder, 20);
+                Plugins.KartKraft.Dashboard.AddRpm(builder, 12500);
+                Plugins.KartKraft.Dashboard.AddBrake(builder, 0.5f);
+                Plugins.KartKraft.Dashboard.AddGear(builder, 1);
+                Plugins.KartKraft.Dashboard.AddPos(builder, 2);
+                Plugins.KartKraft.Dashboard.AddLastLap(builder, 48.25f);
+                Plugins.KartKraft.Dashboard.AddLapCount(builder, 3);
+                var dash = Plugins.KartKraft.Dashboard.EndDashboard(builder);
+                Plugins.KartKraft.Frame.StartFrame(builder);
+                Plugins.KartKraft.Frame.AddDash(builder, dash);
+                builder.Finish(Plugins.KartKraft.Frame.EndFrame(builder).Value);
+                SendUntil(port, () => plugin.RPM == 12500, builder.SizedByteArray());
+                BririRoData data = plugin.Data;
+                Assert.Equal(72, data.Speed, 3);
+                Assert.Equal(50, data.Brake, 3);
+                Assert.Equal(1, data.Gear);
+                Assert.Equal(2, data.Position);
+                Assert.Equal(48.25, data.LastLapTime, 3);
+                Assert.Equal(3, data.CurrentLap);
+            }
+            finally
+            {
+                plugin.OnDetach();
+            }
+        }
+
+        [Fact]
         public void Nr2003SampleReachesTheGettersInKelvinAndAMissingBlockKeepsItsValues()
         {
             var plugin = new NascarRacing2003Plugin();

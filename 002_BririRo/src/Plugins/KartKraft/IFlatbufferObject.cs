@@ -1,3 +1,5 @@
+using Google.FlatBuffers;
+
 namespace BririRo.Plugins.KartKraft
 {
     /// <summary>

@@ -4,7 +4,8 @@ using System.Drawing;
 namespace BririRo.Plugins.KartKraft
 {
     /// <summary>
-    /// Data Reader isn't actually needed for Kartkraft, as we get data from GNATMQ
+    /// Reads the game's FlatBuffers telemetry datagrams through the UDP reader. Every value is 0
+    /// until the first datagram with dashboard values.
     /// </summary>
     class KartKraftPlugin : DataInputPluginBase
     {
@@ -13,36 +14,40 @@ namespace BririRo.Plugins.KartKraft
         public override bool SupportsConfigurationScreen => true;
 
         /// <summary>
-        /// No config form, image, name, notes, process names or version are supplied here.
+        /// No config form or notes are supplied here; the port is the stored "Port" (5000, the
+        /// game's default telemetry port, when none is stored).
         /// </summary>
         public override BaseConfigForm PluginConfigForm => null;
-        public override Image PluginImage => null;
-        public override string PluginName => null;
+        public override Image PluginImage => Properties.Resources.KartKraft;
+        public override string PluginName => "KartKraft";
         public override string PluginNotes => null;
-        public override string[] SimProcessName => null;
-        public override string SimVersion => null;
-        public override void OnAttach() { }
-        public override void OnDetach() { }
+        public override string[] SimProcessName => procs;
+        public override string SimVersion => "1";
+        public override void OnAttach()
+        {
+            udpReader = new UdpPacketReader(Configuration.GetIntValue("Port", 5000));
+            udpReader.Start();
+        }
+        public override void OnDetach() { udpReader.Stop(); }
 
-        /// <summary>
-        /// Telemetry properties report fixed zeros, and this class reads no game data itself.
-        /// </summary>
-        public override int RPM => 0;
+        private Data Values => udpReader.Data ?? new Data();
 
-        public override int Gear => 0;
+        public override int RPM => Values.RPM;
 
-        public override double Speed => 0;
+        public override int Gear => Values.Gear;
 
-        public override int CurrentLap => 0;
+        public override double Speed => Values.Speed;
 
-        public override double CurrentLapTime => 0;
+        public override int CurrentLap => Values.CurrentLap;
 
-        public override double LastLapTime => 0;
+        public override double CurrentLapTime => Values.CurrentLapTime;
 
-        public override int Position => 0;
+        public override double LastLapTime => Values.LastLapTime;
 
-        public override double Brake => 0;
+        public override int Position => Values.Position;
 
-        public override double Throttle => 0;
+        public override double Brake => Values.Brake;
+
+        public override double Throttle => Values.Throttle;
     }
 }

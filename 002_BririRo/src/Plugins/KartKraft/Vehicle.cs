@@ -1,4 +1,4 @@
-using FlatBuffers;
+using Google.FlatBuffers;
 
 namespace BririRo.Plugins.KartKraft
 {
@@ -24,7 +24,7 @@ return obj.__assign(_bb.GetInt(_bb.Position) + _bb.Position, _bb); }
 		/// Vtable offset is 4 + 2 × field index, so State (index 0) is 4 and NormalisedTrackPos
 		/// (index 7) is 18. A field that is absent reads as its default.
 		/// </summary>
-		public VehicleState State { get { int o = __p.__offset(4); return o != 0 ? (VehicleState)__p.bb.GetSbyte(o + __p.bb_pos) : VehicleState.None; } }
+		public VehicleState State { get { int o = __p.__offset(4); return o != 0 ? (VehicleState)__p.bb.GetSbyte(o + __p.bb_pos) : VehicleState.Idle; } }
 		public float PosX { get { int o = __p.__offset(6); return o != 0 ? __p.bb.GetFloat(o + __p.bb_pos) : 0.0f; } }
 		public float PosY { get { int o = __p.__offset(8); return o != 0 ? __p.bb.GetFloat(o + __p.bb_pos) : 0.0f; } }
 		public float PosZ { get { int o = __p.__offset(10); return o != 0 ? __p.bb.GetFloat(o + __p.bb_pos) : 0.0f; } }

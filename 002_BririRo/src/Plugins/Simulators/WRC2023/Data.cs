@@ -1,9 +1,13 @@
+using System.Runtime.InteropServices;
+
 namespace BririRo.Plugins.Simulators.WRC2023
 {
     /// <summary>
     /// One telemetry snapshot held as plain public fields. All of them start at zero or false until
-    /// values are stored.
+    /// values are stored. A datagram carries these channels in this order, packed, little-endian,
+    /// the flag in one byte (a custom packet structure of the game's telemetry configuration).
     /// </summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
     internal class Data
     {
         public float shiftlights_rpm_start = 0f;
@@ -28,6 +32,7 @@ namespace BririRo.Plugins.Simulators.WRC2023
         /// <summary>
         /// Defaults to false, so a fresh snapshot never claims a usable shift-light range.
         /// </summary>
+        [MarshalAs(UnmanagedType.U1)]
         public bool shiftlights_rpm_valid = false;
         public byte vehicle_gear_index = 0;
         public float vehicle_speed = 0;
