@@ -365,6 +365,9 @@ namespace BririRo.Tests
         public void Nr2003SampleReachesTheGettersInKelvinAndAMissingBlockKeepsItsValues()
         {
             var plugin = new NascarRacing2003Plugin();
+            Assert.NotNull(plugin.PluginImage);
+            using (BaseConfigForm form = plugin.PluginConfigForm)
+                Assert.Same(plugin, form.Plugin);
             plugin.Start();
             try
             {

@@ -157,6 +157,8 @@ namespace BririRo.Plugins.Dirt3
         }
         #endregion
 
+        #region Implementation
+
         /// <summary>
         /// Lap bookkeeping from the newest packet, run whenever a lap value is read: a falling
         /// session time starts a new session, and a higher lap number closes the lap before it with
@@ -183,8 +185,6 @@ namespace BririRo.Plugins.Dirt3
             this.lastCurrentLapTime = packet.CurrentLapTime;
             this.lastSessionTime = packet.SessionTime;
         }
-
-        #region Implementation
 
         private float? bestLapTime;
         private float lapNumber;

@@ -158,6 +158,8 @@ namespace BririRo.Plugins.Dirt4
 
         #endregion
 
+        #region Implementation
+
         /// <summary>
         /// Lap bookkeeping from the newest packet, run whenever a lap value is read: a falling
         /// session time starts a new session, and a higher lap number closes the lap before it with
@@ -184,8 +186,6 @@ namespace BririRo.Plugins.Dirt4
             this.lastCurrentLapTime = packet.CurrentLapTime;
             this.lastSessionTime = packet.SessionTime;
         }
-
-        #region Implementation
 
         private float? bestLapTime;
         private float lastLapTime;

@@ -194,6 +194,8 @@ namespace BririRo.Plugins.DirtRally2
 
         #endregion
 
+        #region Implementation
+
         /// <summary>
         /// Lap bookkeeping from the newest packet, run whenever a lap value is read: a falling
         /// session time starts a new session, and a higher lap number closes the lap before it with
@@ -220,8 +222,6 @@ namespace BririRo.Plugins.DirtRally2
             this.lastCurrentLapTime = packet.CurrentLapTime;
             this.lastSessionTime = packet.SessionTime;
         }
-
-        #region Implementation
 
         private float? bestLapTime;
         private float lastLapTime;
