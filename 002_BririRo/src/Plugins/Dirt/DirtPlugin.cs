@@ -36,26 +36,70 @@ namespace BririRo.Plugins.Dirt
                 PROCESSNAME
             };
 
+        /// <summary>
+        /// Opens the running game for reading; without it both values stay 0.
+        /// </summary>
         public override void OnAttach()
         {
+            Process[] processes = Process.GetProcessesByName(PROCESSNAME);
+            if (processes.Length == 0)
+            {
+                return;
+            }
+            pReader = new ProcessMemoryReader();
+            pReader.ReadProcess = processes[0];
+            pReader.OpenProcess();
         }
 
         public override void OnDetach()
         {
+            if (pReader != null)
+            {
+                pReader.CloseHandle();
+                pReader = null;
+            }
+            gear = 0;
+            rpm = 0;
         }
 
         public override void OnDataAcquisitionStart()
         {
         }
 
+        /// <summary>
+        /// Reads gear and RPM in one go; a failed or short read keeps the last values.
+        /// </summary>
+        private void ReadMemory()
+        {
+            if (pReader == null)
+            {
+                return;
+            }
+            buffer = pReader.ReadProcessMemory((IntPtr)MEMORY_LOCATION, BUFFER_LENGTH_1, out bytesRead);
+            if (bytesRead < BUFFER_LENGTH_1)
+            {
+                return;
+            }
+            gear = BitConverter.ToInt32(buffer, (int)GEAR_OFFSET);
+            rpm = BitConverter.ToInt32(buffer, (int)RPM_OFFSET);
+        }
+
         public override int Gear
         {
-            get { return 0; }
+            get
+            {
+                ReadMemory();
+                return gear;
+            }
         }
 
         public override int RPM
         {
-            get { return 0; }
+            get
+            {
+                ReadMemory();
+                return rpm;
+            }
         }
 
         public override System.Drawing.Image PluginImage
@@ -70,7 +114,7 @@ namespace BririRo.Plugins.Dirt
 
         public override string PluginName
         {
-            get { return null; }
+            get { return "DiRT"; }
         }
 
         public override string PluginNotes
@@ -80,12 +124,12 @@ namespace BririRo.Plugins.Dirt
 
         public override string[] SimProcessName
         {
-            get { return null; }
+            get { return procs; }
         }
 
         public override string SimVersion
         {
-            get { return null; }
+            get { return "1"; }
         }
     }
     /// <summary>
@@ -130,22 +174,27 @@ namespace BririRo.Plugins.Dirt
 
         public Process ReadProcess
         {
-            get { return null; }
-            set { }
+            get { return m_ReadProcess; }
+            set { m_ReadProcess = value; }
         }
 
         public void OpenProcess()
         {
+            m_hProcess = ProcessMemoryReaderApi.OpenProcess(ProcessMemoryReaderApi.PROCESS_VM_READ, 1, (uint)m_ReadProcess.Id);
         }
 
         public void CloseHandle()
         {
+            ProcessMemoryReaderApi.CloseHandle(m_hProcess);
+            m_hProcess = IntPtr.Zero;
         }
 
         public byte[] ReadProcessMemory(IntPtr MemoryAddress, uint bytesToRead, out int bytesReaded)
         {
-            bytesReaded = 0;
-            return null;
+            byte[] buffer = new byte[bytesToRead];
+            ProcessMemoryReaderApi.ReadProcessMemory(m_hProcess, MemoryAddress, buffer, bytesToRead, out IntPtr read);
+            bytesReaded = read.ToInt32();
+            return buffer;
         }
     }
 }

@@ -4,14 +4,14 @@ using BririRo.Common.Data;
 namespace BririRo.Plugins.EmptyPlugin
 {
     /// <summary>
-    /// Minimal plugin that reports Simulator.Initializing_Max as its active simulator. Members it
+    /// Minimal plugin that reports Simulator.EmptySimulator as its active simulator. Members it
     /// does not override take their behaviour from DataInputPluginBase.
     /// </summary>
     class EmptyPlugin : DataInputPluginBase
     {
         public override Simulator ActiveSimulator
         {
-            get { return Simulator.Initializing_Max; }
+            get { return Simulator.EmptySimulator; }
         }
 
         public override bool SupportsConfigurationScreen
@@ -21,17 +21,20 @@ namespace BririRo.Plugins.EmptyPlugin
 
         public override string PluginName
         {
-            get { return null; }
+            get { return "No simulator"; }
         }
 
+        /// <summary>
+        /// No process: the window assigns this plugin itself.
+        /// </summary>
         public override string[] SimProcessName
         {
-            get { return null; }
+            get { return new string[0]; }
         }
 
         public override string SimVersion
         {
-            get { return null; }
+            get { return Constants.Version.AnyVersion; }
         }
 
         public override System.Drawing.Image PluginImage

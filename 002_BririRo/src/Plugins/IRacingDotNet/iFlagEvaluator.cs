@@ -50,7 +50,11 @@ namespace BririRo.Plugins.IRacingDotNet
         private bool inPitStall;
         private float speed;
         private float kph;
-        private FlagIds clearFlag;
+        private FlagIds clearFlag = FlagIds.NO_FLAG;
+        /// <summary>
+        /// The session's flag bits from the last Process call, widened unsigned.
+        /// </summary>
+        private long sessionFlags;
         SafetyFlagType CAUTION_FLAG;
         private System.Timers.Timer clearTimer;
         private System.Timers.Timer incidentTimer;
@@ -58,26 +62,43 @@ namespace BririRo.Plugins.IRacingDotNet
 
 
 
+        public static iFlagEvaluator Instance { get; } = new iFlagEvaluator();
+
         public iFlagEvaluator()
         {
 
         }
 
+        public iFlagFlags Flags => activeFlag;
+
+        public iFlagOverlay Overlay => activeOverlay;
+
+        /// <summary>
+        /// Speed in km/h, as the plugin keeps it.
+        /// </summary>
+        public void UpdateCarPosition(double speed, bool isInPitLane)
+        {
+            kph = (float)speed;
+            this.speed = kph / 3.6f;
+            onPitRoad = isInPitLane;
+        }
+
         public void Process(iRacingSDK sdk)
         {
+            sessionFlags = (uint)Convert.ToInt32(sdk.GetData("SessionFlags") ?? 0);
             if (showIncidentOverlay)
             {
                 incidentTimer_Tick(null, null);
             }
-            // Given the current activeFlag, flag() clears activeFlag and tempFlag and returns true
-            // whenever a flag is set, which ends this call.
+            // While the active flag is still shown by the session, flag() returns true, which ends
+            // this call; once the session has cleared it, flag() drops it and evaluation goes on.
             if (flag(activeFlag))
             {
                 return;
             } 
             else if (flag(tempFlag))
             {
-                clearFlag = FlagIds.None;
+                clearFlag = FlagIds.NO_FLAG;
             }
             if (overlay(activeOverlay))
             {
@@ -85,7 +106,7 @@ namespace BririRo.Plugins.IRacingDotNet
             }
             else if (overlay(tempOverlay))
             {
-                tempOverlay = iFlagOverlay.None;
+                tempOverlay = iFlagOverlay.NONE;
             }
 
             getCarDetails();
@@ -93,17 +114,17 @@ namespace BririRo.Plugins.IRacingDotNet
 
             // While a clear is pending, as set by clearTimer_Tick, no flag is evaluated. flag()
             // resets clearFlag to None whenever it is given a flag other than None.
-            if (clearFlag != FlagIds.None)
+            if (clearFlag != FlagIds.NO_FLAG)
             {
                 return;
             }
             // if it isn't clear, try to evaluate flags that don't depend on location
-            if (showFlag(FlagIds.Black)) { }             
-            else if (showFlag(FlagIds.Green)) { }            
+            if (showFlag(FlagIds.irsdk_black)) { }             
+            else if (showFlag(FlagIds.irsdk_green)) { }            
             // this should always come after all session time checks have passed at the start of the event
-            else if (showFlag(FlagIds.Checkered)) { }            
-            else if (showFlag(FlagIds.White)) { }            
-            else if (showFlag(FlagIds.Yellow)) { }
+            else if (showFlag(FlagIds.irsdk_checkered)) { }            
+            else if (showFlag(FlagIds.irsdk_white)) { }            
+            else if (showFlag(FlagIds.irsdk_yellow)) { }
             // if color shifting on a white flag or something and we get a yellow
             // or some other multiple flag, obviously we don't want to go out
             // of our way to evaluate any of the more CPU intensive location
@@ -135,7 +156,7 @@ namespace BririRo.Plugins.IRacingDotNet
             {
                 incidentCount = newIncidentCount;
                 showIncidentOverlay = true;
-                activeOverlay = iFlagOverlay.Incident;
+                activeOverlay = iFlagOverlay.CORNERS_OVERLAY_RED_RED_RED_RED;
             }
         }
         /// <summary>
@@ -144,8 +165,8 @@ namespace BririRo.Plugins.IRacingDotNet
         /// </summary>
         private void clearTimer_Tick(object source, ElapsedEventArgs e)
         {
-            activeFlag = iFlagFlags.None;
-            clearFlag = FlagIds.Clear;
+            activeFlag = iFlagFlags.NONE;
+            clearFlag = FlagIds.irsdk_noFlag;
         }
 
         /// <summary>
@@ -268,19 +289,19 @@ WeekendInfo:
             {
                 return false;
             }
-            else if (!matchFlags(FlagIds.Repare))
+            else if (!matchFlags(FlagIds.irsdk_repair))
             {
                 return false;
             }
-            else if (!matchPitSpeedFlags(FlagIds.SlowDown))
+            else if (!matchPitSpeedFlags(FlagIds.ABOVE_PIT_LIMIT))
             {
                 return false;
             }
-            else if (!matchRacingFlags(FlagIds.Black))
+            else if (!matchRacingFlags(FlagIds.irsdk_black))
             {
                 return false;
             }
-            else if (!matchStartingFlags(FlagIds.Green))
+            else if (!matchStartingFlags(FlagIds.irsdk_green))
             {
                 return false;
             }
@@ -295,34 +316,38 @@ WeekendInfo:
         {           
             switch (flagID)
             {
-                case FlagIds.Orange:
+                case FlagIds.irsdk_repair:
                     matchSpotterOverlay();
                     break;
             }
 
-            if (clearFlag != FlagIds.None)
+            if (clearFlag != FlagIds.NO_FLAG)
             {
-                activeFlag = iFlagFlags.None;
-                tempFlag = iFlagFlags.None;
+                activeFlag = iFlagFlags.NONE;
+                tempFlag = iFlagFlags.NONE;
             }
         }
 
         /// <summary>
-        /// A FlagIds value without a case here, such as Checkered, gives false, so Process moves on
-        /// to the next check.
+        /// Only a flag the session shows is evaluated. A FlagIds value without a case here, such
+        /// as irsdk_checkered, gives false, so Process moves on to the next check.
         /// </summary>
         private bool showFlag(FlagIds flagID)
         {
+            if ((sessionFlags & (long)flagID) == 0)
+            {
+                return false;
+            }
             switch (flagID)
             {
-                case FlagIds.Black:
-                    return flag(iFlagFlags.blackFlag);
-                case FlagIds.Green:
-                    return flag(iFlagFlags.greenFlag);
-                case FlagIds.White:
-                    return flag(iFlagFlags.whiteFlag);
-                case FlagIds.Yellow:
-                    return flag(iFlagFlags.yellowFlag);
+                case FlagIds.irsdk_black:
+                    return flag(iFlagFlags.SIMPLE_FLAG_BLACK_BLACK_SLOW);
+                case FlagIds.irsdk_green:
+                    return flag(iFlagFlags.SIMPLE_FLAG_GREEN_GREEN_SLOW);
+                case FlagIds.irsdk_white:
+                    return flag(iFlagFlags.SIMPLE_FLAG_WHITE_WHITE_SLOW);
+                case FlagIds.irsdk_yellow:
+                    return flag(iFlagFlags.FLASHING_FLAG_BLACK_YELLOW_FAST);
             }
             return false;
         }
@@ -347,15 +372,15 @@ WeekendInfo:
             }
 
             // shouldn't get to here since i don't have any other overlays implemented as yet
-            activeOverlay = iFlagOverlay.None;
+            activeOverlay = iFlagOverlay.NONE;
             return false;
         }
 
         private bool matchClosedPitsOverlay()
         {
-            if (activeOverlay == iFlagOverlay.ClosedPits)
+            if (activeOverlay == iFlagOverlay.CROSSED_FLAG_NOCOLOR_RED_BLACK_RED_RED)
             {
-                activeOverlay = iFlagOverlay.ClosedPits;
+                activeOverlay = iFlagOverlay.CROSSED_FLAG_NOCOLOR_RED_BLACK_RED_RED;
                 return true;
             }
             return false;
@@ -365,7 +390,7 @@ WeekendInfo:
         {
             if (showIncidentOverlay)
             {
-                activeOverlay = iFlagOverlay.Incident;
+                activeOverlay = iFlagOverlay.CORNERS_OVERLAY_RED_RED_RED_RED;
                 return true;
             }
             return false;
@@ -374,14 +399,14 @@ WeekendInfo:
         private bool matchSpotterOverlay()
         {
             // spotter won't bump closed pits since they're more important
-            if (activeOverlay != iFlagOverlay.ClosedPits)
+            if (activeOverlay != iFlagOverlay.CROSSED_FLAG_NOCOLOR_RED_BLACK_RED_RED)
             {
-                activeOverlay = iFlagOverlay.None;
+                activeOverlay = iFlagOverlay.NONE;
             }
 
             // A green or white match counts as a spotter match.
-            if (matchFlags(FlagIds.Green)) return true;
-            if (matchFlags(FlagIds.White)) return true;
+            if (matchFlags(FlagIds.irsdk_green)) return true;
+            if (matchFlags(FlagIds.irsdk_white)) return true;
 
 
 
@@ -408,9 +433,9 @@ WeekendInfo:
 
         private bool matchRepairsFlags(FlagIds flagId)
         {
-            if (flagId == FlagIds.Repare)
+            if (flagId == FlagIds.irsdk_repair)
             {
-                flag(iFlagFlags.repairsFlag);
+                flag(iFlagFlags.MEATBALL_FLAG_BLACK_ORANGE_SLOW);
                 return true;
             }
             return false;
@@ -418,8 +443,8 @@ WeekendInfo:
 
 
         /// <summary>
-        /// Black and SlowDown are decided here only on pit road, where they always match. Other
-        /// ids, and any id off pit road, go to matchSystemFlags.
+        /// Black and ABOVE_PIT_LIMIT are decided here only on pit road, where they always match.
+        /// Other ids, and any id off pit road, go to matchSystemFlags.
         /// </summary>
         private bool matchPitSpeedFlags(FlagIds flagId)
         {
@@ -427,11 +452,11 @@ WeekendInfo:
 
             switch (flagId)
             {
-                case FlagIds.Black:
-                    activeIdleFlag = iFlagFlags.blackFlag;
+                case FlagIds.irsdk_black:
+                    activeIdleFlag = iFlagFlags.SIMPLE_FLAG_BLACK_BLACK_SLOW;
                     break;
-                case FlagIds.SlowDown:
-                    activeIdleFlag = iFlagFlags.pitSpeedFlag;
+                case FlagIds.ABOVE_PIT_LIMIT:
+                    activeIdleFlag = iFlagFlags.ENOUGH_FLAG_BLACK_GREEN_BLACK_SLOW;
                     break;
                 default:
                     return matchSystemFlags(flagId);
@@ -441,8 +466,8 @@ WeekendInfo:
             {
                 if (clearedFlag(activeIdleFlag))
                 {
-                    activeFlag = iFlagFlags.None;
-                    tempFlag = iFlagFlags.None;
+                    activeFlag = iFlagFlags.NONE;
+                    tempFlag = iFlagFlags.NONE;
                 }
                 return true;
             }
@@ -450,23 +475,23 @@ WeekendInfo:
         }
 
         /// <summary>
-        /// White maps to hardRainFlag and SlowDown maps to extremeMaximumSpeed. A match is reported
-        /// only if a clear is still pending after that flag() call.
+        /// White maps to the striped (slippery track) flag and ABOVE_PIT_LIMIT to the too-high one.
+        /// A match is reported only if a clear is still pending after that flag() call.
         /// </summary>
         private bool matchSystemFlags(FlagIds flagId)
         {
             switch (flagId)
             {
-                case FlagIds.White:
-                    flag(iFlagFlags.hardRainFlag);
+                case FlagIds.irsdk_white:
+                    flag(iFlagFlags.STRIPPED_FLAG_YELLOW_RED_FAST);
                     break;
-                case FlagIds.SlowDown:
-                    flag(iFlagFlags.extremeMaximumSpeed);
+                case FlagIds.ABOVE_PIT_LIMIT:
+                    flag(iFlagFlags.TOO_HIGH_FLAG_BLACK_RED_RED_SLOW);
                     break;
                 default:
                     return false;
             }
-            if (clearFlag != FlagIds.None)
+            if (clearFlag != FlagIds.NO_FLAG)
             {
                 return true;
             }
@@ -474,50 +499,81 @@ WeekendInfo:
         }
 
         
+        /// <summary>
+        /// A hidden start shows nothing.
+        /// </summary>
         private bool matchStartingFlags(FlagIds flagId)
         {
-            flag(iFlagFlags.startHiddenFlag);
+            flag(iFlagFlags.NONE);
             return false;
         }
                
 
+        /// <summary>
+        /// True when the given flag is the active one and the session no longer shows the flag it
+        /// stands for. Flags with no session bit of their own count as cleared at once.
+        /// </summary>
         private bool clearedFlag(iFlagFlags activePatternWithColorAndSpeed)
         {
-            return false;
+            if (activePatternWithColorAndSpeed == iFlagFlags.NONE || activePatternWithColorAndSpeed != activeFlag)
+            {
+                return false;
+            }
+            switch (activePatternWithColorAndSpeed)
+            {
+                case iFlagFlags.SIMPLE_FLAG_BLACK_BLACK_SLOW:
+                    return (sessionFlags & (long)FlagIds.irsdk_black) == 0;
+                case iFlagFlags.SIMPLE_FLAG_GREEN_GREEN_SLOW:
+                    return (sessionFlags & (long)FlagIds.irsdk_green) == 0;
+                case iFlagFlags.SIMPLE_FLAG_WHITE_WHITE_SLOW:
+                    return (sessionFlags & (long)FlagIds.irsdk_white) == 0;
+                case iFlagFlags.FLASHING_FLAG_BLACK_YELLOW_FAST:
+                    return (sessionFlags & (long)FlagIds.irsdk_yellow) == 0;
+                case iFlagFlags.MEATBALL_FLAG_BLACK_ORANGE_SLOW:
+                    return (sessionFlags & (long)FlagIds.irsdk_repair) == 0;
+            }
+            return true;
         }
 
         /// <summary>
         /// For any flag other than None, this clears a pending clear. If a different flag is
         /// active, the new one waits in tempFlag and the result is false. If the same flag is
-        /// active, both the active and waiting flags are dropped and the result is true. With no
-        /// active flag, the result is false.
+        /// active, it stays shown and the result is true, until the session has cleared it: then
+        /// both the active and waiting flags are dropped and the result is false. With no active
+        /// flag, the given one becomes active and the result is true.
         /// </summary>
         private bool flag(iFlagFlags activePatternWithColorAndSpeed)
         {
-            if (activePatternWithColorAndSpeed != iFlagFlags.None)
+            if (activePatternWithColorAndSpeed != iFlagFlags.NONE)
             {
-                clearFlag = FlagIds.None;
-                if (this.activeFlag != iFlagFlags.None)
+                clearFlag = FlagIds.NO_FLAG;
+                if (this.activeFlag != iFlagFlags.NONE)
                 {
                     if (activeFlag != activePatternWithColorAndSpeed)
                     {
                         this.tempFlag = activePatternWithColorAndSpeed;
                         return false;
                     }
-                    activeFlag = iFlagFlags.None;
-                    tempFlag = iFlagFlags.None;
+                    if (clearedFlag(activePatternWithColorAndSpeed))
+                    {
+                        activeFlag = iFlagFlags.NONE;
+                        tempFlag = iFlagFlags.NONE;
+                        return false;
+                    }
                     return true;
                 }
+                activeFlag = activePatternWithColorAndSpeed;
+                return true;
             }
             return false;
         }
 
         /// <summary>
-        /// True when the given overlay is the one currently shown.
+        /// True when the given overlay is shown (None is no overlay).
         /// </summary>
         private bool overlay(iFlagOverlay activeOverlayWithColor)
         {
-            if (activeOverlay == activeOverlayWithColor)
+            if (activeOverlayWithColor != iFlagOverlay.NONE && activeOverlay == activeOverlayWithColor)
             {
                 return true;
             }

@@ -1,5 +1,7 @@
 using System;
 using System.Drawing;
+using System.Globalization;
+using System.Text.RegularExpressions;
 using System.Threading;
 using iRSDKSharp;
 using BririRo.Common;
@@ -19,6 +21,11 @@ namespace BririRo.Plugins.IRacingDotNet
         private int lastSessionInfoUpdate = 0;
 
         private static readonly string[] procs = { "iRacingSim", "iRacingSim64", "iracingSimDX11", "iRacingSim64DX11" };
+
+        /// <summary>
+        /// The SDK connection, owned by the read thread.
+        /// </summary>
+        private iRacingSDK sdk;
 
 
         /// <summary>
@@ -138,10 +145,41 @@ namespace BririRo.Plugins.IRacingDotNet
         private int carsLeftRights = 0;
 
 
+        public iRacingPluginDotNet()
+        {
+            stopReadData = new AutoResetEvent(false);
+            iFlagEvaluator = iFlagEvaluator.Instance;
+        }
+
         #region main methods
 
+        /// <summary>
+        /// Runs on the read thread until OnDetach: opens the SDK while the simulator is not yet
+        /// there, re-reads the session string whenever it changes, then the telemetry and flags.
+        /// </summary>
         private void ReadData()
         {
+            sdk = new iRacingSDK();
+            while (!stopReadData.WaitOne(TIMEOUT_BETWEEN_READ))
+            {
+                if (!sdk.IsInitialized)
+                    sdk.Startup();
+                if (!sdk.IsConnected())
+                {
+                    ClearData();
+                    continue;
+                }
+                if (sdk.Header.SessionInfoUpdate != lastSessionInfoUpdate)
+                {
+                    lastSessionInfoUpdate = sdk.Header.SessionInfoUpdate;
+                    ParseSessionString();
+                }
+                ReadTelemetryData();
+                iFlagData(sdk);
+                iFlagEvaluator.Process(sdk);
+            }
+            sdk.Shutdown();
+            ClearData();
         }
 
         /// <summary>
@@ -165,25 +203,157 @@ namespace BririRo.Plugins.IRacingDotNet
             }
         }
 
+        /// <summary>
+        /// Reads the player's car index and the car's rev limits from the session string
+        /// ("DriverCarIdx: 5" and so on); a key the string lacks keeps its value.
+        /// </summary>
         private void ParseSessionString()
         {
+            string session = sdk.GetSessionInfo() ?? string.Empty;
+            carId = (int)SessionValue(session, "DriverCarIdx", carId);
+            maxRpm = (float)SessionValue(session, "DriverCarRedLine", maxRpm);
+            rpmShiftLightFirst = (float)SessionValue(session, "DriverCarSLFirstRPM", rpmShiftLightFirst);
+            rpmShiftLight = (float)SessionValue(session, "DriverCarSLShiftRPM", rpmShiftLight);
+            rpmShiftLightLast = (float)SessionValue(session, "DriverCarSLLastRPM", rpmShiftLightLast);
+            rpmShiftLightBlink = (float)SessionValue(session, "DriverCarSLBlinkRPM", rpmShiftLightBlink);
         }
 
+        private static double SessionValue(string session, string key, double notFound)
+        {
+            Match match = Regex.Match(session, @"\b" + key + @":\s*(-?[0-9.]+)");
+            return match.Success ? double.Parse(match.Groups[1].Value, CultureInfo.InvariantCulture) : notFound;
+        }
+
+        /// <summary>
+        /// A telemetry value as a double (bools give 1 or 0); notRead when the simulator does not
+        /// publish it.
+        /// </summary>
+        private double Value(string name, double notRead)
+        {
+            object value = sdk.GetData(name);
+            return value == null ? notRead : Convert.ToDouble(value, CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
+        /// Speed comes in m/s and is kept in km/h; pedals and fuel level come as 0-1 and are kept
+        /// in percent.
+        /// </summary>
         private void ReadTelemetryData()
         {
+            rpm = (int)Value("RPM", 0);
+            gear = (int)Value("Gear", 0);
+            speed = Value("Speed", 0) * 3.6;
+            throttle = Value("Throttle", 0) * 100;
+            brakes = Value("Brake", 0) * 100;
+            clutch = Value("Clutch", 0) * 100;
+            fuel = Value("FuelLevel", 0);
+            fuelPerc = Value("FuelLevelPct", 0) * 100;
+            waterTemp = Value("WaterTemp", -273);
+            oilTemp = Value("OilTemp", -273);
+            fuelPressure = Value("FuelPress", -1);
+            oilPressBar = Value("OilPress", 0);
+            voltage = Value("Voltage", -1);
+            fuelUsePerHourKgH = Value("FuelUsePerHour", -1);
+            waterLevelLiters = Value("WaterLevel", -1);
+            oilLevelLiters = Value("OilLevel", -1);
+            airTempCelsius = Value("AirTemp", -274.0);
+            roadTempCelsius = Value("TrackTempCrew", -274.0);
+            rpmPerc = maxRpm > 0 ? rpm / maxRpm * 100 : 0;
+            shiftLight = rpmShiftLight > 0 && rpm >= rpmShiftLight;
+            lapDistancePerc = Value("LapDistPct", 0);
+            dcBrakeBias = Value("dcBrakeBias", double.NaN);
+            dcAntiRollFront = Value("dcAntiRollFront", double.NaN);
+            dcAntiRollRear = Value("dcAntiRollRear", double.NaN);
+            lapDeltaToOptimalLap = Value("LapDeltaToOptimalLap", double.NaN);
+            lapDeltaToSessionOptimalLap = Value("LapDeltaToSessionOptimalLap", double.NaN);
+            lapDeltaToBestLap = Value("LapDeltaToBestLap", double.NaN);
+            lapDeltaToSessionBestLap = Value("LapDeltaToSessionBestLap", double.NaN);
+            lapDeltaToSessionLastLap = Value("LapDeltaToSessionLastlLap", double.NaN);
+
+            position = (int)Value("PlayerCarPosition", -1);
+            bestLapTime = Value("LapBestLapTime", -1);
+            lastLapTime = Value("LapLastLapTime", -1);
+            laps = (int)Value("SessionLapsTotal", -1);
+            drsStatus = (int)Value("DRS_Status", -1);
+
+            wheelFrontLeftWear = Value("LFwearM", -1);
+            wheelFrontRightWear = Value("RFwearM", -1);
+            wheelRearLeftWear = Value("LRwearM", -1);
+            wheelRearRightWear = Value("RRwearM", -1);
+            wheelFrontLeftTempLeft = Value("LFtempCL", -1);
+            wheelFrontLeftTempCenter = Value("LFtempCM", -1);
+            wheelFrontLeftTempRight = Value("LFtempCR", -1);
+            wheelFrontRightTempLeft = Value("RFtempCL", -1);
+            wheelFrontRightTempCenter = Value("RFtempCM", -1);
+            wheelFrontRightTempRight = Value("RFtempCR", -1);
+            wheelRearLeftTempLeft = Value("LRtempCL", -1);
+            wheelRearLeftTempCenter = Value("LRtempCM", -1);
+            wheelRearLeftTempRight = Value("LRtempCR", -1);
+            wheelRearRightTempLeft = Value("RRtempCL", -1);
+            wheelRearRightTempCenter = Value("RRtempCM", -1);
+            wheelRearRightTempRight = Value("RRtempCR", -1);
+
+            // A bit field: 0x80000000 comes back as a negative int, so it is widened unsigned.
+            long flags = (uint)(int)Value("SessionFlags", 0);
+            blackFlag = (flags & (long)irsdk_Flags.irsdk_black) != 0;
+            whiteFlag = (flags & (long)irsdk_Flags.irsdk_white) != 0;
+            greenFlag = (flags & (long)irsdk_Flags.irsdk_green) != 0;
+            yellowFlag = (flags & (long)(irsdk_Flags.irsdk_yellow | irsdk_Flags.irsdk_yellowWaving)) != 0;
+            blueFlag = (flags & (long)irsdk_Flags.irsdk_blue) != 0;
+            redFlag = (flags & (long)irsdk_Flags.irsdk_red) != 0;
+
+            int warnings = (int)Value("EngineWarnings", 0);
+            oilWarning = (warnings & (int)irsdk_EngineWarnings.irsdk_oilPressureWarning) != 0;
+            waterTempWarning = (warnings & (int)irsdk_EngineWarnings.irsdk_waterTempWarning) != 0;
+            revLimiterWarning = (warnings & (int)irsdk_EngineWarnings.irsdk_revLimiterActive) != 0;
+            speedLimiterWarning = (warnings & (int)irsdk_EngineWarnings.irsdk_pitSpeedLimiter) != 0;
+            fuelPressureWarning = (warnings & (int)irsdk_EngineWarnings.irsdk_fuelPressureWarning) != 0;
+            engineStalledWarning = (warnings & (int)irsdk_EngineWarnings.irsdk_engineStalled) != 0;
+
+            abs = Value("BrakeABSactive", 0) != 0;
+            isInPitLane = Value("OnPitRoad", 0) != 0;
+            handBrake = Value("HandbrakeRaw", 0) > 0.5;
+
+            sessionNum = (int)Value("SessionNum", -1);
+            sessionTime = Value("SessionTime", -1);
+            sessionTimeRemain = Value("SessionTimeRemain", -1);
+            isOnTrack = Value("IsOnTrack", 0) != 0;
+            lap = (int)Value("Lap", -1);
+            currentLapTime = Value("LapCurrentLapTime", -1);
+            carsLeftRights = (int)Value("CarLeftRight", 0);
         }
 
         public override void OnAttach()
         {
+            if (readDataThread != null && readDataThread.IsAlive) return;
+            stopReadData.Reset();
+            readDataThread = new Thread(ReadData) { Name = "iRacing-Read", IsBackground = true };
+            readDataThread.Start();
         }
 
+        /// <summary>
+        /// Puts the values that drive the devices back to "not read yet", so nothing stays lit
+        /// from a session that has ended; the session string is read again on the next connect.
+        /// </summary>
         private void ClearData()
         {
-
+            lastSessionInfoUpdate = -1;
+            rpm = gear = 0;
+            speed = brakes = throttle = clutch = fuel = fuelPerc = 0;
+            rpmPerc = 0;
+            shiftLight = false;
+            waterTemp = oilTemp = -273;
+            blackFlag = whiteFlag = greenFlag = yellowFlag = blueFlag = redFlag = false;
+            oilWarning = waterTempWarning = revLimiterWarning = speedLimiterWarning = fuelPressureWarning = engineStalledWarning = false;
+            abs = isInPitLane = tc = handBrake = isOnTrack = false;
+            carsLeftRights = 0;
         }
 
         public override void OnDetach()
         {
+            stopReadData.Set();
+            readDataThread?.Join();
+            readDataThread = null;
         }
         #endregion
 
@@ -199,161 +369,161 @@ namespace BririRo.Plugins.IRacingDotNet
 
         public override Image? PluginImage { get; }
 
-        public override string PluginName { get; }
+        public override string PluginName => "iRacing";
+
+        /// <summary>
+        /// The key under which the main window preloads this plugin.
+        /// </summary>
+        public override string PluginCode => "IRacingPlugin";
 
         public override string PluginNotes { get; }
 
-        public override string[] SimProcessName { get; }
+        public override string[] SimProcessName => procs;
 
-        public override string SimVersion { get; }
+        public override string SimVersion => Constants.Version.AnyVersion;
 
-        public override double AirTempCelsius { get; }
+        public override double AirTempCelsius => airTempCelsius;
 
-        public override double FuelUsePerHourKgH { get; }
+        public override double FuelUsePerHourKgH => fuelUsePerHourKgH;
 
-        public override float BrakeAirPressurePsi { get; }
+        public override float BrakeAirPressurePsi => brakeAirPressurePsi;
 
-        public override double VoltageVolts { get; }
+        public override double VoltageVolts => voltage;
 
-        public override double WaterLevelLiters { get; }
+        public override double WaterLevelLiters => waterLevelLiters;
 
-        public override double OilLevelLiters { get; }
+        public override double OilLevelLiters => oilLevelLiters;
 
-        public override double RoadTempCelsius { get; }
+        public override double RoadTempCelsius => roadTempCelsius;
 
-        public override bool SpotterCarLeft { get => true; }
-        public override bool SpotterCarsLeft { get => true; }
-        public override bool SpotterCarRight { get => true; }
-        public override bool SpotterCarsRight { get => true; }
-        public override bool SpotterCarsLeftAndRight { get => true; }
+        public override bool SpotterCarsLeft => carsLeftRights == (int)irsdk_CarLeftRight.irsdk_LRCarLeft || carsLeftRights == (int)irsdk_CarLeftRight.irsdk_LR2CarsLeft;
+        public override bool SpotterCarsRight => carsLeftRights == (int)irsdk_CarLeftRight.irsdk_LRCarRight || carsLeftRights == (int)irsdk_CarLeftRight.irsdk_LR2CarsRight;
+        public override bool SpotterCarsLeftAndRight => carsLeftRights == (int)irsdk_CarLeftRight.irsdk_LRCarLeftRight;
 
-        public override int RPM { get; }
+        public override int RPM => rpm;
 
-        public override int DrsStatus { get; }
+        public override int DrsStatus => drsStatus;
 
-        public override bool ShiftLight { get => true; }
-        public override float RpmShiftLight { get; }
+        public override bool ShiftLight => shiftLight;
+        public override float RpmShiftLight => rpmShiftLight;
 
-        public override int MaxRPM { get; }
+        public override int MaxRPM => (int)maxRpm;
 
-        public override double RpmPerc { get; }
+        public override double RpmPerc => rpmPerc;
 
-        public override double LapDistancePerc { get; }
+        public override double LapDistancePerc => lapDistancePerc;
 
-        public override int Gear { get; }
+        public override int Gear => gear;
 
-        public override double Speed { get; }
+        public override double Speed => speed;
 
-        public override double WaterTemp { get; }
+        public override double WaterTemp => waterTemp;
 
-        public override double OilTemp { get; }
+        public override double OilTemp => oilTemp;
 
-        public override double FuelPressure { get; }
+        public override double FuelPressure => fuelPressure;
 
-        public override double OilPressBar { get; }
+        public override double OilPressBar => oilPressBar;
 
-        public override double Brake { get; }
+        public override double Brake => brakes;
 
-        public override double Throttle { get; }
+        public override double Throttle => throttle;
 
-        public override double Clutch { get; }
+        public override double Clutch => clutch;
 
-        public override double Fuel { get; }
+        public override double Fuel => fuel;
 
-        public override double FuelPerc { get; }
+        public override double FuelPerc => fuelPerc;
 
-        public override double BrakeBias { get; }
+        public override double BrakeBias => dcBrakeBias;
 
-        public override double AntiRollBarFront { get; }
+        public override double AntiRollBarFront => dcAntiRollFront;
 
-        public override double AntiRollBarRear { get; }
+        public override double AntiRollBarRear => dcAntiRollRear;
 
-        public override double LapDeltaToOptimalLap { get; }
+        public override double LapDeltaToOptimalLap => lapDeltaToOptimalLap;
 
-        public override double LapDeltaToSessionOptimalLap { get; }
+        public override double LapDeltaToSessionOptimalLap => lapDeltaToSessionOptimalLap;
 
-        public override double LapDeltaToBestLap { get; }
+        public override double LapDeltaToBestLap => lapDeltaToBestLap;
 
-        public override double LapDeltaToSessionBestLap { get; }
+        public override double LapDeltaToSessionBestLap => lapDeltaToSessionBestLap;
 
-        public override double LapDeltaToSessionLastLap { get; }
+        public override double LapDeltaToSessionLastLap => lapDeltaToSessionLastLap;
 
-        public override double WheelFrontLeftWear { get; }
+        public override double WheelFrontLeftWear => wheelFrontLeftWear;
 
-        public override double WheelFrontRightWear { get; }
+        public override double WheelFrontRightWear => wheelFrontRightWear;
 
-        public override double WheelRearLeftWear { get; }
+        public override double WheelRearLeftWear => wheelRearLeftWear;
 
-        public override double WheelRearRightWear { get; }
+        public override double WheelRearRightWear => wheelRearRightWear;
 
-        public override double WheelFrontLeftTempLeft { get; }
+        public override double WheelFrontLeftTempLeft => wheelFrontLeftTempLeft;
 
-        public override double WheelFrontLeftTempCenter { get; }
+        public override double WheelFrontLeftTempCenter => wheelFrontLeftTempCenter;
 
-        public override double WheelFrontLeftTempRight { get; }
+        public override double WheelFrontLeftTempRight => wheelFrontLeftTempRight;
 
-        public override double WheelFrontRightTempLeft { get; }
+        public override double WheelFrontRightTempLeft => wheelFrontRightTempLeft;
 
-        public override double WheelFrontRightTempCenter { get; }
+        public override double WheelFrontRightTempCenter => wheelFrontRightTempCenter;
 
-        public override double WheelFrontRightTempRight { get; }
+        public override double WheelFrontRightTempRight => wheelFrontRightTempRight;
 
-        public override double WheelRearLeftTempLeft { get; }
+        public override double WheelRearLeftTempLeft => wheelRearLeftTempLeft;
 
-        public override double WheelRearLeftTempCenter { get; }
+        public override double WheelRearLeftTempCenter => wheelRearLeftTempCenter;
 
-        public override double WheelRearLeftTempRight { get; }
+        public override double WheelRearLeftTempRight => wheelRearLeftTempRight;
 
-        public override double WheelRearRightTempLeft { get; }
+        public override double WheelRearRightTempLeft => wheelRearRightTempLeft;
 
-        public override double WheelRearRightTempCenter { get; }
+        public override double WheelRearRightTempCenter => wheelRearRightTempCenter;
 
-        public override double WheelRearRightTempRight { get; }
+        public override double WheelRearRightTempRight => wheelRearRightTempRight;
 
-        public override bool BlackFlag { get => true; }
-        public override bool WhiteFlag { get => true; }
-        public override bool RedFlag { get => true; }
-        public override bool GreenFlag { get => true; }
-        public override bool YellowFlag { get => true; }
-        public override bool BlueFlag { get => true; }
+        public override bool BlackFlag => blackFlag;
+        public override bool WhiteFlag => whiteFlag;
+        public override bool RedFlag => redFlag;
+        public override bool GreenFlag => greenFlag;
+        public override bool YellowFlag => yellowFlag;
+        public override bool BlueFlag => blueFlag;
 
-        public override bool OilWarning { get => true; }
-        public override bool WaterTempWarning { get => true; }
-        public override bool RevLimiterWarning { get => true; }
-        public override bool SpeedLimiter { get => true; }
-        public override bool FuelPressureWarning { get => true; }
-        public override bool EngineStalledWarning { get => true; }
+        public override bool OilWarning => oilWarning;
+        public override bool WaterTempWarning => waterTempWarning;
+        public override bool RevLimiterWarning => revLimiterWarning;
+        public override bool SpeedLimiter => speedLimiterWarning;
+        public override bool FuelPressureWarning => fuelPressureWarning;
+        public override bool EngineStalledWarning => engineStalledWarning;
 
-        public override bool IsInPitLane { get => true; }
-        public override bool TC { get => true; }
-        public override bool ABS { get => true; }
-        public override bool HandBrake { get => true; }
+        public override bool IsInPitLane => isInPitLane;
+        public override bool TC => tc;
+        public override bool ABS => abs;
+        public override bool HandBrake => handBrake;
 
-        public override double SessionTimeLeft { get; }
+        public override double SessionTimeLeft => sessionTimeRemain;
 
-        public override int CurrentLap { get; }
+        public override int CurrentLap => lap;
 
-        public override int Laps { get; }
+        public override int Laps => laps;
 
-        public override double CurrentLapTime { get; }
+        public override double CurrentLapTime => currentLapTime;
 
-        public override float RpmShiftLightBlink { get; }
+        public override float RpmShiftLightBlink => rpmShiftLightBlink;
 
-        public override float RpmShiftLightFirst { get; }
+        public override float RpmShiftLightFirst => rpmShiftLightFirst;
 
-        public override float RpmShiftLightLast { get; }
+        public override float RpmShiftLightLast => rpmShiftLightLast;
 
-        public override int Position { get; }
+        public override int Position => position;
 
-        public override double BestLapTime { get; }
+        public override double BestLapTime => bestLapTime;
 
-        public override double LastLapTime { get; }
+        public override double LastLapTime => lastLapTime;
 
-        /// <summary>
-        /// Both overlay properties are null when no evaluator exists. Callers must handle that.
-        /// </summary>
-        public override iFlagFlags? iFlagFlags => iFlagEvaluator?.Flags;
-        public override iFlagOverlay? iFlagOverlay => iFlagEvaluator?.Overlay;
+        public override iFlagFlags iFlagFlags => iFlagEvaluator.Flags;
+        public override iFlagOverlay iFlagOverlay => iFlagEvaluator.Overlay;
 
         #endregion
     }

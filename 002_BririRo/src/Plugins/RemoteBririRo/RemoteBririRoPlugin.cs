@@ -1,22 +1,28 @@
+using System;
 using System.Drawing;
+using System.IO;
+using System.Net.Sockets;
+using System.Threading;
 using BririRo.Common;
 using BririRo.Common.Data;
 using BririRo.Common.Framework;
+using BririRo.ConfigurationSettings;
+using Newtonsoft.Json;
 
 namespace BririRo.Plugins.RemoteBririRo
 {
     /// <summary>
-    /// Every telemetry property returns a constant: booleans are true, numbers are zero, Message1,
-    /// Message2 and LocalAcceleration are null, and enums are none. Readings stay the same from one
-    /// call to the next.
+    /// Shows the telemetry another BririRo publishes: every reading below is the remote's last
+    /// snapshot, all zero and false until the first one arrives and again after a stop.
     /// </summary>
     internal class RemoteBririRoPlugin : DataInputPluginBase
     {
         private bool _isRunning;
+        private BririRoData remoteData = new BririRoData();
 
         public RemoteBririRoPlugin()
         {
-           
+            NotificationServer.OnDataChanged += NotificationServer_OnDataChanged;
         }
 
         /// <summary>
@@ -24,185 +30,287 @@ namespace BririRo.Plugins.RemoteBririRo
         /// holds whatever a caller last assigned, false by default.
         /// </summary>
         public bool IsRunning { get; set; }
-        
-        public override BaseConfigForm PluginConfigForm => null;
-        public override bool SupportsConfigurationScreen => true;
+
         /// <summary>
-        /// Getter-only auto-properties with no initializer and no constructor assignment, so
-        /// PluginName, SimProcessName, SimVersion and PluginImage all read as null.
+        /// The remote's address and port, and whether the main window starts this plugin on its own.
         /// </summary>
-        public override string PluginName { get; }
-        public override string[] SimProcessName { get; }
-        public override string SimVersion { get; }
+        public RemoteBririRoPluginSettings Settings { get; set; } = new RemoteBririRoPluginSettings();
+
+        /// <summary>
+        /// Where the notification server is reached, copied from Settings before a start.
+        /// </summary>
+        public string RemoteIP { get; set; }
+        public int RemotePort { get; set; }
+
+        public RemoteNotificationServer NotificationServer { get; } = new RemoteNotificationServer();
+
+        public override BaseConfigForm PluginConfigForm => new Config { Plugin = this };
+        public override bool SupportsConfigurationScreen => true;
+        public override string PluginName => "Remote BririRo";
+        /// <summary>
+        /// The key under which the main window preloads this plugin.
+        /// </summary>
+        public override string PluginCode => "BririRo.RemotePlugin";
+        /// <summary>
+        /// No local process: the data comes over the network.
+        /// </summary>
+        public override string[] SimProcessName => new string[0];
+        public override string SimVersion => Constants.Version.AnyVersion;
         public override Image PluginImage { get; }
 
         /// <summary>
-        /// Nothing is started here, so attaching opens no connection to another dashboard instance.
+        /// Connects to the remote's notification server at the address in Settings.
         /// </summary>
         public override void OnAttach()
         {
+            RemoteIP = Settings.ipAddress;
+            RemotePort = Settings.port;
+            NotificationServer.Start(RemoteIP, RemotePort);
         }
 
         public override void OnDetach()
         {
+            NotificationServer.Stop();
+            remoteData = new BririRoData();
+        }
+
+        /// <summary>
+        /// Brings the connection in line with Active: connects to RemoteIP:RemotePort when the
+        /// plugin is active, disconnects when not. True while connected to the remote.
+        /// </summary>
+        public bool UpdateConnectionStatus()
+        {
+            if (Active && !NotificationServer.IsRunning)
+                NotificationServer.Start(RemoteIP, RemotePort);
+            else if (!Active && NotificationServer.IsRunning)
+                OnDetach();
+            return NotificationServer.IsConnected;
         }
         
-        /// <summary>
-        /// Every warning and lamp below reads true at the same time, so a dashboard that lights on
-        /// true shows all of them lit.
-        /// </summary>
-        public override bool ABS => true;
+        public override bool ABS => remoteData.ABS;
 
-        public override double AntiRollBarFront => 0;
+        public override double AntiRollBarFront => remoteData.AntiRollBarFront;
 
-        public override double AntiRollBarRear => 0;
+        public override double AntiRollBarRear => remoteData.AntiRollBarRear;
 
-        public override bool BatteryWarning => true;
-        public override bool AdBlueWarning => true;
-        public override bool LightsFullBeam => true;
-        public override bool BeaconLights => true;
-        public override float DashboardBacklight => 0;
-        public override double BestLapTime => 0;
-        public override bool BlackFlag => true;
-        public override bool BlueFlag => true;
-        public override double Brake => 0;
-        public override double BrakeBias => 0;
-        public override int Cars => 0;
-        public override double Clutch => 0;
-        public override int CurrentLap => 0;
-        public override double CurrentLapTime => 0;
-        public override bool EngineFailure => true;
-        public override bool EngineStalledWarning => true;
-        public override double Fuel => 0;
-        public override double FuelPressure => 0;
-        public override double FuelPerc => 0;
-        public override bool FuelPressureWarning => true;
-        public override double GapFromLeader => 0;
-        public override double GapFromNext => 0;
-        public override double DistanceToEnd => 0;
-        public override int Gear => 0;
-        public override bool GreenFlag => true;
-        public override bool HandBrake => true;
-        public override bool FuelQuantityWarning => true;
-        public override bool MotorBrake => true;
-        public override bool HeadLights => true;
-        public override bool Wipers => true;
-        public override int WipersSpeed => 0;
-        public override bool Ignition => true;
-        public override int Laps => 0;
-        public override int LapsFromLeader => 0;
-        public override int LapsFromNext => 0;
-        public override double LastLapTime => 0;
-        /// <summary>
-        /// MaxRPM and RPM are both int zero, so RPM / MaxRPM throws DivideByZeroException in
-        /// integer arithmetic and gives NaN in double arithmetic.
-        /// </summary>
-        public override int MaxRPM => 0;
-        /// <summary>
-        /// Null rather than an empty array; callers must check before reading Length.
-        /// </summary>
-        public override byte[] Message1 => null;
-        public override byte[] Message2 => null;
-        public override double OilPressBar => 0;
-        public override double OilTemp => 0;
-        public override bool OilWarning => true;
-        public override bool Pit => true;
-        public override int Position => 0;
-        public override int RPM => 0;
-        public override bool RedFlag => true;
-        public override bool RevLimiterWarning => true;
+        public override bool BatteryWarning => remoteData.BatteryWarning;
+        public override bool AdBlueWarning => remoteData.AdBlueWarning;
+        public override bool LightsFullBeam => remoteData.LightsFullBeam;
+        public override bool BeaconLights => remoteData.BeaconLights;
+        public override float DashboardBacklight => remoteData.DashboardBacklight;
+        public override double BestLapTime => remoteData.BestLapTime;
+        public override bool BlackFlag => remoteData.BlackFlag;
+        public override bool BlueFlag => remoteData.BlueFlag;
+        public override double Brake => remoteData.Brake;
+        public override double BrakeBias => remoteData.BrakeBias;
+        public override int Cars => remoteData.Cars;
+        public override double Clutch => remoteData.Clutch;
+        public override int CurrentLap => remoteData.CurrentLap;
+        public override double CurrentLapTime => remoteData.CurrentLapTime;
+        public override bool EngineFailure => remoteData.EngineFailure;
+        public override bool EngineStalledWarning => remoteData.EngineStalledWarning;
+        public override double Fuel => remoteData.Fuel;
+        public override double FuelPressure => remoteData.FuelPressure;
+        public override double FuelPerc => remoteData.FuelPerc;
+        public override bool FuelPressureWarning => remoteData.FuelPressureWarning;
+        public override double GapFromLeader => remoteData.GapFromLeader;
+        public override double GapFromNext => remoteData.GapFromNext;
+        public override double DistanceToEnd => remoteData.DistanceToEnd;
+        public override int Gear => remoteData.Gear;
+        public override bool GreenFlag => remoteData.GreenFlag;
+        public override bool HandBrake => remoteData.HandBrake;
+        public override bool FuelQuantityWarning => remoteData.FuelQuantityWarning;
+        public override bool MotorBrake => remoteData.MotorBrake;
+        public override bool HeadLights => remoteData.HeadLights;
+        public override bool Wipers => remoteData.Wipers;
+        public override int WipersSpeed => remoteData.WipersSpeed;
+        public override bool Ignition => remoteData.Ignition;
+        public override int Laps => remoteData.Laps;
+        public override int LapsFromLeader => remoteData.LapsFromLeader;
+        public override int LapsFromNext => remoteData.LapsFromNext;
+        public override double LastLapTime => remoteData.LastLapTime;
+        public override int MaxRPM => remoteData.MaxRPM;
+        public override byte[] Message1 => remoteData.Message1;
+        public override byte[] Message2 => remoteData.Message2;
+        public override double OilPressBar => remoteData.OilPressBar;
+        public override double OilTemp => remoteData.OilTemp;
+        public override bool OilWarning => remoteData.OilWarning;
+        public override bool Pit => remoteData.Pit;
+        public override int Position => remoteData.Position;
+        public override int RPM => remoteData.RPM;
+        public override bool RedFlag => remoteData.RedFlag;
+        public override bool RevLimiterWarning => remoteData.RevLimiterWarning;
 
-        public override double RpmPerc => 0;
-        public override double SessionTimeLeft  => 0;
-        public override bool ShiftLight => true;
-        public override double Speed => 0;
-        public override bool SpeedLimiter => true;
-        public override bool CruiseControlEnabled => true;
-        public override bool BrakeAirPressureWarning => true;
-        public override bool EmergencyBrakesActive => true;
-        public override float CruiseControlSpeedMs => 0;
-        public override float OdometerKm => 0;
-        public override float AdBlueLiters => 0;
-        public override double SplitTime => 0;
-        public override bool TC => true;
-        public override double Throttle => 0;
+        public override double RpmPerc => remoteData.RpmPerc;
+        public override double SessionTimeLeft  => remoteData.SessionTimeLeft;
+        public override bool ShiftLight => remoteData.ShiftLight;
+        public override double Speed => remoteData.Speed;
+        public override bool SpeedLimiter => remoteData.SpeedLimiter;
+        public override bool CruiseControlEnabled => remoteData.CruiseControlEnabled;
+        public override bool BrakeAirPressureWarning => remoteData.BrakeAirPressureWarning;
+        public override bool EmergencyBrakesActive => remoteData.EmergencyBrakesActive;
+        public override float CruiseControlSpeedMs => remoteData.CruiseControlSpeedMs;
+        public override float OdometerKm => remoteData.OdometerKm;
+        public override float AdBlueLiters => remoteData.AdBlueLiters;
+        public override double SplitTime => remoteData.SplitTime;
+        public override bool TC => remoteData.TC;
+        public override double Throttle => remoteData.Throttle;
 
-        public override double TurboPressure => 0;
-        public override bool TurnLightAny => true;
-        public override bool TurnLightLeft => true;
-        public override bool TurnLightRight => true;
-        public override float BrakeAirPressurePsi => 0;
+        public override double TurboPressure => remoteData.TurboPressure;
+        public override bool TurnLightAny => remoteData.TurnLightAny;
+        public override bool TurnLightLeft => remoteData.TurnLightLeft;
+        public override bool TurnLightRight => remoteData.TurnLightRight;
+        public override float BrakeAirPressurePsi => remoteData.BrakeAirPressurePsi;
 
-        public override double WaterTemp => 0;
-        public override bool WaterTempWarning => true;
-        public override double WheelFrontLeftPressure => 0;
-        public override double WheelFrontLeftTempBrake => 0;
-        public override double WheelFrontLeftTempCenter => 0;
-        public override double WheelFrontLeftTempLeft => 0;
-        public override double WheelFrontLeftTempRight => 0;
-        public override double WheelFrontLeftWear => 0;
-        public override double WheelFrontRightPressure => 0;
-        public override double WheelFrontRightTempBrake => 0;
-        public override double WheelFrontRightTempCenter => 0;
-        public override double WheelFrontRightTempLeft => 0;
-        public override double WheelFrontRightTempRight => 0;
-        public override double WheelFrontRightWear => 0;
-        public override double WheelRearLeftPressure => 0;
-        public override double WheelRearLeftTempBrake => 0;
-        public override double WheelRearLeftTempCenter => 0;
-        public override double WheelRearLeftTempLeft => 0;
-        public override double WheelRearLeftTempRight => 0;
-        public override double WheelRearLeftWear => 0;
-        public override double WheelRearRightPressure => 0;
-        public override double WheelRearRightTempBrake => 0;
-        public override double WheelRearRightTempCenter => 0;
-        public override double WheelRearRightTempLeft => 0;
-        public override double WheelRearRightTempRight => 0;
-        public override double WheelRearRightWear => 0;
-        /// <summary>
-        /// All six flag booleans are true together while iFlagFlags below is none, so the two flag
-        /// views disagree.
-        /// </summary>
-        public override bool WhiteFlag => true;
-        public override bool YellowFlag => true;
-        public override double LapDeltaToBestLap => 0;
-        public override double LapDeltaToSessionBestLap => 0;
-        public override double LapDeltaToSessionLastLap => 0;
-        public override double LapDeltaToOptimalLap => 0;
-        public override double LapDeltaToSessionOptimalLap => 0;
-        public override bool DrsIsEquipped => true;
-        public override bool DrsActivationsAvailable => true;
-        public override bool DrsIsActive => true;
-        public override int DrsNumberOfActivationsAvailable => 0;
-        public override float FuelCapacityLiters => 0;
-        public override float FuelCapacityGallons => 0;
-        public override bool ParkingLights => true;
-        public override uint RetarderLevel => 0;
-        /// <summary>
-        /// Single-car, multi-car and combined spotter states are all true at once.
-        /// </summary>
-        public override bool SpotterCarsLeft => true;
-        public override bool SpotterCarLeft => true;
-        public override bool SpotterCarsRight => true;
-        public override bool SpotterCarRight => true;
-        public override bool SpotterCarsLeftAndRight => true;
-        public override iFlagFlags iFlagFlags => iFlagFlags.none;
-        public override iFlagOverlay iFlagOverlay => iFlagOverlay.none;
-        public override int DrsStatus => 0;
-        public override SpaceVector LocalAcceleration => null;
-        public override Simulator ActiveSimulator => Simulator.none;
-        public override double OilLevelLiters => 0;
-        public override double FuelUsePerHourKgH => 0;
-        public override double VoltageVolts => 0;
-        public override double WaterLevelLiters => 0;
+        public override double WaterTemp => remoteData.WaterTemp;
+        public override bool WaterTempWarning => remoteData.WaterTempWarning;
+        public override double WheelFrontLeftPressure => remoteData.WheelFrontLeftPressure;
+        public override double WheelFrontLeftTempBrake => remoteData.WheelFrontLeftTempBrake;
+        public override double WheelFrontLeftTempCenter => remoteData.WheelFrontLeftTempCenter;
+        public override double WheelFrontLeftTempLeft => remoteData.WheelFrontLeftTempLeft;
+        public override double WheelFrontLeftTempRight => remoteData.WheelFrontLeftTempRight;
+        public override double WheelFrontLeftWear => remoteData.WheelFrontLeftWear;
+        public override double WheelFrontRightPressure => remoteData.WheelFrontRightPressure;
+        public override double WheelFrontRightTempBrake => remoteData.WheelFrontRightTempBrake;
+        public override double WheelFrontRightTempCenter => remoteData.WheelFrontRightTempCenter;
+        public override double WheelFrontRightTempLeft => remoteData.WheelFrontRightTempLeft;
+        public override double WheelFrontRightTempRight => remoteData.WheelFrontRightTempRight;
+        public override double WheelFrontRightWear => remoteData.WheelFrontRightWear;
+        public override double WheelRearLeftPressure => remoteData.WheelRearLeftPressure;
+        public override double WheelRearLeftTempBrake => remoteData.WheelRearLeftTempBrake;
+        public override double WheelRearLeftTempCenter => remoteData.WheelRearLeftTempCenter;
+        public override double WheelRearLeftTempLeft => remoteData.WheelRearLeftTempLeft;
+        public override double WheelRearLeftTempRight => remoteData.WheelRearLeftTempRight;
+        public override double WheelRearLeftWear => remoteData.WheelRearLeftWear;
+        public override double WheelRearRightPressure => remoteData.WheelRearRightPressure;
+        public override double WheelRearRightTempBrake => remoteData.WheelRearRightTempBrake;
+        public override double WheelRearRightTempCenter => remoteData.WheelRearRightTempCenter;
+        public override double WheelRearRightTempLeft => remoteData.WheelRearRightTempLeft;
+        public override double WheelRearRightTempRight => remoteData.WheelRearRightTempRight;
+        public override double WheelRearRightWear => remoteData.WheelRearRightWear;
+        public override bool WhiteFlag => remoteData.WhiteFlag;
+        public override bool YellowFlag => remoteData.YellowFlag;
+        public override double LapDeltaToBestLap => remoteData.LapDeltaToBestLap;
+        public override double LapDeltaToSessionBestLap => remoteData.LapDeltaToSessionBestLap;
+        public override double LapDeltaToSessionLastLap => remoteData.LapDeltaToSessionLastLap;
+        public override double LapDeltaToOptimalLap => remoteData.LapDeltaToOptimalLap;
+        public override double LapDeltaToSessionOptimalLap => remoteData.LapDeltaToSessionOptimalLap;
+        public override bool DrsIsEquipped => remoteData.DrsIsEquipped;
+        public override bool DrsActivationsAvailable => remoteData.DrsActivationsAvailable;
+        public override bool DrsIsActive => remoteData.DrsIsActive;
+        public override int DrsNumberOfActivationsAvailable => remoteData.DrsNumberOfActivationsAvailable;
+        public override float FuelCapacityLiters => remoteData.FuelCapacityLiters;
+        public override float FuelCapacityGallons => remoteData.FuelCapacityGallons;
+        public override bool ParkingLights => remoteData.ParkingLights;
+        public override uint RetarderLevel => remoteData.RetarderLevel;
+        public override bool SpotterCarsLeft => remoteData.SpotterCarsLeft;
+        public override bool SpotterCarsRight => remoteData.SpotterCarsRight;
+        public override bool SpotterCarsLeftAndRight => remoteData.SpotterCarsLeftAndRight;
+        public override iFlagFlags iFlagFlags => remoteData.iFlagFlags;
+        public override iFlagOverlay iFlagOverlay => remoteData.iFlagOverlay;
+        public override int DrsStatus => remoteData.DrsStatus;
+        public override SpaceVector LocalAcceleration => remoteData.LocalAcceleration;
+        public override Simulator ActiveSimulator => remoteData.ActiveSimulator;
+        public override double OilLevelLiters => remoteData.OilLevelLiters;
+        public override double FuelUsePerHourKgH => remoteData.FuelUsePerHourKgH;
+        public override double VoltageVolts => remoteData.VoltageVolts;
+        public override double WaterLevelLiters => remoteData.WaterLevelLiters;
 
         /// <summary>
-        /// Empty handler: data carried in sharedBririRoDataEventArgs is dropped and does not reach
-        /// any property above.
+        /// Each snapshot the remote publishes replaces the last one at once.
         /// </summary>
         private void NotificationServer_OnDataChanged(object sender,
             SharedBririRoDataEventArgs sharedBririRoDataEventArgs)
         {
+            remoteData = sharedBririRoDataEventArgs.Data;
         }
+    }
+
+    /// <summary>
+    /// The notification server of a remote BririRo as seen from here: a TCP connection on which it
+    /// publishes one telemetry snapshot per line, a BririRoData as JSON. A lost connection is
+    /// retried every 3 s until Stop.
+    /// </summary>
+    internal class RemoteNotificationServer
+    {
+        private const int ReconnectDelayMs = 3000;
+
+        private Thread thread;
+        private volatile bool running;
+        private TcpClient client;
+
+        public event EventHandler<SharedBririRoDataEventArgs> OnDataChanged;
+        public event EventHandler ConnectionStateChanged;
+
+        public bool IsRunning => running;
+
+        public bool IsConnected { get; private set; }
+
+        public void Start(string ip, int port)
+        {
+            if (running) return;
+            running = true;
+            thread = new Thread(() => Listen(ip, port)) { Name = "RemoteBririRo-TCPListen", IsBackground = true };
+            thread.Start();
+        }
+
+        public void Stop()
+        {
+            running = false;
+            client?.Close();
+            thread?.Join();
+            thread = null;
+        }
+
+        private void Listen(string ip, int port)
+        {
+            while (running)
+            {
+                try
+                {
+                    client = new TcpClient();
+                    client.Connect(ip, port);
+                    SetConnected(true);
+                    using (StreamReader reader = new StreamReader(client.GetStream()))
+                    {
+                        string line;
+                        while (running && (line = reader.ReadLine()) != null)
+                        {
+                            try
+                            {
+                                OnDataChanged?.Invoke(this, new SharedBririRoDataEventArgs(JsonConvert.DeserializeObject<BririRoData>(line)));
+                            }
+                            catch (JsonException)
+                            {
+                                // A line that is no snapshot is passed over.
+                            }
+                        }
+                    }
+                }
+                catch (Exception exception) when (exception is SocketException || exception is IOException || exception is ArgumentException || exception is ObjectDisposedException)
+                {
+                }
+                client.Close();
+                SetConnected(false);
+                for (int waited = 0; running && waited < ReconnectDelayMs; waited += 100)
+                    Thread.Sleep(100);
+            }
+        }
+
+        private void SetConnected(bool connected)
+        {
+            IsConnected = connected;
+            ConnectionStateChanged?.Invoke(this, EventArgs.Empty);
+        }
+    }
+
+    /// <summary>
+    /// The stored Remote BririRo settings under the names the main window reads, and AutoStart.
+    /// </summary>
+    internal class RemoteBririRoPluginSettings : RemoteBririRoSettings
+    {
+        public string ipAddress { get => Ip; set => Ip = value; }
+        public int port { get => Port; set => Port = value; }
+        public bool AutoStart { get; set; }
     }
 }

@@ -16,10 +16,10 @@ namespace BririRo.Plugins.SimHub
     {
         #region Constants
         /// <summary>
-        /// Loopback only, so the hub has to run on the same machine.
+        /// The defaults of Settings.Host/Port: loopback, so the hub runs on the same machine.
         /// </summary>
-        private const string Host = "127.0.0.1";
-        private const int Port = 18082;
+        internal const string Host = "127.0.0.1";
+        internal const int Port = 18082;
         /// <summary>
         /// Wait after a failed connect attempt. It is one uninterrupted sleep, so a stop asked for
         /// during it is seen only after the full 3 s.
@@ -170,6 +170,10 @@ namespace BririRo.Plugins.SimHub
         /// </summary>
         private volatile bool mRunning = false;
         private readonly object mLock = new object();
+        /// <summary>
+        /// True from a successful connect until the link drops or is closed.
+        /// </summary>
+        private volatile bool mConnected = false;
         // Raw SimHub property values
         private double mSpeed = 0, mRpm = 0, mThrottle = 0, mBrake = 0, mClutch = 0, mHandbrake = 0;
         private int mGear = 0;
@@ -221,7 +225,7 @@ namespace BririRo.Plugins.SimHub
             while (mRunning)
             {
                 // --- Connect ---
-                if (!client.Connect(Host, Port))
+                if (!client.Connect(Settings.Host, Settings.Port))
                 {
                     System.Threading.Thread.Sleep(ReconnectDelayMs);
                     // Skips subscribing and re-checks mRunning, so a stop during repeated failed
@@ -232,6 +236,7 @@ namespace BririRo.Plugins.SimHub
                 // Subscribe to all properties we care about
                 foreach (string prop in Subscriptions)
                     client.Subscribe(prop, prop);
+                mConnected = client.IsConnected;
 
                 // --- Receive loop ---
                 while (mRunning && client.IsConnected)
@@ -249,6 +254,7 @@ namespace BririRo.Plugins.SimHub
 
                 // Reached both when the link drops and when a stop is asked for, so the client is
                 // disconnected before the pause or the exit.
+                mConnected = false;
                 client.Disconnect();
 
                 // Sleep ~3 s before reconnecting to avoid hammering a
@@ -309,6 +315,20 @@ namespace BririRo.Plugins.SimHub
         {
             // Stop the thread without waiting.
             mRunning = false;
+        }
+
+        /// <summary>
+        /// Brings the connection in line with Active: starts the listen thread when the plugin
+        /// is active, stops it when not. True while connected to the hub; false when the link is
+        /// lost, until a reconnect succeeds.
+        /// </summary>
+        public bool UpdateConnectionStatus()
+        {
+            if (Active)
+                OnDataAcquisitionStart();
+            else if (mListenThread != null && mListenThread.IsAlive)
+                OnDetach();
+            return mConnected;
         }
         #endregion
 
@@ -483,8 +503,19 @@ namespace BririRo.Plugins.SimHub
         #region PluginInfo
         public override BaseConfigForm PluginConfigForm => null;
         public override bool SupportsConfigurationScreen => true;
-        public override Image PluginImage => Resources.BririRo.Plugins.SimHub.ea_sims;
+        /// <summary>
+        /// A blank placeholder: the hub's logo is not part of the program.
+        /// </summary>
+        public override Image PluginImage => new Bitmap(64, 64);
         public override string PluginName => "SimHub";
+        /// <summary>
+        /// The key under which the main window preloads this plugin.
+        /// </summary>
+        public override string PluginCode => "SimHubPlugin";
+        /// <summary>
+        /// Where the hub is and whether the window starts this plugin on its own.
+        /// </summary>
+        public SimHubSettings Settings { get; set; } = new SimHubSettings();
         public override string PluginNotes => "SimHub data input via TCP.";
         public override string[] SimProcessName => procs;
         public override string SimVersion => Constants.Version.AnyVersion;

@@ -17,106 +17,117 @@ namespace BririRo.Plugins.Simulators.TestPlugin
         }
 
         /// <summary>
-        /// Every value on this form is a constant: flags report true and numbers report zero, so
-        /// the left, right and both spotter states all read as set at once.
+        /// Every value on this form is read from its control as it stands, so the plugin reports
+        /// whatever the user has set.
         /// </summary>
-        public bool SpotterCarLeft => true;
+        public bool SpotterCarLeft => chkSpotterCarLeft.Checked;
 
-        public bool SpotterCarRight => true;
+        public bool SpotterCarRight => chkSpotterCarRight.Checked;
 
-        public bool SpotterCarsLeftAndRight => true;
+        public bool SpotterCarsLeftAndRight => chkSpotterCarsLeftAndRight.Checked;
 
-        public int Pos => 0;
+        public int Pos => (int)numPos.Value;
 
-        public int Lap => 0;
+        public int Lap => (int)numLap.Value;
 
-        public float TurboBars => 0;
+        public float TurboBars => (float)numTurboBars.Value;
 
-        public float FuelCapacity => 0;
+        public float FuelCapacity => (float)numFuelCapacity.Value;
 
-        public float FuelLeftLiters => 0;
+        public float FuelLeftLiters => (float)numFuelLiters.Value;
 
-        public float LapDistance => 0;
+        public float LapDistance => (float)numLapdistance.Value;
 
-        public float LapDistancePerc => 0;
+        public float LapDistancePerc => (float)numLapDistancePerc.Value;
 
-        public float GapFromBehind => 0;
+        public float GapFromBehind => (float)numGapFromBehind.Value;
 
-        public bool SpeedLimiter => true;
+        public bool SpeedLimiter => chkSpeedLimiter.Checked;
 
-        public bool CruiseControlEnabled => true;
+        public bool CruiseControlEnabled => chkCruiseControlEnabled.Checked;
 
-        public float CruiseControlSpeed => 0;
+        public float CruiseControlSpeed => (float)numCruiseSpeedMs.Value;
 
-        public float AdBlueLiters => 0;
+        public float AdBlueLiters => (float)numAdBlue.Value;
 
-        public bool MotorBrake => true;
+        public bool MotorBrake => chkMotorBrake.Checked;
 
-        public bool FuelQuantityWarning => true;
+        public bool FuelQuantityWarning => chkFuelQuantityWarning.Checked;
 
-        public bool Pit => true;
+        public bool Pit => chkPit.Checked;
 
-        public bool ABS => true;
+        public bool ABS => chkAbs.Checked;
 
-        public bool AdBlueWarning => true;
+        public bool AdBlueWarning => chkAdBlueWarning.Checked;
 
-        public bool LightsFullBeam => true;
+        public bool LightsFullBeam => chkLightsFullBeam.Checked;
 
-        public bool HeadLights => true;
+        public bool HeadLights => chkHeadLights.Checked;
 
-        public bool Wipers => true;
-        public int WipersSpeed => 0;
+        public bool Wipers => chkWipers.Checked;
+        public int WipersSpeed => (int)numWipersSpeed.Value;
 
-        public float BrakeBias => 0;
+        public float BrakeBias => (float)numBrakeBias.Value;
 
-        public float BrakesAirPressurePsi => 0;
+        public float BrakesAirPressurePsi => (float)numBrakeAirPressurePsi.Value;
 
-        public float OdometerKm => 0;
+        public float OdometerKm => (float)numOdometer.Value;
 
-        public bool BrakeAirPressureWarning => true;
+        public bool BrakeAirPressureWarning => chkBrakeAirPressureWarning.Checked;
 
-        public bool EmergencyBrakesActive => true;
+        public bool EmergencyBrakesActive => chkEmergencyBrakesActive.Checked;
 
-        public float RpmShiftLight => 0;
+        public float RpmShiftLight => (float)numRpmShiftLight.Value;
 
-        public float RpmShiftLightBlink => 0;
+        public float RpmShiftLightBlink => (float)numRpmShiftLightBlink.Value;
 
-        public float RpmShiftLightFirst => 0;
+        public float RpmShiftLightFirst => (float)numRpmShiftLightFirst.Value;
 
-        public float RpmShiftLightLast => 0;
+        public float RpmShiftLightLast => (float)numRpmShiftLightLast.Value;
 
-        public int Rpm => 0;
+        public int Rpm => trcRpm.Value;
 
-        public int MaxRpm => 0;
+        public int MaxRpm => (int)numMaxRpm.Value;
 
-        public double SpeedKmh => 0;
+        public double SpeedKmh => (double)numSpeed.Value;
 
-        public double BestLapTime => 0;
+        public double BestLapTime => (double)numBestLapTime.Value;
 
-        public double CurrentLapTime => 0;
+        public double CurrentLapTime => (double)numLapTimeSeconds.Value;
 
-        public int Gear => 0;
+        public int Gear => (int)numGear.Value;
 
-        public float DashboardBacklight => 0;
+        public float DashboardBacklight => (float)numDashBacklight.Value;
 
-        public bool ParkingLights => true;
+        public bool ParkingLights => chkParkingLights.Checked;
 
-        public bool BeaconLights => true;
-
-        public uint RetarderLevel => 0;
-
-        public iFlagFlags IFlagFlag => iFlagFlags.None;
-
-        public iFlagOverlay IFlagOverlay => iFlagOverlay.NONE;
+        public bool BeaconLights => chkBeaconLights.Checked;
 
         /// <summary>
-        /// Runs on the Load event and leaves every control at its designer default.
+        /// The box goes down to -1, which no retarder level is; it reads as 0.
+        /// </summary>
+        public uint RetarderLevel => (uint)Math.Max(0, numRetarderLevel.Value);
+
+        public iFlagFlags IFlagFlag => cmbiFlagFlag.SelectedItem is iFlagFlags flag ? flag : iFlagFlags.NONE;
+
+        public iFlagOverlay IFlagOverlay => cmbiFlagOverlay.SelectedItem is iFlagOverlay overlay ? overlay : iFlagOverlay.NONE;
+
+        /// <summary>
+        /// Fills the iFlag lists and shows the RPM the track bar starts at.
         /// </summary>
         private void Config_Load(object sender, EventArgs e)
         {
+            LoadiFlagComboboxes();
+            trcRpm_Scroll(trcRpm, EventArgs.Empty);
         }
+
+        /// <summary>
+        /// Every flag and overlay pattern, starting at NONE.
+        /// </summary>
         private void LoadiFlagComboboxes()
         {
+            cmbiFlagFlag.DataSource = Enum.GetValues(typeof(iFlagFlags));
+            cmbiFlagOverlay.DataSource = Enum.GetValues(typeof(iFlagOverlay));
         }
 
         /// <summary>
@@ -124,7 +135,7 @@ namespace BririRo.Plugins.Simulators.TestPlugin
         /// </summary>
         private void trcRpm_Scroll(object sender, EventArgs e)
         {
-            
+            lblRpmValue.Text = trcRpm.Value.ToString();
         }
 
         private void checkBox2_CheckedChanged(object sender, EventArgs e)

@@ -1,0 +1,13 @@
+namespace BririRo.Plugins.SimHub
+{
+    /// <summary>
+    /// The SimHub plugin's settings: the property server's address (this machine by default) and
+    /// whether the main window starts the plugin on its own.
+    /// </summary>
+    internal class SimHubSettings
+    {
+        public bool AutoStart { get; set; }
+        public string Host { get; set; } = SimHubPlugin.Host;
+        public int Port { get; set; } = SimHubPlugin.Port;
+    }
+}
