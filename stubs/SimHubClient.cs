@@ -13,8 +13,10 @@ namespace SimHub
     public class SimHubClient : IDisposable
     {
         private TcpClient client;
-        private StreamReader reader;
         private StreamWriter writer;
+        private readonly StringBuilder received = new StringBuilder();
+        private readonly byte[] chunk = new byte[4096];
+        private Decoder decoder;
         private readonly Dictionary<string, string> aliases = new Dictionary<string, string>();
 
         public bool IsConnected { get; private set; }
@@ -26,9 +28,9 @@ namespace SimHub
             {
                 client = new TcpClient();
                 client.Connect(host, port);
-                NetworkStream stream = client.GetStream();
-                reader = new StreamReader(stream, Encoding.UTF8);
-                writer = new StreamWriter(stream, new UTF8Encoding(false)) { NewLine = "\r\n", AutoFlush = true };
+                writer = new StreamWriter(client.GetStream(), new UTF8Encoding(false)) { NewLine = "\r\n", AutoFlush = true };
+                decoder = Encoding.UTF8.GetDecoder();
+                received.Clear();
                 IsConnected = true;
             }
             catch (SocketException)
@@ -45,30 +47,38 @@ namespace SimHub
         }
 
         /// <summary>
-        /// The next property line as "&lt;name&gt; &lt;value&gt;"; null when nothing arrives within
-        /// the wait, for other lines, and once the server has closed the connection.
+        /// The next property line as "&lt;name&gt; &lt;value&gt;"; null when no whole line arrives
+        /// within the wait (a part-line is kept for the next call), for other lines, and once the
+        /// server has closed the connection.
         /// </summary>
         public string ReceiveMessage(int timeoutMs)
         {
             if (!IsConnected)
                 return null;
+            DateTime until = DateTime.UtcNow.AddMilliseconds(timeoutMs);
             string line;
-            try
+            while ((line = TakeLine()) == null)
             {
-                client.ReceiveTimeout = timeoutMs;
-                line = reader.ReadLine();
-            }
-            catch (IOException)
-            {
-                // A timeout leaves the connection open; a reset closes it.
-                if (!client.Client.Poll(0, SelectMode.SelectError) && client.Connected)
+                int wait = (int)(until - DateTime.UtcNow).TotalMilliseconds;
+                if (wait <= 0 || !client.Client.Poll(wait * 1000, SelectMode.SelectRead))
                     return null;
-                line = null;
-            }
-            if (line == null)
-            {
-                Disconnect();
-                return null;
+                int read;
+                try
+                {
+                    read = client.Client.Receive(chunk);
+                }
+                catch (SocketException)
+                {
+                    read = 0;
+                }
+                if (read == 0)
+                {
+                    Disconnect();
+                    return null;
+                }
+                char[] chars = new char[decoder.GetCharCount(chunk, 0, read)];
+                decoder.GetChars(chunk, 0, read, chars, 0);
+                received.Append(chars);
             }
             string[] parts = line.Split(new[] { ' ' }, 4);
             if (parts.Length < 4 || parts[0] != "Property")
@@ -83,9 +93,7 @@ namespace SimHub
             if (IsConnected)
                 Send("disconnect");
             IsConnected = false;
-            reader?.Dispose();
             writer = null;
-            reader = null;
             client?.Close();
             client = null;
         }
@@ -93,6 +101,16 @@ namespace SimHub
         public void Dispose()
         {
             Disconnect();
+        }
+
+        private string TakeLine()
+        {
+            string text = received.ToString();
+            int end = text.IndexOf('\n');
+            if (end < 0)
+                return null;
+            received.Remove(0, end + 1);
+            return text.Substring(0, end).TrimEnd('\r');
         }
 
         private void Send(string command)

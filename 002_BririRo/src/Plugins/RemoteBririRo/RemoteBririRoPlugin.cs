@@ -287,8 +287,10 @@ namespace BririRo.Plugins.RemoteBririRo
                         }
                     }
                 }
-                catch (Exception exception) when (exception is SocketException || exception is IOException || exception is ArgumentException || exception is ObjectDisposedException)
+                catch (Exception exception) when (exception is SocketException || exception is IOException || exception is ArgumentException
+                    || exception is InvalidOperationException)
                 {
+                    // Not reachable, or the link was lost or closed by Stop: retried below while running.
                 }
                 client.Close();
                 SetConnected(false);
