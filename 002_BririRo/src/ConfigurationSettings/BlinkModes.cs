@@ -12,7 +12,8 @@ namespace BririRo.ConfigurationSettings
         DontBlink,
         BlinkSlow,
         BlinkNormal,
-        BlinkFast
+        BlinkFast,
+        Always
     }
 
     [Serializable]
@@ -42,6 +43,9 @@ namespace BririRo.ConfigurationSettings
         DontBlink,
         BlinkSlow,
         BlinkNormal,
-        BlinkFast
+        BlinkFast,
+        NeverWhenShiftLight,
+        OppositeWhenShiftLight,
+        BlinkOpposite
     }
 }

@@ -9,7 +9,8 @@ namespace BririRo.ConfigurationSettings
         SmallerThan,
         SmallerThanEqual,
         GreaterThanEqual,
-        GreaterThan
+        GreaterThan,
+        None
     }
 
     /// <summary>
@@ -47,6 +48,7 @@ namespace BririRo.ConfigurationSettings
     {
         Equals,
         GreaterThan,
-        SmallerThan
+        SmallerThan,
+        GreaterOrEqualThan
     }
 }

@@ -62,9 +62,8 @@ namespace BririRo.ConfigurationSettings
         }
 
         /// <summary>
-        /// Builds the default group layout for a new controller. DataItemsDLC must contain an item
-        /// named "Shift Leds", because First throws otherwise. It also needs at least 24 entries,
-        /// since the last pass reads index 23.
+        /// Builds the default group layout for a new controller: the shift-led groups show the LEDs
+        /// item, the others the data items 9 to 23 of DataItemsDLC.
         /// </summary>
         internal static DLC247ControllerSettings CreateDefaultController(string serialNumber)
         {
@@ -92,7 +91,7 @@ namespace BririRo.ConfigurationSettings
 
                         // All shift-led groups share the same data item, but the DataItem setter
                         // still gives each group its own AdvanceSettings.
-                        group.DataItem = Settings.Default.DataItemsDLC.First(x => x.DisplayName.Equals("Shift Leds"));
+                        group.DataItem = DataItemsDLC.LEDs;
 
                         controller.DisplayGroups.Add(group);
                     }
@@ -109,7 +108,7 @@ namespace BririRo.ConfigurationSettings
                             Brightness = 128
                         };
 
-                        group.DataItem = Settings.Default.DataItemsDLC.First(x => x.DisplayName.Equals("Shift Leds"));
+                        group.DataItem = DataItemsDLC.LEDs;
                         controller.DisplayGroups.Add(group);
                     }
                     //SHIFT_DIN_LARGE_1
@@ -121,7 +120,7 @@ namespace BririRo.ConfigurationSettings
                             Brightness = 255
                         };
 
-                        group.DataItem = Settings.Default.DataItemsDLC.First(x => x.DisplayName.Equals("Shift Leds"));
+                        group.DataItem = DataItemsDLC.LEDs;
                         controller.DisplayGroups.Add(group);
                     }
                     //SHIFT_DIN_LARGE_2
@@ -133,7 +132,7 @@ namespace BririRo.ConfigurationSettings
                             Brightness = 255
                         };
 
-                        group.DataItem = Settings.Default.DataItemsDLC.First(x => x.DisplayName.Equals("Shift Leds"));
+                        group.DataItem = DataItemsDLC.LEDs;
                         controller.DisplayGroups.Add(group);
                     }
                     //SHIFT_DIN_LARGE_3
@@ -145,7 +144,7 @@ namespace BririRo.ConfigurationSettings
                             Brightness = 255
                         };
 
-                        group.DataItem = Settings.Default.DataItemsDLC.First(x => x.DisplayName.Equals("Shift Leds"));
+                        group.DataItem = DataItemsDLC.LEDs;
                         controller.DisplayGroups.Add(group);
                     }
                     //SHIFT_DIN_LARGE_4
@@ -157,7 +156,7 @@ namespace BririRo.ConfigurationSettings
                             Brightness = 255
                         };
 
-                        group.DataItem = Settings.Default.DataItemsDLC.First(x => x.DisplayName.Equals("Shift Leds"));
+                        group.DataItem = DataItemsDLC.LEDs;
                         controller.DisplayGroups.Add(group);
                     }
                }
@@ -165,15 +164,15 @@ namespace BririRo.ConfigurationSettings
                 {
                     {
                         // These groups read entry i + 4, so i 5 maps to entry 9 and i 19 to entry
-                        // 23. They start disabled and take the item's display name.
+                        // 23. They start disabled and take the item's name.
                         DisplayGroupSettings group = new DisplayGroupSettings
                         {
-                            Name = Settings.Default.DataItemsDLC[i + 4].DisplayName,
+                            Name = ((DataItemsDLC)(i + 4)).ToString(),
                             Enabled = false,
                             Brightness = 255
                         };
 
-                        group.DataItem = Settings.Default.DataItemsDLC[i + 4];
+                        group.DataItem = (DataItemsDLC)(i + 4);
                         controller.DisplayGroups.Add(group);
                     }
                 }

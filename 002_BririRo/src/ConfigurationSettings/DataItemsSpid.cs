@@ -19,6 +19,7 @@ namespace BririRo.ConfigurationSettings
         OilTemp,
         OilPress,
         WaterTemp,
-        Gear
+        Gear,
+        MaxRpm
     }
 }

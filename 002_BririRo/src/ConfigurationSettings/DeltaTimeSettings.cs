@@ -2,7 +2,6 @@ using System;
 
 using BririRo.Common.Data;
 using BririRo.Plugins.DLC247;
-using BririRo.Plugins.DLC247.Values;
 
 namespace BririRo.ConfigurationSettings
 {
@@ -10,12 +9,10 @@ namespace BririRo.ConfigurationSettings
     public class DeltaTimeSettings : AdvanceSettings
     {
         /// <summary>
-        /// Delta times have no options. The evaluator and the transformer share the ten-digit
-        /// width.
+        /// The evaluator for this type is the DLC247 plugin's (EvaluatorsService), not built yet.
         /// </summary>
         protected override void SetEvaluator()
         {
-            evaluator = new DigitsEvaluator(GetTotalNumberOfDigits(), new DeltaTimeDigitsTransformer(GetTotalNumberOfDigits()));
         }
 
         internal override byte GetTotalNumberOfDigits()

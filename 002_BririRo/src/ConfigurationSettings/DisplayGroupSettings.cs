@@ -3,7 +3,6 @@ using System.Configuration;
 using System.Xml.Serialization;
 
 using BririRo.Common;
-using BririRo.Common.Delegates;
 using BririRo.Common.Data;
 
 namespace BririRo.ConfigurationSettings
@@ -64,23 +63,29 @@ namespace BririRo.ConfigurationSettings
             }
             // Setting the data item replaces AdvanceSettings with a fresh default for its value
             // type, discarding earlier options. Assign AdvanceSettings after DataItem to keep
-            // custom options. A null item throws at the switch.
+            // custom options.
             set
             {
                 dataItem = value;
 
-                switch (dataItem.ValueType)
+                switch (dataItem)
                 {
-                    case ValueType.GEAR_VALUE:
+                    case DataItemsDLC.Gear:
                         advanceSettings = new GearValueSettings();
                         break;
-                    case ValueType.LAP_TIME:
+                    case DataItemsDLC.LapTime:
+                    case DataItemsDLC.BestLapTime:
+                    case DataItemsDLC.LastLapTime:
+                    case DataItemsDLC.SplitLap:
                         advanceSettings = new LapTimeSettings();
                         break;
-                    case ValueType.GAP_TIME:
+                    case DataItemsDLC.GapFromLeader:
+                    case DataItemsDLC.GapFromNext:
                         advanceSettings = new GapTimeSettings();
                         break;
-                    case ValueType.DELTA_TIME:
+                    case DataItemsDLC.DeltaToBestLap:
+                    case DataItemsDLC.DeltaToSessionBestLap:
+                    case DataItemsDLC.DeltaToSessionLastLap:
                         advanceSettings = new DeltaTimeSettings();
                         break;
                     // Every other value type gets the general settings.
@@ -165,7 +170,7 @@ namespace BririRo.ConfigurationSettings
         /// </summary>
         internal void Evaluate(IBririRoData data)
         {
-            advanceSettings.GetEvaluator().Evaluate(data, name, brightness, unit, out evaluationResultSegments, out evaluationResultBlinkSlow, out evaluationResultBlinkNorm, out evaluationResultBlinkFast);
+            advanceSettings.GetEvaluator().Evaluate(this, data, out evaluationResultSegments, out evaluationResultBlinkSlow, out evaluationResultBlinkNorm, out evaluationResultBlinkFast);
         }
     }
 }

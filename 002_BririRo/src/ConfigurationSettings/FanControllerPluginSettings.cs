@@ -22,15 +22,15 @@ namespace BririRo.ConfigurationSettings
 
         public Boolean Enabled
         {
-            get => true;
-            set { }
+            get => enabled;
+            set => enabled = value;
         }
 
-        public List<FanControllerSetting> ControllersV1 { get => null; set { } }
+        public List<FanControllerSetting> ControllersV1 { get => controllersV1; set => controllersV1 = value; }
 
-        public List<FanController2Settings> ControllersV2 { get => null; set { } }
+        public List<FanController2Settings> ControllersV2 { get => controllersV2; set => controllersV2 = value; }
 
-        internal static FanControllerPluginSettings CreateDefault() => null;
+        internal static FanControllerPluginSettings CreateDefault() => new FanControllerPluginSettings { Enabled = false, ControllersV1 = new List<FanControllerSetting>(), ControllersV2 = new List<FanController2Settings>() };
 
         internal static FanControllerSetting CreateDefaultControllerVersion1(String serialNumber) => null;
 
@@ -59,17 +59,17 @@ namespace BririRo.ConfigurationSettings
         private bool autoAdjustMaxSpeed;
         private Boolean unitKmh;
 
-        public String SerialNumber { get => null; set { } }
+        public String SerialNumber { get => serialNumber; set => serialNumber = value; }
 
-        public List<FanControllerSpeedSettings> SpeedSettings { get => null; set { } }
+        public List<FanControllerSpeedSettings> SpeedSettings { get => speedSettings; set => speedSettings = value; }
 
-        public ushort MaxSpeedInUnits { get => 0; set { } }
+        public ushort MaxSpeedInUnits { get => maxSpeedInUnits; set => maxSpeedInUnits = value; }
 
-        public ushort MaxSpeedInMs { get => 0; set { } }
+        public ushort MaxSpeedInMs { get => maxSpeedInMs; set => maxSpeedInMs = value; }
 
-        public bool AutoAdjustMaxSpeed { get => true; set { } }
+        public bool AutoAdjustMaxSpeed { get => autoAdjustMaxSpeed; set => autoAdjustMaxSpeed = value; }
 
-        public Boolean UnitKmh { get => true; set { } }
+        public Boolean UnitKmh { get => unitKmh; set => unitKmh = value; }
 
         internal void ResetAdjustedMaxSpeedInMs() { }
 
@@ -90,9 +90,9 @@ namespace BririRo.ConfigurationSettings
         private byte speedPerc;
         private byte pwm;
 
-        public byte SpeedPerc { get => 0; set { } }
+        public byte SpeedPerc { get => speedPerc; set => speedPerc = value; }
 
-        public byte Pwm { get => 0; set { } }
+        public byte Pwm { get => pwm; set => pwm = value; }
 
         public FanControllerSpeedSettings() { }
 
@@ -125,27 +125,27 @@ namespace BririRo.ConfigurationSettings
         private bool unitKmh;
         private bool runFanBelow5Kmh;
 
-        public FanControllerButton ResetSpeedButton { get => null; set { } }
+        public FanControllerButton ResetSpeedButton { get => resetSpeedButton; set => resetSpeedButton = value; }
 
-        public String SerialNumber { get => null; set { } }
+        public String SerialNumber { get => serialNumber; set => serialNumber = value; }
 
-        public byte MinimimSpeedPwm { get => 0; set { } }
+        public byte MinimimSpeedPwm { get => minimumSpeedPwm; set => minimumSpeedPwm = value; }
 
-        public byte MaximumSpeedPwm { get => 0; set { } }
+        public byte MaximumSpeedPwm { get => maximumSpeedPwm; set => maximumSpeedPwm = value; }
 
-        public bool RunAtFixedSpeed { get => true; set { } }
+        public bool RunAtFixedSpeed { get => runAtFixedSpeed; set => runAtFixedSpeed = value; }
 
-        public byte FixedSpeedPwm { get => 0; set { } }
+        public byte FixedSpeedPwm { get => fixedSpeedPwm; set => fixedSpeedPwm = value; }
 
-        public ushort MaxSpeedInUnits { get => 0; set { } }
+        public ushort MaxSpeedInUnits { get => maxSpeedInUnits; set => maxSpeedInUnits = value; }
 
-        public bool AutoAdjustMaxSpeed { get => true; set { } }
+        public bool AutoAdjustMaxSpeed { get => autoAdjustMaxSpeed; set => autoAdjustMaxSpeed = value; }
 
-        public ushort MaxSpeedInMs { get => 0; set { } }
+        public ushort MaxSpeedInMs { get => maxSpeedInMs; set => maxSpeedInMs = value; }
 
-        public bool UnitKmh { get => true; set { } }
+        public bool UnitKmh { get => unitKmh; set => unitKmh = value; }
 
-        public bool RunFanBelow5Kmh { get => true; set { } }
+        public bool RunFanBelow5Kmh { get => runFanBelow5Kmh; set => runFanBelow5Kmh = value; }
 
         internal void ResetAdjustedMaxSpeedInMs() { }
 
@@ -165,9 +165,9 @@ namespace BririRo.ConfigurationSettings
         private int serialNumber;
         private int buttonNumber;
 
-        public Int32 SerialNumber { get => 0; set { } }
+        public Int32 SerialNumber { get => serialNumber; set => serialNumber = value; }
 
-        public Int32 ButtonNumber { get => 0; set { } }
+        public Int32 ButtonNumber { get => buttonNumber; set => buttonNumber = value; }
 
         internal bool Match(int serialNumber, int buttonNumber) => true;
     }

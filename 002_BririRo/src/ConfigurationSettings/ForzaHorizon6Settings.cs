@@ -15,8 +15,8 @@ namespace BririRo.ConfigurationSettings
 
         public Int32 Port
         {
-            get => 0;
-            set { }
+            get => port;
+            set => port = value;
         }
     }
 

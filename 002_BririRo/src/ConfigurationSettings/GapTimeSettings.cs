@@ -2,7 +2,6 @@ using System;
 
 using BririRo.Common.Data;
 using BririRo.Plugins.DLC247;
-using BririRo.Plugins.DLC247.Values;
 
 namespace BririRo.ConfigurationSettings
 {
@@ -45,12 +44,10 @@ namespace BririRo.ConfigurationSettings
         }
 
         /// <summary>
-        /// Both flags are read only when the evaluator is built. Changing them later leaves a
-        /// cached evaluator unchanged. The evaluator and the transformer get the same digit count.
+        /// The evaluator for this type is the DLC247 plugin's (EvaluatorsService), not built yet.
         /// </summary>
         protected override void SetEvaluator()
         {
-            evaluator = new DigitsEvaluator(GetTotalNumberOfDigits(), new GapTimeDigitsTransformer(displayDashesWhenNoTime, displayZerosWhenNoTime, GetTotalNumberOfDigits()));
         }
 
         internal override byte GetTotalNumberOfDigits()

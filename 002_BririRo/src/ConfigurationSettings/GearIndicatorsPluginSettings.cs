@@ -18,13 +18,13 @@ namespace BririRo.ConfigurationSettings
 
         public Boolean Enabled
         {
-            get => true;
-            set { }
+            get => enabled;
+            set => enabled = value;
         }
 
-        public List<AbstractGearIndicatorsControllerSettings> Controllers { get => null; set { } }
+        public List<AbstractGearIndicatorsControllerSettings> Controllers { get => controllers; set => controllers = value; }
 
-        internal static GearIndicatorsPluginSettings CreateDefault() => null;
+        internal static GearIndicatorsPluginSettings CreateDefault() => new GearIndicatorsPluginSettings { Enabled = false, Controllers = new List<AbstractGearIndicatorsControllerSettings>() };
 
         internal static AbstractGearIndicatorsControllerSettings CreateController(String serialNumber, Int32 productId) => null;
     }
@@ -56,62 +56,62 @@ namespace BririRo.ConfigurationSettings
 
         public Boolean Blink
         {
-            get => true;
-            set { }
+            get => blink;
+            set => blink = value;
         }
 
         public Int32 Rpm
         {
-            get => 0;
-            set { }
+            get => rpm;
+            set => rpm = value;
         }
 
         public Byte Brightness
         {
-            get => 0;
-            set { }
+            get => brightness;
+            set => brightness = value;
         }
 
         public Int32 RpmBelow
         {
-            get => 0;
-            set { }
+            get => rpmBelow;
+            set => rpmBelow = value;
         }
 
         public Boolean BlinkBelow
         {
-            get => true;
-            set { }
+            get => blinkBelow;
+            set => blinkBelow = value;
         }
 
         public Boolean ShiftLightInGame
         {
-            get => true;
-            set { }
+            get => shiftLightInGame;
+            set => shiftLightInGame = value;
         }
 
         public Boolean Enabled
         {
-            get => true;
-            set { }
+            get => enabled;
+            set => enabled = value;
         }
 
         public Boolean ShiftLightRpmPerc
         {
-            get => true;
-            set { }
+            get => shiftLightRpmPerc;
+            set => shiftLightRpmPerc = value;
         }
 
         public Byte RpmPerc
         {
-            get => 0;
-            set { }
+            get => rpmPerc;
+            set => rpmPerc = value;
         }
 
         public Byte DontBlinkGear
         {
-            get => 0;
-            set { }
+            get => dontBlinkGear;
+            set => dontBlinkGear = value;
         }
     }
 

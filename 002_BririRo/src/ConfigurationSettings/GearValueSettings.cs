@@ -2,7 +2,6 @@ using System;
 
 using BririRo.Common.Data;
 using BririRo.Plugins.DLC247;
-using BririRo.Plugins.DLC247.Values;
 
 namespace BririRo.ConfigurationSettings
 {
@@ -114,12 +113,10 @@ namespace BririRo.ConfigurationSettings
         }
 
         /// <summary>
-        /// Built from the digit count and a gear transformer, then cached by the base class until
-        /// the settings object is recreated.
+        /// The evaluator for this type is the DLC247 plugin's (EvaluatorsService), not built yet.
         /// </summary>
         protected override void SetEvaluator()
         {
-            evaluator = new GearValueEvaluator(GetTotalNumberOfDigits(), new GearValueGearTransformer());
         }
 
         /// <summary>

@@ -2,7 +2,6 @@ using System;
 
 using BririRo.Common.Data;
 using BririRo.Plugins.DLC247;
-using BririRo.Plugins.DLC247.Values;
 
 namespace BririRo.ConfigurationSettings
 {
@@ -58,12 +57,10 @@ namespace BririRo.ConfigurationSettings
         }
 
         /// <summary>
-        /// The format and both no-time flags are captured when the evaluator is built and cached.
-        /// Changing them later does not affect an existing evaluator.
+        /// The evaluator for this type is the DLC247 plugin's (EvaluatorsService), not built yet.
         /// </summary>
         protected override void SetEvaluator()
         {
-            evaluator = new DigitsEvaluator(GetTotalNumberOfDigits(), new LapTimeDigitsTransformer(timeFormat, displayDashesWhenNoTime, displayZerosWhenNoTime, GetTotalNumberOfDigits()));
         }
 
         /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using System.Xml.Serialization;
-using iRSDKSharp;
 using BririRo.Common.Data;
 namespace BririRo.ConfigurationSettings;
 
@@ -54,26 +53,26 @@ public class LedSetting : IComparable<LedSetting>
 
   public string Name
   {
-      get => null;
-      set { }
+      get => name;
+      set => name = value;
   }
 
   public Byte Order
   {
-      get => new byte();
-      set { }
+      get => order;
+      set => order = value;
   }
 
   public byte ByteIndex
   {
-      get => new byte();
-      set { }
+      get => byteIndex;
+      set => byteIndex = value;
   }
 
   public byte BitIndex
   {
-      get => new byte();
-      set { }
+      get => bitIndex;
+      set => bitIndex = value;
   }
 
   /// <summary>
@@ -88,8 +87,8 @@ public class LedSetting : IComparable<LedSetting>
 
   public string DisplayedUnit
   {
-      get => null;
-      set { }
+      get => displayedUnit;
+      set => displayedUnit = value;
   }
 
   public CriteriaProShift Criteria
@@ -100,14 +99,14 @@ public class LedSetting : IComparable<LedSetting>
 
   public double CriteriaValue
   {
-      get => new double();
-      set { }
+      get => criteriaValue;
+      set => criteriaValue = value;
   }
 
   public double DisplayedValue
   {
-      get => new double();
-      set { }
+      get => displayedValue;
+      set => displayedValue = value;
   }
 
   public CriteriaProShift Criteria2
@@ -118,14 +117,14 @@ public class LedSetting : IComparable<LedSetting>
 
   public double CriteriaValue2
   {
-      get => new double();
-      set { }
+      get => criteriaValue2;
+      set => criteriaValue2 = value;
   }
 
   public double DisplayedValue2
   {
-      get => new double();
-      set { }
+      get => displayedValue2;
+      set => displayedValue2 = value;
   }
 
   public LogicOperatorProShift Operator
@@ -136,20 +135,20 @@ public class LedSetting : IComparable<LedSetting>
 
   public ProShiftBlinkingSettings SlowBlinkSettings
   {
-      get => null;
-      set { }
+      get => slowBlinkSettings;
+      set => slowBlinkSettings = value;
   }
 
   public ProShiftBlinkingSettings NormBlinkSettings
   {
-      get => null;
-      set { }
+      get => normBlinkSettings;
+      set => normBlinkSettings = value;
   }
 
   public ProShiftBlinkingSettings FastBlinkSettings
   {
-      get => null;
-      set { }
+      get => fastBlinkSettings;
+      set => fastBlinkSettings = value;
   }
 
   public int CompareTo(LedSetting other)

@@ -1,4 +1,3 @@
-using FocusShared;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

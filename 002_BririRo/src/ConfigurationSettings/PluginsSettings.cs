@@ -49,6 +49,11 @@ namespace BririRo.ConfigurationSettings
         public DDUPluginSettings DDUPluginSettings { get; set; }
         public GearIndicatorsPluginSettings GearIndicatorsPluginSettings { get; set; }
 
+        [JsonIgnore]
+        public GearIndicatorsPluginSettings GearIndicatorsSettings => GearIndicatorsPluginSettings;
+        [JsonIgnore]
+        public DDUPluginSettings DduSettings => DDUPluginSettings;
+
         /// <summary>
         /// Game sections follow the same rules: each starts as null, and its property name is the
         /// stored key. A newly added game loads as null from profiles saved before it existed.

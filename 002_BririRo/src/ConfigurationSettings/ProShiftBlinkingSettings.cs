@@ -21,14 +21,14 @@ public class ProShiftBlinkingSettings
 
   public bool BlinkAlways
   {
-      get => false;
-      set { }
+      get => blinkAlways;
+      set => blinkAlways = value;
   }
 
   public bool BlinkNever
   {
-      get => false;
-      set { }
+      get => blinkNever;
+      set => blinkNever = value;
   }
 
   public BlinkModeProShift BlinkMode
@@ -48,14 +48,14 @@ public class ProShiftBlinkingSettings
 
   public double CriteriaValue1
   {
-      get => new double();
-      set { }
+      get => criteriaValue;
+      set => criteriaValue = value;
   }
 
   public double DisplayedValue1
   {
-      get => new double();
-      set { }
+      get => displayedValue;
+      set => displayedValue = value;
   }
 
   public CriteriaProShift Criteria2
@@ -66,14 +66,14 @@ public class ProShiftBlinkingSettings
 
   public double CriteriaValue2
   {
-      get => new double();
-      set { }
+      get => criteriaValue2;
+      set => criteriaValue2 = value;
   }
 
   public double DisplayedValue2
   {
-      get => new double();
-      set { }
+      get => displayedValue2;
+      set => displayedValue2 = value;
   }
 
   public LogicOperatorProShift Operator
@@ -84,7 +84,7 @@ public class ProShiftBlinkingSettings
 
   public string Unit
   {
-      get => null;
-      set { }
+      get => unit;
+      set => unit = value;
   }
 }

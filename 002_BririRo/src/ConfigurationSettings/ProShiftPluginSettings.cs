@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using VoCore;
 
 namespace BririRo.ConfigurationSettings {
 	[Serializable]
@@ -23,7 +22,7 @@ namespace BririRo.ConfigurationSettings {
 		};
 
 		/// <summary>
-		/// Adds twelve LEDs, ids 0 to 11, all with colour 0 and mode High, at brightness 60.
+		/// Adds twelve LEDs, 0 to 11, each lit from its RPM percentage up, at brightness 60.
 		/// </summary>
 		internal static ProShiftControllerSetting CreateDefaultController( string serialNumber, bool isSmdVersion ) {
 			var result = new ProShiftControllerSetting();
@@ -32,13 +31,10 @@ namespace BririRo.ConfigurationSettings {
 			result.SerialNumber = serialNumber;
 			result.Brightness = 60;
 			for ( byte i = 0; i < 12; i++ ) {
+				double rpmPercentage = isSmdVersion ? ((double)( i + 8 ) * 100 / 18.0) : (double)((i + 1) * 100 / 12);
 				result.LedSettings.Add(
-					new LedSetting() {
-						LedId = i,
-						RpmPercentageOfMax = isSmdVersion ? ((double)( i + 8 ) * 100 / 18.0) : (double)((i + 1) * 100 / 12),
-						Color = 0,
-						Mode = LedMode.High
-					}
+					new LedSetting( "Led " + ( i + 1 ), i, (byte)( i / 8 ), (byte)( i % 8 ), DataItemsProShift.RpmPercentage,
+						CriteriaProShift.GreaterThanEqual, rpmPercentage, rpmPercentage, "%" )
 				);
 			}
 

@@ -15,7 +15,7 @@ public class RelayControllerPluginSettings
 
   internal static RelayControllerPluginSettings CreateDefault()
   {
-    return null;
+    return new RelayControllerPluginSettings { Enabled = false, Controllers = new List<RelayControllerSetting>() };
   }
 
   internal static RelayControllerSetting CreateDefaultController(string serialNumber)
@@ -25,8 +25,8 @@ public class RelayControllerPluginSettings
 
   public bool Enabled
   {
-      get => false;
-      set { }
+      get => enabled;
+      set => enabled = value;
   }
 
   public List<RelayControllerSetting> Controllers
@@ -34,4 +34,7 @@ public class RelayControllerPluginSettings
     get => controllers;
     set => controllers = value;
   }
+
+  [Newtonsoft.Json.JsonIgnore]
+  public List<RelayControllerSetting> RelayControllerSettings => controllers;
 }

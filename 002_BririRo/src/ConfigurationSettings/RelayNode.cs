@@ -1,7 +1,6 @@
 using System;
 
 using BririRo.Common.Data;
-using BririRo.OptionPages;
 
 namespace BririRo.ConfigurationSettings
 {
@@ -153,20 +152,6 @@ namespace BririRo.ConfigurationSettings
         {
             get
             {
-#if DEBUG
-#else
-                // only one relay can be set to switch with bririro at a time
-                foreach (OptionPageRelayConfig optPage in OptionsPageFactory.ControlForm.RelayConfigs)
-                {
-                    if (optPage.RelayItem.relaySetting != this)
-                    {
-                        if (optPage.RelayItem.relaySetting.relayOnOffWithBririRo)
-                        {
-                            relayOnOffWithBririRo = false;
-                        }
-                    }
-                }
-#endif
                 return relayOnOffWithBririRo;
             }
             set
@@ -221,11 +206,11 @@ namespace BririRo.ConfigurationSettings
                     bool result1 = Criteria.EvaluateExpression(value, CriteriaValue);
                     bool result2 = Criteria2.EvaluateExpression(value, CriteriaValue2);
 
-                    if (Operator == LogicOperatorRelayController.AND)
+                    if (Operator == LogicOperatorRelayController.And)
                     {
                         result = result1 && result2;
                     }
-                    else if (Operator == LogicOperatorRelayController.OR)
+                    else if (Operator == LogicOperatorRelayController.Or)
                     {
                         result = result1 || result2;
                     }
@@ -273,11 +258,11 @@ namespace BririRo.ConfigurationSettings
                     bool result1 = blinkSettings.Criteria1.EvaluateExpression(value, blinkSettings.CriteriaValue1);
                     bool result2 = blinkSettings.Criteria2.EvaluateExpression(value, blinkSettings.CriteriaValue2);
 
-                    if (blinkSettings.Operator == LogicOperatorRelayController.AND)
+                    if (blinkSettings.Operator == LogicOperatorRelayController.And)
                     {
                         return result1 && result2;
                     }
-                    else if (blinkSettings.Operator == LogicOperatorRelayController.OR)
+                    else if (blinkSettings.Operator == LogicOperatorRelayController.Or)
                     {
                         return result1 || result2;
                     }

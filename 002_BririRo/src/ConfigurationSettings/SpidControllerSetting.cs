@@ -1,10 +1,6 @@
 using System;
 using System.Xml.Serialization;
 using BririRo.Common.Data;
-using BririRo.Common.Extensions;
-using BririRo.Common.Settings;
-using BririRo.Common.SimData;
-using BririRo.Common.Spid;
 
 namespace BririRo.ConfigurationSettings
 {
@@ -352,21 +348,21 @@ namespace BririRo.ConfigurationSettings
             this._id = null;
             this._brightness = 15;
             this._showThreeDigits = true;
-            this._displayData = DataItemsSpid.RPM;
+            this._displayData = DataItemsSpid.Rpm;
             this._displayUnit = null;
-            this._displayBlinkMode = BlinkModeSpid.Never;
+            this._displayBlinkMode = BlinkModeSpid.DontBlink;
             this._displayBlinkCriteria = CriteriaSpid.GreaterThan;
             this._displayBlinkValue = 0.0;
-            this._shiftLightBlinkMode = BlinkModeSpid.Never;
+            this._shiftLightBlinkMode = BlinkModeSpid.DontBlink;
             this._shiftLightInGameState = true;
-            this._shiftLightData1 = DataItemsSpid.RPM;
+            this._shiftLightData1 = DataItemsSpid.Rpm;
 
             this._shiftLightUnit1 = null;
             this._shiftLightOnCriteria1 = CriteriaSpid.GreaterThan;
             this._shiftLightOnValue1 = 0.0;
             this._shiftLightOnValueNativeUnit1 = 0.0;
-            this._shiftLightLogicOp = LogicOperatorSPID.OR;
-            this._shiftLightData2 = DataItemsSpid.RPMMAX;
+            this._shiftLightLogicOp = LogicOperatorSPID.Or;
+            this._shiftLightData2 = DataItemsSpid.MaxRpm;
 
             this._shiftLightUnit2 = null;
             this._shiftLightOnCriteria2 = CriteriaSpid.GreaterOrEqualThan;
@@ -409,13 +405,13 @@ namespace BririRo.ConfigurationSettings
             }
 
             byte blinkResult = 0;
-            if (DisplayBlinkMode != BlinkModeSpid.Never)
+            if (DisplayBlinkMode != BlinkModeSpid.DontBlink)
             {
                 blinkResult = (byte)CriteriaSpid.Evaluate(DisplayBlinkCriteria, displayData, DisplayBlinkValue);
             }
 
             byte blinkResultShiftLight = 0;
-            if (ShiftLightBlinkMode != BlinkModeSpid.Never)
+            if (ShiftLightBlinkMode != BlinkModeSpid.DontBlink)
             {
                 var gameStateResult = true;
 
@@ -442,7 +438,7 @@ namespace BririRo.ConfigurationSettings
                 }
 
                 bool shiftLightActive;
-                if (ShiftLightLogicOp == LogicOperatorSPID.OR)
+                if (ShiftLightLogicOp == LogicOperatorSPID.Or)
                 {
                     shiftLightActive = result1 || result2;
                 }

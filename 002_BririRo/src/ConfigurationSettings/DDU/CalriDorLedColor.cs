@@ -20,10 +20,11 @@ public class CalriDorLedColor
 	{
 		get
 		{
-			return 0;
+			return red;
 		}
 		set
 		{
+			red = value;
 		}
 	}
 
@@ -31,10 +32,11 @@ public class CalriDorLedColor
 	{
 		get
 		{
-			return 0;
+			return green;
 		}
 		set
 		{
+			green = value;
 		}
 	}
 
@@ -42,10 +44,11 @@ public class CalriDorLedColor
 	{
 		get
 		{
-			return 0;
+			return blue;
 		}
 		set
 		{
+			blue = value;
 		}
 	}
 
@@ -57,6 +60,7 @@ public class CalriDorLedColor
 		}
 		set
 		{
+			blinking = value;
 		}
 	}
 }

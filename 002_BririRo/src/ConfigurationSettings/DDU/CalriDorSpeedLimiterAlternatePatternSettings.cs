@@ -33,6 +33,7 @@ public class CalriDorSpeedLimiterAlternatePatternSettings
 		}
 		set
 		{
+			alternatingSpeed = value;
 		}
 	}
 
@@ -40,10 +41,11 @@ public class CalriDorSpeedLimiterAlternatePatternSettings
 	{
 		get
 		{
-			return 0;
+			return red1;
 		}
 		set
 		{
+			red1 = value;
 		}
 	}
 
@@ -51,10 +53,11 @@ public class CalriDorSpeedLimiterAlternatePatternSettings
 	{
 		get
 		{
-			return 0;
+			return green1;
 		}
 		set
 		{
+			green1 = value;
 		}
 	}
 
@@ -62,10 +65,11 @@ public class CalriDorSpeedLimiterAlternatePatternSettings
 	{
 		get
 		{
-			return 0;
+			return blue1;
 		}
 		set
 		{
+			blue1 = value;
 		}
 	}
 
@@ -73,10 +77,11 @@ public class CalriDorSpeedLimiterAlternatePatternSettings
 	{
 		get
 		{
-			return 0;
+			return red2;
 		}
 		set
 		{
+			red2 = value;
 		}
 	}
 
@@ -84,10 +89,11 @@ public class CalriDorSpeedLimiterAlternatePatternSettings
 	{
 		get
 		{
-			return 0;
+			return green2;
 		}
 		set
 		{
+			green2 = value;
 		}
 	}
 
@@ -95,10 +101,11 @@ public class CalriDorSpeedLimiterAlternatePatternSettings
 	{
 		get
 		{
-			return 0;
+			return blue2;
 		}
 		set
 		{
+			blue2 = value;
 		}
 	}
 }

@@ -44,24 +44,17 @@ public class CalriDorWizardSettings
 	private CalriDorLedColor[] pitStopLightsColors;
 
 	public bool ShiftLightsSymmetric
-	{
-		get
-		{
-			return true;
-		}
-		set
-		{
-		}
-	}
+	{ get; set; }
 
 	public bool ShiftLightsON
 	{
 		get
 		{
-			return true;
+			return shiftLightsOnF5;
 		}
 		set
 		{
+			shiftLightsOnF5 = value;
 		}
 	}
 
@@ -69,10 +62,11 @@ public class CalriDorWizardSettings
 	{
 		get
 		{
-			return 0;
+			return shiftLightFromRpmF5;
 		}
 		set
 		{
+			shiftLightFromRpmF5 = value;
 		}
 	}
 
@@ -80,10 +74,11 @@ public class CalriDorWizardSettings
 	{
 		get
 		{
-			return 0;
+			return shiftLightToRpmF5;
 		}
 		set
 		{
+			shiftLightToRpmF5 = value;
 		}
 	}
 
@@ -91,20 +86,22 @@ public class CalriDorWizardSettings
 	{
 		get
 		{
-			return null;
+			return shiftLightColor;
 		}
 		set
 		{
+			shiftLightColor = value;
 		}
 	}
 	public string ShiftLightsRpmUnit
 	{
 		get
 		{
-			return null;
+			return calriDorLEDRpmUnit;
 		}
 		set
 		{
+			calriDorLEDRpmUnit = value;
 		}
 	}
 
@@ -112,10 +109,11 @@ public class CalriDorWizardSettings
 	{
 		get
 		{
-			return true;
+			return shiftPointON;
 		}
 		set
 		{
+			shiftPointON = value;
 		}
 	}
 
@@ -123,10 +121,11 @@ public class CalriDorWizardSettings
 	{
 		get
 		{
-			return 0;
+			return shiftPointRPM;
 		}
 		set
 		{
+			shiftPointRPM = value;
 		}
 	}
 
@@ -134,10 +133,11 @@ public class CalriDorWizardSettings
 	{
 		get
 		{
-			return null;
+			return calriDorPointRpmUnit;
 		}
 		set
 		{
+			calriDorPointRpmUnit = value;
 		}
 	}
 
@@ -145,10 +145,11 @@ public class CalriDorWizardSettings
 	{
 		get
 		{
-			return null;
+			return shifPointLedsColor;
 		}
 		set
 		{
+			shifPointLedsColor = value;
 		}
 	}
 
@@ -156,10 +157,11 @@ public class CalriDorWizardSettings
 	{
 		get
 		{
-			return true;
+			return disablePitStopLights;
 		}
 		set
 		{
+			disablePitStopLights = value;
 		}
 	}
 
@@ -167,10 +169,11 @@ public class CalriDorWizardSettings
 	{
 		get
 		{
-			return true;
+			return configurePitStopLightsIndividually;
 		}
 		set
 		{
+			configurePitStopLightsIndividually = value;
 		}
 	}
 
@@ -178,10 +181,11 @@ public class CalriDorWizardSettings
 	{
 		get
 		{
-			return true;
+			return alternatedPitStopLights;
 		}
 		set
 		{
+			alternatedPitStopLights = value;
 		}
 	}
 
@@ -189,10 +193,11 @@ public class CalriDorWizardSettings
 	{
 		get
 		{
-			return null;
+			return pitStopLightsColors;
 		}
 		set
 		{
+			pitStopLightsColors = value;
 		}
 	}
 }

@@ -111,7 +111,7 @@ namespace BririRo.ConfigurationSettings.DDU
     public class CalriDorDduSettings : AbstractDduControllerSettings
     {
         [NonSerialized]
-        private readonly DduEvaluator evaluator;
+        private readonly AbstractEvaluator evaluator;
 
         /// <summary>
         /// Only 25, 50 and 75 scale colours; other values clamp each colour to 3.
@@ -121,13 +121,9 @@ namespace BririRo.ConfigurationSettings.DDU
         public CalriDorSpeedLimiterAlternatePatternSettings SpeedLimiterAlternatePatternSettings { get; set; }
         public CalriDorWizardSettings WizardSettings { get; set; }
 
-        /// <summary>
-        /// Each call returns a new evaluator bound to this instance, so its timing state is not
-        /// shared.
-        /// </summary>
         internal override AbstractEvaluator GetEvaluator()
         {
-            return new DduEvaluator(this);
+            return evaluator;
         }
     }
 }

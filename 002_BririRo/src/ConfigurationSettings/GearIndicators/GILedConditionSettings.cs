@@ -1,4 +1,3 @@
-using iRacingSimulator.ConfigurationSettings;
 using System;
 
 namespace BririRo.ConfigurationSettings.GearIndicators

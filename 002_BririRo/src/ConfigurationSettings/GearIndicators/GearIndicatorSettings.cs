@@ -1,8 +1,6 @@
 using BririRo.Plugins.GearIndicators;
-using BririRo.Plugins.GearIndicators.Ark;
 using System;
 using System.Collections.Generic;
-using BririRo.Plugins.GearIndicators.GI160;
 
 namespace BririRo.ConfigurationSettings.GearIndicators
 {
@@ -94,7 +92,7 @@ namespace BririRo.ConfigurationSettings.GearIndicators
         /// here. Because it is readonly, only a constructor can assign it.
         /// </summary>
         [NonSerialized]
-        private readonly GI160Evaluator evaluator;
+        private readonly AbstractEvaluator evaluator;
         /// <summary>
         /// As a byte, brightness runs from 0 to 255.
         /// </summary>

@@ -1,4 +1,3 @@
-using iRacingSimulator.ConfigurationSettings;
 
 namespace BririRo.ConfigurationSettings.GearIndicators
 {

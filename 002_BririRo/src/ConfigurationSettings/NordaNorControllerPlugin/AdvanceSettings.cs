@@ -134,13 +134,9 @@ namespace BririRo.ConfigurationSettings.NordaNorControllerPlugin
 	{
 		#region AdvanceSettingsNordaNor
 
-		/// <summary>Sets the evaluator.</summary>
+		/// <summary>The evaluator for this type is the NordaNor plugin's (EvaluatorsService), not built yet.</summary>
 		protected override void SetEvaluator()
 		{
-			// Each settings object gets its own AdvanceSettingsEvaluator, wrapping the single
-			// shared EvaluatorDeltaTime instance.
-			this.evaluator = new AdvanceSettingsEvaluator();
-			this.evaluator.SetEvaluator(EvaluatorDeltaTime.Instance);
 		}
 
 		/// <summary>Gets the number of digit this setting will use.</summary>

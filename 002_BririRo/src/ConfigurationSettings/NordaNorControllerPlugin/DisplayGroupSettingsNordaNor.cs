@@ -68,16 +68,11 @@ namespace BririRo.ConfigurationSettings.NordaNorControllerPlugin
         }
 
         /// <summary>
-        /// AdvanceSettings must be set or this throws. Its own Evaluate runs before the four
-        /// evaluator reads, and each call replaces all four arrays.
+        /// AdvanceSettings must be set or this throws. Each call replaces all four arrays.
         /// </summary>
         internal void Evaluate(IBririRoData data)
         {
-            AdvanceSettings.Evaluate(data);
-            evaluationResultSegments = AdvanceSettings.GetEvaluator().Evaluate(data);
-            evaluationResultBlinkSlow = AdvanceSettings.GetEvaluator().EvaluateBlinkSlow(data);
-            evaluationResultBlinkNorm = AdvanceSettings.GetEvaluator().EvaluateBlinkNorm(data);
-            evaluationResultBlinkFast = AdvanceSettings.GetEvaluator().EvaluateBlinkFast(data);
+            AdvanceSettings.GetEvaluator().Evaluate(this, data, out evaluationResultSegments, out evaluationResultBlinkSlow, out evaluationResultBlinkNorm, out evaluationResultBlinkFast);
         }
 
         #endregion

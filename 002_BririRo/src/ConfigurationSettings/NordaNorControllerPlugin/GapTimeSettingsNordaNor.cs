@@ -14,11 +14,10 @@ namespace BririRo.ConfigurationSettings.NordaNorControllerPlugin
 
         #region Concrete methods
         /// <summary>
-        /// The evaluator is built from this instance.
+        /// The evaluator for this type is the NordaNor plugin's (EvaluatorsService), not built yet.
         /// </summary>
         protected override void SetEvaluator()
         {
-            evaluator = new GapTimeEvaluatorNordaNor(this);
         }
         #endregion
 

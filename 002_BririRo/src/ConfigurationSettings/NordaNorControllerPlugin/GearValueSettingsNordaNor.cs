@@ -30,9 +30,11 @@ namespace BririRo.ConfigurationSettings.NordaNorControllerPlugin
         #endregion
 
         #region Override methods
+        /// <summary>
+        /// The evaluator for this type is the NordaNor plugin's (EvaluatorsService), not built yet.
+        /// </summary>
         protected override void SetEvaluator()
         {
-            evaluator = new GearValueEvaluatorNordaNor(this);
         }
         #endregion
 

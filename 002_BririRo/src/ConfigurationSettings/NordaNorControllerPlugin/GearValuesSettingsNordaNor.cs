@@ -4,16 +4,6 @@ using System;
 
 namespace BririRo.ConfigurationSettings.NordaNorControllerPlugin
 {
-    /// <summary>
-    /// NONE is the default, being the first member.
-    /// </summary>
-    public enum LogicOperator
-    {
-        NONE,
-        AND,
-        OR
-    }
-
     [Serializable()]
     public class TruckGearSettings
     {

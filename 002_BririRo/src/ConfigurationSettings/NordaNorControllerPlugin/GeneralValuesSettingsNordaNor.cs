@@ -4,18 +4,6 @@ using System;
 
 namespace BririRo.ConfigurationSettings.NordaNorControllerPlugin
 {
-    /// <summary>
-    /// XML stores these by name, so renaming a member breaks saved files while reordering does not;
-    /// NONE is the default.
-    /// </summary>
-    public enum BlinkMode
-    {
-        NONE,
-        FAST,
-        NORMAL,
-        SLOW
-    }
-
     [Serializable()]
     public class GeneralValuesSettingsNordaNor : AdvanceSettingsNordaNor
     {
@@ -33,9 +21,11 @@ namespace BririRo.ConfigurationSettings.NordaNorControllerPlugin
         #endregion
 
         #region Override methods
+        /// <summary>
+        /// The evaluator for this type is the NordaNor plugin's (EvaluatorsService), not built yet.
+        /// </summary>
         protected override void SetEvaluator()
         {
-            evaluator = new GeneralValuesEvaluatorNordaNor(this);
         }
         #endregion
 

@@ -2,12 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls.Primitives;
 using System.Xml.Serialization;
-using BririRo.Plugins.Evaluators;
-using BririRo.Plugins.Evaluators.Evaluators;
 using BririRo.Plugins.NordaNorControllerPlugin;
-using BririRo.Plugins.NordaNorControllerPlugin.Evaluators;
-using BririRo.UI.IteratorPluginControl;
-using BririRo.UI.NordaNorControllerPlugin;
 
 namespace BririRo.ConfigurationSettings.NordaNorControllerPlugin
 {

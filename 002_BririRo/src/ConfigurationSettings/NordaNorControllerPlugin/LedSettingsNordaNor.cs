@@ -1,9 +1,6 @@
 using System;
 using System.Xml.Serialization;
 using BririRo.Plugins.NordaNorControllerPlugin;
-using BririRo.Plugins.NordaNorControllerPlugin.Evaluators;
-using BririRo.UI.IteratorPluginControl;
-using BririRo.UI.NordaNorControllerPlugin;
 
 namespace BririRo.ConfigurationSettings.NordaNorControllerPlugin
 {

@@ -26,7 +26,7 @@ namespace BririRo.ConfigurationSettings.NordaNorControllerPlugin
 		#region Methods
 		internal static NordaNorPluginSettings CreateDefault()
 		{
-			return null;
+			return new NordaNorPluginSettings { Enabled = false, ControllersSettings = new List<AbstractNordaNorControllerSettings>() };
 		}
 		internal static AbstractNordaNorControllerSettings CreateDefaultController(string serialNumber, int productId)
 		{

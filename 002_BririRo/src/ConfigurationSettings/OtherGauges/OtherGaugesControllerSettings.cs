@@ -37,6 +37,13 @@ namespace BririRo.ConfigurationSettings.OtherGauges
 		#endregion
 
 		#region Other methods
+		/// <summary>
+		/// Every gauge product id has the same settings layout.
+		/// </summary>
+		internal static OtherGaugesControllerSettings CreateInstance(int productId) {
+			return new OtherGaugesControllerSettings { ProductId = productId };
+		}
+
 		internal override AbstractEvaluator GetEvaluator() {
             return evaluator;
 		}

@@ -41,14 +41,17 @@ namespace BririRo.ConfigurationSettings.OtherGauges
             }
         }
 
+        [Newtonsoft.Json.JsonIgnore]
+        public List<OtherGaugesControllerSettings> OtherGaugesControllerSettings => this.otherGaugesControllers;
+
         /// <summary>
-        /// Builds the settings used when none exist yet. OtherGaugesControllers is left null, so a
-        /// caller must assign a list before adding controllers.
+        /// Builds the settings used when none exist yet, with an empty controller list.
         /// </summary>
         internal static OtherGaugesPluginSettings CreateDefault()
         {
             OtherGaugesPluginSettings settings = new OtherGaugesPluginSettings();
             settings.Enabled = false;
+            settings.OtherGaugesControllers = new List<OtherGaugesControllerSettings>();
 
             return settings;
         }
@@ -59,7 +62,7 @@ namespace BririRo.ConfigurationSettings.OtherGauges
         /// </summary>
         internal static OtherGaugesControllerSettings CreateOtherGaugesController(string serialNumber, int productId)
         {
-            OtherGaugesControllerSettings settings = OtherGaugesControllerSettings.CreateInstance(productId);
+            OtherGaugesControllerSettings settings = OtherGauges.OtherGaugesControllerSettings.CreateInstance(productId);
             settings.SerialNumber = serialNumber;
             return settings;
         }

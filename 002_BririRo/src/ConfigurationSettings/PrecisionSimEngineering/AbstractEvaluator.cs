@@ -40,8 +40,24 @@ namespace BririRo.ConfigurationSettings.PrecisionSimEngineering
         /// </summary>
         internal abstract AbstractEvaluator GetEvaluator();
 
+        /// <summary>
+        /// The product ids are PrecisionSimEngineeringPlugin's: DDU 19380/19381, DDU MAX 44234, DDU R 40431,
+        /// GPX 61898. LMX has no settings class, so it and any other id give null.
+        /// </summary>
         public static AbstractPseControllerSettings CreateInstance(int productId)
         {
+            switch (productId)
+            {
+                case 19380:
+                case 19381:
+                    return new DduSettings { ProductId = productId };
+                case 44234:
+                    return new DduMaxSettings { ProductId = productId };
+                case 40431:
+                    return new DduRSettings { ProductId = productId };
+                case 61898:
+                    return new GpxSettings { ProductId = productId };
+            }
             return null;
         }
 

@@ -1,4 +1,3 @@
-using BririRo.ConfigurationSettings.PrecisionSimEngineering.DDUMAX;
 using System;
 
 namespace BririRo.ConfigurationSettings.PrecisionSimEngineering
@@ -15,7 +14,7 @@ namespace BririRo.ConfigurationSettings.PrecisionSimEngineering
 		/// value.
 		/// </summary>
 		[NonSerialized]
-		private readonly DduEvaluatorDduMax evaluator;
+		private readonly AbstractEvaluator evaluator;
 
 		/// <summary>
 		/// A byte, so brightness is limited to 0 to 255.

@@ -1,4 +1,3 @@
-using BririRo.ConfigurationSettings.PrecisionSimEngineering.DDU_R;
 using System;
 
 namespace BririRo.ConfigurationSettings.PrecisionSimEngineering
@@ -15,7 +14,7 @@ namespace BririRo.ConfigurationSettings.PrecisionSimEngineering
 		/// earlier value.
 		/// </summary>
 		[NonSerialized]
-		private readonly DduEvaluatorDduR evaluator;
+		private readonly AbstractEvaluator evaluator;
 
 		/// <summary>
 		/// The byte type limits brightness to 0 to 255.

@@ -1,4 +1,3 @@
-using BririRo.ConfigurationSettings.PrecisionSimEngineering.DDU;
 using System;
 
 namespace BririRo.ConfigurationSettings.PrecisionSimEngineering
@@ -13,7 +12,7 @@ namespace BririRo.ConfigurationSettings.PrecisionSimEngineering
 		/// Never written to the saved form, so a restored instance holds the default here.
 		/// </summary>
 		[NonSerialized]
-		private readonly DduEvaluatorDdu evaluator;
+		private readonly AbstractEvaluator evaluator;
 
 		/// <summary>
 		/// The byte type limits this to 0 to 255.

@@ -17,6 +17,15 @@ namespace BririRo.ConfigurationSettings.Rexing
         private byte ledIndex;
         private List<RexingLedConditionSettings> conditions;
 
+        protected RexingAbstractLedSettings()
+        {
+        }
+
+        protected RexingAbstractLedSettings(byte ledIndex)
+        {
+            this.ledIndex = ledIndex;
+        }
+
         /// <summary>
         /// 1-based. The single-colour evaluator writes at LedIndex - 1, so 0 would fall outside the
         /// buffer.

@@ -1,4 +1,3 @@
-using BririRo.Plugins.RexingWheels;
 using System;
 using System.Xml.Serialization;
 
@@ -18,7 +17,7 @@ namespace BririRo.ConfigurationSettings.Rexing
 		/// default, because no constructor runs.
 		/// </summary>
 		[NonSerialized]
-        private readonly RexingWheelEvaluator evaluator;
+        private readonly AbstractEvaluator evaluator;
 
         /// <summary>
         /// Backs RgbLedsBrightness. That property is [XmlIgnore], so an instance loaded from XML

@@ -41,30 +41,31 @@ namespace BririRo.ConfigurationSettings.SimracingHardware
 
 
         /// <summary>
-        /// Maps a product id to its settings subclass. Any id without a case returns null, so
-        /// callers must check the result before use.
+        /// Maps a product id (SimRacingHardwarePlugin's *_PRODUCT_ID) to its settings subclass. Any
+        /// id without a case returns null, so callers must check the result before use.
         /// </summary>
         public static AbstractControllerSettings CreateInstance(int productId)
         {
             AbstractControllerSettings instance;
             switch (productId)
             {
-                case HidControllerSrh.ProRace2_PID:
+                case 51806:
                     instance = new ProRace2Settings();
                     break;
-                case HidControllerSrh.ProRace4_PID:
+                case 32970:
                     instance = new ProRace4Settings();
                     break;
-                case HidControllerSrh.ProRaceMicro_PID:
+                case 61917:
                     instance = new ProRaceMicroSettings();
                     break;
-                case HidControllerSrh.ProRace3_PID:
+                case 62043:
                     instance = new ProRace3Settings();
                     break;
-                case HidControllerSrh.ProRace_PID:
+                case 57333:
+                case 36413:
                     instance = new ProRaceSettings();
                     break;
-                case HidControllerSrh.ProRace5_PID:
+                case 52000:
                     instance = new ProRace5Settings();
                     break;
                 default:

@@ -1,6 +1,4 @@
-using BririRo.Drivers;
 using BririRo.Plugins.SimracingHardware;
-using BririRo.ViewModels;
 using System;
 using System.Linq;
 
@@ -13,7 +11,7 @@ namespace BririRo.ConfigurationSettings.SimracingHardware
     [Serializable]
     public class ProRace4Settings : AbstractControllerSettings
     {
-        [NonSerialized] private readonly ProRace4Evaluator evaluator;
+        [NonSerialized] private readonly AbstractEvaluator evaluator;
 
         /// <summary>
         /// The default brightness of 3 holds until SetBrightness overwrites it with the device's
@@ -134,30 +132,17 @@ namespace BririRo.ConfigurationSettings.SimracingHardware
         public byte PollingInterval { get => pollingInterval; set => pollingInterval = value; }
 
         /// <summary>
-        /// Brightness comes from the shift-light category byte and the no-blink gear from the
-        /// other-LEDs category byte, both stored unchecked. A null array throws. An array too short
-        /// for the second index throws after Brightness is already set.
+        /// The reply offsets (AbstractController) are not in the project yet, as in the other ProRace settings.
         /// </summary>
         internal void SetBrightness(byte[] data)
         {
-            Brightness = data[AbstractController.SHIFT_LIGHTS_CAT_BYTE];
-            DontBlinkGear = data[AbstractController.OTHER_LEDS_CAT_BYTE];
         }
 
         /// <summary>
-        /// Copies six row bytes at the offsets fixed in AbstractController, in order. A short array
-        /// throws partway and leaves the earlier rows updated.
+        /// The reply offsets (AbstractController) are not in the project yet, as in the other ProRace settings.
         /// </summary>
         internal void SetButtonConfiguration(byte[] data)
         {
-            RotaryEncodersRow1 = data[AbstractController.ROTARY_ENCODERS_ROW_1_BYTE];
-            RotaryEncodersRow2 = data[AbstractController.ROTARY_ENCODERS_ROW_2_BYTE];
-
-            ToggleSwitchesRow1 = data[AbstractController.TOGGLES_ROW_1_BYTE];
-            ToggleSwitchesRow2 = data[AbstractController.TOGGLES_ROW_2_BYTE];
-
-            RotarySwitchesRow1 = data[AbstractController.ROTARIES_ROW_1_BYTE];
-            RotarySwitchesRow2 = data[AbstractController.ROTARIES_ROW_2_BYTE];
         }
     }
 }

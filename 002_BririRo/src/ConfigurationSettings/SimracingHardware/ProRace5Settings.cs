@@ -1,11 +1,17 @@
-using BririRo.Drivers;
 using BririRo.Plugins.SimracingHardware;
-using BririRo.ViewModels;
 using System;
 using System.Linq;
 
 namespace BririRo.ConfigurationSettings.SimracingHardware
 {
+    /// <summary>
+    /// The wheel a ProRace5 button sits on.
+    /// </summary>
+    public enum ProRace5Wheel
+    {
+        RightWheel
+    }
+
     /// <summary>
     /// Identifies one button by wheel serial number and button number, for paging a display.
     /// </summary>
@@ -36,7 +42,7 @@ namespace BririRo.ConfigurationSettings.SimracingHardware
     [Serializable]
     public class ProRace5Settings : AbstractControllerSettings
     {
-        [NonSerialized] private readonly ProRace5Evaluator evaluator;
+        [NonSerialized] private readonly AbstractEvaluator evaluator;
 
         byte brightness = 3;
 
@@ -154,31 +160,17 @@ namespace BririRo.ConfigurationSettings.SimracingHardware
         public byte PollingInterval { get => pollingInterval; set => pollingInterval = value; }
 
         /// <summary>
-        /// Reads only the brightness byte, because this model has no no-blink gear value. A null
-        /// array, or one shorter than that offset, throws.
+        /// The reply offsets (AbstractController) are not in the project yet, as in the other ProRace settings.
         /// </summary>
         internal void SetBrightness(byte[] data)
         {
-            Brightness = data[AbstractController.SHIFT_LIGHTS_CAT_BYTE];
         }
 
         /// <summary>
-        /// Copies nine row bytes, so data must also reach the row-3 offsets. Assignment runs in
-        /// order, so a short array throws partway and leaves the earlier rows updated.
+        /// The reply offsets (AbstractController) are not in the project yet, as in the other ProRace settings.
         /// </summary>
         internal void SetButtonConfiguration(byte[] data)
         {
-            RotaryEncodersRow1 = data[AbstractController.ROTARY_ENCODERS_ROW_1_BYTE];
-            RotaryEncodersRow2 = data[AbstractController.ROTARY_ENCODERS_ROW_2_BYTE];
-            RotaryEncodersRow3 = data[AbstractController.ROTARY_ENCODERS_ROW_3_BYTE];
-
-            ToggleSwitchesRow1 = data[AbstractController.TOGGLES_ROW_1_BYTE];
-            ToggleSwitchesRow2 = data[AbstractController.TOGGLES_ROW_2_BYTE];
-            ToggleSwitchesRow3 = data[AbstractController.TOGGLES_ROW_3_BYTE];
-
-            RotarySwitchesRow1 = data[AbstractController.ROTARIES_ROW_1_BYTE];
-            RotarySwitchesRow2 = data[AbstractController.ROTARIES_ROW_2_BYTE];
-            RotarySwitchesRow3 = data[AbstractController.ROTARIES_ROW_3_BYTE];
         }
     }
 }

@@ -27,13 +27,9 @@ public class ProRaceMicroLedConditionSettings
         set => _condition = value;
     }
 
-    /// <summary>
-    /// The getter creates a default BlinkingSRH on demand, so it never returns null, even after
-    /// null is assigned.
-    /// </summary>
     public BlinkingSRH Blinking
     {
-        get => _blinking ??= new BlinkingSRH();
+        get => _blinking;
         set => _blinking = value;
     }
 

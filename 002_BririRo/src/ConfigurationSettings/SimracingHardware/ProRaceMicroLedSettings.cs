@@ -1,6 +1,4 @@
-using BririRo.Drivers;
 using BririRo.Plugins.SimracingHardware;
-using BririRo.ViewModels;
 using System.Collections.Generic;
 using System;
 

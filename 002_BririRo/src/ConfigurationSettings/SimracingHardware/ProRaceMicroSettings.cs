@@ -14,7 +14,7 @@ public class ProRaceMicroSettings : AbstractControllerSettings
     /// NonSerialized keeps the evaluator out of the stored settings, so a loaded instance starts
     /// with it null.
     /// </summary>
-    [NonSerialized] private readonly ProRaceMicroEvaluator evaluator;
+    [NonSerialized] private readonly AbstractEvaluator evaluator;
 
     private LedSettingsSRH[] _shiftLightSettings;
     private ProRaceMicroLedSettings[] _proRaceMicroLedSettings;
@@ -49,17 +49,8 @@ public class ProRaceMicroSettings : AbstractControllerSettings
         set => _proRaceMicroLedSettings = value;
     }
 
-    /// <summary>
-    /// Reuses the held evaluator if one exists; otherwise each call builds a new one bound to these
-    /// settings.
-    /// </summary>
     internal override AbstractEvaluator GetEvaluator()
     {
-        if (evaluator == null)
-        {
-            return new ProRaceMicroEvaluator(this);
-        }
-
         return evaluator;
     }
 }

@@ -58,7 +58,7 @@ namespace BririRo.ConfigurationSettings.SimracingHardware
         /// deserialized instance never gets one from the stream. XmlSerializer ignores private
         /// fields anyway, so XML loads don't restore it either.
         /// </summary>
-        [NonSerialized] readonly Plugins.SimracingHardware.ProRace2Evaluator evaluator;
+        [NonSerialized] readonly Plugins.SimracingHardware.AbstractEvaluator evaluator;
 
         private byte dontBlinkGear;
         private byte brightness;
@@ -347,7 +347,7 @@ namespace BririRo.ConfigurationSettings.SimracingHardware
     [Serializable]
     public class ProRace3Settings : AbstractControllerSettings
     {
-        [NonSerialized] readonly Plugins.SimracingHardware.ProRace3Evaluator evaluator;
+        [NonSerialized] readonly Plugins.SimracingHardware.AbstractEvaluator evaluator;
 
         private byte dontBlinkGear;
         private byte brightness;

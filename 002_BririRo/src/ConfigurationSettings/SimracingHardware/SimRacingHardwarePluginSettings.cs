@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using BririRo.Hardware.SimracingHardware;
 
 namespace BririRo.ConfigurationSettings.SimracingHardware;
 
@@ -42,7 +41,7 @@ public class SimRacingHardwarePluginSettings
         {
             SerialNumber = serialNumber,
             ProductId = productId,
-            GlobalBrightness = ProRaceDevice.GlobalBrightnessMax,
+            GlobalBrightness = 62, // the maximum of ProRaceMicroConfig's brightness track bar
             ShiftLightSettings = [],
             ProRaceMicroLedSettings = []
         };

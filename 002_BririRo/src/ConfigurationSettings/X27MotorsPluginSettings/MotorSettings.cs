@@ -43,14 +43,10 @@ namespace BririRo.ConfigurationSettings.X27MotorsPluginSettings
             // displayed range of 20 to 180.
             if (ScaleSteps != null && ScaleSteps.Length == 2 && ScaleSteps[0].Percentage == 0 && ScaleSteps[1].Percentage == 100)
             {
-                // Data must be looked up first because the native values below depend on it.
-                Data = DataItems.GetDataItem(Unit);
-
+                // The native values need a displayed-to-native unit conversion (the X27 plugin's
+                // DataItems), which the project does not hold yet.
                 MinValueDisplayedValue = ScaleSteps[0].StepsValue;
                 MaxValueDisplayedValue = ScaleSteps[1].StepsValue;
-
-                MinValueNativeValue = Data.FromDisplayedToNative(MinValueDisplayedValue);
-                MaxValueNativeValue = Data.FromDisplayedToNative(MaxValueDisplayedValue);
 
                 UpdatedToV2Format = true;
             }

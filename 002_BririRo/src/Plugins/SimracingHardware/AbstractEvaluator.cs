@@ -1,6 +1,5 @@
 using BririRo.Common.Data;
 using BririRo.ConfigurationSettings.SimracingHardware;
-using BririRo.Records;
 
 namespace BririRo.Plugins.SimracingHardware;
 
