@@ -22,7 +22,9 @@ namespace BririRo.Common
         /// <summary>
         /// The plugin's key/value settings, shared with its configuration form.
         /// </summary>
-        public PluginConfiguration Configuration { get; } = new PluginConfiguration();
+        public PluginConfiguration Configuration => configuration ?? (configuration = new PluginConfiguration(this));
+
+        private PluginConfiguration configuration;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual void Start()

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Reflection;
 
 namespace BririRo.Common
 {
@@ -10,12 +11,49 @@ namespace BririRo.Common
     internal class PluginConfiguration
     {
         private readonly Dictionary<string, string> values = new Dictionary<string, string>();
+        private readonly object owner;
 
-        public bool HasValue(string key) => values.ContainsKey(key);
+        public PluginConfiguration()
+        {
+        }
 
-        public object GetValue(string key, object defaultValue) => values.TryGetValue(key, out string value) ? value : defaultValue;
+        public PluginConfiguration(object owner)
+        {
+            this.owner = owner;
+        }
 
-        public void SetValue(string key, string value) => values[key] = value;
+        /// <summary>
+        /// Finds the settings object that keeps a plugin's values (set by the program's settings holder). A key that
+        /// names one of its properties is read from and written to that property, so the value is kept with the
+        /// program's settings.
+        /// </summary>
+        internal static Func<object, object> SettingsOf { get; set; }
+
+        private PropertyInfo Kept(string key, out object settings)
+        {
+            settings = owner == null ? null : SettingsOf?.Invoke(owner);
+            PropertyInfo property = settings?.GetType().GetProperty(key);
+            return property != null && property.CanRead && property.CanWrite ? property : null;
+        }
+
+        public bool HasValue(string key) => Kept(key, out _) != null || values.ContainsKey(key);
+
+        public object GetValue(string key, object defaultValue)
+        {
+            PropertyInfo property = Kept(key, out object settings);
+            if (property != null)
+                return property.GetValue(settings);
+            return values.TryGetValue(key, out string value) ? value : defaultValue;
+        }
+
+        public void SetValue(string key, string value)
+        {
+            PropertyInfo property = Kept(key, out object settings);
+            if (property != null)
+                property.SetValue(settings, Convert.ChangeType(value, property.PropertyType, CultureInfo.InvariantCulture));
+            else
+                values[key] = value;
+        }
 
         public int GetIntValue(string key, int defaultValue) => Convert.ToInt32(GetValue(key, defaultValue), CultureInfo.InvariantCulture);
 

@@ -2,9 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using BririRo.Common;
 using BririRo.ConfigurationSettings;
 using BririRo.ConfigurationSettings.PrecisionSimEngineering;
 using Xunit;
+
+// Every configuration form that saves writes the one settings file, so tests do not run side by side.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace BririRo.Tests
 {
@@ -25,6 +30,13 @@ namespace BririRo.Tests
 
         private static PluginsSettings Current => Configuration.Instance.ConfigurationSettings;
 
+        private static void SaveThroughAFormAndReload()
+        {
+            using (var form = new BaseConfigForm())
+                Assert.True(form.OK());
+            Configuration.Instance.Load();
+        }
+
         [Fact]
         public void MissingFileGivesEveryDefault()
         {
@@ -34,18 +46,55 @@ namespace BririRo.Tests
             Assert.False(Current.SpidPluginSettings.Enabled);
         }
 
+        [Fact]
+        public void EverySectionKeepsAChangedValue()
+        {
+            var changed = new Dictionary<string, object>();
+            foreach (PropertyInfo section in Sections)
+            {
+                object settings = section.GetValue(Current);
+                PropertyInfo value = FirstValue(settings.GetType());
+                object next = Next(value.GetValue(settings));
+                value.SetValue(settings, next);
+                changed[section.Name] = next;
+            }
+            SaveThroughAFormAndReload();
+            Assert.All(Sections, section => Assert.Equal(changed[section.Name], FirstValue(section.PropertyType).GetValue(section.GetValue(Current))));
+        }
+
+        private static IEnumerable<PropertyInfo> Sections => typeof(PluginsSettings).GetProperties().Where(p => p.CanWrite && p.PropertyType != typeof(string));
+
+        private static PropertyInfo FirstValue(Type type) => type.GetProperties().First(p => p.CanRead && p.CanWrite && Next(p.PropertyType.IsValueType ? Activator.CreateInstance(p.PropertyType) : "") != null);
+
+        private static object Next(object value) => value switch
+        {
+            bool b => !b,
+            int i => i + 7,
+            byte b => (byte)(b + 7),
+            double d => d + 0.5,
+            string t => t + "x",
+            _ => null
+        };
+
         public static IEnumerable<object[]> Changes()
         {
-            // Each row changes one plugin's settings through the name that plugin reads them by, then reads it back after a reload.
-            yield return Row(() => Configuration.Instance.ConfigurationSettings.GearIndicatorsSettings.Enabled = true, () => Configuration.Instance.ConfigurationSettings.GearIndicatorsSettings.Enabled);
-            yield return Row(() => SimHubInformation.Instance.Settings.DduSettings.PluginIsEnabled = true, () => SimHubInformation.Instance.Settings.DduSettings.PluginIsEnabled);
-            yield return Row(() => Config.Settings.Enabled = true, () => Config.Settings.Enabled);
-            yield return Row(() => Current.FanControllerSettings.Enabled = true, () => Current.FanControllerSettings.Enabled);
-            yield return Row(() => Current.GIMaxSettings.Rpm = 7500, () => Current.GIMaxSettings.Rpm == 7500);
+            // Controllers are kept through their abstract settings types.
             yield return Row(() => Current.PrecisionSimEngineeringPluginSettings.Controllers.Add(PrecisionSimEngineeringPluginSettings.CreateController("R1", 40431)),
                 () => Current.PrecisionSimEngineeringPluginSettings.Controllers.Single() is DduRSettings r && r.SerialNumber == "R1");
-            yield return Row(() => Current.Dirt3Settings.Port = 20999, () => Current.Dirt3Settings.Port == 20999);
-            yield return Row(() => Current.ForzaHorizon6Settings.Port = 5300, () => Current.ForzaHorizon6Settings.Port == 5300);
+            // A group's options survive although setting its data item replaces them.
+            yield return Row(() =>
+                {
+                    DLC247ControllerSettings controller = DLC247PluginSettings.CreateDefaultController("D1");
+                    ((GapTimeSettings)controller.DisplayGroups.Single(g => g.DataItem == DataItemsDLC.GapFromLeader).AdvanceSettings).DisplayDashesWhenNoTime = true;
+                    Current.DLC247PluginsSettings.Controllers.Add(controller);
+                },
+                () => ((GapTimeSettings)Current.DLC247PluginsSettings.Controllers.Single().DisplayGroups.Single(g => g.DataItem == DataItemsDLC.GapFromLeader).AdvanceSettings).DisplayDashesWhenNoTime);
+            yield return Row(() => new Dirt3Plugin().Configuration.SetValue("Port", "20999"), () => new Dirt3Plugin().Configuration.GetIntValue("Port", 0) == 20999);
+        }
+
+        // An input plugin's own key/value store keeps its values in the game section of its name.
+        private class Dirt3Plugin : Fakes.InputPlugin
+        {
         }
 
         private static object[] Row(Action change, Func<bool> changed) => new object[] { change, changed };
@@ -55,8 +104,7 @@ namespace BririRo.Tests
         public void ChangedValueSurvivesSaveAndReload(Action change, Func<bool> changed)
         {
             change();
-            BririRo.PluginSettings.Save();
-            Configuration.Instance.Load();
+            SaveThroughAFormAndReload();
             Assert.True(changed());
         }
     }

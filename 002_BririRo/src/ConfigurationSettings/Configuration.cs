@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using BririRo.Common;
 using BririRo.ConfigurationSettings;
 using BririRo.ConfigurationSettings.OtherGauges;
@@ -11,7 +12,7 @@ namespace BririRo
     /// <summary>
     /// The one PluginsSettings of the program. It is read from a JSON file in the user's application data folder
     /// the first time anything asks for it (a missing file or section gets the CreateDefault defaults), and
-    /// written back whenever a configuration form has saved.
+    /// written back whenever a configuration form has saved. The program calls Load at start.
     /// </summary>
     internal class Configuration
     {
@@ -28,6 +29,11 @@ namespace BririRo
         static Configuration()
         {
             BaseConfigForm.ConfigurationSaved += (sender, e) => Instance.Save();
+            // An input plugin's key/value store keeps its values in the game section of the same name
+            // (Dirt3Plugin: Dirt3Settings).
+            PluginConfiguration.SettingsOf = plugin => typeof(PluginsSettings)
+                .GetProperty(Regex.Replace(plugin.GetType().Name, "Plugin$", "") + "Settings", BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase)
+                ?.GetValue(Instance.ConfigurationSettings);
         }
 
         public static Configuration Instance { get; } = new Configuration();

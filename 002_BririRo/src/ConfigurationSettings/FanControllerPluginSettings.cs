@@ -32,9 +32,9 @@ namespace BririRo.ConfigurationSettings
 
         internal static FanControllerPluginSettings CreateDefault() => new FanControllerPluginSettings { Enabled = false, ControllersV1 = new List<FanControllerSetting>(), ControllersV2 = new List<FanController2Settings>() };
 
-        internal static FanControllerSetting CreateDefaultControllerVersion1(String serialNumber) => null;
+        internal static FanControllerSetting CreateDefaultControllerVersion1(String serialNumber) => new FanControllerSetting { SerialNumber = serialNumber, SpeedSettings = new List<FanControllerSpeedSettings>() };
 
-        internal static FanController2Settings CreateDefaultControllerVersion2(String serialNumber) => null;
+        internal static FanController2Settings CreateDefaultControllerVersion2(String serialNumber) => new FanController2Settings { SerialNumber = serialNumber };
     }
 
     #endregion
@@ -96,9 +96,13 @@ namespace BririRo.ConfigurationSettings
 
         public FanControllerSpeedSettings() { }
 
-        public FanControllerSpeedSettings(byte speedPerc, byte pwm) { }
+        public FanControllerSpeedSettings(byte speedPerc, byte pwm)
+        {
+            this.speedPerc = speedPerc;
+            this.pwm = pwm;
+        }
 
-        public int CompareTo(FanControllerSpeedSettings other) => 0;
+        public int CompareTo(FanControllerSpeedSettings other) => speedPerc.CompareTo(other.speedPerc);
     }
 
     #endregion
@@ -169,7 +173,7 @@ namespace BririRo.ConfigurationSettings
 
         public Int32 ButtonNumber { get => buttonNumber; set => buttonNumber = value; }
 
-        internal bool Match(int serialNumber, int buttonNumber) => true;
+        internal bool Match(int serialNumber, int buttonNumber) => this.serialNumber == serialNumber && this.buttonNumber == buttonNumber;
     }
 
     #endregion

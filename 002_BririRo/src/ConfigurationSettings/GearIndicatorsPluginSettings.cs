@@ -26,7 +26,13 @@ namespace BririRo.ConfigurationSettings
 
         internal static GearIndicatorsPluginSettings CreateDefault() => new GearIndicatorsPluginSettings { Enabled = false, Controllers = new List<AbstractGearIndicatorsControllerSettings>() };
 
-        internal static AbstractGearIndicatorsControllerSettings CreateController(String serialNumber, Int32 productId) => null;
+        internal static AbstractGearIndicatorsControllerSettings CreateController(String serialNumber, Int32 productId)
+        {
+            AbstractGearIndicatorsControllerSettings controller = AbstractGearIndicatorsControllerSettings.CreateInstance(productId);
+            if (controller != null)
+                controller.SerialNumber = serialNumber;
+            return controller;
+        }
     }
 
     #endregion

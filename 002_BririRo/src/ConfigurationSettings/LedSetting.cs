@@ -49,6 +49,15 @@ public class LedSetting : IComparable<LedSetting>
     double displayedValue1,
     string displayedUnit)
   {
+    Name = name;
+    Order = order;
+    ByteIndex = byteIndex;
+    BitIndex = bitIndex;
+    Data = dataItem;
+    Criteria = criteria1;
+    CriteriaValue = criteriaValue1;
+    DisplayedValue = displayedValue1;
+    DisplayedUnit = displayedUnit;
   }
 
   public string Name
@@ -153,7 +162,7 @@ public class LedSetting : IComparable<LedSetting>
 
   public int CompareTo(LedSetting other)
   {
-    return 0;
+    return ByteIndex.CompareTo(other.ByteIndex);
   }
 
   internal void Evaluate(IBririRoData bririRoData, byte[] buff)

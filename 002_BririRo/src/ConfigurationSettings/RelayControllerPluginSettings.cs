@@ -20,7 +20,7 @@ public class RelayControllerPluginSettings
 
   internal static RelayControllerSetting CreateDefaultController(string serialNumber)
   {
-    return null;
+    return new RelayControllerSetting { SerialNumber = serialNumber, RelaySettings = new List<RelaySetting>() };
   }
 
   public bool Enabled

@@ -52,7 +52,10 @@ namespace BririRo.ConfigurationSettings
 
         internal static AbstractRexingControllerSettings CreateController(string serialNumber, int productId)
         {
-            return null;
+            AbstractRexingControllerSettings controller = AbstractRexingControllerSettings.CreateInstance(productId);
+            if (controller != null)
+                controller.SerialNumber = serialNumber;
+            return controller;
         }
     }
 }

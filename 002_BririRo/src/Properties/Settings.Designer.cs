@@ -61,6 +61,126 @@ namespace BririRo.Properties {
             }
         }
 
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        public bool AutoStartMonitor {
+            get {
+                return ((bool)(this["AutoStartMonitor"]));
+            }
+            set {
+                this["AutoStartMonitor"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("True")]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        public bool UseVoCoreDisplays {
+            get {
+                return ((bool)(this["UseVoCoreDisplays"]));
+            }
+            set {
+                this["UseVoCoreDisplays"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("True")]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        public bool UseUSBD480Displays {
+            get {
+                return ((bool)(this["UseUSBD480Displays"]));
+            }
+            set {
+                this["UseUSBD480Displays"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("True")]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        public bool AutoStartVoCo {
+            get {
+                return ((bool)(this["AutoStartVoCo"]));
+            }
+            set {
+                this["AutoStartVoCo"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("True")]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        public bool AutoStartUSBD {
+            get {
+                return ((bool)(this["AutoStartUSBD"]));
+            }
+            set {
+                this["AutoStartUSBD"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        public bool SimHubAutoStartMonitor {
+            get {
+                return ((bool)(this["SimHubAutoStartMonitor"]));
+            }
+            set {
+                this["SimHubAutoStartMonitor"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        public bool RemoteBririRoAutoStartMonitor {
+            get {
+                return ((bool)(this["RemoteBririRoAutoStartMonitor"]));
+            }
+            set {
+                this["RemoteBririRoAutoStartMonitor"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        public string LastSimulatorName {
+            get {
+                return ((string)(this["LastSimulatorName"]));
+            }
+            set {
+                this["LastSimulatorName"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        public bool DashboardDisplayStandardUnits {
+            get {
+                return ((bool)(this["DashboardDisplayStandardUnits"]));
+            }
+            set {
+                this["DashboardDisplayStandardUnits"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("25")]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        public int TelemetryWindowFps {
+            get {
+                return ((int)(this["TelemetryWindowFps"]));
+            }
+            set {
+                this["TelemetryWindowFps"] = value;
+            }
+        }
+
         public Settings() {
         }
 

@@ -28,9 +28,12 @@ namespace BririRo.ConfigurationSettings.GearIndicators
             set => serialNumber = value;
         }
 
+        /// <summary>
+        /// The GI160 (GearIndicatorsPlugin.GEARUP_PRODUCT_ID, 0xDECA) is the one gear indicator; any other id gives null.
+        /// </summary>
         public static AbstractGearIndicatorsControllerSettings CreateInstance(int productId)
         {
-            return null;
+            return productId == 0xDECA ? new GI160Settings { ProductId = productId } : null;
         }
 
         protected AbstractGearIndicatorsControllerSettings() { }

@@ -33,9 +33,29 @@ namespace BririRo.ConfigurationSettings.NordaNorControllerPlugin
         public List<DisplaySettingsNordaNor> DisplaySettings { get; set; }
         #endregion
         #region Constructors
+        /// <summary>
+        /// NordaNorControllerPlugin.PRODUCT_ID (35545) has buttons, PRODUCT_ID_NO_BUTTONS (42844) has none; any other
+        /// id gives null.
+        /// </summary>
         public static AbstractNordaNorControllerSettings CreateInstance(int productId, string serialNumber)
         {
-            return null;
+            AbstractNordaNorControllerSettings settings;
+            switch (productId)
+            {
+                case 35545:
+                    settings = new NordaNorControllerSettings();
+                    break;
+                case 42844:
+                    settings = new NordaNorNoButtonsControllerSettings();
+                    break;
+                default:
+                    return null;
+            }
+            settings.ProductId = productId;
+            settings.SerialNumber = serialNumber;
+            settings.DisplayGroups = new List<DisplayGroupSettingsNordaNor>();
+            settings.DisplaySettings = new List<DisplaySettingsNordaNor>();
+            return settings;
         }
 
         protected AbstractNordaNorControllerSettings(){ }

@@ -150,7 +150,18 @@ namespace BririRo.ConfigurationSettings.NordaNorControllerPlugin
         public LedSettingsNordaNor() { }
         public LedSettingsNordaNor(string name, byte order, byte bitIndex, DataItemsNordaNor dataItem, Criteria criteria1, double criteriaValue1, double displayedValue1, Criteria criteria2, double criteriaValue2, double displayedValue2, string unit, LogicOperator logicOperator)
         {
-
+            Name = name;
+            Order = order;
+            BitIndex = bitIndex;
+            Data = dataItem;
+            Criteria1 = criteria1;
+            CriteriaValue1 = criteriaValue1;
+            DisplayedValue1 = displayedValue1;
+            Criteria2 = criteria2;
+            CriteriaValue2 = criteriaValue2;
+            DisplayedValue2 = displayedValue2;
+            Unit = unit;
+            Operator = logicOperator;
         }
         #endregion Constructors
 
@@ -160,7 +171,7 @@ namespace BririRo.ConfigurationSettings.NordaNorControllerPlugin
         /// </summary>
         public int CompareTo(LedSettingsNordaNor other)
         {
-            return 0;
+            return Order.CompareTo(other.Order);
         }
     }
 }

@@ -33,6 +33,7 @@ namespace BririRo.ConfigurationSettings.OtherGauges
 
 		#region Constructors
 		public OtherGaugesControllerSettings() : base() {
+            this.evaluator = new OtherGaugesEvaluator(this);
         }
 		#endregion
 

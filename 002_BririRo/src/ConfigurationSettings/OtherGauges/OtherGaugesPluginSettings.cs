@@ -22,7 +22,7 @@ namespace BririRo.ConfigurationSettings.OtherGauges
         {
             get
             {
-                return true;
+                return enabled;
             } set
             {
                 this.enabled = value;
@@ -88,7 +88,7 @@ namespace BririRo.ConfigurationSettings.OtherGauges
         {
             get
             {
-                return true;
+                return switchOnOffWithBririRo;
             }
             set
             {
@@ -100,7 +100,7 @@ namespace BririRo.ConfigurationSettings.OtherGauges
         {
             get
             {
-                return true;
+                return switchOnOffWithSimulator;
             }
             set
             {
@@ -130,7 +130,7 @@ namespace BririRo.ConfigurationSettings.OtherGauges
         {
             get
             {
-                return true;
+                return enabled;
             }
             set
             {
@@ -254,7 +254,7 @@ namespace BririRo.ConfigurationSettings.OtherGauges
         {
             get
             {
-                return true;
+                return enabled;
             }
             set
             {

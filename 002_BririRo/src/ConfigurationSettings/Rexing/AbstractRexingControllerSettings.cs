@@ -29,9 +29,12 @@ namespace BririRo.ConfigurationSettings.Rexing
         /// </summary>
         internal abstract AbstractEvaluator GetEvaluator();
 
+        /// <summary>
+        /// The Rexing wheel (RexingPlugin.PRODUCT_ID, 0xF43B) is the one controller; any other id gives null.
+        /// </summary>
         public static AbstractRexingControllerSettings CreateInstance(int productId)
         {
-            return null;
+            return productId == 0xF43B ? new RexingWheelSettings { ProductId = productId } : null;
         }
     }
 }
