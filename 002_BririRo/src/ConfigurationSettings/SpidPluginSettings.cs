@@ -64,13 +64,20 @@ namespace BririRo.ConfigurationSettings
 
         internal static SpidPluginSettings CreateDefault()
         {
-            return new SpidPluginSettings();
+            return new SpidPluginSettings { Controllers = new List<SpidControllerSetting>() };
         }
 
+        /// <summary>
+        /// SPIDPlugin.PRODUCT_ID_OLD (516) and PRODUCT_ID_NEW (519) get a controller that matches the given id or
+        /// serial number; any other id gives null.
+        /// </summary>
         internal static SpidControllerSetting CreateDefaultController(int ProductId, string idOrSerialNumber)
         {
             switch(ProductId)
             {
+                case 516:
+                case 519:
+                    return new SpidControllerSetting { ProductId = ProductId, SerialNumber = idOrSerialNumber, ID = idOrSerialNumber };
                 default:
                     return null;
             }
