@@ -10,5 +10,6 @@ namespace BririRo.ConfigurationSettings
     {
         public int Port { get; set; }
         public string Ip { get; set; }
+        public bool AutoStart { get; set; }
     }
 }
