@@ -111,9 +111,13 @@ namespace BririRo
         public static OtherGaugesPluginSettings ControlSettings() => Configuration.Instance.ConfigurationSettings.OtherGaugesSettings;
     }
 
-    internal static class Config
+    internal class Config
     {
+        public static Config Instance { get; } = new Config();
+
         public static RelayControllerPluginSettings Settings => Configuration.Instance.ConfigurationSettings.RelayControllerSettings;
+
+        public void SaveConfiguration() => Configuration.Instance.Save();
     }
 
     internal static class DashboardSettings
