@@ -26,11 +26,11 @@ namespace BririRo.ConfigurationSettings.NordaNorControllerPlugin
 		#region Methods
 		internal static NordaNorPluginSettings CreateDefault()
 		{
-			return null;
+			return new NordaNorPluginSettings { Enabled = false, ControllersSettings = new List<AbstractNordaNorControllerSettings>() };
 		}
 		internal static AbstractNordaNorControllerSettings CreateDefaultController(string serialNumber, int productId)
 		{
-			return null;
+			return AbstractNordaNorControllerSettings.CreateInstance(productId, serialNumber);
 		}
 		#endregion Methods
 

@@ -33,10 +33,18 @@ namespace BririRo.ConfigurationSettings.OtherGauges
 
 		#region Constructors
 		public OtherGaugesControllerSettings() : base() {
+            this.evaluator = new OtherGaugesEvaluator(this);
         }
 		#endregion
 
 		#region Other methods
+		/// <summary>
+		/// Every gauge product id has the same settings layout.
+		/// </summary>
+		internal static OtherGaugesControllerSettings CreateInstance(int productId) {
+			return new OtherGaugesControllerSettings { ProductId = productId };
+		}
+
 		internal override AbstractEvaluator GetEvaluator() {
             return evaluator;
 		}

@@ -1,0 +1,111 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using BririRo.Common;
+using BririRo.ConfigurationSettings;
+using BririRo.ConfigurationSettings.PrecisionSimEngineering;
+using Xunit;
+
+// Every configuration form that saves writes the one settings file, so tests do not run side by side.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace BririRo.Tests
+{
+    public class SettingsTests : IDisposable
+    {
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "BririRoSettings" + Guid.NewGuid().ToString("N"));
+
+        public SettingsTests()
+        {
+            Configuration.FilePath = Path.Combine(folder, "PluginsSettings.json");
+            Configuration.Instance.Load();
+        }
+
+        public void Dispose()
+        {
+            if (Directory.Exists(folder)) Directory.Delete(folder, true);
+        }
+
+        private static PluginsSettings Current => Configuration.Instance.ConfigurationSettings;
+
+        private static void SaveThroughAFormAndReload()
+        {
+            using (var form = new BaseConfigForm())
+                Assert.True(form.OK());
+            Configuration.Instance.Load();
+        }
+
+        [Fact]
+        public void MissingFileGivesEveryDefault()
+        {
+            Assert.All(typeof(PluginsSettings).GetProperties().Where(p => p.CanWrite && p.PropertyType != typeof(string)), p => Assert.NotNull(p.GetValue(Current)));
+            Assert.Equal(20777, Current.Dirt3Settings.Port);
+            Assert.Empty(Current.DDUPluginSettings.Controllers);
+            Assert.False(Current.SpidPluginSettings.Enabled);
+        }
+
+        [Fact]
+        public void EverySectionKeepsAChangedValue()
+        {
+            var changed = new Dictionary<string, object>();
+            foreach (PropertyInfo section in Sections)
+            {
+                object settings = section.GetValue(Current);
+                PropertyInfo value = FirstValue(settings.GetType());
+                object next = Next(value.GetValue(settings));
+                value.SetValue(settings, next);
+                changed[section.Name] = next;
+            }
+            SaveThroughAFormAndReload();
+            Assert.All(Sections, section => Assert.Equal(changed[section.Name], FirstValue(section.PropertyType).GetValue(section.GetValue(Current))));
+        }
+
+        private static IEnumerable<PropertyInfo> Sections => typeof(PluginsSettings).GetProperties().Where(p => p.CanWrite && p.PropertyType != typeof(string));
+
+        private static PropertyInfo FirstValue(Type type) => type.GetProperties().First(p => p.CanRead && p.CanWrite && Next(p.PropertyType.IsValueType ? Activator.CreateInstance(p.PropertyType) : "") != null);
+
+        private static object Next(object value) => value switch
+        {
+            bool b => !b,
+            int i => i + 7,
+            byte b => (byte)(b + 7),
+            double d => d + 0.5,
+            string t => t + "x",
+            _ => null
+        };
+
+        public static IEnumerable<object[]> Changes()
+        {
+            // Controllers are kept through their abstract settings types.
+            yield return Row(() => Current.PrecisionSimEngineeringPluginSettings.Controllers.Add(PrecisionSimEngineeringPluginSettings.CreateController("R1", 40431)),
+                () => Current.PrecisionSimEngineeringPluginSettings.Controllers.Single() is DduRSettings r && r.SerialNumber == "R1");
+            // A group's options survive although setting its data item replaces them.
+            yield return Row(() =>
+                {
+                    DLC247ControllerSettings controller = DLC247PluginSettings.CreateDefaultController("D1");
+                    ((GapTimeSettings)controller.DisplayGroups.Single(g => g.DataItem == DataItemsDLC.GapFromLeader).AdvanceSettings).DisplayDashesWhenNoTime = true;
+                    Current.DLC247PluginsSettings.Controllers.Add(controller);
+                },
+                () => ((GapTimeSettings)Current.DLC247PluginsSettings.Controllers.Single().DisplayGroups.Single(g => g.DataItem == DataItemsDLC.GapFromLeader).AdvanceSettings).DisplayDashesWhenNoTime);
+            yield return Row(() => new Dirt3Plugin().Configuration.SetValue("Port", "20999"), () => new Dirt3Plugin().Configuration.GetIntValue("Port", 0) == 20999);
+        }
+
+        // An input plugin's own key/value store keeps its values in the game section of its name.
+        private class Dirt3Plugin : Fakes.InputPlugin
+        {
+        }
+
+        private static object[] Row(Action change, Func<bool> changed) => new object[] { change, changed };
+
+        [Theory]
+        [MemberData(nameof(Changes))]
+        public void ChangedValueSurvivesSaveAndReload(Action change, Func<bool> changed)
+        {
+            change();
+            SaveThroughAFormAndReload();
+            Assert.True(changed());
+        }
+    }
+}
