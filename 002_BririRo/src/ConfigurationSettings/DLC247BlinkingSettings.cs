@@ -2,6 +2,26 @@ using System;
 
 namespace BririRo.ConfigurationSettings
 {
+    [Serializable]
+    public enum BlinkingSpeed
+    {
+        Slow,
+        Normal,
+        Fast
+    }
+
+    /// <summary>
+    /// When an LED blinks; None never.
+    /// </summary>
+    [Serializable]
+    public enum BlinkingCriteria
+    {
+        None,
+        AlwaysBlink,
+        BlinkAbove,
+        BlinkBelow,
+        BlinkBetween
+    }
 
     [Serializable]
     public class DLC247BlinkingSettings
@@ -22,6 +42,13 @@ namespace BririRo.ConfigurationSettings
         public double DisplayedValue2 { get; set; }
         public LogicOperatorDLC Operator { get; set; } = LogicOperatorDLC.Or;
         public string Unit { get; set; }
+
+        public BlinkingSpeed BlinkingSpeed { get; set; }
+        public BlinkingCriteria BlinkingCriteria { get; set; }
+        public double BlinkAbove { get; set; }
+        public double BlinkBelow { get; set; }
+        public double BlinkMin { get; set; }
+        public double BlinkMax { get; set; }
 
         #region ctor
         public DLC247BlinkingSettings() { }

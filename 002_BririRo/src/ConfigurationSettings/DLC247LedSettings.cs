@@ -4,6 +4,29 @@ using System.ComponentModel;
 namespace BririRo.ConfigurationSettings
 {
     [Serializable]
+    public enum LedType
+    {
+        Numeric,
+        Flag,
+        Bar
+    }
+
+    /// <summary>
+    /// One condition of an LED: the data item compared by one or two criteria.
+    /// </summary>
+    [Serializable]
+    public class DLC247LedCondition
+    {
+        public DataItemsDLC? DataItem { get; set; }
+        public string DataUnit { get; set; }
+        public LogicOperatorDLC LogicOperator { get; set; }
+        public CriteriaDLC Criteria1 { get; set; }
+        public double CriteriaValue1 { get; set; }
+        public CriteriaDLC Criteria2 { get; set; }
+        public double CriteriaValue2 { get; set; }
+    }
+
+    [Serializable]
     public class DLC247LedSettings : IComparable<DLC247LedSettings>
     {
         public string Name { get; set; }
@@ -41,6 +64,20 @@ namespace BririRo.ConfigurationSettings
         /// </summary>
         [Category("Leds"),DisplayName("Invert Led"),DefaultValue(true)]
         public bool InvertLed { get; set; }
+
+        /// <summary>
+        /// How the LED shows its data: lit when the value equals FlagMatching (Flag), blinking where
+        /// the bar's minimum and maximum digits agree (Bar), or the value's digits (Numeric), on the
+        /// slots from CorrespondingLed on.
+        /// </summary>
+        public LedType LedType { get; set; }
+        public double FlagMatching { get; set; }
+        public double? BarMinDisplayedValue { get; set; }
+        public double? BarMaxDisplayedValue { get; set; }
+        public byte CorrespondingLed { get; set; }
+        public byte Digits { get; set; }
+        public DLC247BlinkingSettings BlinkingData { get; set; } = new DLC247BlinkingSettings();
+        public DLC247LedCondition[] Conditions { get; set; }
         #region ctor
         public DLC247LedSettings() { }
         [Obsolete("To be removed")]

@@ -9,10 +9,11 @@ namespace BririRo.ConfigurationSettings
     public class DeltaTimeSettings : AdvanceSettings
     {
         /// <summary>
-        /// The evaluator for this type is the DLC247 plugin's (EvaluatorsService), not built yet.
+        /// The evaluator for this type is the DLC247 plugin's (EvaluatorsService).
         /// </summary>
         protected override void SetEvaluator()
         {
+            evaluator = EvaluatorsService.GetEvaluator<DeltaTimeSettings>();
         }
 
         internal override byte GetTotalNumberOfDigits()

@@ -120,6 +120,16 @@ namespace BririRo.ConfigurationSettings
             }
         }
 
+        /// <summary>
+        /// The controller whose displays show this group; the DLC247 plugin sets it.
+        /// </summary>
+        internal DLC247ControllerSettings Controller { get; set; }
+
+        /// <summary>
+        /// Display groups of this class are the DLC247's.
+        /// </summary>
+        internal string HardwareType => Plugins.DLC247.DefaultSettings.ControllerType;
+
         public AdvanceSettings AdvanceSettings
         {
             get

@@ -43,6 +43,22 @@ namespace BririRo.ConfigurationSettings
         /// Gets or sets the name of the display group.
         /// </summary>
         public string DisplayGroupName { get; set; }
+        /// <summary>
+        /// Gets or sets the number of digits of the display, from ByteIndex on.
+        /// </summary>
+        public int Digits { get; set; }
+        /// <summary>
+        /// Gets or sets the display group shown on the display; its name is kept in DisplayGroupName.
+        /// </summary>
+        internal DisplayGroupSettings DisplayGroup
+        {
+            get { return displayGroupSettings; }
+            set
+            {
+                displayGroupSettings = value;
+                DisplayGroupName = value?.Name;
+            }
+        }
         #endregion
 
         #region Constructor

@@ -113,10 +113,11 @@ namespace BririRo.ConfigurationSettings
         }
 
         /// <summary>
-        /// The evaluator for this type is the DLC247 plugin's (EvaluatorsService), not built yet.
+        /// The evaluator for this type is the DLC247 plugin's (EvaluatorsService).
         /// </summary>
         protected override void SetEvaluator()
         {
+            evaluator = EvaluatorsService.GetEvaluator<GearValueSettings>();
         }
 
         /// <summary>

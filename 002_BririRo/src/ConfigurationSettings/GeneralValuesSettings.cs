@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using BririRo.Plugins.DLC247;
 
 namespace BririRo.ConfigurationSettings
 {
@@ -64,6 +65,7 @@ namespace BririRo.ConfigurationSettings
         /// </summary>
         protected override void SetEvaluator()
         {
+            evaluator = EvaluatorsService.GetEvaluator<GeneralValuesSettings>();
         }
 
         #endregion

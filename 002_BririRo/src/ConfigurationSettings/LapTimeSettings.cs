@@ -57,10 +57,21 @@ namespace BririRo.ConfigurationSettings
         }
 
         /// <summary>
-        /// The evaluator for this type is the DLC247 plugin's (EvaluatorsService), not built yet.
+        /// DefaultSettings.CURRENTLAPTIMEFREEZE_NORMAL, or CURRENTLAPTIMEFREEZE_FREEZE: a current lap
+        /// time that stops changing stays on the display for CurrentLapTimeFreezeInterval ms.
+        /// </summary>
+        public int CurrentLapTimeFreezeSetting { get; set; }
+
+        public int CurrentLapTimeFreezeInterval { get; set; } = DefaultSettings.FreezeCurrentLapTimeInterval;
+
+        public byte NumDashes { get; set; }
+
+        /// <summary>
+        /// The evaluator for this type is the DLC247 plugin's (EvaluatorsService).
         /// </summary>
         protected override void SetEvaluator()
         {
+            evaluator = EvaluatorsService.GetEvaluator<LapTimeSettings>();
         }
 
         /// <summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using BririRo.Plugins.DLC247;
 
 namespace BririRo.ConfigurationSettings
 {
@@ -26,6 +27,7 @@ namespace BririRo.ConfigurationSettings
         /// </summary>
         protected override void SetEvaluator()
         {
+            evaluator = EvaluatorsService.GetEvaluator<LedsAdvanceSettings>();
         }
 
         #endregion

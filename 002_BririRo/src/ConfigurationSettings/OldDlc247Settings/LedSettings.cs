@@ -55,15 +55,14 @@ namespace BririRo.ConfigurationSettings.OldDlc247Settings
 
             newSettings.Conditions = new DLC247LedCondition[]{
                 new DLC247LedCondition() {
-                    // The data item is mapped by enum member name, so a name absent from
-                    // DataItemDLC247 makes Enum.Parse throw. The operator and criteria below are
-                    // mapped by numeric value instead.
-                    DataItem = Enum.Parse(typeof(DataItemDLC247), Data.ToString()) as DataItemDLC247?,
+                    // The data item is mapped by enum member name. The operator and criteria below
+                    // are mapped by numeric value instead.
+                    DataItem = Enum.Parse(typeof(DataItemsDLC), Data.ToString()) as DataItemsDLC?,
                     DataUnit = Unit,
-                    LogicOperator = (LogicOperatorDLC247)this.Operator,
-                    Criteria1 = (CriteriaDLC247)Criteria1,
+                    LogicOperator = (LogicOperatorDLC)this.Operator,
+                    Criteria1 = (CriteriaDLC)Criteria1,
                     CriteriaValue1 = CriteriaValue1,
-                    Criteria2 = (CriteriaDLC247)Criteria2,
+                    Criteria2 = (CriteriaDLC)Criteria2,
                     CriteriaValue2 = CriteriaValue2
                 }
             };

@@ -4,13 +4,11 @@ using System.Linq;
 using BririRo.Common;
 using BririRo.Common.Data;
 using BririRo.Common.UsbLibrary;
-using BririRo.Common.Data.Parsers;
 using BririRo.ConfigurationSettings;
-using BririRo.Common.Data.Parsers.Results;
-using BririRo.Plugins.DLC247.Framework;
 using System.Threading;
 using BririRo.Common.Data.Items;
 using BririRo.Common.Framework.USB;
+using BririRo.Common.Logging;
 
 namespace BririRo.Plugins.DLC247
 {
@@ -27,6 +25,14 @@ namespace BririRo.Plugins.DLC247
         internal const string PLUGIN_CODE = "7SEGMENTSCONTROLLER";
         internal const byte REQUIRED_FIRMWARE = 1;
         internal const byte DEFAULT_BRIGHTNESS = 30;
+        /// <summary>
+        /// The code names no product id for the DLC247; this one is chosen here (0x247).
+        /// </summary>
+        internal const int PRODUCT_ID = 0x0247;
+        /// <summary>
+        /// Milliseconds between two updates of the displays.
+        /// </summary>
+        internal const int UPDATE_INTERVAL = 50;
 
         #endregion
 
@@ -53,6 +59,21 @@ namespace BririRo.Plugins.DLC247
         /// </summary>
         readonly object myLock = new object();
         internal IList<SpecifiedDevice> SpecifiedDevices = new List<SpecifiedDevice>();  //BririRo 4.11 - Support for multiple devices
+
+        /// <summary>
+        /// The devices the USB stack handed over last, kept while the plugin is disabled.
+        /// </summary>
+        private IList<SpecifiedDevice> Devices = new List<SpecifiedDevice>();
+
+        /// <summary>
+        /// The controller settings each device shows.
+        /// </summary>
+        private readonly IDictionary<SpecifiedDevice, DLC247ControllerSettings> deviceSettings = new Dictionary<SpecifiedDevice, DLC247ControllerSettings>();
+
+        /// <summary>
+        /// The information keys of the data items the displays read.
+        /// </summary>
+        internal readonly HashSet<string> FeedbackDataKeys = new HashSet<string>();
 
 
         /// <summary>
@@ -84,10 +105,19 @@ namespace BririRo.Plugins.DLC247
         /// </summary>
         public override void Init()
         {
+            this.timer = new Timer(this.timer_callback, null, UPDATE_INTERVAL, UPDATE_INTERVAL);
         }
         #endregion
 
         #region Properties
+
+        /// <summary>
+        /// The plugin's settings in the program's one settings holder.
+        /// </summary>
+        internal DLC247PluginSettings DataProfile
+        {
+            get { return Configuration.Instance.ConfigurationSettings.DLC247PluginsSettings; }
+        }
 
         /// <summary>
         /// Gets or sets a value indicating whether [suspend data send].
@@ -139,11 +169,16 @@ namespace BririRo.Plugins.DLC247
                         this.m_Status = STATUS.STOPPED;
                     }
                 }
+                //and now we're enabling, send the blinking again
+                if (previousValue == false && value == true)
+                {
+                    this.SuspendDataSend = false;
+                }
                 // UpdateDevices returns at once while disabled, so this loads devices only when
                 // Enabled ends up true.
                 if (this.SpecifiedDevices.Count == 0)
                 {
-                    this.UpdateDevices(this.Devices.OfType<SpecifiedDevice>().Where(d => d.MetaObject is ConfigurationSettings.DLC247ControllerSettings).ToList());
+                    this.UpdateDevices(this.Devices.Where(d => d.ProductId == PRODUCT_ID).ToList());
                 }
             }
         }
@@ -187,8 +222,12 @@ namespace BririRo.Plugins.DLC247
             this.UpdateConfigurationSettings();
         }
 
+        /// <summary>
+        /// Keeps the data; the timer shows it.
+        /// </summary>
         public override void OnUpdateData(IBririRoData data)
         {
+            base.OnUpdateData(data);
         }
 
         /// <summary>
@@ -200,7 +239,12 @@ namespace BririRo.Plugins.DLC247
         {
             //Do nothing if this is a pure output device, for feedback data, check for hardware and firmware
             this.CheckFirmwareVersion(specifiedDevice);
-            
+
+            // The answer to ReadVersion: [ReadVersion, version].
+            if (data.Length > 1 && data[0] == (byte)Command.ReadVersion)
+            {
+                this.FirmwareVersionReceived?.Invoke(this, new FirmwareVersionReceivedEventArgs(specifiedDevice, data[1]));
+            }
         }
 
         public override void UsbDeviceChanging()
@@ -211,58 +255,58 @@ namespace BririRo.Plugins.DLC247
 
         public override void UpdateDevices(IList<SpecifiedDevice> devices)
         {
-            //Check if services requested on this plugin
-            ConfigurationSettings.DLC247ControllerSettings[] services = this.DataProfile.Controller.Where(cs => cs is ConfigurationSettings.DLC247ControllerSettings).Cast<ConfigurationSettings.DLC247ControllerSettings>().ToArray();
+            this.Devices = devices;
             // While disabled, the current device list is left as it is.
             if (this.Enabled == false)
             {
                 return;
             }
-            //Load up my devices
-            this.SpecifiedDevices.Clear();
-            foreach (var connectedDevice in devices)
+            lock (this.myLock)
             {
-                // A ServiceCode of -1 accepts the device for any configured service.
-                if (connectedDevice.MetaObject is ConfigurationSettings.DLC247ControllerSettings && (connectedDevice.ServiceCode == -1 || services.Any(cs=>cs.ServiceCode.Equals(connectedDevice.ServiceCode))))
+                //Load up my devices
+                this.SpecifiedDevices.Clear();
+                foreach (var connectedDevice in devices)
                 {
-                    this.SpecifiedDevices.Add(connectedDevice);
-                    CachedItem cachedItem;
-                    // Cache entries are kept across calls, so a device that comes back reuses its
-                    // last-sent state.
-                    if (!this.dataCache.TryGetValue(connectedDevice, out cachedItem))
-                    {   
-                        //cache is used to hold the last sent value.
-                        this.dataCache.Add(connectedDevice, new CachedItem());
+                    // Every DLC247 is accepted: one without settings of its own gets the default ones.
+                    if (connectedDevice.ProductId == PRODUCT_ID)
+                    {
+                        this.SpecifiedDevices.Add(connectedDevice);
+                        CachedItem cachedItem;
+                        // Cache entries are kept across calls, so a device that comes back reuses its
+                        // last-sent state.
+                        if (!this.dataCache.TryGetValue(connectedDevice, out cachedItem))
+                        {   
+                            //cache is used to hold the last sent value.
+                            this.dataCache.Add(connectedDevice, new CachedItem());
+                        }
                     }
                 }
-            }
-            if (this.SpecifiedDevices.Count == 0)
-            {
-                return;
-            }
-            // Runs before UpdateConfigurationSettings, so it uses the MetaObject each device
-            // arrived with.
-            UpdateHardwareStatus();
-
-            // The firmware handler is attached only while exactly one device is present. Removing
-            // a handler that is not attached does nothing.
-            if (this.SpecifiedDevices.Count == 1)
-            {
-                //Only bind the FirmwareVersionReceived event once
-                if (this.firmwareVersionHandlerBound == false)
+                if (this.SpecifiedDevices.Count == 0)
                 {
-                    this.FirmwareVersionReceived += this.Plugin_FirmwareVersionReceived;
-                    this.firmwareVersionHandlerBound = true;
+                    return;
                 }
+
+                // The firmware handler is attached only while exactly one device is present. Removing
+                // a handler that is not attached does nothing.
+                if (this.SpecifiedDevices.Count == 1)
+                {
+                    //Only bind the FirmwareVersionReceived event once
+                    if (this.firmwareVersionHandlerBound == false)
+                    {
+                        this.FirmwareVersionReceived += this.Plugin_FirmwareVersionReceived;
+                        this.firmwareVersionHandlerBound = true;
+                    }
+                }
+                else
+                {
+                    //Only allow one device for the firmware upgrade when multiple devices are connected.
+                    this.FirmwareVersionReceived -= this.Plugin_FirmwareVersionReceived;
+                    this.firmwareVersionHandlerBound = false;
+                }
+                //Update devices could be called after data has been sent to devices.
+                this.UpdateConfigurationSettings();
+                UpdateHardwareStatus();
             }
-            else
-            {
-                //Only allow one device for the firmware upgrade when multiple devices are connected.
-                this.FirmwareVersionReceived -= this.Plugin_FirmwareVersionReceived;
-                this.firmwareVersionHandlerBound = false;
-            }
-            //Update devices could be called after data has been sent to devices.
-            this.UpdateConfigurationSettings();
         }
 
         /// <summary>
@@ -274,20 +318,19 @@ namespace BririRo.Plugins.DLC247
             {
                 return;
             }
-            DLC247ControllerSettings[] services = this.DataProfile.Controller.Where(cs => cs is DLC247ControllerSettings).Cast<DLC247ControllerSettings>().ToArray();
+            DLC247ControllerSettings[] services = this.DataProfile.Controllers.ToArray();
             foreach (var specifiedDevice in this.SpecifiedDevices)
             {
-                // A device with ServiceCode -1 takes the first DLC247 service.
-                DLC247ControllerSettings service = services.FirstOrDefault(cs => cs.ServiceCode == specifiedDevice.ServiceCode || specifiedDevice.ServiceCode== -1);
+                // The settings of the device's serial number; a new device gets the default ones.
+                DLC247ControllerSettings service = services.FirstOrDefault(cs => cs.SerialNumber == specifiedDevice.SerialNumber);
+                if (service == null)
+                {
+                    service = DLC247PluginSettings.CreateDefaultController(specifiedDevice.SerialNumber);
+                    this.DataProfile.Controllers.Add(service);
+                }
                 if (service != null)
                 {
-                    // Falls back to the first hardware settings. An empty HardwareSettings leaves
-                    // hwSettings null, which the DataItems lookup needs.
-                    HardwareSettings hwSettings = this.DataProfile.HardwareType.Settings.HardwareSettings.FirstOrDefault(hardwareSettings => hardwareSettings.Id == service.HardwareId);
-                    if (hwSettings == null && this.DataProfile.HardwareType.Settings.HardwareSettings.Length > 0)
-                        hwSettings = this.DataProfile.HardwareType.Settings.HardwareSettings[0];
-
-                    DataItems di = this.DataProfile.DataItems[hwSettings.Type];
+                    DataItems di = DataItems.All;
                     if (di != null)
                     {
                         // Registers the information keys of each item type present, so the
@@ -324,13 +367,24 @@ namespace BririRo.Plugins.DLC247
                         }
 
                     }
-                    // UpdateHardwareStatus casts this MetaObject to DLC247ControllerSettings.
-                    specifiedDevice.MetaObject = service;
+                    // UpdateHardwareStatus shows these settings on the device.
+                    foreach (DisplayGroupSettings displayGroup in service.DisplayGroups)
+                    {
+                        displayGroup.Controller = service;
+                    }
+                    this.deviceSettings[specifiedDevice] = service;
                     continue;
                 }
-                // Reached only when no service matches the device.
-                Logger.LogError(string.Format("UpdateConfigurationSettings has failed to find service for Device SN {0} on port {1}", specifiedDevice.SerialNumber, string.Join(",", specifiedDevice.Ports)));
+                TextFileLogger.LogMessage(string.Format("UpdateConfigurationSettings has failed to find service for Device SN {0} on port {1}", specifiedDevice.SerialNumber, specifiedDevice.ID));
             }
+        }
+
+        /// <summary>
+        /// Adds the information keys of a data item the displays read.
+        /// </summary>
+        private void UpdateFeedbackDataManagerList(string[] informationKeys)
+        {
+            this.FeedbackDataKeys.UnionWith(informationKeys);
         }
 
         /// <summary>
@@ -368,23 +422,22 @@ namespace BririRo.Plugins.DLC247
         {
             lock (this.myLock)
             {
-                if (this.SpecifiedDevices.Count == 0)
+                if (this.SpecifiedDevices.Count == 0 || base.Data == null)
                 {
                     return;
                 }
-                // Allocated once per call.
-                byte[] mergedSegments = new byte[DefaultSettings.SegmentsCount];
-                byte[] mergedSegmentsBlinkSlow = new byte[DefaultSettings.SegmentsCount];
-                byte[] mergedSegmentsBlinkNorm = new byte[DefaultSettings.SegmentsCount];
-                byte[] mergedSegmentsBlinkFast = new byte[DefaultSettings.SegmentsCount];
-
                 foreach (var specifiedDevice in this.SpecifiedDevices)
                 {
-                    ConfigurationSettings.DLC247ControllerSettings cs = (ConfigurationSettings.DLC247ControllerSettings)specifiedDevice.MetaObject;
+                    // Allocated for each device, so one device's groups do not show on another.
+                    byte[] mergedSegments = new byte[DefaultSettings.SegmentsCount];
+                    byte[] mergedSegmentsBlinkSlow = new byte[DefaultSettings.SegmentsCount];
+                    byte[] mergedSegmentsBlinkNorm = new byte[DefaultSettings.SegmentsCount];
+                    byte[] mergedSegmentsBlinkFast = new byte[DefaultSettings.SegmentsCount];
+                    ConfigurationSettings.DLC247ControllerSettings cs = this.deviceSettings[specifiedDevice];
 
                     foreach (DisplayGroupSettings displayGroup in cs.DisplayGroups)
                     {
-                        if (displayGroup.Active == false)
+                        if (displayGroup.Enabled == false)
                         {
                             continue;
                         }
@@ -396,9 +449,8 @@ namespace BririRo.Plugins.DLC247
 
                         try
                         {
-                            // Every active group is evaluated with the evaluator registered for
-                            // GeneralValuesSettings.
-                            var evaluator = EvaluatorsService.GetEvaluator<GeneralValuesSettings>();
+                            // Each group is evaluated with the evaluator of its kind of settings.
+                            var evaluator = displayGroup.AdvanceSettings.GetEvaluator();
                             evaluator.Evaluate(displayGroup, base.Data, out segments, out segmentsBlinkSlow, out segmentsBlinkNorm, out segmentsBlinkFast);
                             //Use bitwise operation do not do assignment.
                             for (byte i = 0; i < segments.Length; i++)
@@ -423,7 +475,7 @@ namespace BririRo.Plugins.DLC247
                         {
                             // A failing group is logged and skipped, and the other groups still
                             // merge.
-                            Logger.LogError("7SEG Display Error: Unable to write to 7 Segment Display " + ex.Message + " " + ex.StackTrace);
+                            TextFileLogger.LogMessage("7SEG Display Error: Unable to write to 7 Segment Display " + ex.Message + " " + ex.StackTrace);
                             continue;
                         }
                     }
@@ -439,10 +491,10 @@ namespace BririRo.Plugins.DLC247
 
                         // One write per command: steady segments first, then slow, fast and normal
                         // blink.
-                        ConfigSendCommand(specifiedDevice, Command.SetLedNormal, mergedSegments);
-                        ConfigSendCommand(specifiedDevice, Command.SetLedSlowBlink, colonblinkslow);
-                        ConfigSendCommand(specifiedDevice, Command.SetLedFastBlink, colonblinkfast);
-                        ConfigSendCommand(specifiedDevice, Command.SetLedNormalBlink, colonblinknorm);
+                        ConfigSendCommand(specifiedDevice, Command.SetDisplays, mergedSegments);
+                        ConfigSendCommand(specifiedDevice, Command.SetBlinkingSlow, colonblinkslow);
+                        ConfigSendCommand(specifiedDevice, Command.SetBlinkingFast, colonblinkfast);
+                        ConfigSendCommand(specifiedDevice, Command.SetBlinkingNorm, colonblinknorm);
                     }
                 }
             }
@@ -486,10 +538,10 @@ namespace BririRo.Plugins.DLC247
                     // Stores the zero pattern for the device. The result is not needed.
                     this.CacheHit(device, segments, blinkSlow, blinkNorm, blinkFast);
 
-                    ConfigSendCommand(device, Command.SetLedNormal, segments);
-                    ConfigSendCommand(device, Command.SetLedSlowBlink, blinkSlow);
-                    ConfigSendCommand(device, Command.SetLedFastBlink, blinkNorm);
-                    ConfigSendCommand(device, Command.SetLedNormalBlink, blinkFast);
+                    ConfigSendCommand(device, Command.SetDisplays, segments);
+                    ConfigSendCommand(device, Command.SetBlinkingSlow, blinkSlow);
+                    ConfigSendCommand(device, Command.SetBlinkingFast, blinkNorm);
+                    ConfigSendCommand(device, Command.SetBlinkingNorm, blinkFast);
                     // null is not a bool, so SetBrightness returns without sending.
                     this.SetBrightness(null);
 
@@ -498,7 +550,7 @@ namespace BririRo.Plugins.DLC247
                 }
                 catch (Exception ex)
                 {
-                    Logger.LogError("7SEG Display Error: Unable to clear 7 Segment Display " + ex.Message);
+                    TextFileLogger.LogMessage("7SEG Display Error: Unable to clear 7 Segment Display " + ex.Message);
                     // The first failure stops clearing the remaining devices.
                     break;
                 }
@@ -525,14 +577,14 @@ namespace BririRo.Plugins.DLC247
 
                 // Five zero bytes fill the whole payload after the command byte.
                 byte[] buffer = new byte[] { 0x00, 0x00, 0x00, 0x00, 0x00 };
-                ConfigSendCommand(this.SpecifiedDevices.First(), Command.SetLedNormal, buffer);
+                ConfigSendCommand(this.SpecifiedDevices.First(), Command.SetDisplays, buffer);
 
                 //start send data again
                 this.m_Status = STATUS.RUNNING;
             }
         }
 
-        public override BaseConfigForm PluginConfigForm { get { return null; } }
+        public override BaseConfigForm PluginConfigForm { get { return new ConfigForm(this); } }
 
         public override string PluginCode { get { return PLUGIN_CODE; } }
         #endregion
@@ -567,11 +619,11 @@ namespace BririRo.Plugins.DLC247
         {
             lock (this.myLock)
             {
-                // Marked configured before the query, so each device is queried at most once.
-                if (device.Configured == false)
+                // Marked as tested before the query, so each device is queried at most once.
+                if (device.FirmwareIsCorrect == null)
                 {
-                    device.Configured = true;
-                    ConfigSendCommand(device, Command.GetFirmwareVersion, null);
+                    device.FirmwareIsCorrect = false;
+                    ConfigSendCommand(device, Command.ReadVersion, null);
                 }
             }
         }
@@ -601,12 +653,12 @@ namespace BririRo.Plugins.DLC247
         internal void ConfigSendCommand(SpecifiedDevice device, Command command, byte[] data)
         {
             //temporary fix not decouple bind process, and the controller has 3 devices, and the use plugged out one device....
-            if (device.State != DeviceState.Open)
+            if (!this.Devices.Contains(device))
             {
                 return;
             }
             // Firmware queries are written without taking myLock or resetting updating.
-            if (command == Command.GetFirmwareVersion)
+            if (command == Command.ReadVersion)
             {
                 SendUsbValue(device, command, data, false);
             }
@@ -630,19 +682,19 @@ namespace BririRo.Plugins.DLC247
 
         private void Plugin_FirmwareVersionReceived(object sender, FirmwareVersionReceivedEventArgs e)
         {
-            // A reply counts only if it matches the product index of the first device with that
+            // A reply counts only if it matches the product id of the first device with that
             // serial number and its version equals FIRMWARE_NEEDED. Then every open device with
-            // that serial is marked configured.
-            if (e.Device.ProductIndex.Equals(this.SpecifiedDevices.Where(d => d.SerialNumber.Equals(e.Device.SerialNumber)).Select(d => d.ProductIndex).FirstOrDefault()) 
+            // that serial is marked correct.
+            if (e.Device.ProductId.Equals(this.SpecifiedDevices.Where(d => d.SerialNumber.Equals(e.Device.SerialNumber)).Select(d => d.ProductId).FirstOrDefault()) 
                 && e.FirmwareVersion == DefaultSettings.FIRMWARE_NEEDED)
             {
                 lock (this.myLock)
                 {
                     foreach (SpecifiedDevice specifiedDevice in SpecifiedDevices.Where(d => d.SerialNumber.Equals(e.Device.SerialNumber)))
                     {
-                        if (specifiedDevice.State == DeviceState.Open)
+                        if (this.Devices.Contains(specifiedDevice))
                         {
-                            specifiedDevice.Configured = true;
+                            specifiedDevice.FirmwareIsCorrect = true;
                         }
                     }
                 }
@@ -665,11 +717,11 @@ namespace BririRo.Plugins.DLC247
             
             // With checkFirmwareVersion set, only a firmware query is written and the payload is
             // dropped.
-            if (command != Command.GetFirmwareVersion && checkFirmwareVersion)
+            if (command != Command.ReadVersion && checkFirmwareVersion)
             {
                 //get firmware version           
-                buffer[0] = (byte)Command.GetFirmwareVersion;
-                device.Controller.Write(buffer);
+                buffer[0] = (byte)Command.ReadVersion;
+                device.SendData(buffer);
 
                 return;
             }
@@ -680,7 +732,7 @@ namespace BririRo.Plugins.DLC247
                 buffer[0] = (byte)command;
                 Buffer.BlockCopy(data, 0, buffer, 1, data.Length);
 
-                device.Controller.Write(buffer);
+                device.SendData(buffer);
             }
             else
             {

@@ -1,9 +1,5 @@
 using BririRo.ConfigurationSettings;
 using BririRo.Common.Data;
-using BririRo.Common.Exceptions;
-using BririRo.Common.Data.Parsers;
-using BririRo.Common.Data.Parsers.Results;
-using BririRo.Common.Data.Items;
 
 namespace BririRo.Plugins.DLC247
 {
@@ -13,8 +9,7 @@ namespace BririRo.Plugins.DLC247
     class DeltaTimeEvaluator : Evaluator
     {
         /// <summary>
-        /// Outputs four zeroed arrays of SegmentsCount bytes. Neither the settings nor the data are
-        /// read.
+        /// Shows the delta in seconds with three decimals, a minus sign when it is negative.
         /// </summary>
         public override void Evaluate(DisplayGroupSettings displaySettings, IBririRoData data, out byte[] segments, out byte[] blinkSlow, out byte[] blinkNornm, out byte[] blinkFast)
         {
@@ -38,6 +33,8 @@ namespace BririRo.Plugins.DLC247
             // Clear-out the segment blink fast
             for (int i = 0; i < segments.Length; i++)
                 Array4[i] = 0;
+
+            Show(displaySettings, FormatTime(displaySettings.DataItem.GetBririRoDataValue(data), 3), segments);
         }
     }
 }

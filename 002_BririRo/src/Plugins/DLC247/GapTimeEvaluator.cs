@@ -1,8 +1,5 @@
 using BririRo.ConfigurationSettings;
 using BririRo.Common.Data;
-using BririRo.Common.Exceptions;
-using BririRo.Common.Data.Items;
-using BririRo.Common.Data.Parsers;
 
 namespace BririRo.Plugins.DLC247
 {
@@ -12,8 +9,8 @@ namespace BririRo.Plugins.DLC247
     class GapTimeEvaluator : Evaluator
     {
         /// <summary>
-        /// Outputs four zeroed arrays of SegmentsCount bytes. Neither the settings nor the data are
-        /// read.
+        /// Shows the gap in seconds with three decimals (minutes from one minute on); no gap shows
+        /// dashes, zeros or nothing, as the settings say.
         /// </summary>
         public override void Evaluate(DisplayGroupSettings displaySettings, IBririRoData data, out byte[] segments, out byte[] blinkSlow, out byte[] blinkNornm, out byte[] blinkFast)
         {
@@ -37,6 +34,17 @@ namespace BririRo.Plugins.DLC247
             // Clear-out the segment blink fast
             for (int i = 0; i < segments.Length; i++)
                 Array1[i] = 0;
+
+            GapTimeSettings settings = (GapTimeSettings)displaySettings.AdvanceSettings;
+            double gap = displaySettings.DataItem.GetBririRoDataValue(data);
+            if (gap != 0)
+            {
+                Show(displaySettings, FormatTime(gap, 3), segments);
+            }
+            else if (settings.DisplayDashesWhenNoTime || settings.DisplayZerosWhenNoTime)
+            {
+                Show(displaySettings, settings.DisplayDashesWhenNoTime ? "-.---" : "0.000", segments);
+            }
         }
     }
 }

@@ -1,9 +1,5 @@
 using BririRo.ConfigurationSettings;
 using BririRo.Common.Data;
-using BririRo.Common.Exceptions;
-using BririRo.Common.Data.Parsers;
-using BririRo.Common.Data.Parsers.Results;
-using BririRo.Common.Data.Items;
 
 namespace BririRo.Plugins.DLC247
 {
@@ -13,8 +9,9 @@ namespace BririRo.Plugins.DLC247
     class GearEvaluator : Evaluator
     {
         /// <summary>
-        /// Outputs four zeroed arrays of SegmentsCount bytes. Neither the settings nor the data are
-        /// read.
+        /// Shows the gear ("r" reverse, "n" neutral) and blinks it fast while the shift point of the
+        /// settings is reached (the game's shift light, an RPM or an RPM percentage), unless the gear
+        /// is above the one set not to blink.
         /// </summary>
         public override void Evaluate(DisplayGroupSettings displaySettings, IBririRoData data, out byte[] segments, out byte[] blinkSlow, out byte[] blinkNornm, out byte[] blinkFast)
         {
@@ -42,6 +39,18 @@ namespace BririRo.Plugins.DLC247
             // Clear-out the segment blink fast
             for (int i = 0; i < segments.Length; i++)
                 Array1[i] = 0;
+
+            GearValueSettings settings = (GearValueSettings)displaySettings.AdvanceSettings;
+            int gear = data.Gear;
+            Show(displaySettings, gear < 0 ? "r" : gear == 0 ? "n" : gear.ToString(), segments);
+
+            bool shiftPoint = (settings.ReadInGameShiftLight && data.ShiftLight)
+                || (settings.BlinkRpmEnabled && data.RPM >= settings.BlinkRpm)
+                || (settings.BlinkPercEnabled && data.RpmPerc >= settings.BlinkPerc);
+            if (shiftPoint && !(settings.DontBlinkAboveGearEnabled && gear > settings.DontBlinkAboveGearValue))
+            {
+                Blink(BlinkModeDLC247.BlinkFast, segments, blinkSlow, blinkNornm, blinkFast);
+            }
         }
     }
 }

@@ -1,8 +1,6 @@
 using BririRo.ConfigurationSettings;
 using BririRo.Common.Data;
 using System.Timers;
-using BririRo.Common.Exceptions;
-using BririRo.Common.Data.Parsers;
 using BririRo.Common.Data.Items;
 
 
@@ -41,13 +39,15 @@ namespace BririRo.Plugins.DLC247
         }
 
         /// <summary>
-        /// Return segment and blinking data
+        /// Return segment and blinking data: the lap time of the group's data item in the settings'
+        /// format (the current lap time as the freeze setting leaves it); no time shows dashes, zeros
+        /// or nothing, as the settings say.
         /// </summary>
         public override void Evaluate(DisplayGroupSettings displaySettings, IBririRoData data, out byte[] segments, out byte[] blinkSlow, out byte[] blinkNornm, out byte[] blinkFast)
         {
             // A null LapTimeSettings throws at the interval check below, and a different type
             // throws InvalidCastException.
-            LapTimeSettings lapTimeSettings = (LapTimeSettings)displaySettings.LapTimeSettings;
+            LapTimeSettings lapTimeSettings = (LapTimeSettings)displaySettings.AdvanceSettings;
             byte[] Array1 = new byte[DefaultSettings.SegmentsCount];
             blinkFast = Array1;
 
@@ -133,6 +133,20 @@ namespace BririRo.Plugins.DLC247
                         }
                     }
                     break;
+            }
+
+            int decimals = lapTimeSettings.TimeFormat == LapTimeFormat.ThreeDecimalDigits ? 3 : (int)lapTimeSettings.TimeFormat;
+            double lapTime = displaySettings.DataItem == DataItemsDLC.LapTime
+                ? data.GetItemValue<LapTimes>().CurrentLapTime / DefaultSettings.LAP_TIME_DIVIDER
+                : displaySettings.DataItem.GetBririRoDataValue(data);
+            if (lapTime > 0)
+            {
+                Show(displaySettings, FormatTime(lapTime, decimals), segments);
+            }
+            else if (lapTimeSettings.DisplayDashesWhenNoTime || lapTimeSettings.DisplayZerosWhenNoTime)
+            {
+                string zeros = "0.00" + (decimals > 0 ? "." + new string('0', decimals) : "");
+                Show(displaySettings, lapTimeSettings.DisplayDashesWhenNoTime ? zeros.Replace('0', '-') : zeros, segments);
             }
         }
 

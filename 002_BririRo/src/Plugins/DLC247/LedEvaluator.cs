@@ -1,8 +1,7 @@
 using System;
 using BririRo.ConfigurationSettings;
 using BririRo.Common.Data;
-using BririRo.Common.Data.Parsers.Results;
-using BririRo.Common.Data.Parsers;
+using BririRo.Common.Logging;
 using BririRo.Plugins.DLC247.Framework;
 using BririRo.Common.Data.Items;
 
@@ -16,7 +15,7 @@ namespace BririRo.Plugins.DLC247
         public override void Evaluate(DisplayGroupSettings displaySettings, IBririRoData data, out byte[] segments, out byte[] blinkSlow, out byte[] blinkNorm, out byte[] blinkFast)
         {
             // A null LedSettings returns all four arrays zeroed.
-            LedsAdvanceSettings ledSettings = (LedsAdvanceSettings)displaySettings.LedSettings;
+            LedsAdvanceSettings ledSettings = (LedsAdvanceSettings)displaySettings.AdvanceSettings;
 
             byte[] array1 = new byte[DefaultSettings.SegmentsCount];
             blinkFast = array1;
@@ -42,10 +41,10 @@ namespace BririRo.Plugins.DLC247
             if (ledSettings == null)
             { return; }
 
-            foreach (var ls in ledSettings.Led)
+            foreach (var ls in ledSettings.LedSettings)
             {
                 // Every binding is read from the data as a double.
-                double value = (ls.BindPropertyValue).GetBririRoDataValue(data);
+                double value = (ls.Data).GetBririRoDataValue(data);
 
                 if (ls.LedType == LedType.Flag)
                 {
@@ -95,7 +94,7 @@ namespace BririRo.Plugins.DLC247
                             for (int j = 0; j < DefaultSettings.SegmentsPerDigit; j++)
                             {
                                 //blink slow when equal values
-                                blinkSlow[ls.BindProperty.CorrespondingLed + j] = Convert.ToByte((maxArray[j] - minArray[j]) == 0);
+                                blinkSlow[ls.CorrespondingLed + j] = Convert.ToByte((maxArray[j] - minArray[j]) == 0);
                             }
                         }
                         catch(Exception exc)
@@ -103,8 +102,8 @@ namespace BririRo.Plugins.DLC247
                             // The array lengths are logged to trace index-range failures. The
                             // rethrow reaches UpdateHardwareStatus, which logs it again and skips
                             // the group.
-                            data.Logger.LogException($"Segments: [{segments?.Length}], blinkFast: [{blinkFast.Length}], blinkSlow: [{blinkSlow.Length}], " +
-                                $"blinkNormal: [{blinkNorm.Length}], maxArray: [{maxArray.Length}], minArray:[{minArray.Length}]", exc);
+                            TextFileLogger.LogMessage($"Segments: [{segments?.Length}], blinkFast: [{blinkFast.Length}], blinkSlow: [{blinkSlow.Length}], " +
+                                $"blinkNormal: [{blinkNorm.Length}], maxArray: [{maxArray.Length}], minArray:[{minArray.Length}] " + exc);
                             throw;
                         }
                     }
@@ -153,9 +152,9 @@ namespace BririRo.Plugins.DLC247
             {
                 // <=9 -> 1 bit
                 // >9 -> more bits
-                if (value < Math.Pow(2, ls.BindProperty.Digits))
+                if (value < Math.Pow(2, ls.Digits))
                 {
-                    switch (ls.BindProperty.Digits)
+                    switch (ls.Digits)
                     {
                         case 1:
                             // 1 digit, 8 leds
@@ -267,7 +266,7 @@ namespace BririRo.Plugins.DLC247
                 else
                 {
                     // overflowing
-                    for (int i = 0; i < ls.BindProperty.Digits; i++)
+                    for (int i = 0; i < ls.Digits; i++)
                         segments[ls.CorrespondingLed + i] = 1;
                 }
             }

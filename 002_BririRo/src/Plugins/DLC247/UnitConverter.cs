@@ -20,7 +20,7 @@ namespace BririRo.Plugins.DLC247
         {
             switch (dataItem)
             {
-                case DataItemsDLC.FuelLeft:
+                case DataItemsDLC.Fuel:
                     switch (unit)
                     {
                         case "l":
@@ -31,7 +31,7 @@ namespace BririRo.Plugins.DLC247
                         default:
                             return value;
                     }
-                case DataItemsDLC.FuelLevel:
+                case DataItemsDLC.AdBlueLiters:
                     switch (unit)
                     {
                         case "l":
@@ -41,7 +41,7 @@ namespace BririRo.Plugins.DLC247
                         default:
                             return value;
                     }
-                case DataItemsDLC.AverageSpeed:
+                case DataItemsDLC.CruiseControlSpeedMs:
                     switch (unit)
                     {
                         case "m/s":
@@ -80,7 +80,7 @@ namespace BririRo.Plugins.DLC247
             switch (dataItem)
             {
                 //always in l from iRacing
-                case DataItemsDLC.FuelLeft:
+                case DataItemsDLC.Fuel:
                     switch (unit)
                     {
                         case "l":
@@ -90,7 +90,7 @@ namespace BririRo.Plugins.DLC247
                         default:
                             return value;
                     }
-                case DataItemsDLC.FuelLevel:
+                case DataItemsDLC.AdBlueLiters:
                     switch (unit)
                     {
                         case "l":
@@ -102,7 +102,7 @@ namespace BririRo.Plugins.DLC247
                     }
 
                 //Always in m/s from iRacing
-                case DataItemsDLC.AverageSpeed:
+                case DataItemsDLC.CruiseControlSpeedMs:
                     switch (unit)
                     {
                         case "m/s":
