@@ -55,6 +55,11 @@ namespace BririRo.Common
         }
 
         /// <summary>
+        /// No screenshot comes with a plugin unless it overrides this.
+        /// </summary>
+        public virtual string GetVirtualScreenURL() => null;
+
+        /// <summary>
         /// Lifecycle hooks are empty, so a derived plugin that overrides them need not call the
         /// base method.
         /// </summary>

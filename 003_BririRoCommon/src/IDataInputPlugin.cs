@@ -48,5 +48,10 @@ namespace BririRo.Common
 		/// A snapshot of the plugin's current values.
 		/// </summary>
 		BririRoData Data { get; }
+
+		/// <summary>
+		/// The path of a screenshot of the simulator, or null when there is none.
+		/// </summary>
+		string GetVirtualScreenURL();
 	}
 }

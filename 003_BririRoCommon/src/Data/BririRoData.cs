@@ -180,5 +180,15 @@ namespace BririRo.Common.Data
         /// whatever value they last held, or their default if never written.
         /// </summary>
         public Simulator ActiveSimulator { get; set; }
+
+        /// <summary>
+        /// Takes over every value of the given snapshot, as when the simulator has changed.
+        /// </summary>
+        public void UpdateOnSimChanged(BririRoData data)
+        {
+            foreach (System.Reflection.PropertyInfo property in typeof(BririRoData).GetProperties())
+                if (property.CanWrite)
+                    property.SetValue(this, property.GetValue(data));
+        }
     }
 }
