@@ -55,9 +55,14 @@ namespace BririRo.Tests
                 Type[] types;
                 try { types = assembly.GetTypes(); }
                 catch (ReflectionTypeLoadException exception) { types = exception.Types; }
-                foreach (Type type in types.Where(t => t != null && !t.IsAbstract))
-                    if (typeof(DataInputPluginBase).IsAssignableFrom(type) || typeof(DataOutputPluginBase).IsAssignableFrom(type))
+                foreach (Type type in types.Where(t => t != null))
+                {
+                    bool plugin;
+                    try { plugin = !type.IsAbstract && (typeof(DataInputPluginBase).IsAssignableFrom(type) || typeof(DataOutputPluginBase).IsAssignableFrom(type)); }
+                    catch (TypeLoadException) { plugin = false; }
+                    if (plugin)
                         yield return type;
+                }
             }
         }
 

@@ -58,9 +58,8 @@ namespace BririRo.Dll
 
         /// <summary>
         /// The concrete plugin classes of the program's assembly and of NascarRacing2003 that can be
-        /// created without arguments. Under Mono the
-        /// program's assembly cannot load its WPF classes, so GetTypes throws; the classes that did
-        /// load are in the exception's Types.
+        /// created without arguments. Under Mono the program's assembly cannot load its WPF classes,
+        /// so GetTypes throws; the classes that did load are in the exception's Types.
         /// </summary>
         internal static IEnumerable<Type> PluginTypes(DllPluginFileType fileType)
         {
@@ -77,13 +76,26 @@ namespace BririRo.Dll
                 }
                 foreach (Type type in types)
                 {
-                    if (type == null || !type.IsClass || type.IsAbstract || type.ContainsGenericParameters)
-                        continue;
-                    if (!typeof(IDataInputPlugin).IsAssignableFrom(type) && !typeof(IDataOutputPlugin).IsAssignableFrom(type))
-                        continue;
-                    if (type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null)
+                    if (type != null && IsPluginClass(type))
                         yield return type;
                 }
+            }
+        }
+
+        /// <summary>
+        /// A type nested in a WPF class can be listed yet fail to load; it is no plugin.
+        /// </summary>
+        private static bool IsPluginClass(Type type)
+        {
+            try
+            {
+                return type.IsClass && !type.IsAbstract && !type.ContainsGenericParameters
+                    && (typeof(IDataInputPlugin).IsAssignableFrom(type) || typeof(IDataOutputPlugin).IsAssignableFrom(type))
+                    && type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null;
+            }
+            catch (TypeLoadException)
+            {
+                return false;
             }
         }
 

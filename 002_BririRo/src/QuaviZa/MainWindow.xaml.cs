@@ -1,16 +1,32 @@
-using GnatMQ;
 using LicenseHelper;
 using BririRo;
 using BririRo.Common;
+using BririRo.Common.Data;
 using BririRo.Dll;
 using BririRo.Memory;
-using BririRo.Plugins.DataInputPlugins;
-using BririRo.PluginSupport.LedPlugin;
-using BririRo.Plugins.DataOutputPlugins;
-using BririRo.BririRo.USBD480;
-using BririRo.BririRo.VoCore;
+using BririRo.Native;
+using BririRo.Properties;
 using BririRo.Threading;
 using BririRo.UserControls;
+using BririRo.Plugins.DDU;
+using BririRo.Plugins.DLC247;
+using BririRo.Plugins.EmptyPlugin;
+using BririRo.Plugins.GIMax;
+using BririRo.Plugins.iFlag;
+using BririRo.Plugins.IRacingDotNet;
+using BririRo.Plugins.NordaNorControllerPlugin;
+using BririRo.Plugins.OtherGauges;
+using BririRo.Plugins.ProShift;
+using BririRo.Plugins.RelayController;
+using BririRo.Plugins.RemoteBririRo;
+using BririRo.Plugins.RevBurner;
+using BririRo.Plugins.RevBurnerProto;
+using BririRo.Plugins.Rexing;
+using BririRo.Plugins.SimHub;
+using BririRo.Plugins.SimracingHardware;
+using BririRo.Plugins.SPI_D;
+using BririRo.Plugins.ZenteVel;
+using NascarRacing2003;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -49,8 +65,7 @@ namespace QuaviZa
                 {"opencars", new NascarRacing2003Plugin()},
                 {"SimHubPlugin", new SimHubPlugin()},
                 {"BririRo.RemotePlugin", new RemoteBririRoPlugin()},
-                {"IRacingPlugin", new IRacingPlugin()},
-                {"NascarManagerPlugin_NM2003.exe", new NASCARManager2003Plugin()}
+                {"IRacingPlugin", new iRacingPluginDotNet()}
             };
 
         private readonly Dictionary<IDataOutputPlugin, OutputPluginThread> mthreadtooutputplugin =
@@ -245,7 +260,7 @@ namespace QuaviZa
                 try
                 {
                     IDataOutputPlugin plugin = pair.Key;
-                    plugin.Host = this;
+                    plugin.BririRoHost = this;
                     OutputPluginThread outputpluginthread = pair.Value;
                     // A worker that is still busy keeps its old frame and this tick's data is
                     // dropped for it, so slow plugins never build a queue. Data is stored before
@@ -253,8 +268,8 @@ namespace QuaviZa
                     // place.
                     if (outputpluginthread.IsBusy == false) // previous iteration is done
                     {
-                        // Data that is not a uSimData arrives as null through the 'as' cast.
-                        outputpluginthread.Data = ((IDataInputPlugin)forcedInputPlugin).Data as uSimData;
+                        // Data that is not a BririRoData arrives as null through the 'as' cast.
+                        outputpluginthread.Data = ((IDataInputPlugin)forcedInputPlugin).Data as BririRoData;
                         outputpluginthread.IsBusy = true;
                     }
                 }
@@ -267,11 +282,11 @@ namespace QuaviZa
 
         /// <summary>
         /// Precondition: forcedInputPlugin is non-null. The cast on the next line sits outside any
-        /// try. If the data is missing or is not a uSimData, nothing is notified.
+        /// try. If the data is missing or is not a BririRoData, nothing is notified.
         /// </summary>
         static void NotifySimulatorDataChanged()
         {
-            uSimData usd = ((IDataInputPlugin)forcedInputPlugin).Data as uSimData;
+            BririRoData usd = ((IDataInputPlugin)forcedInputPlugin).Data as BririRoData;
             if( usd == null )
 			{
                 return;
@@ -287,7 +302,7 @@ namespace QuaviZa
                     continue;
                 try
                 {
-                    usd.UpdateOnSimChanged(((IDataInputPlugin)forcedInputPlugin).Data as uSimData);
+                    usd.UpdateOnSimChanged(((IDataInputPlugin)forcedInputPlugin).Data as BririRoData);
                     plugin.Notify(((IDataInputPlugin)forcedInputPlugin).Data);
                     return;
                 }
@@ -359,8 +374,8 @@ namespace QuaviZa
             // indicator key is missing, which would fail window construction.
             card = new DeviceCardControl();
             card.PluginCode = pluginCode;
-            card.PluginNameText = pluginName;
-            card.TabCodeText = pluginCode;
+            card.PluginName = pluginName;
+            card.SetTabCode(pluginCode);
             card.StatusText = "Waiting";
             card.StatusNote = "";
             card.IndicatorMenuVisibility = Visibility.Visible;
@@ -368,8 +383,10 @@ namespace QuaviZa
             // Only the PSE card is created without the activation switch.
             card.ActivationMenuVisibility = showSwitch ? Visibility.Visible : Visibility.Collapsed;
             card.Visibility = Visibility.Collapsed;
-            card.IsActivated = false;
+            card.Enabled = false;
             card.Margin = new Thickness(0, 0, 14, 8);
+            card.ConfigClicked += this.hardwareControl_ConfigClicked;
+            card.EnableChanged += this.hardwareControl_EnableChanged;
             this.devicesWrapPanel.Children.Add(card);
         }
 
@@ -377,13 +394,17 @@ namespace QuaviZa
         {
             try
             {
+                // The scan creates the plugins that the two lists below are taken from.
+                InitializePlugins();
                 this.InitializeDataInputPlugins();
                 // InitializeDataOutputPlugins creates emptyInputPlugin, which is assigned to
                 // forcedInputPlugin below. The shared memory reader must exist before
                 // InitializeSimMonitorApp, because StartSimMonitor returns null without it.
                 this.InitializeDataOutputPlugins();
 
-                InitializePlugins();
+                // USB devices: the USB side's wiring (around UsbManager) belongs here. Its
+                // ConnectedDevicesChanged goes to usbManager_ConnectedDevicesChanged, and
+                // WndProcHook hands it the window messages.
                 this.InitializeVoCore();
                 this.InitializeUSBD480Display();
                 this.CreateNotifyIconContextMenu();
@@ -421,16 +442,27 @@ namespace QuaviZa
                 openUsbDisplaysTimer.AutoReset = false;
                 openUsbDisplaysTimer.Enabled = true;
 
+                // The data pump and the process watch.
+                this.DataTimer = new System.Windows.Threading.DispatcherTimer { Interval = TimeSpan.FromMilliseconds(50) };
+                this.DataTimer.Tick += this.DataTimer_Tick;
+                this.DataTimer.Start();
+                this.ProcessTimer = new System.Windows.Threading.DispatcherTimer { Interval = TimeSpan.FromSeconds(1) };
+                this.ProcessTimer.Tick += this.ProcessTimer_Tick;
+                this.ProcessTimer.Start();
+
                 // Debug code
-                lblVersion.MouseDoubleClick +=
+                lblVersion.Text = "Version " + AssemblyVersion;
+                lblVersion.MouseLeftButtonDown +=
                 new MouseButtonEventHandler(
                     delegate (object s, MouseButtonEventArgs args)
                     {
-                        this.debugMode = !this.debugMode;
+                        if (args.ClickCount == 2)
+                            this.debugMode = !this.debugMode;
                     });
 
                 // check license
                 ThreadPool.QueueUserWorkItem(this.CheckLicenseKey);
+                ThreadPool.QueueUserWorkItem(this.CheckUpdates);
                 //if it is system tray start, the main window does not have source in ctor
                 this.Window_SourceInitialized(this, EventArgs.Empty);
             }
@@ -587,6 +619,7 @@ namespace QuaviZa
 
         void IMainForm.SetActiveInputPlugin(IDataInputPlugin inputPlugin)
         {
+            this.activeSimulatorControl.SetSimulator(inputPlugin);
         }
 
         void IMainForm.SetDefaultCursor()
@@ -637,21 +670,14 @@ namespace QuaviZa
 
             foreach (IDataOutputPlugin plugin in mthreadtooutputplugin.Keys)
             {
-                // Branches are tested top to bottom and only the first matching type runs. Any
-                // plugin implementing IEnableStatusOutputPlugin is handled here and goes no
-                // further down the chain.
-                if (plugin is IEnableStatusOutputPlugin)
+                // Branches are tested top to bottom and only the first matching type runs. The LCD
+                // plugin comes first, so it gets its log file; every other output plugin is
+                // handled by the next branch and goes no further down the chain.
+                if (plugin is LcdDisplayPlugin)
                 {
-                    var sop = (plugin as IEnableStatusOutputPlugin);
-                    // The output plugin whose PluginCode matches the sender's is always switched
-                    // on. All others follow e.Enabled. A null sender skips the match. A sender
-                    // that is neither null nor an ILed makes this line throw.
-                    sop.Enabled = (sender == null ? false : sop.PluginCode == (sender as ILed).PluginCode) ? true : e.Enabled;
-                }
-                else if (plugin is USBD480LcdPlugin)
-                {
-                    USBD480LcdPlugin plugin1 = (USBD480LcdPlugin)plugin;
-                    ((IEnableStatusOutputPlugin)plugin1).Enabled = e.Enabled;
+                    LcdDisplayPlugin plugin1 = (LcdDisplayPlugin)plugin;
+                    if (sender == null || plugin1.PluginCode == (sender as ILed).PluginCode)
+                        plugin1.Enabled = e.Enabled;
                     if ((this.sfd != null) && (filename != null))
                     {
                         string text2 = Path.GetDirectoryName(filename).ToLower();
@@ -670,145 +696,43 @@ namespace QuaviZa
                         plugin1.DataSend(0, System.Text.Encoding.ASCII.GetBytes("#########################################################################################\r\n\r\n"));
                     }
                 }
-                else if (plugin is USBD480FormatLcdPlugin)
+                else if (plugin is IDataOutputPlugin)
                 {
-                    USBD480FormatLcdPlugin plugin1 = (USBD480FormatLcdPlugin)plugin;
-                    ((IEnableStatusOutputPlugin)plugin1).Enabled = e.Enabled;
-
-                    if ((this.sfd != null) && (filename != null))
-                    {
-                        string text2 = Path.GetDirectoryName(filename).ToLower();
-                        string text3 = Path.GetFileNameWithoutExtension(filename).ToLower();
-                        string str3 = Path.GetExtension(filename).ToLower();
-                        string path = text2 + @"\" + text3 + "-" + plugin1.PluginCode + str3;
-                        plugin1.SetDataToLog(path);
-                    }
+                    var sop = (plugin as IDataOutputPlugin);
+                    // The output plugin whose PluginCode matches the sender's (the card that was
+                    // toggled) follows e.Enabled; the others keep their state. A null sender
+                    // switches them all. A sender that is neither null nor an ILed makes this
+                    // line throw.
+                    if (sender == null || sop.PluginCode == (sender as ILed).PluginCode)
+                        sop.Enabled = e.Enabled;
                 }
-                else if (plugin is USBD480FuelStarLcdPlugin)
+                else if (plugin is SimRacingHardwarePlugin)
                 {
-                    USBD480FuelStarLcdPlugin plugin1 = (USBD480FuelStarLcdPlugin)plugin;
-                    ((IEnableStatusOutputPlugin)plugin1).Enabled = e.Enabled;
-
-                    if ((this.sfd != null) && (filename != null))
-                    {
-                        string text2 = Path.GetDirectoryName(filename).ToLower();
-                        string text3 = Path.GetFileNameWithoutExtension(filename).ToLower();
-                        string str3 = Path.GetExtension(filename).ToLower();
-                        string path = text2 + @"\" + text3 + "-" + plugin1.PluginCode + str3;
-                        plugin1.SetDataToLog(path);
-                    }
+                    ((SimRacingHardwarePlugin)plugin).Enabled = e.Enabled;
                 }
-                else if (plugin is USBD480NumericLcdPlugin)
+                else if (plugin is ProGaugePlugin)
                 {
-                    USBD480NumericLcdPlugin plugin1 = (USBD480NumericLcdPlugin)plugin;
-                    ((IEnableStatusOutputPlugin)plugin1).Enabled = e.Enabled;
-
-                    if ((this.sfd != null) && (filename != null))
-                    {
-                        string text2 = Path.GetDirectoryName(filename).ToLower();
-                        string text3 = Path.GetFileNameWithoutExtension(filename).ToLower();
-                        string str3 = Path.GetExtension(filename).ToLower();
-                        string path = text2 + @"\" + text3 + "-" + plugin1.PluginCode + str3;
-                        plugin1.SetDataToLog(path);
-                    }
+                    ((ProGaugePlugin)plugin).Enabled = e.Enabled;
                 }
-                else if (plugin is USBD480TelemetryColorLcdPlugin)
+                else if (plugin is RelayControllerPlugin)
                 {
-                    USBD480TelemetryColorLcdPlugin plugin1 = (USBD480TelemetryColorLcdPlugin)plugin;
-                    ((IEnableStatusOutputPlugin)plugin1).Enabled = e.Enabled;
-
-                    if ((this.sfd != null) && (filename != null))
-                    {
-                        string text2 = Path.GetDirectoryName(filename).ToLower();
-                        string text3 = Path.GetFileNameWithoutExtension(filename).ToLower();
-                        string str3 = Path.GetExtension(filename).ToLower();
-                        string path = text2 + @"\" + text3 + "-" + plugin1.PluginCode + str3;
-                        plugin1.SetDataToLog(path);
-                    }
+                    ((RelayControllerPlugin)plugin).Enabled = e.Enabled;
                 }
-                else if (plugin is USBD480StandardLcdPlugin)
+                else if (plugin is NordaNorControllerPlugin)
                 {
-                    USBD480StandardLcdPlugin plugin1 = (USBD480StandardLcdPlugin)plugin;
-                    ((IEnableStatusOutputPlugin)plugin1).Enabled = e.Enabled;
-
-                    if ((this.sfd != null) && (filename != null))
-                    {
-                        string text2 = Path.GetDirectoryName(filename).ToLower();
-                        string text3 = Path.GetFileNameWithoutExtension(filename).ToLower();
-                        string str3 = Path.GetExtension(filename).ToLower();
-                        string path = text2 + @"\" + text3 + "-" + plugin1.PluginCode + str3;
-                        plugin1.SetDataToLog(path);
-                    }
+                    ((NordaNorControllerPlugin)plugin).Enabled = e.Enabled;
                 }
-                else if (plugin is USBD480StandardRacingPlugin)
+                else if( plugin is iFlagPlugin)
                 {
-                    USBD480StandardRacingPlugin plugin1 = (USBD480StandardRacingPlugin)plugin;
-                    ((IEnableStatusOutputPlugin)plugin1).Enabled = e.Enabled;
-
-                    if ((sfd != null) && (filename != null))
-                    {
-                        string text2 = Path.GetDirectoryName(filename).ToLower();
-                        string text3 = Path.GetFileNameWithoutExtension(filename).ToLower();
-                        string str3 = Path.GetExtension(filename).ToLower();
-                        string path = text2 + @"\" + text3 + "-" + plugin1.PluginCode + str3;
-                        plugin1.SetDataToLog(path);
-                    }
-                }
-                else if (plugin is HardwareBoard_009)
-                {
-                    ((HardwareBoard_009)plugin).Enabled = e.Enabled;
-                }
-                else if (plugin is HardwareBoard_011)
-                {
-                    ((HardwareBoard_011)plugin).Enabled = e.Enabled;
-                }
-                else if (plugin is RpmLedPlugin)
-                {
-                    ((RpmLedPlugin)plugin).Enabled = e.Enabled;
-                }
-                else if (plugin is WheelDisplayPlugin)
-                {
-                    ((WheelDisplayPlugin)plugin).Enabled = e.Enabled;
-                }
-                else if (plugin is HardwareBoard_019_Main)
-                {
-                    ((HardwareBoard_019_Main)plugin).Enabled = e.Enabled;
-                }
-                else if (plugin is HardwareBoard_019_Gauges)
-                {
-                    ((HardwareBoard_019_Gauges)plugin).Enabled = e.Enabled;
-                }
-                else if (plugin is HardwareBoard_019_Relays)
-                {
-                    ((HardwareBoard_019_Relays)plugin).Enabled = e.Enabled;
-                }
-                else if (plugin is HardwareBoard_026)
-                {
-                    ((HardwareBoard_026)plugin).Enabled = e.Enabled;
-                }
-                else if (plugin is HardwareBoard_029)
-                {
-                    ((HardwareBoard_029)plugin).Enabled = e.Enabled;
-                }
-                else if (plugin is HardwareBoard_030)
-                {
-                    ((HardwareBoard_030)plugin).Enabled = e.Enabled;
-                }
-                else if (plugin is HardwareBoard_036)
-                {
-                    ((HardwareBoard_036)plugin).Enabled = e.Enabled;
-                }
-                else if( plugin is IFlagsPlugin)
-                {
-                    ((IFlagsPlugin)plugin).Enabled = e.Enabled;
+                    ((iFlagPlugin)plugin).Enabled = e.Enabled;
                 }
                 else if (plugin is RexingPlugin)
                 {
                     ((RexingPlugin)plugin).Enabled = e.Enabled;
                 }
-                else if (plugin is BririRo.PluginSupport.PseControl.PSEControlPlugin)
+                else if (plugin is PrecisionSimEngineeringPlugin)
                 {
-                    ((BririRo.PluginSupport.PseControl.PSEControlPlugin)plugin).Enabled = e.Enabled;
+                    ((PrecisionSimEngineeringPlugin)plugin).Enabled = e.Enabled;
                 }
             }
             // Once the flags are set, every output thread that is idle gets the current frame
@@ -818,17 +742,17 @@ namespace QuaviZa
 
         private void hardwareControl_ConfigClicked(object sender, PluginConfigClickedEventArgs e)
         {
-            SD_SettingsHardwareControlTab hardwareTab = new SD_SettingsHardwareControlTab();
+            IDataOutputPlugin selectedPlugin = null;
             foreach (IDataOutputPlugin plugin in mthreadtooutputplugin.Keys)
             {
-                // The first output plugin with the clicked code is preselected. If none matches,
-                // the tab opens with nothing selected.
+                // The first output plugin with the clicked code is configured. If none matches,
+                // nothing opens.
                 if (e.PluginCode != plugin.PluginCode)
                 {
                     continue;
                 }
 
-                hardwareTab.SelectOutputPlugin(plugin);
+                selectedPlugin = plugin;
                 break;
             }
 
@@ -842,10 +766,19 @@ namespace QuaviZa
                 control.EnableChanged = this.hardwareControl_EnableChanged;
             }
 
-            WpfBririRoSettingsWindow settingsForm = new WpfBririRoSettingsWindow(this, hardwareTab);
-            settingsForm.SelectTab("hardware");
-            settingsForm.Owner = this;
-            settingsForm.Show();
+            // The plugin's own configuration: its WPF window where it has one, else its form.
+            if (selectedPlugin is IWpfConfigSupport wpfConfigSupport)
+            {
+                Window settingsWindow = wpfConfigSupport.CreateWpfConfigWindow();
+                settingsWindow.Owner = this;
+                settingsWindow.ShowDialog();
+            }
+            else if (selectedPlugin != null)
+            {
+                BaseConfigForm settingsForm = selectedPlugin.PluginConfigForm;
+                if (settingsForm != null)
+                    settingsForm.ShowDialog();
+            }
         }
         #endregion algorithm
 
@@ -976,6 +909,7 @@ namespace QuaviZa
 
         private void InitializeUSBD480Display()
         {
+            this.usbd480 = new USBD480Display();
             // The USBD480 items are also enabled when only VoCore displays are in use, because a
             // VoCore error falls back to the USBD480 display.
             if (Settings.Default.UseVoCoreDisplays
@@ -996,7 +930,7 @@ namespace QuaviZa
             MessageBox.Show(msg, msg, MessageBoxButton.OK, MessageBoxImage.Warning);
             // If the voCore failed, try USBD480 display
             usbd480.StartMenuItem = startUSBD480MenuItem;
-            usbd480.StartMenuItem.PerformClick();
+            usbd480.StartMenuItem.RaiseEvent(new RoutedEventArgs(MenuItem.ClickEvent));
         }
 
         void usbd480_DisplayError(object sender, DisplayErrorEventArgs e)
@@ -1147,8 +1081,9 @@ namespace QuaviZa
         {
             try
             {
-                // A failure here is reported, but startup carries on.
-                ActivePlugins.Initial(this, DllPluginFileType.Console);
+                // A failure here is reported, but startup carries on. The preloaded input plugins
+                // are the instances the scan keeps.
+                Program._plugins = ActivePlugins.Initial(this, DllPluginFileType.Console, this.mprocesstoinputplugin.Values);
             }
             catch (Exception exception)
             {
@@ -1171,8 +1106,14 @@ namespace QuaviZa
                 {
                     // Remove existing plugin in case a new one is discovered with supported
                     // display units (DDU revision).
+                    // A plugin is initialised when it is first registered, and its card shown.
                     if (this.mthreadtooutputplugin.ContainsKey(plugin) == true)
                         this.mthreadtooutputplugin.Remove(plugin);
+                    else
+                    {
+                        plugin.Init();
+                        ((IMainForm)this).SetHardwareStatus(plugin.PluginCode, LedColor.Black, plugin.Enabled);
+                    }
 
                     OutputPluginThread outputpluginthread = new OutputPluginThread(plugin, this);
                     this.mthreadtooutputplugin.Add(plugin, outputpluginthread);
@@ -1186,7 +1127,9 @@ namespace QuaviZa
             foreach (IDataInputPlugin plugin in plugins)
             {
 
-                if (type.IsInstanceOfType(plugin))
+                // A plugin already held (a preloaded one, or one of an earlier type) is not added
+                // again.
+                if (type.IsInstanceOfType(plugin) && !this.mprocesstoinputplugin.ContainsValue(plugin))
                 {
                     // Dictionary.Add throws ArgumentException on a duplicate key. A plugin whose
                     // PluginCode equals one of the preloaded keys aborts Window_Loaded into its
@@ -1261,7 +1204,7 @@ namespace QuaviZa
                 else
                 {
                     // With no screenshot, the tooltip falls back to the plugin description.
-                    customToolTip.Content = plugin.PluginDescription;
+                    customToolTip.Content = plugin.PluginNotes;
                 }
                 pluginRadioButton.ToolTip = customToolTip;
                 pluginRadioButton.Checked += new RoutedEventHandler(chooseSimulatorMenuItem_Click);
@@ -1279,59 +1222,45 @@ namespace QuaviZa
 
         private void InitializeDataInputPlugins()
         {
-            List<IDataInputPlugin> list = new List<IDataInputPlugin>();
+            List<IDataInputPlugin> list = new List<IDataInputPlugin>(Program._plugins.DataInputPluginsArray);
+            DataInputPluginManager.MyInputPluginDictionary = this.mprocesstoinputplugin;
 
-            this.LoadInputPlugin(list, typeof (IRacingPlugin));
+            this.LoadInputPlugin(list, typeof (iRacingPluginDotNet));
             this.LoadInputPlugin(list, typeof (NascarRacing2003Plugin));
             this.LoadInputPlugin(list, typeof (SimHubPlugin));
             this.LoadInputPlugin(list, typeof(RemoteBririRoPlugin));
-            this.LoadInputPlugin(list, typeof (NASCARManager2003Plugin));
-            this.LoadInputPlugin(list, typeof (IRSharedMemoryPlugin));
+            // Every other simulator the scan found.
+            this.LoadInputPlugin(list, typeof (IDataInputPlugin));
 
             // Show each plugin name in the simulators menu
             this.simulatorPlugins = list;
             this.RebuildSimulatorsMenu();
+            this.DisplayInputPlugins(list);
         }
 
         private void InitializeDataOutputPlugins()
         {
-            List<IDataOutputPlugin> list = new List<IDataOutputPlugin>();
+            List<IDataOutputPlugin> list = new List<IDataOutputPlugin>(Program._plugins.DataOutputPluginsArray);
 
-            this.LoadOutputPlugin(list, typeof (USBD480TelemetryColorLcdPlugin));
-            this.LoadOutputPlugin(list, typeof (USBD480SimTypeLcdPlugin));
-            this.LoadOutputPlugin(list, typeof (USBD480FormatLcdPlugin));
-            this.LoadOutputPlugin(list, typeof (USBD480FuelStarLcdPlugin));
-            this.LoadOutputPlugin(list, typeof (USBD480StandardLcdPlugin));
-            this.LoadOutputPlugin(list, typeof (USBD480NumericLcdPlugin));
-            this.LoadOutputPlugin(list, typeof (USBD480ArcTachShiftLightLcdPlugin));
-            this.LoadOutputPlugin(list, typeof (USBD480DiffLcd));
-            this.LoadOutputPlugin(list, typeof (USBD480StandardRacingPlugin));
-            this.LoadOutputPlugin(list, typeof (RevBurnerPlugin));
+            this.LoadOutputPlugin(list, typeof (LcdDisplayPlugin));
+            this.LoadOutputPlugin(list, typeof (TachometerPluginProto));
             this.LoadOutputPlugin(list, typeof (RevBurner2Plugin));
             this.LoadOutputPlugin(list, typeof (GIMaxPlugin));
             //@info this in not a plugin, it is the hardware board integration #1
-            this.LoadOutputPlugin(list, typeof (BririRo.Plugins.PspControl.PSPControlPlugin));
-            this.LoadOutputPlugin(list, typeof (BririRo.Plugins.DduControl.DduControlPlugin));
-            this.LoadOutputPlugin(list, typeof (BririRo.Plugins.SpidControl.SpidControlPlugin));
+            this.LoadOutputPlugin(list, typeof (DduPlugin));
+            this.LoadOutputPlugin(list, typeof (SPIDPlugin));
 
             //@info these boards are integrated into the BririRo Panel and BririRo Shield (board 19)
             // (these appear on the x09, x11, and x19 hardware boards)
-            this.LoadOutputPlugin(list, typeof (HardwareBoard_009));
-            this.LoadOutputPlugin(list, typeof (HardwareBoard_011));
-            this.LoadOutputPlugin(list, typeof (HardwareBoard_019_Main));
-            this.LoadOutputPlugin(list, typeof (HardwareBoard_019_Gauges));
-            this.LoadOutputPlugin(list, typeof (HardwareBoard_019_Relays));
-
-            // Use some boards that are not part of the BririRo Panel or BririRo Shield (board 19)
-            this.LoadOutputPlugin(list, typeof (HardwareBoard_026));
-            this.LoadOutputPlugin(list, typeof (HardwareBoard_029));
-            this.LoadOutputPlugin(list, typeof (HardwareBoard_030));
+            this.LoadOutputPlugin(list, typeof (SimRacingHardwarePlugin));
+            this.LoadOutputPlugin(list, typeof (ProGaugePlugin));
+            this.LoadOutputPlugin(list, typeof (RelayControllerPlugin));
 
             // this is for the NORDANOR_14-1-25CH1  it is similar to boards 26, and 29, and 30
-            this.LoadOutputPlugin(list, typeof (HardwareBoard_036));
+            this.LoadOutputPlugin(list, typeof (NordaNorControllerPlugin));
 
             // This is for the 2025-04 I-Flags system
-            this.LoadOutputPlugin(list, typeof(IFlagsPlugin));
+            this.LoadOutputPlugin(list, typeof(iFlagPlugin));
 
             // This is for the RexingV1
             this.LoadOutputPlugin(list, typeof(RexingPlugin));
@@ -1339,19 +1268,19 @@ namespace QuaviZa
             // Provide a fallback "empty" plugin that can be assigned to forcedInputPlugin so
             // all data-output plugins remain active at program start even when no simulator
             // plugin is explicitly loaded. This is just a placeholder; it provides no data.
-            this.emptyInputPlugin = new EmptyInputPlugin();
+            // It is the scan's instance, the one the simulators list holds.
+            this.emptyInputPlugin = Program._plugins.DataInputPluginsArray.OfType<EmptyPlugin>().FirstOrDefault();
 
             // The actual output plug-ins!
-            this.LoadOutputPlugin(list, typeof (RpmLedPlugin));
-            this.LoadOutputPlugin(list, typeof (WheelDisplayPlugin));
-            // The PSP, DDU and SPID types are loaded a second time here. LoadOutputPlugin replaces
+            // The DDU and SPID types are loaded a second time here. LoadOutputPlugin replaces
             // an existing entry, so they are not duplicated.
-            this.LoadOutputPlugin(list, typeof (BririRo.Plugins.PspControl.PSPControlPlugin));
-            this.LoadOutputPlugin(list, typeof (BririRo.Plugins.DduControl.DduControlPlugin));
-            this.LoadOutputPlugin(list, typeof (BririRo.Plugins.SpidControl.SpidControlPlugin));
-            this.LoadOutputPlugin(list, typeof (BririRo.PluginSupport.PseControl.PSEControlPlugin));
-            this.LoadOutputPlugin(list, typeof (BririRo.Plugins.LedControl.LedControlPlugin));
-            this.LoadOutputPlugin(list, typeof(BririRo.Plugins.SevenSegmentsControl.SevenSegmentsControl));
+            this.LoadOutputPlugin(list, typeof (DduPlugin));
+            this.LoadOutputPlugin(list, typeof (SPIDPlugin));
+            this.LoadOutputPlugin(list, typeof (PrecisionSimEngineeringPlugin));
+            this.LoadOutputPlugin(list, typeof (ProShiftPlugin));
+            this.LoadOutputPlugin(list, typeof(DLC247Plugin));
+            // Every other output plugin the scan found.
+            this.LoadOutputPlugin(list, typeof(IDataOutputPlugin));
         }
 
         private void SendDataToOutputPlugins()
@@ -1362,7 +1291,7 @@ namespace QuaviZa
                 {
                     if (outputpluginthread.IsBusy == false) // previous iteration is done
                     {
-                        outputpluginthread.Data = ((IDataInputPlugin)forcedInputPlugin).Data as uSimData;
+                        outputpluginthread.Data = ((IDataInputPlugin)forcedInputPlugin).Data as BririRoData;
                         outputpluginthread.IsBusy = true;
                     }
                 }
@@ -1385,7 +1314,9 @@ namespace QuaviZa
                 }
                 // Clear values in all LEDs and displays
                 NotifyOutpluginsThatInputPlugStopped();
+                forcedInputPlugin.OnDetach();
                 forcedInputPlugin.Active = false;
+                this.activeSimulatorControl.Running = false;
             }
 
             return true;
@@ -1396,6 +1327,28 @@ namespace QuaviZa
         private void ProcessTimer_Tick(object sender, EventArgs e)
         {
             this.LookForProcess();
+            this.LookForSimulator();
+        }
+
+        /// <summary>
+        /// While no simulator has been picked, the first one with a running process (by its
+        /// SimProcessName) is made the simulator and started.
+        /// </summary>
+        private void LookForSimulator()
+        {
+            if (forcedInputPlugin != this.emptyInputPlugin || this.simulatorPlugins == null)
+                return;
+
+            Process[] processes = Process.GetProcesses();
+            foreach (IDataInputPlugin plugin in this.simulatorPlugins)
+            {
+                if (plugin.SimProcessName == null || !plugin.SimProcessName.Any(name => FindProcessByName(processes, name) != null))
+                    continue;
+
+                this.SetForcedInputPlugin(plugin, false);
+                StartInputPlugin();
+                return;
+            }
         }
 
         private void NotifyOutpluginsThatInputPlugStarted()
@@ -1405,7 +1358,7 @@ namespace QuaviZa
             {
                 try
                 {
-                    keyValuePair.Key.InputPlugStarted();
+                    keyValuePair.Key.InputPluginStarted();
                 }
                 catch (Exception ex)
                 {
@@ -1421,7 +1374,7 @@ namespace QuaviZa
             {
                 // Unlike the started notice, exceptions are not caught per plugin. One failure
                 // ends the loop and reaches the caller.
-                keyValuePair.Key.InputPlugStopped();
+                keyValuePair.Key.InputPluginStopped();
             }
         }
 
@@ -1495,6 +1448,7 @@ namespace QuaviZa
 
         private static void ShowThreadExceptionDialog(Exception e)
         {
+            MessageBox.Show(e.Message, "BririRo Error", MessageBoxButton.OK, MessageBoxImage.Error);
         }
 
         private void lblNewVersionAvailable_Click(object sender, MouseButtonEventArgs e)
@@ -1521,7 +1475,7 @@ namespace QuaviZa
         private void dataMenuItem_Click(object sender, RoutedEventArgs e)
         {
             System.Windows.Window form =
-                new SettingsWindow.SettingsWindow(Settings.Default);
+                new SettingsWindow(Settings.Default);
             form.Show();
         }
 
@@ -1551,13 +1505,23 @@ namespace QuaviZa
             this.notifyIcon.ContextMenu.MenuItems.Add(item);
         }
 
+        /// <summary>
+        /// Show/Hide: a window on screen is hidden, a hidden or minimised one is shown.
+        /// </summary>
         private void ContextMenu_Open(object sender, EventArgs e)
         {
-            ShowForm();
+            if (this.IsVisible && this.WindowState != WindowState.Minimized)
+                Hide();
+            else
+                ShowForm();
         }
 
+        /// <summary>
+        /// Stop All Plugins: the simulator stops and every output plugin hears that it has.
+        /// </summary>
         private void ContextMenu_Exit(object sender, EventArgs e)
         {
+            UnloadCurrentInputPlugin();
         }
 
         /// <summary>
@@ -1658,8 +1622,10 @@ namespace QuaviZa
             {
                 foreach (IDataInputPlugin inputPlugin in mprocesstoinputplugin.Values)
                 {
-                    // Only the first plugin enumerated is focused.
-                    Configuration.FocusTo(inputPlugin.PluginName);
+                    // Only the first plugin enumerated is configured, through its own form.
+                    BaseConfigForm configForm = inputPlugin.PluginConfigForm;
+                    if (configForm != null)
+                        configForm.ShowDialog();
                     break;
                 }
             }
@@ -1701,14 +1667,18 @@ namespace QuaviZa
                 Settings.Default.Save();
             }
 
+            // The simulator being left stops reading, and the output plugins hear that it has.
+            if ((forcedInputPlugin != null) && forcedInputPlugin.Active)
+            {
+                NotifyOutpluginsThatInputPlugStopped();
+                forcedInputPlugin.OnDetach();
+            }
+
             // forcedInputPlugin is set before the menu is rebuilt so the check mark follows the
             // new choice. NotifySimulatorDataChanged runs last and reads it without a null check,
             // so callers pass a non-null plugin.
             forcedInputPlugin = plugin;
-            foreach (IDataInputPlugin other in mprocesstoinputplugin.Values)
-            {
-                other.Active = (plugin == null) ? false : (other.PluginName == plugin.PluginName);
-            }
+            Program._plugins.Activate(plugin);
 
             // Rebuild so the selected telemetry app is pinned at the top and gets the checkmark
             this.RebuildSimulatorsMenu();

@@ -24,8 +24,26 @@ namespace BririRo.UserControls
 				return;
 			}
 			Visibility = System.Windows.Visibility.Visible;
-			lblSim.Text = plugin.Name;
-			imgLogo.Source = LoadEmbeddedImage(PluginLogos.CodeToResourceName(plugin.Code));
+			lblSim.Text = plugin.PluginName;
+			imgLogo.Source = LoadEmbeddedImage(PluginLogos.CodeToResourceName(plugin.PluginCode));
+		}
+
+		/// <summary>
+		/// The name shown, such as "None" while no simulator is chosen.
+		/// </summary>
+		internal string SimulatorName
+		{
+			get { return lblSim.Text; }
+			set { lblSim.Text = value; }
+		}
+
+		/// <summary>
+		/// Whether the simulator's data is being read; its name is shown in bold while it is.
+		/// </summary>
+		internal bool Running
+		{
+			get { return lblSim.FontWeight == System.Windows.FontWeights.Bold; }
+			set { lblSim.FontWeight = value ? System.Windows.FontWeights.Bold : System.Windows.FontWeights.Normal; }
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

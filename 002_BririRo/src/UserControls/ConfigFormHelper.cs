@@ -1,5 +1,3 @@
-using NascarRacing2003;
-using BririRo.Framework.Settings;
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;

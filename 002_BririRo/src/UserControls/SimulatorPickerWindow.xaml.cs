@@ -31,10 +31,10 @@ namespace BririRo.UserControls
             allItems = available.Select(p => new PickerItem
             {
                 Plugin = p,
-                Name = p.Name,
+                Name = p.PluginName,
                 Image = SafeImage(p),
-                Note = p.Name,
-                SearchKey = Normalize(p.Name)
+                Note = p.PluginName,
+                SearchKey = Normalize(p.PluginName)
             }).ToList();
 
             InitializeComponent();
@@ -57,6 +57,19 @@ namespace BririRo.UserControls
         }
 
         #region Filtering
+
+        /// <summary>
+        /// Lists the plugins whose normalised name holds the normalised query; an empty query lists
+        /// all. The hint shows while the box is empty, the no-match text while nothing is listed.
+        /// </summary>
+        private void ApplyFilter()
+        {
+            string key = Normalize(searchBox.Text);
+            list.ItemsSource = allItems.Where(i => i.SearchKey.Contains(key)).ToList();
+            searchHint.Visibility = string.IsNullOrEmpty(searchBox.Text) ? Visibility.Visible : Visibility.Collapsed;
+            noMatch.Visibility = list.Items.Count == 0 ? Visibility.Visible : Visibility.Collapsed;
+            UpdateButtons();
+        }
 
         private void SearchBox_TextChanged(object sender, System.Windows.Controls.TextChangedEventArgs e)
         {
@@ -172,7 +185,7 @@ namespace BririRo.UserControls
             {
                 // Any exception from the plugin's Image getter leaves that row without an icon
                 // instead of failing the dialog.
-                return plugin?.Image;
+                return hdd.Common.imageHelper.ConvertDrawingImageToDispatchImage(plugin?.PluginImage);
             }
             catch
             {

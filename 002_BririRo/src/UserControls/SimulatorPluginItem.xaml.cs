@@ -21,15 +21,21 @@ namespace BririRo.UserControls
 		internal void Initialize(IDataInputPlugin plugin)
 		{
 			_plugin = plugin;
-			lblName.Text = plugin.Name;
-			imgPlugin.Source = PluginLogos.CreateImageSource(plugin.Code);
+			lblName.Text = plugin.PluginName;
+			imgPlugin.Source = PluginLogos.CreateImageSource(plugin.PluginCode);
 			// The Configure button is shown only for plugins that report a config form.
-			btnConfigure.Visibility = plugin.HasConfigForm
+			btnConfigure.Visibility = plugin.SupportsConfigurationScreen
 				? System.Windows.Visibility.Visible
 				: System.Windows.Visibility.Collapsed;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private void btnConfigure_Click(object sender, System.Windows.RoutedEventArgs e) { }
+		private void btnConfigure_Click(object sender, System.Windows.RoutedEventArgs e)
+		{
+			// The plugin's own configuration form.
+			BaseConfigForm configForm = _plugin?.PluginConfigForm;
+			if (configForm != null)
+				configForm.ShowDialog();
+		}
 	}
 }
