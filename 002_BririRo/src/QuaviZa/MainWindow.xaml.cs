@@ -877,6 +877,15 @@ namespace QuaviZa
                 StartSimMonitor();
         }
 
+        /// <summary>
+        /// The check mark is the setting read at the next start.
+        /// </summary>
+        private void autoMenuItem_Click(object sender, RoutedEventArgs e)
+        {
+            Settings.Default.AutoStartMonitor = autoMenuItem.IsChecked;
+            Settings.Default.Save();
+        }
+
         private void InitializeVoCore()
         {
             // Full disable / enable of VoCore support based on menu

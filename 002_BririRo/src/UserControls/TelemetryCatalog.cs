@@ -42,11 +42,11 @@ namespace BririRo.UserControls
         /// <summary>
         /// The converter is looked up on every access instead of being cached. Because the
         /// delegates in Build reach it through this property when they run, they use whatever
-        /// converter the application instance holds at that moment.
+        /// converter instance the program holds at that moment.
         /// </summary>
         private static BririRoConvert Conv
         {
-            get { return InfoApplication.getInstance().bririRoConverter; }
+            get { return BririRoConvert.Instance; }
         }
 
 
@@ -85,10 +85,10 @@ namespace BririRo.UserControls
                         c => AccText(c, 2), valid: d => d.mAccPresent == 1),
                     new TelemetrySensor("Longitudinal acceleration G", c => Acc(c, 0),
                         c => AccText(c, 0), valid: d => d.mAccPresent == 1),
-                    new TelemetrySensor("Damage", c => c.Data.mDamageDisplayState.Value,
-                        c => Message(c.Data.mDamageDisplayState.Value)),
-                    new TelemetrySensor("Setting B", c => c.Data.mFfbFuelSetting.Value,
-                        c => Message(c.Data.mFfbFuelSetting.Value)),
+                    new TelemetrySensor("Damage", c => c.Data.mDamageDisplayState,
+                        c => Message(c.Data.mDamageDisplayState)),
+                    new TelemetrySensor("Setting B", c => c.Data.mFfbFuelSetting,
+                        c => Message(c.Data.mFfbFuelSetting)),
                     new TelemetrySensor("Distance done", c => c.Data.mCarDist,
                         c => Distance(c.Data.mCarDist, c)),
                     new TelemetrySensor("Time in session", c => c.Data.mSessionTime,

@@ -8,6 +8,7 @@ using System.Windows.Shapes;
 using System.Windows.Threading;
 using BririRo.Common;
 using BririRo.Common.Framework;
+using BririRo.Dll;
 using BririRo.Framework.SharedMemory;
 using BririRo.Plugins.XSim;
 
@@ -110,9 +111,11 @@ namespace BririRo.UserControls
             // infinite and FromMilliseconds throws.
             timer = new DispatcherTimer(DispatcherPriority.Render)
             {
-                Interval = TimeSpan.FromMilliseconds(1000.0 / AppSettings.Instance.TelemetryWindowFps)
+                Interval = TimeSpan.FromMilliseconds(1000.0 / Properties.Settings.Default.TelemetryWindowFps)
             };
             timer.Tick += Timer_Tick;
+
+            BuildTree();
         }
 
         private void Window_Loaded(object sender, RoutedEventArgs e)
@@ -127,7 +130,6 @@ namespace BririRo.UserControls
         {
             Notifications.NotificationsNamedPipeServer.DataChanged -= NotificationServer_DataChanged;
             timer.Stop();
-            Common.Framework.DataFeed.TryUnlockMemory();
             if (xsimReader != null)
             {
                 xsimReader.Dispose();
@@ -170,7 +172,7 @@ namespace BririRo.UserControls
             // The mapped frame is copied in only when the regular feed has been silent for two
             // packet periods, e.g. 20 ms for a 10 ms period.
             if (Common.DataFeed.IsRunningDry(TimeSpan.FromMilliseconds(XSimData.PacketPeriodMs * 2)))
-                Common.XSimData.CurrentInstance.PopulateFrom(raw);
+                context.XSimSlots = raw.SlotData;
         }
 
         #endregion
@@ -202,11 +204,12 @@ namespace BririRo.UserControls
 
         private sealed class RowView
         {
-            public ValueField Field;
+            public TelemetrySensor Field;
             public FrameworkElement Root;
             public TextBlock Value;
             public string LastText;
             public bool TextMatch;
+            public bool Empty;
         }
 
         private sealed class ChipView
@@ -217,6 +220,63 @@ namespace BririRo.UserControls
             public TextBlock Text;
             public bool? LastState;
             public bool TextMatch;
+        }
+
+        /// <summary>
+        /// One tab per section of the catalog, named by its tab or else its title, holding a card
+        /// with a row per value.
+        /// </summary>
+        private void BuildTree()
+        {
+            foreach (TelemetrySection section in TelemetryCatalog.Build())
+            {
+                string tabName = section.Tab ?? section.Title;
+                TabView tab = tabViews.FirstOrDefault(t => t.Name == tabName);
+                if (tab == null)
+                {
+                    tab = new TabView { Name = tabName };
+                    tab.NoMatch = new TextBlock { Text = "No matching values", Foreground = MutedBrush, Margin = new Thickness(8), Visibility = Visibility.Collapsed };
+                    StackPanel content = new StackPanel();
+                    content.Children.Add(tab.NoMatch);
+                    tab.Item = new TabItem
+                    {
+                        Header = string.IsNullOrEmpty(section.Icon) ? tabName : section.Icon + " " + tabName,
+                        Content = new ScrollViewer { Content = content, VerticalScrollBarVisibility = ScrollBarVisibility.Auto }
+                    };
+                    tabViews.Add(tab);
+                    tabs.Items.Add(tab.Item);
+                }
+
+                SectionView view = new SectionView { Section = section };
+                StackPanel rows = new StackPanel();
+                rows.Children.Add(new TextBlock { Text = section.Title, FontWeight = FontWeights.SemiBold, Foreground = ValueBrush, Margin = new Thickness(0, 0, 0, 6) });
+                foreach (TelemetrySensor field in section.Sensors)
+                {
+                    RowView row = new RowView { Field = field, Value = new TextBlock { Foreground = ValueBrush, Margin = new Thickness(12, 0, 0, 0) } };
+                    DockPanel line = new DockPanel { Margin = new Thickness(0, 2, 0, 2) };
+                    DockPanel.SetDock(row.Value, Dock.Right);
+                    line.Children.Add(row.Value);
+                    line.Children.Add(new TextBlock { Text = field.Label, Foreground = LabelBrush });
+                    row.Root = new Border { Child = line, BorderBrush = RowLineBrush, BorderThickness = new Thickness(0, 0, 0, 1) };
+                    rows.Children.Add(row.Root);
+                    view.Rows.Add(row);
+                }
+                view.Root = new Border
+                {
+                    Child = rows,
+                    Background = Brushes.White,
+                    BorderBrush = CardBorder,
+                    BorderThickness = new Thickness(1),
+                    CornerRadius = new CornerRadius(6),
+                    Padding = new Thickness(12),
+                    Margin = new Thickness(0, 0, 0, 12)
+                };
+                ((StackPanel)((ScrollViewer)tab.Item.Content).Content).Children.Add(view.Root);
+                tab.Sections.Add(view);
+            }
+            tabs.SelectedIndex = 0;
+            ready = true;
+            Refresh();
         }
 
         #endregion
@@ -247,17 +307,172 @@ namespace BririRo.UserControls
             ApplyFilter();
         }
 
+        /// <summary>
+        /// Shows the rows whose label, value or section title holds the query, less the empty
+        /// ones when Hide empty is checked; a tab with nothing to show says so.
+        /// </summary>
+        private void ApplyFilter()
+        {
+            bool hideEmpty = hideEmptyCheck.IsChecked == true;
+            foreach (TabView tab in tabViews)
+            {
+                int shown = 0;
+                foreach (SectionView section in tab.Sections)
+                {
+                    bool titleMatch = Matches(section.Section.Title);
+                    int sectionShown = 0;
+                    foreach (RowView row in section.Rows)
+                    {
+                        row.TextMatch = titleMatch || Matches(row.Field.Label) || Matches(row.LastText);
+                        bool visible = row.TextMatch && !(hideEmpty && row.Empty);
+                        row.Root.Visibility = visible ? Visibility.Visible : Visibility.Collapsed;
+                        if (visible)
+                            sectionShown++;
+                    }
+                    section.Root.Visibility = sectionShown > 0 ? Visibility.Visible : Visibility.Collapsed;
+                    shown += sectionShown;
+                }
+                tab.NoMatch.Visibility = shown == 0 ? Visibility.Visible : Visibility.Collapsed;
+            }
+        }
+
+        private bool Matches(string text)
+        {
+            return query.Length == 0 || (text ?? "").IndexOf(query, StringComparison.OrdinalIgnoreCase) >= 0;
+        }
+
         #endregion
 
         #region Rendering
 
-        private bool HasValue(ValueField field)
+        private void Timer_Tick(object sender, EventArgs e)
+        {
+            Refresh();
+        }
+
+        /// <summary>
+        /// Takes the active simulator's data, unless paused, then patches every row, the hero
+        /// and the status in place and filters again.
+        /// </summary>
+        private void Refresh()
+        {
+            if (!ready)
+                return;
+
+            context.Units = unitsCombo.SelectedItem is UnitSystem units ? units : UnitSystem.Metric;
+            lastUnits = context.Units;
+            if (pauseButton.IsChecked != true)
+            {
+                lock (dataLock)
+                {
+                    context.Active = DataInputPluginManager.MyInputPluginDictionary.Values.FirstOrDefault(p => p != null && p.Active);
+                    context.Data = SharedBririRoData.From(context.Active);
+                }
+            }
+
+            foreach (TabView tab in tabViews)
+            {
+                foreach (SectionView section in tab.Sections)
+                {
+                    foreach (RowView row in section.Rows)
+                    {
+                        string text = SafeFormat(row.Field);
+                        if (text != row.LastText)
+                        {
+                            row.Value.Text = text;
+                            row.LastText = text;
+                        }
+                        row.Empty = text == TelemetryFormat.Missing || IsEmptyValue(row.Field);
+                        row.Value.Foreground = row.Empty ? EmptyBrush : ValueBrush;
+                    }
+                }
+            }
+            UpdateHero();
+            UpdateStatus();
+            ApplyFilter();
+        }
+
+        /// <summary>
+        /// The value's text, or Missing when there is no data, the data does not hold the value,
+        /// or the value cannot be read.
+        /// </summary>
+        private static string FormatValue(TelemetrySensor field, TelemetryContext context)
+        {
+            if (context.Data == null)
+                return TelemetryFormat.Missing;
+            try
+            {
+                if (field.Valid != null && !field.Valid(context.Data))
+                    return TelemetryFormat.Missing;
+                return field.Format(context);
+            }
+            catch (Exception)
+            {
+                return TelemetryFormat.Missing;
+            }
+        }
+
+        /// <summary>
+        /// A value that is present but zero, false or empty text.
+        /// </summary>
+        private bool IsEmptyValue(TelemetrySensor field)
+        {
+            object raw;
+            try
+            {
+                raw = field.Raw(context);
+            }
+            catch (Exception)
+            {
+                return true;
+            }
+            if (field.IsStrValue || raw is string)
+                return string.IsNullOrEmpty(raw as string);
+            if (raw is bool on)
+                return !on;
+            return raw == null || (raw is IConvertible && Convert.ToDouble(raw) == 0);
+        }
+
+        private void TopmostCheck_Click(object sender, RoutedEventArgs e)
+        {
+            Topmost = topmostCheck.IsChecked == true;
+        }
+
+        /// <summary>
+        /// While paused the values stay as they were; units and filters still apply.
+        /// </summary>
+        private void PauseButton_Click(object sender, RoutedEventArgs e)
+        {
+            pauseButton.Content = pauseButton.IsChecked == true ? "Resume" : "Pause";
+            Refresh();
+        }
+
+        /// <summary>
+        /// Copies the rows shown on the current tab, one "label tab value" line each under its
+        /// section title.
+        /// </summary>
+        private void CopyButton_Click(object sender, RoutedEventArgs e)
+        {
+            TabView tab = tabViews.FirstOrDefault(t => t.Item == tabs.SelectedItem);
+            if (tab == null)
+                return;
+            var text = new System.Text.StringBuilder();
+            foreach (SectionView section in tab.Sections.Where(s => s.Root.Visibility == Visibility.Visible))
+            {
+                text.AppendLine(section.Section.Title);
+                foreach (RowView row in section.Rows.Where(r => r.Root.Visibility == Visibility.Visible))
+                    text.AppendLine(row.Field.Label + "\t" + row.LastText);
+            }
+            Clipboard.SetText(text.ToString());
+        }
+
+        private bool HasValue(TelemetrySensor field)
         {
             // Present means the formatter returned anything other than the Missing marker.
             return FormatValue(field, context) != TelemetryFormat.Missing;
         }
 
-        private string SafeFormat(ValueField field)
+        private string SafeFormat(TelemetrySensor field)
         {
             string formatted = FormatValue(field, context);
             // Null or empty output is shown as the Missing marker, so a row never goes blank.
@@ -269,6 +484,47 @@ namespace BririRo.UserControls
         #endregion
 
         #region Hero / tyres / status
+
+        private void UpdateHero()
+        {
+            SharedBririRoData d = context.Data;
+            heroGear.Text = d == null || d.mGearInt == 0 ? "N" : d.mGearInt < 0 ? "R" : d.mGearInt.ToString();
+            heroSpeedUnit.Text = context.UseMetric ? "km/h" : "mph";
+            heroSpeed.Text = d == null ? "0" : (d.mSpeedMS * (context.UseMetric ? 3.6 : 2.23694)).ToString("0");
+
+            int maxRpm = EffectiveMaxRpm(d);
+            double rpm = d == null ? 0 : d.Rpm;
+            double fraction = Math.Max(0, Math.Min(1, rpm / maxRpm));
+            heroRpm.Text = rpm.ToString("0");
+            heroRpmMax.Text = maxRpm.ToString();
+            heroRpmFill.Width = heroRpmTrack.ActualWidth * fraction;
+            heroRpmFill.Background = fraction >= 0.95 ? RpmRed : fraction >= 0.85 ? RpmAmber : RpmGreen;
+
+            SetPedal(heroThrottle, heroThrottleText, d == null ? 0 : d.Throttle);
+            SetPedal(heroBrake, heroBrakeText, d == null ? 0 : d.Brake);
+            SetPedal(heroClutch, heroClutchText, d == null ? 0 : d.Clutch);
+
+            heroPosition.Text = d == null || d.mRacerPosition <= 0 ? "P-" : "P" + d.mRacerPosition;
+            heroLap.Text = d == null || d.mLap <= 0 ? "Lap -" : "Lap " + d.mLap;
+            heroLapTime.Text = d == null ? "-:--.---" : TelemetryCatalog.LapTime(d.mCurrentLapTimeOutput);
+        }
+
+        private static void SetPedal(ProgressBar bar, TextBlock text, double value)
+        {
+            bar.Value = value;
+            text.Text = (value * 100).ToString("0") + "%";
+        }
+
+        /// <summary>
+        /// Live while a simulator is active or data has arrived in the last two seconds.
+        /// </summary>
+        private void UpdateStatus()
+        {
+            statusPlugin = context.Active == null ? null : context.Active.PluginName;
+            bool live = context.Active != null || DateTime.UtcNow - lastDataUtc < TimeSpan.FromSeconds(2);
+            statusDot.Fill = live ? StatusLive : StatusIdle;
+            statusText.Text = pauseButton.IsChecked == true ? "Paused" : live ? (statusPlugin ?? "Live") : "Waiting for data";
+        }
 
         /// <summary>
         /// The redline the sim reports, or else the highest RPM seen from the active
@@ -290,10 +546,10 @@ namespace BririRo.UserControls
 
             // Keys are compared ordinally; the first call for a new plugin restarts the estimate
             // from zero.
-            if (!string.Equals(estimatedForPlugin, context.Active.Key, StringComparison.Ordinal))
+            if (!string.Equals(estimatedForPlugin, context.Active.PluginCode, StringComparison.Ordinal))
             {
                 estimatedMaxRpm = 0;
-                estimatedForPlugin = context.Active.Key;
+                estimatedForPlugin = context.Active.PluginCode;
             }
 
             int current = (int)d.Rpm;
