@@ -1,4 +1,5 @@
 using BririRo.Common;
+using BririRo.Common.UsbLibrary;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -25,6 +26,11 @@ namespace BririRo.Dll
         /// Keyed by the plugin's class name, which is never null and never shared.
         /// </summary>
         public Dictionary<string, IDataOutputPlugin> DataOutputPlugins { get; } = new Dictionary<string, IDataOutputPlugin>();
+
+        /// <summary>
+        /// The USB devices connected to the plugins; the USB wiring keeps it up to date.
+        /// </summary>
+        public List<SpecifiedDevice> ConnectedDevices { get; } = new List<SpecifiedDevice>();
 
         public IDataInputPlugin[] DataInputPluginsArray => dataInputPlugins.ToArray();
 
