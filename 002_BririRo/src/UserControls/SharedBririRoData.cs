@@ -149,19 +149,6 @@ namespace BririRo.Framework.SharedMemory
     }
 }
 
-namespace BririRo.Common.Framework
-{
-    internal class SharedBririRoDataEventArgs : EventArgs
-    {
-        public SharedBririRoDataEventArgs(BririRo.Framework.SharedMemory.SharedBririRoData data)
-        {
-            Data = data;
-        }
-
-        public BririRo.Framework.SharedMemory.SharedBririRoData Data { get; }
-    }
-}
-
 namespace BririRo.Notifications
 {
     /// <summary>
@@ -177,7 +164,7 @@ namespace BririRo.Notifications
         /// </summary>
         public static DateTime LastDataUtc { get; private set; } = DateTime.MinValue;
 
-        public static void Publish(BririRo.Framework.SharedMemory.SharedBririRoData data)
+        public static void Publish(BririRoData data)
         {
             LastDataUtc = DateTime.UtcNow;
             DataChanged?.Invoke(null, new BririRo.Common.Framework.SharedBririRoDataEventArgs(data));
