@@ -108,5 +108,11 @@ namespace BririRo.Common.UsbLibrary
             base.Dispose(bDisposing);
         }
         #endregion
+
+        /// <summary>
+        /// The device's name as a plugin shows it (the SimRacing Hardware configuration form names
+        /// its tabs with it).
+        /// </summary>
+        public string Name { get; set; }
     }
 }

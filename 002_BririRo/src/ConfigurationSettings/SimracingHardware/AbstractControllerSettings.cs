@@ -33,6 +33,20 @@ namespace BririRo.ConfigurationSettings.SimracingHardware
         }
 
         /// <summary>
+        /// The unit's name as the configuration form saved it, and its place in the saved list.
+        /// </summary>
+        public string Name { get; set; }
+
+        public int IndexSettings { get; set; }
+
+        /// <summary>
+        /// The name the user gave the unit, or its serial number.
+        /// </summary>
+        public string SerialNumberFriendlyName { get; set; }
+
+        public ProRaceDeviceType_ ProRaceDeviceType { get; set; }
+
+        /// <summary>
         /// Each device type supplies its own storage for the shift-light array. ProRaceSettings
         /// seals its override.
         /// </summary>
@@ -80,5 +94,18 @@ namespace BririRo.ConfigurationSettings.SimracingHardware
         /// the public base.
         /// </summary>
         internal abstract BririRo.Plugins.SimracingHardware.AbstractEvaluator GetEvaluator();
+    }
+
+    /// <summary>
+    /// The kind of unit a settings entry belongs to: Obj1 to Obj5 are ProRace 1 to 5.
+    /// </summary>
+    public enum ProRaceDeviceType_
+    {
+        Micro,
+        Obj1,
+        Obj2,
+        Obj3,
+        Obj4,
+        Obj5
     }
 }

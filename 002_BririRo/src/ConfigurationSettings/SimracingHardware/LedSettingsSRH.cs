@@ -67,5 +67,12 @@ namespace BririRo.ConfigurationSettings.SimracingHardware
             get => this._BlinkFastCondition;
             set => this._BlinkFastCondition = value;
         }
+
+        /// <summary>
+        /// The colour chosen for the LED on the ProRace2 page, and its tooltip there.
+        /// </summary>
+        public System.Drawing.Color Color { get; set; }
+
+        public string Description { get; set; }
     }
 }

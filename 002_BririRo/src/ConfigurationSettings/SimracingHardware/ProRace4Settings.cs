@@ -55,6 +55,7 @@ namespace BririRo.ConfigurationSettings.SimracingHardware
 
         public ProRace4Settings()
         {
+            evaluator = new ProRace4Evaluator(this);
         }
 
         internal override AbstractEvaluator GetEvaluator()
@@ -132,17 +133,30 @@ namespace BririRo.ConfigurationSettings.SimracingHardware
         public byte PollingInterval { get => pollingInterval; set => pollingInterval = value; }
 
         /// <summary>
-        /// The reply offsets (AbstractController) are not in the project yet, as in the other ProRace settings.
+        /// Brightness comes from the shift-light category byte and the no-blink gear from the
+        /// other-LEDs category byte, both stored unchecked. A null array throws. An array too short
+        /// for the second index throws after Brightness is already set.
         /// </summary>
         internal void SetBrightness(byte[] data)
         {
+            Brightness = data[AbstractController.SHIFT_LIGHTS_CAT_BYTE];
+            DontBlinkGear = data[AbstractController.OTHER_LEDS_CAT_BYTE];
         }
 
         /// <summary>
-        /// The reply offsets (AbstractController) are not in the project yet, as in the other ProRace settings.
+        /// Copies six row bytes at the offsets fixed in AbstractController, in order. A short array
+        /// throws partway and leaves the earlier rows updated.
         /// </summary>
         internal void SetButtonConfiguration(byte[] data)
         {
+            RotaryEncodersRow1 = data[AbstractController.ROTARY_ENCODERS_ROW_1_BYTE];
+            RotaryEncodersRow2 = data[AbstractController.ROTARY_ENCODERS_ROW_2_BYTE];
+
+            ToggleSwitchesRow1 = data[AbstractController.TOGGLES_ROW_1_BYTE];
+            ToggleSwitchesRow2 = data[AbstractController.TOGGLES_ROW_2_BYTE];
+
+            RotarySwitchesRow1 = data[AbstractController.ROTARIES_ROW_1_BYTE];
+            RotarySwitchesRow2 = data[AbstractController.ROTARIES_ROW_2_BYTE];
         }
     }
 }

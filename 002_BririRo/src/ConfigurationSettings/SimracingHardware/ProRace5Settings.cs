@@ -83,6 +83,7 @@ namespace BririRo.ConfigurationSettings.SimracingHardware
 
         public ProRace5Settings()
         {
+            evaluator = new ProRace5Evaluator(this);
         }
 
         internal override AbstractEvaluator GetEvaluator()
@@ -160,17 +161,31 @@ namespace BririRo.ConfigurationSettings.SimracingHardware
         public byte PollingInterval { get => pollingInterval; set => pollingInterval = value; }
 
         /// <summary>
-        /// The reply offsets (AbstractController) are not in the project yet, as in the other ProRace settings.
+        /// Reads only the brightness byte, because this model has no no-blink gear value. A null
+        /// array, or one shorter than that offset, throws.
         /// </summary>
         internal void SetBrightness(byte[] data)
         {
+            Brightness = data[AbstractController.SHIFT_LIGHTS_CAT_BYTE];
         }
 
         /// <summary>
-        /// The reply offsets (AbstractController) are not in the project yet, as in the other ProRace settings.
+        /// Copies nine row bytes, so data must also reach the row-3 offsets. Assignment runs in
+        /// order, so a short array throws partway and leaves the earlier rows updated.
         /// </summary>
         internal void SetButtonConfiguration(byte[] data)
         {
+            RotaryEncodersRow1 = data[AbstractController.ROTARY_ENCODERS_ROW_1_BYTE];
+            RotaryEncodersRow2 = data[AbstractController.ROTARY_ENCODERS_ROW_2_BYTE];
+            RotaryEncodersRow3 = data[AbstractController.ROTARY_ENCODERS_ROW_3_BYTE];
+
+            ToggleSwitchesRow1 = data[AbstractController.TOGGLES_ROW_1_BYTE];
+            ToggleSwitchesRow2 = data[AbstractController.TOGGLES_ROW_2_BYTE];
+            ToggleSwitchesRow3 = data[AbstractController.TOGGLES_ROW_3_BYTE];
+
+            RotarySwitchesRow1 = data[AbstractController.ROTARIES_ROW_1_BYTE];
+            RotarySwitchesRow2 = data[AbstractController.ROTARIES_ROW_2_BYTE];
+            RotarySwitchesRow3 = data[AbstractController.ROTARIES_ROW_3_BYTE];
         }
     }
 }

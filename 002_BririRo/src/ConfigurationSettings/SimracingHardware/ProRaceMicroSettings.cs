@@ -49,8 +49,17 @@ public class ProRaceMicroSettings : AbstractControllerSettings
         set => _proRaceMicroLedSettings = value;
     }
 
+    /// <summary>
+    /// Reuses the held evaluator if one exists; otherwise each call builds a new one bound to these
+    /// settings.
+    /// </summary>
     internal override AbstractEvaluator GetEvaluator()
     {
+        if (evaluator == null)
+        {
+            return new ProRaceMicroEvaluator(this);
+        }
+
         return evaluator;
     }
 }

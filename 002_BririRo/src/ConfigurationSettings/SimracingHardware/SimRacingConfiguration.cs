@@ -89,6 +89,7 @@ namespace BririRo.ConfigurationSettings.SimracingHardware
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ProRace2Settings() : base()
         {
+            evaluator = new Plugins.SimracingHardware.ProRace2Evaluator(this);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -377,6 +378,7 @@ namespace BririRo.ConfigurationSettings.SimracingHardware
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ProRace3Settings() : base()
         {
+            evaluator = new Plugins.SimracingHardware.ProRace3Evaluator(this);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

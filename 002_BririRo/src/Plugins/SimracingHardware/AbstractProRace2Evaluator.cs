@@ -2,7 +2,6 @@ using System;
 using System.Globalization;
 using BririRo.Common.Data;
 using BririRo.ConfigurationSettings.SimracingHardware;
-using BririRo.Records;
 
 namespace BririRo.Plugins.SimracingHardware;
 
@@ -15,6 +14,12 @@ namespace BririRo.Plugins.SimracingHardware;
 /// </summary>
 internal abstract class AbstractProRace2Evaluator : AbstractEvaluator
 {
+    /// <summary>
+    /// Length of each of the four frames: bytes 0 to 12 hold the displays and the gear digit, and
+    /// the LEDs may use any byte their ByteIndex names.
+    /// </summary>
+    internal const int BUFFER_LENGTH = 32;
+
     protected const byte LEFT_DISPLAY_1_BYTE_INDEX = 10;
 
     protected const byte LEFT_DISPLAY_2_BYTE_INDEX = 9;
@@ -384,27 +389,19 @@ internal abstract class AbstractProRace2Evaluator : AbstractEvaluator
 	}
 
     /// <summary>
-    /// Returns one flag per light, all false when Output or Live is null. Thresholds start at 80%
-    /// of 92% of the car's redline and rise by a step of 5% of that base, floored. Redline 10000
-    /// gives base 9200, start 7360 and step 460, so five lights turn on above 7820, 8280, 8740,
-    /// 9200 and 9660. The live value is floored to one decimal first and must exceed its threshold
-    /// strictly.
+    /// Returns one flag per light, all false while the car's redline is unknown (0). Thresholds
+    /// start at 80% of 92% of the car's redline and rise by a step of 5% of that base, floored.
+    /// Redline 10000 gives base 9200, start 7360 and step 460, so five lights turn on above 7820,
+    /// 8280, 8740, 9200 and 9660. The live rpm must exceed its threshold strictly.
     /// </summary>
     internal bool[] EvaluateIRacingShiftLights(int numberShiftLights, IBririRoData data)
 	{
 		bool[] array = new bool[numberShiftLights];
 		double[] array2 = new double[numberShiftLights];
-		if (data.Ir.Output != null && data.Ir.Output.Live != null)
+		if (data.MaxRPM > 0)
 		{
-			// Writes back into the shared data: off track, a non-zero value is cleared to 0 for
-			// every later reader. The int cast truncates, so values between -1 and 1 already count
-			// as zero, and NaN throws OverflowException.
-			if ((float)checked((int)data.Ir.Output.Live.Shiftlights) != 0f && !data.Ir.Output.Live.CarInfo.IsCarOnTrack)
-			{
-				data.Ir.Output.Live.Shiftlights = 0f;
-			}
-			double value = (double)data.Ir.Output.Session.DriverInfo.DriverCarRedLine * 0.92;
-			double value2 = Math.Floor((double)data.Ir.Output.Live.Shiftlights * 10.0) / 10.0;
+			double value = (double)data.MaxRPM * 0.92;
+			double value2 = data.RPM;
 			double value3 = value * 0.8;
 			double num = Math.Floor(value * 0.05);
 			for (int i = 0; i < numberShiftLights; i++)

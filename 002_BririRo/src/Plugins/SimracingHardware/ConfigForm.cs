@@ -21,6 +21,11 @@ namespace BririRo.Plugins.SimracingHardware
         private System.Windows.Forms.Label lblNoDevices;
 
         /// <summary>
+        /// The devices the tabs were built for.
+        /// </summary>
+        private IList<SpecifiedDevice> specifiedDeviceList;
+
+        /// <summary>
         /// Without a plugin, there is no device change subscription and no save on close.
         /// </summary>
         public ConfigForm()
@@ -32,50 +37,52 @@ namespace BririRo.Plugins.SimracingHardware
         {
             InitializeComponent();
             // DeviceChanged may fire on a non-UI thread. The handler marshals to the UI thread.
-            Plugin.DeviceChanged += plugin_DeviceChanged;
+            plugin.DeviceChanged += plugin_DeviceChanged;
             FormClosing += ConfigForm_FormClosing;
         }
 
         protected override void ReadConfiguration()
         {
             base.ReadConfiguration();
-            if (Configuration != null && Configuration.DeviceSettings != null)
+            if (Configuration != null && Configuration.ProRaceControllers != null)
             {
-                foreach (var cs in Configuration.DeviceSettings)
+                foreach (var cs in Configuration.ProRaceControllers)
                 {
                     // Matches stored settings to a connected device by SerialNumber and
                     // SimHubProductId. Settings with no connected device are skipped, and a null
                     // device list skips everything.
-                    specifiedDeviceList?.FirstOrDefault((SpecifiedDevice d) => d.SerialNumber == cs.SerialNumber && d.ProductId == cs.SimHubProductId)?.Initialize(cs);
+                    SpecifiedDevice device = specifiedDeviceList?.FirstOrDefault((SpecifiedDevice d) => d.SerialNumber == cs.SerialNumber && d.ProductId == cs.ProductId);
+                    (FindTabpage(device)?.Controls[0] as IBaseControllerConfig)?.Initialize(device, cs, SimRacingHardwarePlugin);
                 }
             }
         }
 
         /// <summary>
-        /// Rebuilds DeviceSettings from the open tabs. The return value is always false.
+        /// Rebuilds DeviceSettings from the open tabs.
         /// </summary>
         protected override bool SaveConfiguration()
         {
             base.SaveConfiguration();
-            bool result = false;
+            bool result = true;
             // With no devices listed, the stored settings stay as they are and nothing is saved
             // here.
             if (specifiedDeviceList.Count > 0)
             {
                 // Clear drops the entries of devices that are not connected now.
-                Configuration.DeviceSettings.Clear();
+                Configuration.ProRaceControllers.Clear();
                 foreach (SpecifiedDevice device in specifiedDeviceList)
                 {
                     AbstractControllerSettings abstractControllerSettings;
                     string name;
                     switch (device.ProductId)
                     {
-                        case SimhubConstant.ProRaceSPID:
+                        case SimRacingHardwarePlugin.WHEEL_DISPLAY_FEATURE_REPORTS_PRODUCT_ID:
+                        case SimRacingHardwarePlugin.WHEEL_DISPLAY_NO_JOYSTICK_PRODUCT_ID:
                             {
                                 // Relies on the device's tab holding its config control as
                                 // Controls[0]. The "as" cast yields null if it does not, and the
                                 // Save call then throws.
-                                ProRaceConfig proRaceConfig = device.TabPage.Controls[0] as ProRaceConfig;
+                                IBaseControllerConfig proRaceConfig = FindTabpage(device).Controls[0] as IBaseControllerConfig;
                                 // A new settings object each time. The identity fields are set
                                 // here, and Save fills in the rest. The friendly name saved is the
                                 // config's SerialNumber, which is either the friendly name or the
@@ -84,75 +91,75 @@ namespace BririRo.Plugins.SimracingHardware
                                 {
                                     SerialNumberFriendlyName = proRaceConfig.SerialNumber,
                                     ProRaceDeviceType = ProRaceDeviceType_.Obj1,
-                                    SimHubSerialNumber = device.SerialNumber,
-                                    SimHubProductId = device.ProductId
+                                    SerialNumber = device.SerialNumber,
+                                    ProductId = device.ProductId
                                 }));
                                 name = "ProRace1";
                                 break;
                             }
-                        case SimhubConstant.ProRace2SPID:
+                        case SimRacingHardwarePlugin.PRORACE2_PRODUCT_ID:
                             {
-                                ProRaceConfig proRace2Config = device.TabPage.Controls[0] as ProRaceConfig;
+                                IBaseControllerConfig proRace2Config = FindTabpage(device).Controls[0] as IBaseControllerConfig;
                                 proRace2Config.Save((ProRace2Settings)(abstractControllerSettings = new ProRace2Settings
                                 {
                                     SerialNumberFriendlyName = proRace2Config.SerialNumber,
                                     ProRaceDeviceType = ProRaceDeviceType_.Obj2,
-                                    SimHubSerialNumber = device.SerialNumber,
-                                    SimHubProductId = device.ProductId
+                                    SerialNumber = device.SerialNumber,
+                                    ProductId = device.ProductId
                                 }));
                                 name = "ProRace2";
                                 break;
                             }
-                        case SimhubConstant.ProRace3SPID:
+                        case SimRacingHardwarePlugin.PRORACE3_PRODUCT_ID:
                             {
-                                ProRaceConfig proRace3Config = device.TabPage.Controls[0] as ProRaceConfig;
+                                IBaseControllerConfig proRace3Config = FindTabpage(device).Controls[0] as IBaseControllerConfig;
                                 proRace3Config.Save((ProRace3Settings)(abstractControllerSettings = new ProRace3Settings
                                 {
                                     SerialNumberFriendlyName = proRace3Config.SerialNumber,
                                     ProRaceDeviceType = ProRaceDeviceType_.Obj3,
-                                    SimHubSerialNumber = device.SerialNumber,
-                                    SimHubProductId = device.ProductId
+                                    SerialNumber = device.SerialNumber,
+                                    ProductId = device.ProductId
                                 }));
                                 name = "ProRace3";
                                 break;
                             }
-                        case SimhubConstant.ProRace4SPID:
+                        case SimRacingHardwarePlugin.PRORACE4_PRODUCT_ID:
                             {
-                                ProRaceConfig proRace4Config = device.TabPage.Controls[0] as ProRaceConfig;
+                                IBaseControllerConfig proRace4Config = FindTabpage(device).Controls[0] as IBaseControllerConfig;
                                 proRace4Config.Save((ProRace4Settings)(abstractControllerSettings = new ProRace4Settings
                                 {
                                     SerialNumberFriendlyName = proRace4Config.SerialNumber,
                                     ProRaceDeviceType = ProRaceDeviceType_.Obj4,
-                                    SimHubSerialNumber = device.SerialNumber,
-                                    SimHubProductId = device.ProductId
+                                    SerialNumber = device.SerialNumber,
+                                    ProductId = device.ProductId
                                 }));
                                 name = "ProRace4";
                                 break;
                             }
-                        case SimhubConstant.ProRace5SPID:
+                        case SimRacingHardwarePlugin.PRORACE5_WITH_ANALOGS_PRODUCT_ID:
                             {
-                                ProRaceConfig proRace5Config = device.TabPage.Controls[0] as ProRaceConfig;
+                                IBaseControllerConfig proRace5Config = FindTabpage(device).Controls[0] as IBaseControllerConfig;
                                 proRace5Config.Save((ProRace5Settings)(abstractControllerSettings = new ProRace5Settings
                                 {
                                     SerialNumberFriendlyName = proRace5Config.SerialNumber,
                                     ProRaceDeviceType = ProRaceDeviceType_.Obj5,
-                                    SimHubSerialNumber = device.SerialNumber,
-                                    SimHubProductId = device.ProductId
+                                    SerialNumber = device.SerialNumber,
+                                    ProductId = device.ProductId
                                 }));
                                 name = "ProRace5";
                                 break;
                             }
-                        case SimhubConstant.Microspid:
+                        case SimRacingHardwarePlugin.PRORACE5_MICRO_PRODUCT_ID:
                             {
                                 // The micro tab holds a ProRaceMicroConfig, so a different cast
                                 // applies here.
-                                ProRaceMicroConfig proRaceMicroConfig = device.TabPage.Controls[0] as ProRaceMicroConfig;
+                                ProRaceMicroConfig proRaceMicroConfig = FindTabpage(device).Controls[0] as ProRaceMicroConfig;
                                 proRaceMicroConfig.Save((ProRaceMicroSettings)(abstractControllerSettings = new ProRaceMicroSettings()
                                 {
                                     SerialNumberFriendlyName = proRaceMicroConfig.SerialNumber,
                                     ProRaceDeviceType = ProRaceDeviceType_.Micro,
-                                    SimHubSerialNumber = device.SerialNumber,
-                                    SimHubProductId = device.ProductId
+                                    SerialNumber = device.SerialNumber,
+                                    ProductId = device.ProductId
                                 }));
                                 name = "ProRace Micro";
                                 break;
@@ -163,13 +170,13 @@ namespace BririRo.Plugins.SimracingHardware
                     }
                     // IndexSettings is the position in the list, so the first saved device gets 0
                     // and the second gets 1.
-                    abstractControllerSettings.IndexSettings = Configuration.DeviceSettings.Count;
+                    abstractControllerSettings.IndexSettings = Configuration.ProRaceControllers.Count;
                     abstractControllerSettings.Name = name;
 
-                    Configuration.DeviceSettings.Add(abstractControllerSettings);
+                    Configuration.ProRaceControllers.Add(abstractControllerSettings);
                 }
 
-                Plugin.SaveCommonSettings("GeneralSettings", Configuration);
+                SimRacingHardwarePlugin.SaveCommonSettings("GeneralSettings", Configuration);
 
 
             }
@@ -177,6 +184,11 @@ namespace BririRo.Plugins.SimracingHardware
         }
 
         private SimRacingHardwarePlugin SimRacingHardwarePlugin => Plugin as SimRacingHardwarePlugin;
+
+        /// <summary>
+        /// The plugin's settings, whose ProRaceControllers the tabs read and save.
+        /// </summary>
+        private new SimRacingHardwarePluginSettings Configuration => SimRacingHardwarePlugin?.Settings;
 
         /// <summary>
         /// BeginInvoke posts the rebuild to the UI thread without waiting for it.
@@ -187,10 +199,10 @@ namespace BririRo.Plugins.SimracingHardware
             {
                 tabControl.BeginInvoke((Action)delegate ()
                 {
-                    LoadConfigurationControls(SimRacingHardwarePlugin.SpecifiedDeviceList);
+                    LoadConfigurationControls(SimRacingHardwarePlugin.SpecifiedDevices);
                 });
             }
-            else LoadConfigurationControls(SimRacingHardwarePlugin.SpecifiedDeviceList);
+            else LoadConfigurationControls(SimRacingHardwarePlugin.SpecifiedDevices);
         }
 
         private void ConfigForm_Load(object sender, EventArgs e)
@@ -204,7 +216,7 @@ namespace BririRo.Plugins.SimracingHardware
         {
             // Saves Configuration as it stands. It does not call SaveConfiguration, so values in
             // the tabs are not collected here.
-            Plugin.SaveCommonSettings("GeneralSettings", Configuration);
+            SimRacingHardwarePlugin.SaveCommonSettings("GeneralSettings", Configuration);
         }
 
         /// <summary>
@@ -251,80 +263,76 @@ namespace BririRo.Plugins.SimracingHardware
         {
             switch (device.ProductId)
             {
-                case SimhubConstant.ProRaceSPID:
+                case SimRacingHardwarePlugin.WHEEL_DISPLAY_FEATURE_REPORTS_PRODUCT_ID:
+                case SimRacingHardwarePlugin.WHEEL_DISPLAY_NO_JOYSTICK_PRODUCT_ID:
                     {
                         TabPage tabPageProRace = FindTabpage(device);
                         if (tabPageProRace == null)
                         {
-                            ProRaceConfig proRaceConfig = new ProRaceConfig();
+                            WheelDisplayConfig proRaceConfig = new WheelDisplayConfig();
                             TabPage newTabPage = CreateTabPage(device.Name, proRaceConfig);
                             tabControl.TabPages.Add(newTabPage);
-                            device.TabPage = newTabPage;
                             // Looks up stored settings by SerialNumberFriendlyName against the
                             // device's serial number and product id. If none match, Initialize
                             // receives null.
-                            AbstractControllerSettings setting = Configuration.DeviceSettings.FirstOrDefault((AbstractControllerSettings cs) => cs is ProRaceSettings c && c.SerialNumberFriendlyName == device.SerialNumber && c.SimHubProductId == device.ProductId);
+                            AbstractControllerSettings setting = Configuration.ProRaceControllers.FirstOrDefault((AbstractControllerSettings cs) => cs is ProRaceSettings c && c.SerialNumberFriendlyName == device.SerialNumber && c.ProductId == device.ProductId);
                             proRaceConfig?.Initialize(device, setting, SimRacingHardwarePlugin);
                         }
                         break;
                     }
-                case SimhubConstant.ProRace2SPID:
+                case SimRacingHardwarePlugin.PRORACE2_PRODUCT_ID:
                     {
                         TabPage tabPageProRace2 = FindTabpage(device);
                         if (tabPageProRace2 == null)
                         {
-                            ProRaceConfig proRace2Config = new ProRaceConfig();
+                            ProRace2Config proRace2Config = new ProRace2Config();
                             TabPage newTabPage = CreateTabPage(device.Name, proRace2Config);
                             tabControl.TabPages.Add(newTabPage);
-                            device.TabPage = newTabPage;
-                            AbstractControllerSettings setting2 = Configuration.DeviceSettings.FirstOrDefault((AbstractControllerSettings cs) => cs is ProRace2Settings c && c.SerialNumberFriendlyName == device.SerialNumber && c.SimHubProductId == device.ProductId);
+                            AbstractControllerSettings setting2 = Configuration.ProRaceControllers.FirstOrDefault((AbstractControllerSettings cs) => cs is ProRace2Settings c && c.SerialNumberFriendlyName == device.SerialNumber && c.ProductId == device.ProductId);
                             proRace2Config?.Initialize(device, setting2, SimRacingHardwarePlugin);
                         }
                         break;
                     }
-                case SimhubConstant.ProRace3SPID:
+                case SimRacingHardwarePlugin.PRORACE3_PRODUCT_ID:
                     {
                         TabPage tabPageProRace3 = FindTabpage(device);
                         if (tabPageProRace3 == null)
                         {
-                            ProRaceConfig proRace3Config = new ProRaceConfig();
+                            ProRace3Config proRace3Config = new ProRace3Config();
                             TabPage newTabPage = CreateTabPage(device.Name, proRace3Config);
                             tabControl.TabPages.Add(newTabPage);
-                            device.TabPage = newTabPage;
-                            AbstractControllerSettings setting3 = Configuration.DeviceSettings.FirstOrDefault((AbstractControllerSettings cs) => cs is ProRace3Settings c && c.SerialNumberFriendlyName == device.SerialNumber && c.SimHubProductId == device.ProductId);
+                            AbstractControllerSettings setting3 = Configuration.ProRaceControllers.FirstOrDefault((AbstractControllerSettings cs) => cs is ProRace3Settings c && c.SerialNumberFriendlyName == device.SerialNumber && c.ProductId == device.ProductId);
                             proRace3Config?.Initialize(device, setting3, SimRacingHardwarePlugin);
                         }
                         break;
                     }
-                case SimhubConstant.ProRace4SPID:
+                case SimRacingHardwarePlugin.PRORACE4_PRODUCT_ID:
                     {
                         TabPage tabPageProRace4 = FindTabpage(device);
                         if (tabPageProRace4 == null)
                         {
-                            ProRaceConfig proRace4Config = new ProRaceConfig();
+                            ProRace3Config proRace4Config = new ProRace3Config();
                             TabPage newTabPage = CreateTabPage(device.Name, proRace4Config);
                             tabControl.TabPages.Add(newTabPage);
-                            device.TabPage = newTabPage;
-                            AbstractControllerSettings setting4 = Configuration.DeviceSettings.FirstOrDefault((AbstractControllerSettings cs) => cs is ProRace4Settings c && c.SerialNumberFriendlyName == device.SerialNumber && c.SimHubProductId == device.ProductId);
+                            AbstractControllerSettings setting4 = Configuration.ProRaceControllers.FirstOrDefault((AbstractControllerSettings cs) => cs is ProRace4Settings c && c.SerialNumberFriendlyName == device.SerialNumber && c.ProductId == device.ProductId);
                             proRace4Config?.Initialize(device, setting4, SimRacingHardwarePlugin);
                         }
                         break;
                     }
-                case SimhubConstant.ProRace5SPID:
+                case SimRacingHardwarePlugin.PRORACE5_WITH_ANALOGS_PRODUCT_ID:
                     {
                         TabPage tabPageProRace5 = FindTabpage(device);
                         if (tabPageProRace5 == null)
                         {
-                            ProRaceConfig proRace5Config = new ProRaceConfig();
+                            ProRace3Config proRace5Config = new ProRace3Config();
                             TabPage newTabPage = CreateTabPage(device.Name, proRace5Config);
                             tabControl.TabPages.Add(newTabPage);
-                            device.TabPage = newTabPage;
-                            AbstractControllerSettings setting5 = Configuration.DeviceSettings.FirstOrDefault((AbstractControllerSettings cs) => cs is ProRace5Settings c && c.SerialNumberFriendlyName == device.SerialNumber && c.SimHubProductId == device.ProductId);
+                            AbstractControllerSettings setting5 = Configuration.ProRaceControllers.FirstOrDefault((AbstractControllerSettings cs) => cs is ProRace5Settings c && c.SerialNumberFriendlyName == device.SerialNumber && c.ProductId == device.ProductId);
                             proRace5Config?.Initialize(device, setting5, SimRacingHardwarePlugin);
                         }
                         break;
                     }
-                case SimhubConstant.Microspid:
+                case SimRacingHardwarePlugin.PRORACE5_MICRO_PRODUCT_ID:
                     {
                         TabPage tabPageProRaceMicro = FindTabpage(device);
                         if (tabPageProRaceMicro == null)
@@ -332,10 +340,9 @@ namespace BririRo.Plugins.SimracingHardware
                             ProRaceMicroConfig proRaceMicroConfig = new ProRaceMicroConfig();
                             TabPage newTabPage = CreateTabPage(device.Name, proRaceMicroConfig);
                             tabControl.TabPages.Add(newTabPage);
-                            device.TabPage = newTabPage;
                             // If nothing matches, microSetting is null and
                             // ProRaceMicroConfig.Initialize falls back to default settings.
-                            AbstractControllerSettings microSetting = Configuration.DeviceSettings.FirstOrDefault((AbstractControllerSettings cs) => cs is ProRaceMicroSettings c && c.SerialNumberFriendlyName == device.SerialNumber && c.SimHubProductId == device.ProductId);
+                            AbstractControllerSettings microSetting = Configuration.ProRaceControllers.FirstOrDefault((AbstractControllerSettings cs) => cs is ProRaceMicroSettings c && c.SerialNumberFriendlyName == device.SerialNumber && c.ProductId == device.ProductId);
                             proRaceMicroConfig?.Initialize(device, microSetting, SimRacingHardwarePlugin);
                         }
                         break;
@@ -344,9 +351,17 @@ namespace BririRo.Plugins.SimracingHardware
             }
         }
 
+        private static TabPage CreateTabPage(string name, Control control)
+        {
+            TabPage tabPage = new TabPage(name) { Name = name };
+            control.Dock = DockStyle.Fill;
+            tabPage.Controls.Add(control);
+            return tabPage;
+        }
+
         private TabPage FindTabpage(SpecifiedDevice device)
         {
-            string name = device.Name;
+            string name = device?.Name;
             // Returns the first page whose Name equals the device name, or null if there is none.
             return (from t in tabControl.TabPages.OfType<TabPage>() where t.Name == name select t).FirstOrDefault();
         }

@@ -7,12 +7,9 @@ using System.Threading;
 using System.Windows.Forms;
 using BririRo.Common.Framework;
 using BririRo.Common.Framework.Keys;
-using BririRo.Common.Resource;
 using BririRo.Common.UsbLibrary;
 using BririRo.ConfigurationSettings;
 using BririRo.ConfigurationSettings.SimracingHardware;
-using BririRo.ConfigurationSettings.Util;
-using BririRo.Plugins.Common;
 using BririRo.Plugins.SimracingHardware.Protocol;
 using Color = System.Drawing.Color;
 using Timer = System.Threading.Timer;
@@ -31,6 +28,16 @@ namespace BririRo.Plugins.SimracingHardware
         private string protocolEncoding;
 
         private int thresholdProtocol;
+
+        /// <summary>
+        /// Centres (x, y) of the 12 shift lights on their panel, LED i at 2i.
+        /// </summary>
+        private static readonly int[] shiftLightCoordinates = { 40, 40, 84, 40, 128, 40, 172, 40, 216, 40, 260, 40, 304, 40, 348, 40, 392, 40, 436, 40, 480, 40, 524, 40 };
+
+        /// <summary>
+        /// Centres (x, y) of the 15 other LEDs on their panel, three rows of five.
+        /// </summary>
+        private static readonly int[] gearCoordinates = { 56, 40, 168, 40, 280, 40, 392, 40, 504, 40, 56, 100, 168, 100, 280, 100, 392, 100, 504, 100, 56, 160, 168, 160, 280, 160, 392, 160, 504, 160 };
 
         public ProRace2Config()
         {
@@ -115,7 +122,6 @@ namespace BririRo.Plugins.SimracingHardware
             }
 
             #region LOAD SETTINGS
-            thresholdProtocol = device.threshold;
 
             // The settings must be a ProRace2Settings. LoadSettings and the display loop below
             // dereference the result of this cast.
@@ -154,9 +160,9 @@ namespace BririRo.Plugins.SimracingHardware
                             var rightListViewItem = new ListViewItem(listViewItem.Text) { Tag = new ProRaceDisplayedDataItem { Value = value } };
                             lstLeftDisplays.Items.Add(listViewItem);
                             lstRightDisplays.Items.Add(rightListViewItem);
-                            if (controllerSettings.LeftDisplayDataItem.Value == value)
+                            if (controllerSettings.LeftDisplayItems?.FirstOrDefault()?.Value == value)
                                 listViewItem.Selected = true;
-                            if (controllerSettings.RightDisplayDataItem.Value == value)
+                            if (controllerSettings.RightDisplayItems?.FirstOrDefault()?.Value == value)
                                 rightListViewItem.Selected = true;
                         }
 
@@ -219,22 +225,21 @@ namespace BririRo.Plugins.SimracingHardware
             {
                 // The stored item is the list row's Tag itself, so the parameter resets below also
                 // change that Tag.
-                controllerSettings.LeftDisplayDataItem = (ProRaceDisplayedDataItem)lstLeftDisplays.SelectedItems[0].Tag;
-                controllerSettings.LeftDisplayDataItem.ExtraParameter1 = 0;
-                controllerSettings.LeftDisplayDataItem.ExtraParameter2 = ProRaceDataSource.UNEMPLOYED;
+                controllerSettings.LeftDisplayItems = new[] { (ProRaceDisplayedDataItem)lstLeftDisplays.SelectedItems[0].Tag };
+                controllerSettings.LeftDisplayItems[0].ExtraParameter1 = 0;
+                controllerSettings.LeftDisplayItems[0].ExtraParameter2 = ProRaceDataSource.UNEMPLOYED;
             }
             if (lstRightDisplays.SelectedIndices.Count != 0)
             {
-                controllerSettings.RightDisplayDataItem = (ProRaceDisplayedDataItem)lstRightDisplays.SelectedItems[0].Tag;
-                controllerSettings.RightDisplayDataItem.ExtraParameter1 = 0;
-                controllerSettings.RightDisplayDataItem.ExtraParameter2 = ProRaceDataSource.UNEMPLOYED;
+                controllerSettings.RightDisplayItems = new[] { (ProRaceDisplayedDataItem)lstRightDisplays.SelectedItems[0].Tag };
+                controllerSettings.RightDisplayItems[0].ExtraParameter1 = 0;
+                controllerSettings.RightDisplayItems[0].ExtraParameter2 = ProRaceDataSource.UNEMPLOYED;
             }
 
             #endregion
 
-            controllerSettings.SpeedLimiter = chkSpeedLimiter.Checked;
-            controllerSettings.IrSdkInterface = chkIRacingShiftLights.Checked;
-            controllerSettings.WriteQuick();
+            controllerSettings.ShowSpeedLimiterPattern = chkSpeedLimiter.Checked;
+            controllerSettings.ReadStateShiftLightsFromSimulator = chkIRacingShiftLights.Checked;
         }
 
         private void timer_callback(object state)
@@ -248,8 +253,8 @@ namespace BririRo.Plugins.SimracingHardware
 
         private void LoadSettings(ProRace2Settings settings)
         {
-            chkSpeedLimiter.Checked = settings.SpeedLimiter;
-            chkIRacingShiftLights.Checked = settings.IrSdkInterface;
+            chkSpeedLimiter.Checked = settings.ShowSpeedLimiterPattern;
+            chkIRacingShiftLights.Checked = settings.ReadStateShiftLightsFromSimulator;
         }
 
         /// <summary>
@@ -283,9 +288,9 @@ namespace BririRo.Plugins.SimracingHardware
             // Only shift LED indices 0 to 11 can be edited.
             if (indexClickedLed >= 0 && indexClickedLed < 12)
             {
-                // LEDs are looked up by IndexLed, not by list position. If no entry has that
+                // LEDs are looked up by Order, not by list position. If no entry has that
                 // index, no dialog opens.
-                LedSettingsSRH led = controllerSettings.LedSettings.FirstOrDefault(ls => ls.IndexLed == indexClickedLed);
+                LedSettingsSRH led = controllerSettings.ShiftLightSettings?.FirstOrDefault(ls => ls.Order == indexClickedLed);
                 if (led != null)
                 {
                     // The dialog opens on the current colour, and Cancel leaves it unchanged. The
@@ -324,10 +329,10 @@ namespace BririRo.Plugins.SimracingHardware
         private string CreateTooltipShiftLight(int index) => $"Led #{index + 1}";
 
         /// <summary>
-        /// This uses the hovered index as a list position, so OtherLedSettingsSrh needs an entry at
+        /// This uses the hovered index as a list position, so OtherLedsSettings needs an entry at
         /// every index from 0 to 14 that can be hit.
         /// </summary>
-        private string CreateTooltipOtherLeds(int index) => $"{controllerSettings.OtherLedSettingsSrh[index].Description}";
+        private string CreateTooltipOtherLeds(int index) => $"{controllerSettings.OtherLedsSettings[index].Description}";
 
         /// <summary>
         /// Same hit test as the shift lights, run over gearCoordinates.
@@ -357,7 +362,7 @@ namespace BririRo.Plugins.SimracingHardware
             // Only other-LED indices 0 to 14 are accepted, here and in the tooltip.
             if (indexClickedLed >= 0 && indexClickedLed < 15)
             {
-                LedSettingsSRH led = controllerSettings.OtherLedSettingsSrh.FirstOrDefault(ls => ls.IndexLed == indexClickedLed);
+                LedSettingsSRH led = controllerSettings.OtherLedsSettings?.FirstOrDefault(ls => ls.Order == indexClickedLed);
                 if (led != null)
                 {
                     using (ColorDialog colorDialog = new ColorDialog { Color = led.Color })

@@ -4,17 +4,13 @@ using System.Drawing;
 using System.Net.NetworkInformation;
 using System.Threading;
 using System.Windows.Forms;
-using BririRo.CentralManager.Ui;
 using BririRo.ConfigurationSettings.SimracingHardware;
-using BririRo.Common.Notification;
 using BririRo.Common.Framework;
 using BririRo.Common.UsbLibrary;
 using System.IO;
 using System.Xml;
 using System.Xml.Serialization;
-using BririRo.ConfigurationSettings.Settings;
 using BririRo.Common.Framework.Keys;
-using BririRo.CentralManager;
 
 namespace BririRo.Plugins.SimracingHardware
 {
@@ -48,17 +44,57 @@ namespace BririRo.Plugins.SimracingHardware
 
         public void Initialize(SpecifiedDevice device, AbstractControllerSettings controllerSetting, SimRacingHardwarePlugin plugin)
         {
-
+            this.Plugin = plugin;
+            ProRace3Settings settings = (controllerSetting as ProRace3Settings) ?? (plugin?.GetSettings(device.SerialNumber, device.ProductId) as ProRace3Settings);
+            SerialNumber = string.IsNullOrEmpty(controllerSetting?.SerialNumberFriendlyName) ? device.SerialNumber : controllerSetting.SerialNumberFriendlyName;
+            ProductId = device.ProductId;
+            // The boxes are set before controllerSettings, so their handlers copy nothing while
+            // loading. The ProRace4 and ProRace5 tabs have no ProRace3Settings and keep the
+            // controls' defaults.
+            if (settings != null)
+            {
+                LoadSettings(settings);
+                trcBrightness.Value = Math.Min((int)settings.Brightness, trcBrightness.Maximum);
+                lblBrightness.Text = "" + trcBrightness.Value;
+                chkSpeedLimiter.Checked = settings.ShowSpeedLimiterPattern;
+                chkShowDataDescription.Checked = settings.ShowDescriptionOnDataChanges;
+            }
+            controllerSettings = settings;
         }
 
         public void Unload()
         {
-
+            timer?.Change(Timeout.Infinite, Timeout.Infinite);
         }
 
         public void Save(AbstractControllerSettings abstractControllerSettings)
         {
-
+            // The boxes are copied into controllerSettings as they change; the new settings take
+            // them, and what the page does not edit, from there.
+            ProRace3Settings settings = abstractControllerSettings as ProRace3Settings;
+            if (settings == null || controllerSettings == null)
+            {
+                return;
+            }
+            settings.Brightness = (byte)trcBrightness.Value;
+            settings.ShowSpeedLimiterPattern = chkSpeedLimiter.Checked;
+            settings.ShowDescriptionOnDataChanges = chkShowDataDescription.Checked;
+            settings.ReadStateShiftLightsFromSimulator = controllerSettings.ReadStateShiftLightsFromSimulator;
+            settings.DontBlinkGear = controllerSettings.DontBlinkGear;
+            settings.RotaryEncodersRow1 = controllerSettings.RotaryEncodersRow1;
+            settings.RotaryEncodersRow2 = controllerSettings.RotaryEncodersRow2;
+            settings.ToggleSwitchesRow1 = controllerSettings.ToggleSwitchesRow1;
+            settings.ToggleSwitchesRow2 = controllerSettings.ToggleSwitchesRow2;
+            settings.ToggleSwitchesRow3 = controllerSettings.ToggleSwitchesRow3;
+            settings.PollingInterval = controllerSettings.PollingInterval;
+            settings.ShiftLightSettings = controllerSettings.ShiftLightSettings;
+            settings.OtherLedsSettings = controllerSettings.OtherLedsSettings;
+            settings.LeftDisplayItems = controllerSettings.LeftDisplayItems;
+            settings.RightDisplayItems = controllerSettings.RightDisplayItems;
+            settings.LeftDisplayNextButton = controllerSettings.LeftDisplayNextButton;
+            settings.LeftDisplayPrevButton = controllerSettings.LeftDisplayPrevButton;
+            settings.RightDisplayNextButton = controllerSettings.RightDisplayNextButton;
+            settings.RightDisplayPrevButton = controllerSettings.RightDisplayPrevButton;
         }
 
         private string tooltip;
@@ -77,6 +113,8 @@ namespace BririRo.Plugins.SimracingHardware
 
         void NotificationServer_ButtonPressed(object sender, ButtonData buttonData)
         {
+            // Shows the button a learn request is waiting for.
+            BeginInvoke((Action)(() => txtButtonsLog.AppendText(string.Format("Button {0} pressed{1}", buttonData.ButtonNumber, Environment.NewLine))));
         }
 
         /// <summary>
@@ -86,47 +124,22 @@ namespace BririRo.Plugins.SimracingHardware
         /// </summary>
         void LoadSettings(ProRace3Settings settings)
         {
-            chkRotaryEncoder0102.Checked = settings.RotaryEncoder0102;
-            chkRotaryEncoder0304.Checked = settings.RotaryEncoder0304;
-            chkRotaryEncoder0506.Checked = settings.RotaryEncoder0506;
-            chkRotaryEncoder0708.Checked = settings.RotaryEncoder0708;
-            chkRotaryEncoder0910.Checked = settings.RotaryEncoder0910;
-            chkRotaryEncoder1112.Checked = settings.RotaryEncoder1112;
-            chkRotaryEncoder1314.Checked = settings.RotaryEncoder1314;
-            chkRotaryEncoder1516.Checked = settings.RotaryEncoder1516;
-            chkRotaryEncoder1718.Checked = settings.RotaryEncoder1718;
-            chkRotaryEncoder1920.Checked = settings.RotaryEncoder1920;
-            chkToggle01.Checked = settings.Toggle01;
-            chkToggle02.Checked = settings.Toggle02;
-            chkToggle03.Checked = settings.Toggle03;
-            chkToggle04.Checked = settings.Toggle04;
-            chkToggle05.Checked = settings.Toggle05;
-            chkToggle06.Checked = settings.Toggle06;
-            chkToggle07.Checked = settings.Toggle07;
-            chkToggle08.Checked = settings.Toggle08;
-            chkToggle09.Checked = settings.Toggle09;
-            chkToggle10.Checked = settings.Toggle10;
-            chkToggle11.Checked = settings.Toggle11;
-            chkToggle12.Checked = settings.Toggle12;
-            chkToggle13.Checked = settings.Toggle13;
-            chkToggle14.Checked = settings.Toggle14;
-            chkToggle15.Checked = settings.Toggle15;
-            chkToggle16.Checked = settings.Toggle16;
-            chkToggle17.Checked = settings.Toggle17;
-            chkToggle18.Checked = settings.Toggle18;
-            chkToggle19.Checked = settings.Toggle19;
-            chkToggle20.Checked = settings.Toggle20;
+            ToggleRows.FromRow(settings.RotaryEncodersRow1, chkRotaryEncoder0102, chkRotaryEncoder0304, chkRotaryEncoder0506, chkRotaryEncoder0708, chkRotaryEncoder0910, chkRotaryEncoder1112, chkRotaryEncoder1314, chkRotaryEncoder1516);
+            ToggleRows.FromRow(settings.RotaryEncodersRow2, chkRotaryEncoder1718, chkRotaryEncoder1920);
+            ToggleRows.FromRow(settings.ToggleSwitchesRow1, chkToggle01, chkToggle02, chkToggle03, chkToggle04, chkToggle05, chkToggle06, chkToggle07, chkToggle08);
+            ToggleRows.FromRow(settings.ToggleSwitchesRow2, chkToggle09, chkToggle10, chkToggle11, chkToggle12, chkToggle13, chkToggle14, chkToggle15, chkToggle16);
+            ToggleRows.FromRow(settings.ToggleSwitchesRow3, chkToggle17, chkToggle18, chkToggle19, chkToggle20);
             // The match uses Equals, so the combo items must have the same type as
-            // ButtonPollInterval. A string "10" would not match an int 10.
-            cmbPollingInverval.SelectedItem = settings.ButtonPollInterval;
+            // PollingInterval. A string "10" would not match a byte 10.
+            cmbPollingInverval.SelectedItem = settings.PollingInterval;
             ProRace3LedHelper.Defaults(settings);
             // The panels are invalidated after Defaults, so the repaint reads the settings as that
             // call left them.
             panelShiftLight.Invalidate();
             panelOtherLeds.Invalidate();
-            txtDontBlinkGear.Text = settings.DontBlinkGearX.ToString();
-            chkDonBlinkGear.Checked = settings.DontBlinkGear;
-            chkIRacingShiftLights.Checked = settings.IRacingShiftLightsLedColor;
+            txtDontBlinkGear.Text = settings.DontBlinkGear.ToString();
+            chkDonBlinkGear.Checked = settings.DontBlinkGear != 0;
+            chkIRacingShiftLights.Checked = settings.ReadStateShiftLightsFromSimulator;
         }
 
         /// <summary>
@@ -223,21 +236,22 @@ namespace BririRo.Plugins.SimracingHardware
         }
 
         /// <summary>
-        /// The indexes match GetLedHitOtherLeds. Any other index, including -1, returns null so
-        /// that MouseMove hides the tooltip instead of showing stale text.
+        /// The indexes match GetLedHitOtherLeds, and the LED number shown is the index plus one. Any
+        /// other index, including -1, returns null so that MouseMove hides the tooltip instead of
+        /// showing stale text.
         /// </summary>
         private string CreateTooltipOtherLeds(int index)
         {
             switch (index)
             {
-                case 0: return string.Format("{1} (LED {0})", controllerSettings.StartDepartButtonColorLed, "START / DEPART button");
-                case 1: return string.Format("{1} (LED {0})", controllerSettings.StartDepartButtonBlinkSpeedLed, "START / DEPART button");
-                case 2: return string.Format("{1} (LED {0})", controllerSettings.Encoder1ColorLed, "Rotary encoder 1 (top left)");
-                case 3: return string.Format("{1} (LED {0})", controllerSettings.Encoder2ColorLed, "Rotary encoder 2 (bottom left)");
-                case 4: return string.Format("{1} (LED {0})", controllerSettings.Encoder4ColorLed, "Rotary encoder 3 (top right)");
-                case 5: return string.Format("{1} (LED {0})", controllerSettings.Encoder3ColorLed, "Rotary encoder 4 (bottom right)");
-                case 6: return string.Format("{1} (LED {0})", controllerSettings.EncoderLightSpeedLed, "Rotary encoders lightspeed");
-                case 7: return string.Format("{1} (LED {0})", controllerSettings.BlackFrameColor, "Frame around displays");
+                case 0: return string.Format("{1} (LED {0})", index + 1, "START / DEPART button");
+                case 1: return string.Format("{1} (LED {0})", index + 1, "START / DEPART button");
+                case 2: return string.Format("{1} (LED {0})", index + 1, "Rotary encoder 1 (top left)");
+                case 3: return string.Format("{1} (LED {0})", index + 1, "Rotary encoder 2 (bottom left)");
+                case 4: return string.Format("{1} (LED {0})", index + 1, "Rotary encoder 3 (top right)");
+                case 5: return string.Format("{1} (LED {0})", index + 1, "Rotary encoder 4 (bottom right)");
+                case 6: return string.Format("{1} (LED {0})", index + 1, "Rotary encoders lightspeed");
+                case 7: return string.Format("{1} (LED {0})", index + 1, "Frame around displays");
             }
 
             return null;
@@ -345,16 +359,8 @@ namespace BririRo.Plugins.SimracingHardware
             if (controllerSettings == null)
                 return;
 
-            controllerSettings.RotaryEncoder0102 = chkRotaryEncoder0102.Checked;
-            controllerSettings.RotaryEncoder0304 = chkRotaryEncoder0304.Checked;
-            controllerSettings.RotaryEncoder0506 = chkRotaryEncoder0506.Checked;
-            controllerSettings.RotaryEncoder0708 = chkRotaryEncoder0708.Checked;
-            controllerSettings.RotaryEncoder0910 = chkRotaryEncoder0910.Checked;
-            controllerSettings.RotaryEncoder1112 = chkRotaryEncoder1112.Checked;
-            controllerSettings.RotaryEncoder1314 = chkRotaryEncoder1314.Checked;
-            controllerSettings.RotaryEncoder1516 = chkRotaryEncoder1516.Checked;
-            controllerSettings.RotaryEncoder1718 = chkRotaryEncoder1718.Checked;
-            controllerSettings.RotaryEncoder1920 = chkRotaryEncoder1920.Checked;
+            controllerSettings.RotaryEncodersRow1 = ToggleRows.ToRow(chkRotaryEncoder0102, chkRotaryEncoder0304, chkRotaryEncoder0506, chkRotaryEncoder0708, chkRotaryEncoder0910, chkRotaryEncoder1112, chkRotaryEncoder1314, chkRotaryEncoder1516);
+            controllerSettings.RotaryEncodersRow2 = ToggleRows.ToRow(chkRotaryEncoder1718, chkRotaryEncoder1920);
         }
 
         /// <summary>
@@ -366,26 +372,9 @@ namespace BririRo.Plugins.SimracingHardware
             if (controllerSettings == null)
                 return;
 
-            controllerSettings.Toggle01 = chkToggle01.Checked;
-            controllerSettings.Toggle02 = chkToggle02.Checked;
-            controllerSettings.Toggle03 = chkToggle03.Checked;
-            controllerSettings.Toggle04 = chkToggle04.Checked;
-            controllerSettings.Toggle05 = chkToggle05.Checked;
-            controllerSettings.Toggle06 = chkToggle06.Checked;
-            controllerSettings.Toggle07 = chkToggle07.Checked;
-            controllerSettings.Toggle08 = chkToggle08.Checked;
-            controllerSettings.Toggle09 = chkToggle09.Checked;
-            controllerSettings.Toggle10 = chkToggle10.Checked;
-            controllerSettings.Toggle11 = chkToggle11.Checked;
-            controllerSettings.Toggle12 = chkToggle12.Checked;
-            controllerSettings.Toggle13 = chkToggle13.Checked;
-            controllerSettings.Toggle14 = chkToggle14.Checked;
-            controllerSettings.Toggle15 = chkToggle15.Checked;
-            controllerSettings.Toggle16 = chkToggle16.Checked;
-            controllerSettings.Toggle17 = chkToggle17.Checked;
-            controllerSettings.Toggle18 = chkToggle18.Checked;
-            controllerSettings.Toggle19 = chkToggle19.Checked;
-            controllerSettings.Toggle20 = chkToggle20.Checked;
+            controllerSettings.ToggleSwitchesRow1 = ToggleRows.ToRow(chkToggle01, chkToggle02, chkToggle03, chkToggle04, chkToggle05, chkToggle06, chkToggle07, chkToggle08);
+            controllerSettings.ToggleSwitchesRow2 = ToggleRows.ToRow(chkToggle09, chkToggle10, chkToggle11, chkToggle12, chkToggle13, chkToggle14, chkToggle15, chkToggle16);
+            controllerSettings.ToggleSwitchesRow3 = ToggleRows.ToRow(chkToggle17, chkToggle18, chkToggle19, chkToggle20);
         }
 
         private void btnSerialNumber_Click(object sender, EventArgs e)
@@ -529,13 +518,13 @@ namespace BririRo.Plugins.SimracingHardware
             if (controllerSettings == null)
                 return;
 
-            controllerSettings.IRacingShiftLightsLedColor = chkIRacingShiftLights.Checked;
+            controllerSettings.ReadStateShiftLightsFromSimulator = chkIRacingShiftLights.Checked;
             Plugin.ApplyCustomIRacingDash(SerialNumber, ProductId, controllerSettings);
         }
 
         /// <summary>
         /// The device is only updated when the flag actually changes. If the gear box text does not
-        /// parse as an unsigned number, it is reset to the stored DontBlinkGearX.
+        /// parse as an unsigned number, it is reset to the stored DontBlinkGear.
         /// </summary>
         private void chkDonBlinkGear_CheckedChanged(object sender, EventArgs e)
         {
@@ -543,13 +532,13 @@ namespace BririRo.Plugins.SimracingHardware
                 return;
 
             bool enabled = chkDonBlinkGear.Checked;
-            if (controllerSettings.DontBlinkGear != enabled)
+            if ((controllerSettings.DontBlinkGear != 0) != enabled)
             {
-                controllerSettings.DontBlinkGear = enabled;
-                Plugin.ApplyCustomIRacingDash(SerialNumber, ProductId, controllerSettings);
                 uint v;
                 if (!uint.TryParse(txtDontBlinkGear.Text, out v))
-                    txtDontBlinkGear.Text = controllerSettings.DontBlinkGearX.ToString();
+                    txtDontBlinkGear.Text = controllerSettings.DontBlinkGear.ToString();
+                controllerSettings.DontBlinkGear = enabled ? (byte)v : (byte)0;
+                Plugin.ApplyCustomIRacingDash(SerialNumber, ProductId, controllerSettings);
             }
         }
 
@@ -586,7 +575,7 @@ namespace BririRo.Plugins.SimracingHardware
         {
             if (sfd.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                ProRace3Settings settings = this.Plugin.GetSettings(SerialNumber, ProductId);
+                ProRace3Settings settings = (ProRace3Settings)this.Plugin.GetSettings(SerialNumber, ProductId);
 
                 var serializer = new XmlSerializer(typeof(ProRace3Settings));
                 // StreamWriter opened on a path overwrites an existing file and writes UTF-8.

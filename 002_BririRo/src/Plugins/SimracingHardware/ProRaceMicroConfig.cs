@@ -1,6 +1,5 @@
 using BririRo.Common.UsbLibrary;
 using BririRo.ConfigurationSettings.SimracingHardware;
-using BririRo.Plugins.SimracingHardware.Libary;
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -105,8 +104,8 @@ namespace BririRo.Plugins.SimracingHardware
             }
             // Serial number and product id always come from the live device and override what was
             // stored.
-            proRaceMicroSettings.SimHubSerialNumber = device.SerialNumber;
-            proRaceMicroSettings.SimHubProductId = device.ProductId;
+            proRaceMicroSettings.SerialNumber = device.SerialNumber;
+            proRaceMicroSettings.ProductId = device.ProductId;
             // The tab shows the friendly name when one is set, otherwise the raw serial number.
             // ConfigForm saves this value back as the friendly name.
             SerialNumber = string.IsNullOrEmpty(proRaceMicroSettings.SerialNumberFriendlyName)
@@ -118,7 +117,7 @@ namespace BririRo.Plugins.SimracingHardware
             LoadSettings(proRaceMicroSettings);
             specifiedDevice = device;
             Plugin = plugin;
-            chkSpeedLimiter.Checked = proRaceMicroSettings.IsSpeedLimiter;
+            chkSpeedLimiter.Checked = proRaceMicroSettings.ShowSpeedLimiterPattern;
         }
 
         /// <summary>
@@ -127,7 +126,7 @@ namespace BririRo.Plugins.SimracingHardware
         /// </summary>
         internal void PluginSendCommand(Command command, byte[] data)
         {
-            Plugin.SendCommand(command, specifiedDevice, data);
+            Plugin.ConfigSendCommand(specifiedDevice, command, data);
         }
 
         /// <summary>
@@ -146,8 +145,8 @@ namespace BririRo.Plugins.SimracingHardware
         private void LoadSettings(ProRaceMicroSettings settings)
         {
             panelShiftLight.Refresh();
-            trcBrightness.Value = settings.Ledbrightness;
-            chkSpeedLimiter.Checked = settings.IsSpeedLimiter;
+            trcBrightness.Value = settings.GlobalBrightness;
+            chkSpeedLimiter.Checked = settings.ShowSpeedLimiterPattern;
             controllerSettings = settings;
         }
 
@@ -158,8 +157,8 @@ namespace BririRo.Plugins.SimracingHardware
         public void Save(AbstractControllerSettings abstractControllerSettings)
         {
             ProRaceMicroSettings proRaceMicroSettings = (ProRaceMicroSettings)abstractControllerSettings;
-            proRaceMicroSettings.Ledbrightness = trcBrightness.Value;
-            proRaceMicroSettings.IsSpeedLimiter = chkSpeedLimiter.Checked;
+            proRaceMicroSettings.GlobalBrightness = (byte)trcBrightness.Value;
+            proRaceMicroSettings.ShowSpeedLimiterPattern = chkSpeedLimiter.Checked;
 
         }
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using BririRo.Common.Data;
 using BririRo.ConfigurationSettings.SimracingHardware;
-using BririRo.Plugins.SimracingHardware.Libary;
 
 namespace BririRo.Plugins.SimracingHardware
 {
@@ -13,6 +12,8 @@ namespace BririRo.Plugins.SimracingHardware
     /// </summary>
     internal class ProRaceMicroEvaluator : AbstractEvaluator
     {
+        internal const int LEDS_DATA_LENGTH = 227;
+
         private readonly ProRaceMicroSettings settings;
 
         public ProRaceMicroEvaluator(ProRaceMicroSettings settings)
@@ -22,9 +23,8 @@ namespace BririRo.Plugins.SimracingHardware
 
         public override void Evaluate(AbstractControllerSettings displaySettings, IBririRoData data, out byte[] ledsData, out byte[] blinkSlow, out byte[] blinkMedium, out byte[] blinkFast)
         {
-            // Only iRacing data or the "AssettoCorsa" simulator id produce a frame. For anything
-            // else every output is null.
-            if (!(data is iRacingDataBririRo bririRoData) && !data.SimulatorId.Equals("AssettoCorsa"))
+            // Without data every output is null.
+            if (data == null)
             {
                 ledsData = null;
                 blinkSlow = null;
@@ -35,19 +35,20 @@ namespace BririRo.Plugins.SimracingHardware
 
             else
             {
-                List<ProRaceMicroLedSettings> ledSettings = settings?.LedSettingsList;
-                ledsData = new byte[227];
+                ProRaceMicroLedSettings[] ledSettings = settings?.ProRaceMicroLedSettings;
+                ledsData = new byte[LEDS_DATA_LENGTH];
 
                 // Tries LED indices 0 to Count - 1 against LedIndex. For example, with 3 entries
                 // only indices 0, 1 and 2 are looked up.
-                for (int index = 0; index < ledSettings.Count; ++index)
+                for (int index = 0; index < ledSettings.Length; ++index)
                 {
                     ProcessLed(index, data, ledsData);
                 }
 
-                blinkSlow = BlinkSlow;
-                blinkMedium = BlinkMedium;
-                blinkFast = BlinkFast;
+                // The unit has no blink masks.
+                blinkSlow = Array.Empty<byte>();
+                blinkMedium = Array.Empty<byte>();
+                blinkFast = Array.Empty<byte>();
             }
         }
 
@@ -55,14 +56,13 @@ namespace BririRo.Plugins.SimracingHardware
 
         /// <summary>
         /// With no entry for the index, the three bytes at index * 3 are zeroed. Otherwise
-        /// conditions are tried from the highest NumbericPriority down, and the first that holds
-        /// colors the bytes at LedNum * 3. Each failing condition tried before it zeroes its own
-        /// LedNum bytes.
+        /// conditions are tried from the highest Order down, and the first that holds colors the
+        /// bytes at LedIndex * 3; with none holding they stay zero.
         /// </summary>
         private void ProcessLed(int index, IBririRoData data, byte[] ledsData)
         {
 
-            ProRaceMicroLedSettings ledSetting = settings.LedSettingsList.FirstOrDefault(ls => ls.LedIndex == index);
+            ProRaceMicroLedSettings ledSetting = settings.ProRaceMicroLedSettings.FirstOrDefault(ls => ls.LedIndex == index);
 
             if (ledSetting is null)
             {
@@ -72,21 +72,21 @@ namespace BririRo.Plugins.SimracingHardware
             }
             else
             {
-                foreach (ProRaceMicroLedConditionSettings i in ledSetting.Conditions.OrderByDescending(c => c.NumbericPriority))
+                foreach (ProRaceMicroLedConditionSettings i in ledSetting.Conditions.OrderByDescending(c => c.Order))
                 {
-                    if (CheckCondition(data, i))
+                    if (CheckCondition(data, i.Condition))
                     {
 
-                        ledsData[i.LedNum * 3] = i.LedColor.R;
-                        ledsData[i.LedNum * 3 + 1] = i.LedColor.G;
-                        ledsData[i.LedNum * 3 + 2] = i.LedColor.B;
+                        ledsData[ledSetting.LedIndex * 3] = i.Red;
+                        ledsData[ledSetting.LedIndex * 3 + 1] = i.Green;
+                        ledsData[ledSetting.LedIndex * 3 + 2] = i.Blue;
                         break;
                     }
                     else
                     {
-                        ledsData[i.LedNum * 3] = 0;
-                        ledsData[i.LedNum * 3 + 1] = 0;
-                        ledsData[i.LedNum * 3 + 2] = 0;
+                        ledsData[ledSetting.LedIndex * 3] = 0;
+                        ledsData[ledSetting.LedIndex * 3 + 1] = 0;
+                        ledsData[ledSetting.LedIndex * 3 + 2] = 0;
                     }
                 }
             }
@@ -94,30 +94,32 @@ namespace BririRo.Plugins.SimracingHardware
 
         private static bool CheckCondition(IBririRoData data, ConditionSRH condition)
         {
-            if (condition.Field == null)
+            if (condition == null)
                 return false;
 
             // Only a double value can satisfy a condition. A value of any other type makes the
             // condition false.
-            var fieldValue = data.NewData.GetProperty(condition.Field);
+            var fieldValue = GetDataValue(condition.DataItem, data);
             return fieldValue is double numericValue && EvaluateNumericValue(numericValue, condition);
         }
 
         private static bool EvaluateNumericValue(double value, ConditionSRH condition)
         {
 
-            // Equal and NotEqual allow a tolerance of 1e-9. Any comparison type not listed is
-            // treated as Equal.
-            switch ((ComarisionType)condition.ComparisonType)
+            // Equal allows a tolerance of 1e-9. Any comparison type not listed is treated as
+            // Equal.
+            switch (condition.Criteria1)
             {
-                case ComarisionType.GreaterThan:
-                    return value > condition.NumericValue;
-                case ComarisionType.LessThan:
-                    return value < condition.NumericValue;
-                case ComarisionType.NotEqual:
-                    return Math.Abs(value - condition.NumericValue) > 0.000000001;
+                case CriteriaSRH.GreaterThan:
+                    return value > condition.CriteriaValue1;
+                case CriteriaSRH.SmallerThan:
+                    return value < condition.CriteriaValue1;
+                case CriteriaSRH.GreaterThanEqual:
+                    return value >= condition.CriteriaValue1;
+                case CriteriaSRH.SmallerThanEqual:
+                    return value <= condition.CriteriaValue1;
                 default:
-                    return Math.Abs(value - condition.NumericValue) < 0.000000001;
+                    return Math.Abs(value - condition.CriteriaValue1) < 0.000000001;
             }
         }
 

@@ -52,9 +52,12 @@ namespace BririRo.Plugins.SimracingHardware
             dict.Add('X', 185);
         }
 
+        /// <summary>
+        /// Unknown characters return 0, the same byte as a space.
+        /// </summary>
         public static byte GetSegments(char c)
         {
-            return 0;
+            return dict.TryGetValue(c, out byte segments) ? segments : (byte)0;
         }
     }
 }  

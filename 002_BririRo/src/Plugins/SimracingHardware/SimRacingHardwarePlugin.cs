@@ -1,23 +1,19 @@
 namespace BririRo.Plugins.SimracingHardware
 {
-    using BririRo.SimracingHardware.ConfigForm.ConfigForm;
-    using BririRo.SimracingHardware.ConfigForm.WheelDisplayConfigForm;
     using System;
     using System.Collections.Generic;
     using System.Diagnostics;
+    using System.Linq;
     using System.Threading;
 
     using BririRo.Common;
     using BririRo.Common.Data;
-    using BririRo.Common.Framework.Drawing;
     using BririRo.Common.Framework.Keys;
     using BririRo.Common.Framework.USB;
-    using BririRo.Common.R3EDataPlugin;
     using BririRo.Common.UsbLibrary;
 
     using BririRo.ConfigurationSettings;
     using BririRo.ConfigurationSettings.SimracingHardware;
-    using System.Security.Cryptography;
 
     /// <summary>
     /// Output plugin for the simracing hardware devices
@@ -52,7 +48,7 @@ namespace BririRo.Plugins.SimracingHardware
         /// <summary>
         /// The timer
         /// </summary>
-        private System.Threading.Timer timer;
+        internal System.Threading.Timer timer;
 
         /// <summary>
         /// Defines the updating
@@ -155,7 +151,58 @@ namespace BririRo.Plugins.SimracingHardware
         /// </summary>
         public SimRacingHardwarePlugin()
         {
+            updating = new ManualResetEvent(true);
+            myLock = new object();
+            dataCacheProRace = new Dictionary<SpecifiedDevice, ProRaceCachedItem>();
+            SpecifiedDevices = new List<SpecifiedDevice>();
+            ControllerConfig = new ControllerConfig(this);
+            UsbController = new UsbController(this);
+            NotificationServers = new List<NotificationServer> { new NotificationServer() };
+            NotificationServers[0].ButtonPressed += MqttServerOnButtonPressed;
+            FirmwareVersionReceived += Plugin_FirmwareVersionReceived;
         }
+
+        /// <summary>
+        /// The plugin's part of the settings holder.
+        /// </summary>
+        internal SimRacingHardwarePluginSettings Settings { get; private set; }
+
+        /// <summary>
+        /// The plugin's section in the one settings holder.
+        /// </summary>
+        private static SimRacingHardwarePluginSettings HolderSettings
+        {
+            get => Configuration.Instance.ConfigurationSettings.SimRacingHardwareSettings;
+            set => Configuration.Instance.ConfigurationSettings.SimRacingHardwareSettings = value;
+        }
+
+        /// <summary>
+        /// Writes the settings holder.
+        /// </summary>
+        private static void SaveHolder()
+        {
+            Configuration.Instance.Save();
+        }
+
+        /// <summary>
+        /// The ProRace2 request/reply link used by its configuration page.
+        /// </summary>
+        internal ControllerConfig ControllerConfig { get; }
+
+        /// <summary>
+        /// Raw output reports to the Wheel Displays, used by their configuration page.
+        /// </summary>
+        internal UsbController UsbController { get; }
+
+        /// <summary>
+        /// Tell the buttons pressed on the units.
+        /// </summary>
+        internal IList<NotificationServer> NotificationServers { get; }
+
+        /// <summary>
+        /// Set when the iRacing shift-light overlay is to be shown on the Wheel Display page.
+        /// </summary>
+        internal IRacingMap iRacingMap { get; set; }
 
 
         /// <summary>
@@ -163,6 +210,8 @@ namespace BririRo.Plugins.SimracingHardware
         /// </summary>
         public override void Init()
         {
+            UpdateConfigurationSettings();
+            Enabled = Settings.Enabled;
         }
 
         /// <summary>
@@ -172,7 +221,7 @@ namespace BririRo.Plugins.SimracingHardware
         {
             get
             {
-                return true;
+                return enabled;
             }
 
             set
@@ -229,7 +278,7 @@ namespace BririRo.Plugins.SimracingHardware
         /// <summary>
         /// Gets the PluginConfigForm
         /// </summary>
-        public override BaseConfigForm PluginConfigForm { get; } = null;
+        public override BaseConfigForm PluginConfigForm => new ConfigForm(this);
 
         /// <summary>
         /// Gets a value indicating whether SupportsConfigurationScreen
@@ -250,7 +299,7 @@ namespace BririRo.Plugins.SimracingHardware
         public override string PluginName
         {
             get;
-        }
+        } = "SimRacing Hardware";
 
         /// <summary>
         /// The DataReceived
@@ -259,7 +308,39 @@ namespace BririRo.Plugins.SimracingHardware
         /// <param name="data">The data<see cref="byte[]"/></param>
         public override void DataReceived(SpecifiedDevice specifiedDevice, byte[] data)
         {
+            if (data == null || data.Length < 2)
+            {
+                return;
+            }
 
+            if (data[0] == (byte)Command.ReadVersion)
+            {
+                FirmwareVersionReceived?.Invoke(this, new FirmwareVersionReceivedEventArgs(specifiedDevice, data[1]));
+                return;
+            }
+
+            switch (specifiedDevice.ProductId)
+            {
+                case WHEEL_DISPLAY_FEATURE_REPORTS_PRODUCT_ID:
+                case WHEEL_DISPLAY_NO_JOYSTICK_PRODUCT_ID:
+                    ProcessProRaceDataReceived(specifiedDevice, data);
+                    break;
+                case PRORACE2_PRODUCT_ID:
+                    ProcessProRace2DataReceived(specifiedDevice, data);
+                    break;
+                case PRORACE3_PRODUCT_ID:
+                    ProcessProRace3DataReceived(specifiedDevice, data);
+                    break;
+                case PRORACE4_PRODUCT_ID:
+                    ProcessProRace4DataReceived(specifiedDevice, data);
+                    break;
+                case PRORACE5_WITH_ANALOGS_PRODUCT_ID:
+                    ProcessProRace5DataReceived(specifiedDevice, data);
+                    break;
+                case PRORACE5_MICRO_PRODUCT_ID:
+                    ProcessProRaceMicroDataReceived(specifiedDevice, data);
+                    break;
+            }
         }
 
         /// <summary>
@@ -269,7 +350,18 @@ namespace BririRo.Plugins.SimracingHardware
         /// <param name="buttonData">The buttonData<see cref="ButtonData"/></param>
         private void MqttServerOnButtonPressed(object sender, ButtonData buttonData)
         {
-
+            // A press pages the displays of the unit it came from.
+            AbstractEvaluator evaluator = GetSettings(buttonData.SerialNumber, buttonData.ProductId)?.GetEvaluator();
+            if (evaluator is ProRaceEvaluator proRaceEvaluator)
+            {
+                proRaceEvaluator.ProcessButton((ProRaceButtons)buttonData.ButtonNumber);
+            }
+            else if (evaluator is ProRace5Evaluator proRace5Evaluator)
+            {
+                // The paging buttons name their unit by a numeric serial number.
+                int.TryParse(buttonData.SerialNumber, out int serialNumber);
+                proRace5Evaluator.ProcessButton(serialNumber, buttonData.ButtonNumber);
+            }
         }
 
         /// <summary>
@@ -279,7 +371,15 @@ namespace BririRo.Plugins.SimracingHardware
         /// <param name="data">The data<see cref="byte[]"/></param>
         private void ProcessProRace4DataReceived(SpecifiedDevice specifiedDevice, byte[] data)
         {
-
+            if (data[0] == (byte)Command.ButtonPressed)
+            {
+                NotifyButton(specifiedDevice, data[1]);
+            }
+            else if (data[0] == (byte)Command.SetButtonConfiguration && GetSettings(specifiedDevice.SerialNumber, specifiedDevice.ProductId) is ProRace4Settings settings)
+            {
+                settings.SetBrightness(data);
+                settings.SetButtonConfiguration(data);
+            }
         }
 
         /// <summary>
@@ -289,7 +389,20 @@ namespace BririRo.Plugins.SimracingHardware
         /// <param name="data">The data<see cref="byte[]"/></param>
         private void ProcessProRace2DataReceived(SpecifiedDevice specifiedDevice, byte[] data)
         {
-
+            if (data[0] == (byte)Command.ButtonPressed)
+            {
+                NotifyButton(specifiedDevice, data[1]);
+            }
+            else if (data[1] == SimRacingControllerSettings.PR2_SET_REPORT_COMMAND)
+            {
+                // The reply to a request of the configuration page.
+                ControllerConfig.ReportReceived(specifiedDevice, data);
+            }
+            else if (data[0] == (byte)Command.SetButtonConfiguration && GetSettings(specifiedDevice.SerialNumber, specifiedDevice.ProductId) is ProRace2Settings settings)
+            {
+                settings.SetBrightness(data);
+                settings.SetButtonConfiguration(data);
+            }
         }
 
         /// <summary>
@@ -299,7 +412,15 @@ namespace BririRo.Plugins.SimracingHardware
         /// <param name="data">The data<see cref="byte[]"/></param>
         private void ProcessProRace3DataReceived(SpecifiedDevice specifiedDevice, byte[] data)
         {
-
+            if (data[0] == (byte)Command.ButtonPressed)
+            {
+                NotifyButton(specifiedDevice, data[1]);
+            }
+            else if (data[0] == (byte)Command.SetButtonConfiguration && GetSettings(specifiedDevice.SerialNumber, specifiedDevice.ProductId) is ProRace3Settings settings)
+            {
+                settings.SetBrightness(data);
+                settings.SetButtonConfiguration(data);
+            }
         }
 
         /// <summary>
@@ -309,7 +430,10 @@ namespace BririRo.Plugins.SimracingHardware
         /// <param name="data">The data<see cref="byte[]"/></param>
         private void ProcessProRaceMicroDataReceived(SpecifiedDevice specifiedDevice, byte[] data)
         {
-
+            if (data[0] == (byte)Command.ButtonPressed)
+            {
+                NotifyButton(specifiedDevice, data[1]);
+            }
         }
 
         /// <summary>
@@ -319,7 +443,15 @@ namespace BririRo.Plugins.SimracingHardware
         /// <param name="data">The data<see cref="byte[]"/></param>
         private void ProcessProRace5DataReceived(SpecifiedDevice specifiedDevice, byte[] data)
         {
-
+            if (data[0] == (byte)Command.ButtonPressed)
+            {
+                NotifyButton(specifiedDevice, data[1]);
+            }
+            else if (data[0] == (byte)Command.SetButtonConfiguration && GetSettings(specifiedDevice.SerialNumber, specifiedDevice.ProductId) is ProRace5Settings settings)
+            {
+                settings.SetBrightness(data);
+                settings.SetButtonConfiguration(data);
+            }
         }
 
         /// <summary>
@@ -329,7 +461,27 @@ namespace BririRo.Plugins.SimracingHardware
         /// <param name="data">The data<see cref="byte[]"/></param>
         private void ProcessProRaceDataReceived(SpecifiedDevice specifiedDevice, byte[] data)
         {
+            if (data[0] == (byte)Command.ButtonPressed)
+            {
+                NotifyButton(specifiedDevice, data[1]);
+            }
+            else if (data[0] == (byte)Command.SetButtonConfiguration && GetSettings(specifiedDevice.SerialNumber, specifiedDevice.ProductId) is ProRaceSettings settings)
+            {
+                settings.SetBrightness(data);
+                settings.SetButtonConfiguration(data);
+            }
+        }
 
+        /// <summary>
+        /// Tells the notification servers that a button of the unit was pressed.
+        /// </summary>
+        private void NotifyButton(SpecifiedDevice specifiedDevice, int buttonNumber)
+        {
+            ButtonData buttonData = new ButtonData(specifiedDevice.SerialNumber, specifiedDevice.ProductId, buttonNumber) { SpecifiedDevice = specifiedDevice, Status = true };
+            foreach (NotificationServer notificationServer in NotificationServers)
+            {
+                notificationServer.OnButtonPressed(buttonData);
+            }
         }
 
         /// <summary>
@@ -337,6 +489,9 @@ namespace BririRo.Plugins.SimracingHardware
         /// </summary>
         public override void UsbDeviceChanging()
         {
+            // Sending waits for the next timer tick to initialise the devices again.
+            SuspendDataSend = true;
+            ClearCache();
         }
 
         /// <summary>
@@ -351,6 +506,25 @@ namespace BririRo.Plugins.SimracingHardware
         /// <param name="devices">The devices<see cref="IList{SpecifiedDevice}"/></param>
         public override void UpdateDevices(IList<SpecifiedDevice> devices)
         {
+            updating.Reset();
+            try
+            {
+                lock (myLock)
+                {
+                    SpecifiedDevices = new List<SpecifiedDevice>(devices);
+                    foreach (SpecifiedDevice device in SpecifiedDevices)
+                    {
+                        device.Name = string.Format("{0} {1}", GetDeviceName(device.ProductId), device.SerialNumber);
+                    }
+                    dataCacheProRace.Clear();
+                    SuspendDataSend = true;
+                }
+            }
+            finally
+            {
+                updating.Set();
+            }
+            DeviceChanged?.Invoke(this, EventArgs.Empty);
         }
 
         /// <summary>
@@ -358,6 +532,8 @@ namespace BririRo.Plugins.SimracingHardware
         /// </summary>
         public override void ReloadSettings()
         {
+            UpdateConfigurationSettings();
+            ClearCache();
         }
 
         /// <summary>
@@ -365,6 +541,15 @@ namespace BririRo.Plugins.SimracingHardware
         /// </summary>
         private void UpdateConfigurationSettings()
         {
+            if (HolderSettings == null)
+            {
+                HolderSettings = SimRacingHardwarePluginSettings.CreateDefault();
+            }
+            if (HolderSettings.ProRaceControllers == null)
+            {
+                HolderSettings.ProRaceControllers = new List<AbstractControllerSettings>();
+            }
+            Settings = HolderSettings;
         }
 
 
@@ -374,6 +559,9 @@ namespace BririRo.Plugins.SimracingHardware
         /// <param name="data">The data<see cref="IBririRoData"/></param>
         public override void OnUpdateData(IBririRoData data)
         {
+            base.OnUpdateData(data);
+            stopAll = false;
+            UpdateHardwareStatus();
         }
 
         /// <summary>
@@ -383,7 +571,18 @@ namespace BririRo.Plugins.SimracingHardware
         /// <param name="data">The data<see cref="IBririRoData"/></param>
         private void EvaluateProRaceMicro(SpecifiedDevice device, IBririRoData data)
         {
-
+            AbstractControllerSettings settings = GetSettings(device.SerialNumber, device.ProductId);
+            AbstractEvaluator evaluator = settings?.GetEvaluator();
+            if (evaluator == null)
+            {
+                return;
+            }
+            evaluator.Evaluate(settings, data, out byte[] ledsData, out byte[] blinkSlow, out byte[] blinkMedium, out byte[] blinkFast);
+            if (ledsData == null || CacheHitProRace(device, ledsData, blinkSlow, blinkMedium, blinkFast))
+            {
+                return;
+            }
+            SendUsbValue(device, Command.LedControl, ledsData, true);
         }
 
         /// <summary>
@@ -393,6 +592,21 @@ namespace BririRo.Plugins.SimracingHardware
         /// <param name="data">The data<see cref="IBririRoData"/></param>
         private void EvaluateProRace(SpecifiedDevice device, IBririRoData data)
         {
+            AbstractControllerSettings settings = GetSettings(device.SerialNumber, device.ProductId);
+            AbstractEvaluator evaluator = settings?.GetEvaluator();
+            if (evaluator == null)
+            {
+                return;
+            }
+            evaluator.Evaluate(settings, data, out byte[] segments, out byte[] blinkSlow, out byte[] blinkNorm, out byte[] blinkFast);
+            if (segments == null || CacheHitProRace(device, segments, blinkSlow, blinkNorm, blinkFast))
+            {
+                return;
+            }
+            SendUsbValue(device, Command.SetDisplays, segments, true);
+            SendUsbValue(device, Command.SetBlinkingSlow, blinkSlow, true);
+            SendUsbValue(device, Command.SetBlinkingNorm, blinkNorm, true);
+            SendUsbValue(device, Command.SetBlinkingFast, blinkFast, true);
         }
 
         /// <summary>
@@ -421,7 +635,8 @@ namespace BririRo.Plugins.SimracingHardware
         /// </summary>
         public override void InputPluginStopped()
         {
-
+            stopAll = true;
+            Cleardisplay();
         }
 
         /// <summary>
@@ -429,6 +644,10 @@ namespace BririRo.Plugins.SimracingHardware
         /// </summary>
         internal void ClearCache()
         {
+            lock (myLock)
+            {
+                dataCacheProRace.Clear();
+            }
         }
 
         /// <summary>
@@ -442,7 +661,29 @@ namespace BririRo.Plugins.SimracingHardware
         /// <returns>The <see cref="bool"/></returns>
         private bool CacheHitProRace(SpecifiedDevice device, byte[] buff1, byte[] buff2, byte[] buff3, byte[] buff4)
         {
-            return true;
+            if (!dataCacheProRace.TryGetValue(device, out ProRaceCachedItem cachedItem))
+            {
+                switch (device.ProductId)
+                {
+                    case PRORACE5_MICRO_PRODUCT_ID:
+                        cachedItem = new ProRaceMicroCachedItem();
+                        break;
+                    case WHEEL_DISPLAY_FEATURE_REPORTS_PRODUCT_ID:
+                    case WHEEL_DISPLAY_NO_JOYSTICK_PRODUCT_ID:
+                        cachedItem = new WheelDisplayCachedItem();
+                        break;
+                    default:
+                        cachedItem = new ProRace2CachedItem();
+                        break;
+                }
+                dataCacheProRace[device] = cachedItem;
+            }
+            else if (cachedItem.CacheHit(buff1, buff2, buff3, buff4))
+            {
+                return true;
+            }
+            cachedItem.UpdateCache(buff1, buff2, buff3, buff4);
+            return false;
         }
 
         /// <summary>
@@ -450,7 +691,25 @@ namespace BririRo.Plugins.SimracingHardware
         /// </summary>
         private void Cleardisplay()
         {
-
+            lock (myLock)
+            {
+                foreach (SpecifiedDevice device in SpecifiedDevices)
+                {
+                    if (device.ProductId == PRORACE5_MICRO_PRODUCT_ID)
+                    {
+                        SendUsbValue(device, Command.LedControl, new byte[ProRaceMicroEvaluator.LEDS_DATA_LENGTH], true);
+                        continue;
+                    }
+                    int length = device.ProductId == WHEEL_DISPLAY_FEATURE_REPORTS_PRODUCT_ID || device.ProductId == WHEEL_DISPLAY_NO_JOYSTICK_PRODUCT_ID
+                        ? ProRaceEvaluator.BUFFER_LENGTH
+                        : AbstractProRace2Evaluator.BUFFER_LENGTH;
+                    SendUsbValue(device, Command.SetDisplays, new byte[length], true);
+                    SendUsbValue(device, Command.SetBlinkingSlow, new byte[length], true);
+                    SendUsbValue(device, Command.SetBlinkingNorm, new byte[length], true);
+                    SendUsbValue(device, Command.SetBlinkingFast, new byte[length], true);
+                }
+                dataCacheProRace.Clear();
+            }
         }
 
         /// <summary>
@@ -459,7 +718,7 @@ namespace BririRo.Plugins.SimracingHardware
         /// <param name="state">The state<see cref="object"/></param>
         private void timer_callback(object state)
         {
-
+            UpdateHardwareStatus();
         }
 
         /// <summary>
@@ -469,7 +728,35 @@ namespace BririRo.Plugins.SimracingHardware
         /// <param name="e">The e<see cref="FirmwareVersionReceivedEventArgs"/></param>
         private void Plugin_FirmwareVersionReceived(object sender, FirmwareVersionReceivedEventArgs e)
         {
-
+            byte required;
+            switch (e.Device.ProductId)
+            {
+                case PRORACE2_PRODUCT_ID:
+                    required = REQUIRED_FIRMWARE_PRORACE2;
+                    break;
+                case PRORACE3_PRODUCT_ID:
+                    required = REQUIRED_FIRMWARE_PRORACE3;
+                    break;
+                case PRORACE4_PRODUCT_ID:
+                    required = REQUIRED_FIRMWARE_PRORACE4;
+                    break;
+                case PRORACE5_WITH_ANALOGS_PRODUCT_ID:
+                    required = REQUIRED_FIRMWARE_PRORACE5;
+                    break;
+                case PRORACE5_MICRO_PRODUCT_ID:
+                    required = REQUIRED_FIRMWARE_PRORACEMICRO;
+                    break;
+                default:
+                    required = REQUIRED_FIRMWARE_WHEEL_DISPLAY;
+                    break;
+            }
+            e.Device.FirmwareVersion = e.Value;
+            e.Device.FirmwareIsCorrect = e.Value >= required;
+            if (e.Device.FirmwareIsCorrect == false)
+            {
+                // Frames are no longer sent to this unit.
+                Trace.WriteLine(string.Format("{0}: firmware version {1} found, version {2} or later needed.", e.Device.Name, e.Value, required));
+            }
         }
 
         /// <summary>
@@ -477,7 +764,24 @@ namespace BririRo.Plugins.SimracingHardware
         /// </summary>
         private void UpdateHardwareStatus()
         {
-
+            if (!enabled || SuspendDataSend || stopAll || Data == null || !updating.WaitOne(0))
+            {
+                return;
+            }
+            lock (myLock)
+            {
+                foreach (SpecifiedDevice device in SpecifiedDevices)
+                {
+                    if (device.ProductId == PRORACE5_MICRO_PRODUCT_ID)
+                    {
+                        EvaluateProRaceMicro(device, Data);
+                    }
+                    else
+                    {
+                        EvaluateProRace(device, Data);
+                    }
+                }
+            }
         }
 
         /// <summary>
@@ -486,7 +790,20 @@ namespace BririRo.Plugins.SimracingHardware
         /// <param name="state">The state<see cref="object"/></param>
         private void InitDevice(object state)
         {
-
+            // Devices handed on by the USB stack, or restarted by a configuration page, are asked for
+            // their firmware version before frames are sent to them again.
+            if (!SuspendDataSend)
+            {
+                return;
+            }
+            lock (myLock)
+            {
+                foreach (SpecifiedDevice device in SpecifiedDevices)
+                {
+                    CheckFirmwareVersion(device);
+                }
+                SuspendDataSend = false;
+            }
         }
 
         /// <summary>
@@ -495,7 +812,129 @@ namespace BririRo.Plugins.SimracingHardware
         /// <param name="device">The device<see cref="SpecifiedDevice"/></param>
         private void CheckFirmwareVersion(SpecifiedDevice device)
         {
+            SendUsbValue(device, Command.ReadVersion, new byte[0], false);
+        }
 
+        /// <summary>
+        /// The units' names as the configuration form shows them.
+        /// </summary>
+        internal static string GetDeviceName(int productId)
+        {
+            switch (productId)
+            {
+                case PRORACE2_PRODUCT_ID:
+                    return "ProRace2";
+                case PRORACE3_PRODUCT_ID:
+                    return "ProRace3";
+                case PRORACE4_PRODUCT_ID:
+                    return "ProRace4";
+                case PRORACE5_WITH_ANALOGS_PRODUCT_ID:
+                    return "ProRace5";
+                case PRORACE5_MICRO_PRODUCT_ID:
+                    return "ProRace Micro";
+                default:
+                    return "ProRace1";
+            }
+        }
+
+        /// <summary>
+        /// The settings of one unit; a unit seen for the first time gets its defaults, kept in the
+        /// holder.
+        /// </summary>
+        internal AbstractControllerSettings GetSettings(string serialNumber, int productId)
+        {
+            List<AbstractControllerSettings> controllers = Settings?.ProRaceControllers;
+            if (controllers == null)
+            {
+                return null;
+            }
+            lock (controllers)
+            {
+                AbstractControllerSettings settings = controllers.FirstOrDefault(c => c.SerialNumber == serialNumber && c.ProductId == productId);
+                if (settings == null)
+                {
+                    settings = productId == PRORACE5_MICRO_PRODUCT_ID
+                        ? SimRacingHardwarePluginSettings.CreateProRaceController(serialNumber, productId)
+                        : AbstractControllerSettings.CreateInstance(productId);
+                    if (settings != null)
+                    {
+                        settings.SerialNumber = serialNumber;
+                        settings.ProductId = productId;
+                        settings.Name = GetDeviceName(productId);
+                        controllers.Add(settings);
+                    }
+                }
+                return settings;
+            }
+        }
+
+        /// <summary>
+        /// Takes the settings the configuration form saved: frames follow them from now on, and the
+        /// holder is written.
+        /// </summary>
+        internal void SaveCommonSettings(string name, SimRacingHardwarePluginSettings settings)
+        {
+            HolderSettings = settings;
+            UpdateConfigurationSettings();
+            ClearCache();
+            SaveHolder();
+        }
+
+        /// <summary>
+        /// Announces the current devices again, so an open configuration form builds its tabs.
+        /// </summary>
+        internal void UpdateSpecifiedDeviceList()
+        {
+            DeviceChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Replaces the held settings of a unit with the given ones; its next frame follows them.
+        /// </summary>
+        internal void ApplyCustomIRacingDash(string serialNumber, int productId, AbstractControllerSettings settings)
+        {
+            List<AbstractControllerSettings> controllers = Settings.ProRaceControllers;
+            lock (controllers)
+            {
+                controllers.RemoveAll(c => c != settings && c.SerialNumber == serialNumber && c.ProductId == productId);
+                if (!controllers.Contains(settings))
+                {
+                    settings.SerialNumber = serialNumber;
+                    settings.ProductId = productId;
+                    controllers.Add(settings);
+                }
+            }
+            ClearCache();
+        }
+
+        /// <summary>
+        /// Lights every segment of the given displays of one unit, for the configuration page's
+        /// display tests.
+        /// </summary>
+        internal void ApplyDisplays(string serialNumber, int productId, byte[] blinkSlow, byte[] blinkFast, List<byte> displays)
+        {
+            byte[] segments = new byte[AbstractProRace2Evaluator.BUFFER_LENGTH];
+            foreach (byte display in displays)
+            {
+                segments[display] = byte.MaxValue;
+            }
+            ConfigSendCommand(productId, serialNumber, Command.SetDisplays, segments);
+            ClearCache();
+        }
+
+        /// <summary>
+        /// Sets the brightness of the ProRace3 units.
+        /// </summary>
+        internal void LedThreadRequestSetBrightness(byte brightness)
+        {
+            foreach (SpecifiedDevice device in SpecifiedDevices.Where(d => d.ProductId == PRORACE3_PRODUCT_ID).ToList())
+            {
+                if (GetSettings(device.SerialNumber, device.ProductId) is ProRace3Settings settings)
+                {
+                    settings.Brightness = brightness;
+                }
+                ConfigSendCommand(device, Command.SetBrightness, new[] { brightness });
+            }
         }
 
         /// <summary>
@@ -507,6 +946,11 @@ namespace BririRo.Plugins.SimracingHardware
         /// <param name="data">The data<see cref="byte[]"/></param>
         internal void ConfigSendCommand(int productId, string serialNumber, Command command, byte[] data)
         {
+            SpecifiedDevice device = SpecifiedDevices.FirstOrDefault(d => d.ProductId == productId && d.SerialNumber == serialNumber);
+            if (device != null)
+            {
+                ConfigSendCommand(device, command, data);
+            }
         }
 
         /// <summary>
@@ -517,6 +961,7 @@ namespace BririRo.Plugins.SimracingHardware
         /// <param name="data">The data<see cref="byte[]"/></param>
         internal void ConfigSendCommand(SpecifiedDevice device, Command command, byte[] data)
         {
+            SendUsbValue(device, command, data, false);
         }
 
         /// <summary>
@@ -529,6 +974,15 @@ namespace BririRo.Plugins.SimracingHardware
 
         private static void SendUsbValue(SpecifiedDevice device, Command command, byte[] data, bool checkFirmwareVersion)
         {
+            // A unit that reported too old a firmware gets no frames.
+            if (checkFirmwareVersion && device.FirmwareIsCorrect == false)
+            {
+                return;
+            }
+            byte[] buffer = new byte[data.Length + 1];
+            buffer[0] = (byte)command;
+            data.CopyTo(buffer, 1);
+            device.SendData(buffer);
         }
     }
 }

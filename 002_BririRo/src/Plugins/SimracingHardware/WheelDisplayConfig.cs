@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Diagnostics;
 using System.Linq;
 using System.Windows.Forms;
 using BririRo.Common.Data;
 using BririRo.Common.UsbLibrary;
 using BririRo.ConfigurationSettings.SimracingHardware;
-using BririRo.Records;
 
 namespace BririRo.Plugins.SimracingHardware;
 
@@ -247,6 +247,23 @@ internal class WheelDisplayConfig : UserControl, IBaseControllerConfig
 
     public void Initialize(SpecifiedDevice device, AbstractControllerSettings controllerSetting, SimRacingHardwarePlugin plugin)
 	{
+		this.Plugin = plugin;
+		// Without stored settings the page edits the ones the plugin uses for the device.
+		this.controllerSettings = (controllerSetting as ProRaceSettings) ?? (plugin?.GetSettings(device.SerialNumber, device.ProductId) as ProRaceSettings) ?? new ProRaceSettings();
+		this.SerialNumber = string.IsNullOrEmpty(this.controllerSettings.SerialNumberFriendlyName) ? device.SerialNumber : this.controllerSettings.SerialNumberFriendlyName;
+		this.ProductId = device.ProductId;
+		foreach (ComboBox comboBox in new[] { this.cmbDataLeftDisplayUp, this.cmbDataLeftDisplayDown, this.cmbDataRightDisplayUp, this.cmbDataRightDisplayDown })
+		{
+			comboBox.DisplayMember = "Name";
+			foreach (ProRaceDataSource dataSource in Enum.GetValues(typeof(ProRaceDataSource)))
+			{
+				if (dataSource != ProRaceDataSource.UNEMPLOYED && dataSource != ProRaceDataSource.CUSTOM_BYTES)
+				{
+					comboBox.Items.Add(new ProRaceDisplayedDataItem { DataItem = dataSource, Index = comboBox.Items.Count });
+				}
+			}
+		}
+		this.LoadSettings(this.controllerSettings);
 	}
 
     /// <summary>
@@ -256,7 +273,7 @@ internal class WheelDisplayConfig : UserControl, IBaseControllerConfig
     /// </summary>
     public void Unload()
 	{
-		Logging.Current.Info("Disabling Leds");
+		Trace.WriteLine("Disabling Leds");
 		this.flushCount = 0;
 		byte[] buffer = new byte[]
 		{
@@ -277,57 +294,37 @@ internal class WheelDisplayConfig : UserControl, IBaseControllerConfig
     /// Copies every control into the settings object. The argument must be a ProRaceSettings, or
     /// each cast throws InvalidCastException. All four data combos need a selected
     /// ProRaceDisplayedDataItem. The polling combo's items must be boxed ints, because the (int)
-    /// cast unboxes and throws on any other type. Sensor toggle N takes the encoder box for pair
-    /// 2N-1/2N, e.g. SensorToggleCheckBox03 from chkRotaryEncoder0506. NumericUpDown.Value is
-    /// decimal, so the gear cast drops any fraction.
+    /// cast unboxes and throws on any other type. Toggle boxes 01 to 20 and the encoder pair boxes
+    /// are the bits of the toggle and encoder rows, e.g. chkRotaryEncoder0506 is bit 2 of
+    /// RotaryEncodersRow1. NumericUpDown.Value is decimal, so the gear cast drops any fraction.
     /// </summary>
     public void Save(AbstractControllerSettings abstractControllerSettings)
 	{
-		((ProRaceSettings)abstractControllerSettings).DataLeftDisplayUp = ((ProRaceDisplayedDataItem)this.cmbDataLeftDisplayUp.SelectedItem).DataItem;
-		((ProRaceSettings)abstractControllerSettings).DataLeftDisplayDown = ((ProRaceDisplayedDataItem)this.cmbDataLeftDisplayDown.SelectedItem).DataItem;
-		((ProRaceSettings)abstractControllerSettings).DataRightDisplayUp = ((ProRaceDisplayedDataItem)this.cmbDataRightDisplayUp.SelectedItem).DataItem;
-		((ProRaceSettings)abstractControllerSettings).DataRightDisplayDown = ((ProRaceDisplayedDataItem)this.cmbDataRightDisplayDown.SelectedItem).DataItem;
-		((ProRaceSettings)abstractControllerSettings).ToggleCheckBox01 = this.chkToggle01.Checked;
-		((ProRaceSettings)abstractControllerSettings).ToggleCheckBox02 = this.chkToggle02.Checked;
-		((ProRaceSettings)abstractControllerSettings).ToggleCheckBox03 = this.chkToggle03.Checked;
-		((ProRaceSettings)abstractControllerSettings).ToggleCheckBox04 = this.chkToggle04.Checked;
-		((ProRaceSettings)abstractControllerSettings).ToggleCheckBox05 = this.chkToggle05.Checked;
-		((ProRaceSettings)abstractControllerSettings).ToggleCheckBox06 = this.chkToggle06.Checked;
-		((ProRaceSettings)abstractControllerSettings).ToggleCheckBox07 = this.chkToggle07.Checked;
-		((ProRaceSettings)abstractControllerSettings).ToggleCheckBox08 = this.chkToggle08.Checked;
-		((ProRaceSettings)abstractControllerSettings).ToggleCheckBox09 = this.chkToggle09.Checked;
-		((ProRaceSettings)abstractControllerSettings).ToggleCheckBox10 = this.chkToggle10.Checked;
-		((ProRaceSettings)abstractControllerSettings).ToggleCheckBox11 = this.chkToggle11.Checked;
-		((ProRaceSettings)abstractControllerSettings).ToggleCheckBox12 = this.chkToggle12.Checked;
-		((ProRaceSettings)abstractControllerSettings).ToggleCheckBox13 = this.chkToggle13.Checked;
-		((ProRaceSettings)abstractControllerSettings).ToggleCheckBox14 = this.chkToggle14.Checked;
-		((ProRaceSettings)abstractControllerSettings).ToggleCheckBox15 = this.chkToggle15.Checked;
-		((ProRaceSettings)abstractControllerSettings).ToggleCheckBox16 = this.chkToggle16.Checked;
-		((ProRaceSettings)abstractControllerSettings).ToggleCheckBox17 = this.chkToggle17.Checked;
-		((ProRaceSettings)abstractControllerSettings).ToggleCheckBox18 = this.chkToggle18.Checked;
-		((ProRaceSettings)abstractControllerSettings).ToggleCheckBox19 = this.chkToggle19.Checked;
-		((ProRaceSettings)abstractControllerSettings).ToggleCheckBox20 = this.chkToggle20.Checked;
-		((ProRaceSettings)abstractControllerSettings).BrightnessDefault = (int)this.trcBrightnessGear.Value;
-		((ProRaceSettings)abstractControllerSettings).BrightnessLeftRightDisplays = (int)this.trcBrightnessRightLeftDisplays.Value;
-		((ProRaceSettings)abstractControllerSettings).BrightnessGreenLeds = (int)this.trcBrightnessLEDsGreen.Value;
-		((ProRaceSettings)abstractControllerSettings).BrightnessRedLeds = (int)this.trcBrightnessLEDsRed.Value;
-		((ProRaceSettings)abstractControllerSettings).BrightnessYellowLeds = (int)this.trcBrightnessLEDsYellow.Value;
-		((ProRaceSettings)abstractControllerSettings).BrightnessBlueLeds = (int)this.trcBrightnessLEDsBlue.Value;
-		((ProRaceSettings)abstractControllerSettings).PollingIntreval = (int)this.cmbPollingInverval.SelectedItem;
-		((ProRaceSettings)abstractControllerSettings).ShowDataDescription = this.chkShowDataDescription.Checked;
-		((ProRaceSettings)abstractControllerSettings).UseSpeedLimiter = this.chkSpeedLimiter.Checked;
-		((ProRaceSettings)abstractControllerSettings).SensorToggleCheckBox01 = this.chkRotaryEncoder0102.Checked;
-		((ProRaceSettings)abstractControllerSettings).SensorToggleCheckBox02 = this.chkRotaryEncoder0304.Checked;
-		((ProRaceSettings)abstractControllerSettings).SensorToggleCheckBox03 = this.chkRotaryEncoder0506.Checked;
-		((ProRaceSettings)abstractControllerSettings).SensorToggleCheckBox04 = this.chkRotaryEncoder0708.Checked;
-		((ProRaceSettings)abstractControllerSettings).SensorToggleCheckBox05 = this.chkRotaryEncoder0910.Checked;
-		((ProRaceSettings)abstractControllerSettings).SensorToggleCheckBox06 = this.chkRotaryEncoder1112.Checked;
-		((ProRaceSettings)abstractControllerSettings).SensorToggleCheckBox07 = this.chkRotaryEncoder1314.Checked;
-		((ProRaceSettings)abstractControllerSettings).SensorToggleCheckBox08 = this.chkRotaryEncoder1516.Checked;
-		((ProRaceSettings)abstractControllerSettings).SensorToggleCheckBox09 = this.chkRotaryEncoder1718.Checked;
-		((ProRaceSettings)abstractControllerSettings).SensorToggleCheckBox10 = this.chkRotaryEncoder1920.Checked;
-		((ProRaceSettings)abstractControllerSettings).DontBlinkGear = this.chkDonBlinkGear.Checked;
-		((ProRaceSettings)abstractControllerSettings).LastKnownGear = (int)this.txtDontBlinkGear.Value;
+		ProRaceSettings settings = (ProRaceSettings)abstractControllerSettings;
+		settings.LeftDisplayItems = new[] { (ProRaceDisplayedDataItem)this.cmbDataLeftDisplayUp.SelectedItem, (ProRaceDisplayedDataItem)this.cmbDataLeftDisplayDown.SelectedItem };
+		settings.RightDisplayItems = new[] { (ProRaceDisplayedDataItem)this.cmbDataRightDisplayUp.SelectedItem, (ProRaceDisplayedDataItem)this.cmbDataRightDisplayDown.SelectedItem };
+		settings.ToggleSwitchesRow1 = ToggleRows.ToRow(this.chkToggle01, this.chkToggle02, this.chkToggle03, this.chkToggle04, this.chkToggle05, this.chkToggle06, this.chkToggle07, this.chkToggle08);
+		settings.ToggleSwitchesRow2 = ToggleRows.ToRow(this.chkToggle09, this.chkToggle10, this.chkToggle11, this.chkToggle12, this.chkToggle13, this.chkToggle14, this.chkToggle15, this.chkToggle16);
+		settings.ToggleSwitchesRow3 = ToggleRows.ToRow(this.chkToggle17, this.chkToggle18, this.chkToggle19, this.chkToggle20);
+		settings.GearIndicatorBrightness = (byte)this.trcBrightnessGear.Value;
+		settings.OtherDisplaysBrightness = (byte)this.trcBrightnessRightLeftDisplays.Value;
+		settings.GreenLEDsBrightness = (byte)this.trcBrightnessLEDsGreen.Value;
+		settings.RedLEDsBrightness = (byte)this.trcBrightnessLEDsRed.Value;
+		settings.YellowLEDsBrightness = (byte)this.trcBrightnessLEDsYellow.Value;
+		settings.BlueLEDsBrightness = (byte)this.trcBrightnessLEDsBlue.Value;
+		settings.PollingInterval = (byte)(int)this.cmbPollingInverval.SelectedItem;
+		settings.ShowDescriptionOnDataChanges = this.chkShowDataDescription.Checked;
+		settings.ShowSpeedLimiterPattern = this.chkSpeedLimiter.Checked;
+		settings.RotaryEncodersRow1 = ToggleRows.ToRow(this.chkRotaryEncoder0102, this.chkRotaryEncoder0304, this.chkRotaryEncoder0506, this.chkRotaryEncoder0708, this.chkRotaryEncoder0910, this.chkRotaryEncoder1112, this.chkRotaryEncoder1314, this.chkRotaryEncoder1516);
+		settings.RotaryEncodersRow2 = ToggleRows.ToRow(this.chkRotaryEncoder1718, this.chkRotaryEncoder1920);
+		settings.DontBlinkGear = this.chkDonBlinkGear.Checked ? (byte)this.txtDontBlinkGear.Value : (byte)0;
+		// The page edits no LEDs or paging buttons, so the new settings keep those it was given.
+		settings.ShiftLightSettings = this.controllerSettings.ShiftLightSettings;
+		settings.OtherLedsSettings = this.controllerSettings.OtherLedsSettings;
+		settings.LeftDisplayNextButton = this.controllerSettings.LeftDisplayNextButton;
+		settings.LeftDisplayPrevButton = this.controllerSettings.LeftDisplayPrevButton;
+		settings.RightDisplayNextButton = this.controllerSettings.RightDisplayNextButton;
+		settings.RightDisplayPrevButton = this.controllerSettings.RightDisplayPrevButton;
 	}
 
     /// <summary>
@@ -343,14 +340,14 @@ internal class WheelDisplayConfig : UserControl, IBaseControllerConfig
 			byte[] array2 = null;
 			byte[] array3 = null;
 			byte[] array4 = null;
-			this.plugin.Evaluator.Evaluate(this.controllerSettings, this.plugin.CurrentData, out array, out array2, out array3, out array4);
+			this.controllerSettings.GetEvaluator().Evaluate(this.controllerSettings, this.plugin.Data, out array, out array2, out array3, out array4);
 			// The overlay below runs only when an iRacing map is present and its ShowHonda flag is
 			// set.
 			if (this.plugin.iRacingMap != null && this.plugin.iRacingMap.ShowHonda)
 			{
 				// The plugin's evaluator must derive from AbstractProRace2Evaluator; any other
 				// evaluator throws InvalidCastException here.
-				bool[] array5 = ((AbstractProRace2Evaluator)this.plugin.Evaluator).EvaluateIRacingShiftLights(5, this.plugin.CurrentData);
+				bool[] array5 = ((AbstractProRace2Evaluator)this.controllerSettings.GetEvaluator()).EvaluateIRacingShiftLights(5, this.plugin.Data);
 				// Light i goes into report byte 14 - i, so five lights fill bytes 14 down to 10.
 				// Panels named shiftLightLedBefore1 to shiftLightLedBefore5 must exist, or
 				// Find(...)[0] throws.
@@ -362,21 +359,72 @@ internal class WheelDisplayConfig : UserControl, IBaseControllerConfig
 			}
 			// The checked casts throw OverflowException for a brightness outside 0 to 255 instead
 			// of wrapping.
-			array[15] = checked((byte)this.controllerSettings.BrightnessGreenLeds);
-			array[16] = checked((byte)this.controllerSettings.BrightnessRedLeds);
-			array[17] = checked((byte)this.controllerSettings.BrightnessYellowLeds);
-			array[18] = checked((byte)this.controllerSettings.BrightnessBlueLeds);
+			array[15] = checked((byte)this.controllerSettings.GreenLEDsBrightness);
+			array[16] = checked((byte)this.controllerSettings.RedLEDsBrightness);
+			array[17] = checked((byte)this.controllerSettings.YellowLEDsBrightness);
+			array[18] = checked((byte)this.controllerSettings.BlueLEDsBrightness);
 			this.Plugin.UsbController.OutputReport(array);
 			// Read after the overlay, so with ShowHonda on it follows the first iRacing shift
 			// light.
 			this.shiftState = ((array[14] > 0) ? "SHIFT" : "BLINK_SHIFT");
 			this.flushCount++;
-			Logging.Current.Info(string.Format("SRWheelDisplay::Controller flush buffer {0}", this.flushCount));
+			Trace.WriteLine(string.Format("SRWheelDisplay::Controller flush buffer {0}", this.flushCount));
 		}
 	}
 
     private void LoadSettings(ProRaceSettings settings)
 	{
+		ProRaceDisplayedDataItem[] left = settings.LeftDisplayItems ?? new ProRaceDisplayedDataItem[0];
+		ProRaceDisplayedDataItem[] right = settings.RightDisplayItems ?? new ProRaceDisplayedDataItem[0];
+		SelectDataItem(this.cmbDataLeftDisplayUp, left.ElementAtOrDefault(0));
+		SelectDataItem(this.cmbDataLeftDisplayDown, left.ElementAtOrDefault(1));
+		SelectDataItem(this.cmbDataRightDisplayUp, right.ElementAtOrDefault(0));
+		SelectDataItem(this.cmbDataRightDisplayDown, right.ElementAtOrDefault(1));
+		// The lists hold the items of each display in their order.
+		this.lstLeftDisplays.Items.Clear();
+		this.lstRightDisplays.Items.Clear();
+		foreach (ProRaceDisplayedDataItem item in new[] { (ProRaceDisplayedDataItem)this.cmbDataLeftDisplayUp.SelectedItem, (ProRaceDisplayedDataItem)this.cmbDataLeftDisplayDown.SelectedItem })
+		{
+			this.lstLeftDisplays.Items.Add(new ListViewItem(item.Name) { Tag = new ProRaceDisplayedDataItem { DataItem = item.DataItem, Index = this.lstLeftDisplays.Items.Count } });
+		}
+		foreach (ProRaceDisplayedDataItem item in new[] { (ProRaceDisplayedDataItem)this.cmbDataRightDisplayUp.SelectedItem, (ProRaceDisplayedDataItem)this.cmbDataRightDisplayDown.SelectedItem })
+		{
+			this.lstRightDisplays.Items.Add(new ListViewItem(item.Name) { Tag = new ProRaceDisplayedDataItem { DataItem = item.DataItem, Index = this.lstRightDisplays.Items.Count } });
+		}
+		ToggleRows.FromRow(settings.ToggleSwitchesRow1, this.chkToggle01, this.chkToggle02, this.chkToggle03, this.chkToggle04, this.chkToggle05, this.chkToggle06, this.chkToggle07, this.chkToggle08);
+		ToggleRows.FromRow(settings.ToggleSwitchesRow2, this.chkToggle09, this.chkToggle10, this.chkToggle11, this.chkToggle12, this.chkToggle13, this.chkToggle14, this.chkToggle15, this.chkToggle16);
+		ToggleRows.FromRow(settings.ToggleSwitchesRow3, this.chkToggle17, this.chkToggle18, this.chkToggle19, this.chkToggle20);
+		ToggleRows.FromRow(settings.RotaryEncodersRow1, this.chkRotaryEncoder0102, this.chkRotaryEncoder0304, this.chkRotaryEncoder0506, this.chkRotaryEncoder0708, this.chkRotaryEncoder0910, this.chkRotaryEncoder1112, this.chkRotaryEncoder1314, this.chkRotaryEncoder1516);
+		ToggleRows.FromRow(settings.RotaryEncodersRow2, this.chkRotaryEncoder1718, this.chkRotaryEncoder1920);
+		this.trcBrightnessGear.Value = settings.GearIndicatorBrightness;
+		this.trcBrightnessRightLeftDisplays.Value = settings.OtherDisplaysBrightness;
+		this.trcBrightnessLEDsGreen.Value = settings.GreenLEDsBrightness;
+		this.trcBrightnessLEDsRed.Value = settings.RedLEDsBrightness;
+		this.trcBrightnessLEDsYellow.Value = settings.YellowLEDsBrightness;
+		this.trcBrightnessLEDsBlue.Value = settings.BlueLEDsBrightness;
+		this.trcBrightnessGear_Scroll(this.trcBrightnessGear, EventArgs.Empty);
+		this.trcBrightnessRightLeftDisplays_Scroll(this.trcBrightnessRightLeftDisplays, EventArgs.Empty);
+		this.trcBrightnessLEDsGreen_Scroll(this.trcBrightnessLEDsGreen, EventArgs.Empty);
+		this.trcBrightnessLEDsRed_Scroll(this.trcBrightnessLEDsRed, EventArgs.Empty);
+		this.trcBrightnessLEDsYellow_Scroll(this.trcBrightnessLEDsYellow, EventArgs.Empty);
+		this.trcBrightnessLEDsBlue_Scroll(this.trcBrightnessLEDsBlue, EventArgs.Empty);
+		this.cmbPollingInverval.SelectedItem = (int)settings.PollingInterval;
+		if (this.cmbPollingInverval.SelectedIndex < 0)
+		{
+			this.cmbPollingInverval.SelectedIndex = 3;
+		}
+		this.chkShowDataDescription.Checked = settings.ShowDescriptionOnDataChanges;
+		this.chkSpeedLimiter.Checked = settings.ShowSpeedLimiterPattern;
+		this.chkDonBlinkGear.Checked = settings.DontBlinkGear != 0;
+		this.txtDontBlinkGear.Value = Math.Min(settings.DontBlinkGear, this.txtDontBlinkGear.Maximum);
+	}
+
+    /// <summary>
+    /// Selects the combo item showing the same data; the first item when there is none.
+    /// </summary>
+    private static void SelectDataItem(ComboBox comboBox, ProRaceDisplayedDataItem dataItem)
+	{
+		comboBox.SelectedItem = comboBox.Items.Cast<ProRaceDisplayedDataItem>().FirstOrDefault(i => i.DataItem == dataItem?.DataItem) ?? comboBox.Items[0];
 	}
 
     /// <summary>
@@ -469,11 +517,12 @@ internal class WheelDisplayConfig : UserControl, IBaseControllerConfig
 
     private void shiftLightLeds_MouseMove(object sender, MouseEventArgs e)
 	{
+		this.toolTip.SetToolTip((Control)sender, this.CreateTooltipShiftLight(GetLedHitShiftLights(e.X, e.Y)));
 	}
 
     private string CreateTooltipShiftLight(int index)
 	{
-		return null;
+		return index == 0 ? null : string.Format("Shift light LED {0}", index);
 	}
 
     /// <summary>
@@ -588,30 +637,37 @@ internal class WheelDisplayConfig : UserControl, IBaseControllerConfig
 
     private void otherLeds_MouseMove(object sender, MouseEventArgs e)
 	{
+		this.toolTip.SetToolTip((Control)sender, this.CreateTooltipOtherLeds(GetLedHitOtherLeds(e.X, e.Y)));
 	}
 
     private void trcBrightnessGear_Scroll(object sender, EventArgs e)
 	{
+		this.lblBrightnessGear.Text = ((TrackBar)sender).Value.ToString();
 	}
 
     private void trcBrightnessRightLeftDisplays_Scroll(object sender, EventArgs e)
 	{
+		this.lblBrightnessLeftRightDisplays.Text = ((TrackBar)sender).Value.ToString();
 	}
 
     private void trcBrightnessLEDsRed_Scroll(object sender, EventArgs e)
 	{
+		this.lblBrightnessLEDsRed.Text = ((TrackBar)sender).Value.ToString();
 	}
 
     private void trcBrightnessLEDsGreen_Scroll(object sender, EventArgs e)
 	{
+		this.lblBrightnessLEDsGreen.Text = ((TrackBar)sender).Value.ToString();
 	}
 
     private void trcBrightnessLEDsYellow_Scroll(object sender, EventArgs e)
 	{
+		this.lblBrightnessLEDsYellow.Text = ((TrackBar)sender).Value.ToString();
 	}
 
     private void trcBrightnessLEDsBlue_Scroll(object sender, EventArgs e)
 	{
+		this.lblBrightnessLEDsBlue.Text = ((TrackBar)sender).Value.ToString();
 	}
 
     /// <summary>
@@ -619,8 +675,7 @@ internal class WheelDisplayConfig : UserControl, IBaseControllerConfig
     /// list's items are ordered by their data item's Index; the first becomes the Up value and the
     /// second the Down value. Each list needs at least two items and every Tag must be a
     /// ProRaceDisplayedDataItem, otherwise the ordering or list[1] throws. The DataItem of the
-    /// object currently selected in each combo is overwritten as well. The remaining fields mirror
-    /// Save one for one.
+    /// object currently selected in each combo is overwritten, and Save then copies the page.
     /// </summary>
     private void btnQuickConfig_Click(object sender, EventArgs e)
 	{
@@ -628,59 +683,15 @@ internal class WheelDisplayConfig : UserControl, IBaseControllerConfig
 		orderby i.Index
 		select i;
 		IList<ProRaceDisplayedDataItem> list = source.ToList<ProRaceDisplayedDataItem>();
-		this.controllerSettings.DataLeftDisplayUp = list[0].DataItem;
-		this.controllerSettings.DataLeftDisplayDown = list[1].DataItem;
 		((ProRaceDisplayedDataItem)this.cmbDataLeftDisplayUp.SelectedItem).DataItem = list[0].DataItem;
 		((ProRaceDisplayedDataItem)this.cmbDataLeftDisplayDown.SelectedItem).DataItem = list[1].DataItem;
 		IEnumerable<ProRaceDisplayedDataItem> enumerable = from i in this.lstRightDisplays.Items.Cast<ListViewItem>().Where(listViewItem => true).Select(listViewItem => listViewItem.Tag as ProRaceDisplayedDataItem)
 		orderby i.Index
 		select i;
 		list = enumerable.ToList<ProRaceDisplayedDataItem>();
-		this.controllerSettings.DataRightDisplayUp = list[0].DataItem;
-		this.controllerSettings.DataRightDisplayDown = list[1].DataItem;
 		((ProRaceDisplayedDataItem)this.cmbDataRightDisplayUp.SelectedItem).DataItem = list[0].DataItem;
 		((ProRaceDisplayedDataItem)this.cmbDataRightDisplayDown.SelectedItem).DataItem = list[1].DataItem;
-		this.controllerSettings.ToggleCheckBox01 = this.chkToggle01.Checked;
-		this.controllerSettings.ToggleCheckBox02 = this.chkToggle02.Checked;
-		this.controllerSettings.ToggleCheckBox03 = this.chkToggle03.Checked;
-		this.controllerSettings.ToggleCheckBox04 = this.chkToggle04.Checked;
-		this.controllerSettings.ToggleCheckBox05 = this.chkToggle05.Checked;
-		this.controllerSettings.ToggleCheckBox06 = this.chkToggle06.Checked;
-		this.controllerSettings.ToggleCheckBox07 = this.chkToggle07.Checked;
-		this.controllerSettings.ToggleCheckBox08 = this.chkToggle08.Checked;
-		this.controllerSettings.ToggleCheckBox09 = this.chkToggle09.Checked;
-		this.controllerSettings.ToggleCheckBox10 = this.chkToggle10.Checked;
-		this.controllerSettings.ToggleCheckBox11 = this.chkToggle11.Checked;
-		this.controllerSettings.ToggleCheckBox12 = this.chkToggle12.Checked;
-		this.controllerSettings.ToggleCheckBox13 = this.chkToggle13.Checked;
-		this.controllerSettings.ToggleCheckBox14 = this.chkToggle14.Checked;
-		this.controllerSettings.ToggleCheckBox15 = this.chkToggle15.Checked;
-		this.controllerSettings.ToggleCheckBox16 = this.chkToggle16.Checked;
-		this.controllerSettings.ToggleCheckBox17 = this.chkToggle17.Checked;
-		this.controllerSettings.ToggleCheckBox18 = this.chkToggle18.Checked;
-		this.controllerSettings.ToggleCheckBox19 = this.chkToggle19.Checked;
-		this.controllerSettings.ToggleCheckBox20 = this.chkToggle20.Checked;
-		this.controllerSettings.BrightnessDefault = (int)this.trcBrightnessGear.Value;
-		this.controllerSettings.BrightnessLeftRightDisplays = (int)this.trcBrightnessRightLeftDisplays.Value;
-		this.controllerSettings.BrightnessGreenLeds = (int)this.trcBrightnessLEDsGreen.Value;
-		this.controllerSettings.BrightnessRedLeds = (int)this.trcBrightnessLEDsRed.Value;
-		this.controllerSettings.BrightnessYellowLeds = (int)this.trcBrightnessLEDsYellow.Value;
-		this.controllerSettings.BrightnessBlueLeds = (int)this.trcBrightnessLEDsBlue.Value;
-		this.controllerSettings.PollingIntreval = (int)this.cmbPollingInverval.SelectedItem;
-		this.controllerSettings.ShowDataDescription = this.chkShowDataDescription.Checked;
-		this.controllerSettings.UseSpeedLimiter = this.chkSpeedLimiter.Checked;
-		this.controllerSettings.SensorToggleCheckBox01 = this.chkRotaryEncoder0102.Checked;
-		this.controllerSettings.SensorToggleCheckBox02 = this.chkRotaryEncoder0304.Checked;
-		this.controllerSettings.SensorToggleCheckBox03 = this.chkRotaryEncoder0506.Checked;
-		this.controllerSettings.SensorToggleCheckBox04 = this.chkRotaryEncoder0708.Checked;
-		this.controllerSettings.SensorToggleCheckBox05 = this.chkRotaryEncoder0910.Checked;
-		this.controllerSettings.SensorToggleCheckBox06 = this.chkRotaryEncoder1112.Checked;
-		this.controllerSettings.SensorToggleCheckBox07 = this.chkRotaryEncoder1314.Checked;
-		this.controllerSettings.SensorToggleCheckBox08 = this.chkRotaryEncoder1516.Checked;
-		this.controllerSettings.SensorToggleCheckBox09 = this.chkRotaryEncoder1718.Checked;
-		this.controllerSettings.SensorToggleCheckBox10 = this.chkRotaryEncoder1920.Checked;
-		this.controllerSettings.DontBlinkGear = this.chkDonBlinkGear.Checked;
-		this.controllerSettings.LastKnownGear = (int)this.txtDontBlinkGear.Value;
+		this.Save(this.controllerSettings);
 		// Kept last so the stored profile holds every field copied above.
 		ProfileManager.Current.SaveCurrectProfile();
 	}
@@ -713,7 +724,7 @@ internal class WheelDisplayConfig : UserControl, IBaseControllerConfig
 
     /// <summary>
     /// Only an OK result changes anything. The entered text goes into
-    /// controllerSettings.SerialNumber, not this control's SerialNumber property. The profile is
+    /// controllerSettings.SerialNumberFriendlyName, not this control's SerialNumber property. The profile is
     /// saved before the report, so the value persists even with no plugin attached. The 13-byte
     /// report holds fixed values only; the entered text is not part of it.
     /// </summary>
@@ -724,7 +735,7 @@ internal class WheelDisplayConfig : UserControl, IBaseControllerConfig
 		formSetDescription.Owner = BririRoApplication.Current.MainForm;
 		if (formSetDescription.ShowDialog() == DialogResult.OK)
 		{
-			this.controllerSettings.SerialNumber = formSetDescription.Description;
+			this.controllerSettings.SerialNumberFriendlyName = formSetDescription.Description;
 			ProfileManager.Current.SaveCurrectProfile();
 			if (this.plugin != null)
 			{
@@ -760,6 +771,12 @@ internal class WheelDisplayConfig : UserControl, IBaseControllerConfig
 
     protected override void Dispose(bool disposing)
 	{
+		if (disposing)
+		{
+			this.timer.Dispose();
+			this.components?.Dispose();
+		}
+		base.Dispose(disposing);
 	}
 
     private void InitializeComponent()

@@ -1,0 +1,38 @@
+using BririRo.ConfigurationSettings.SimracingHardware;
+
+namespace BririRo.Plugins.SimracingHardware
+{
+    /// <summary>
+    /// The ProRace3: the ProRace5's displays, gear digit and LEDs, read from ProRace3Settings.
+    /// </summary>
+    internal class ProRace3Evaluator : ProRace5Evaluator
+    {
+        private readonly ProRace3Settings wds;
+
+        public ProRace3Evaluator(ProRace3Settings wds)
+        {
+            this.wds = wds;
+        }
+
+        protected override ProRaceDisplayedDataItem[] LeftDisplayItems => wds.LeftDisplayItems;
+
+        protected override ProRaceDisplayedDataItem[] RightDisplayItems => wds.RightDisplayItems;
+
+        protected override LedSettingsSRH[] ShiftLightSettings => wds.ShiftLightSettings;
+
+        protected override LedSettingsSRH[] OtherLedsSettings => wds.OtherLedsSettings;
+
+        protected override bool ShowSpeedLimiterPattern => wds.ShowSpeedLimiterPattern;
+
+        protected override bool ShowDescriptionOnDataChanges => wds.ShowDescriptionOnDataChanges;
+
+        protected override int PagingButton(int serialNumber, int buttonNumber)
+        {
+            return wds.LeftDisplayPrevButton?.Match(serialNumber, buttonNumber) == true ? 0
+                : wds.LeftDisplayNextButton?.Match(serialNumber, buttonNumber) == true ? 1
+                : wds.RightDisplayPrevButton?.Match(serialNumber, buttonNumber) == true ? 2
+                : wds.RightDisplayNextButton?.Match(serialNumber, buttonNumber) == true ? 3
+                : -1;
+        }
+    }
+}
