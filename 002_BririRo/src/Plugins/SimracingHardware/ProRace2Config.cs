@@ -123,9 +123,9 @@ namespace BririRo.Plugins.SimracingHardware
 
             #region LOAD SETTINGS
 
-            // The settings must be a ProRace2Settings. LoadSettings and the display loop below
-            // dereference the result of this cast.
-            controllerSettings = controllerSetting as ProRace2Settings;
+            // Without stored settings the page edits the ones the plugin uses for the device.
+            // LoadSettings and the display loop below dereference the result.
+            controllerSettings = (controllerSetting as ProRace2Settings) ?? (plugin.GetSettings(device.SerialNumber, device.ProductId) as ProRace2Settings);
             LoadSettings(controllerSettings);
             #endregion
             
@@ -217,8 +217,19 @@ namespace BririRo.Plugins.SimracingHardware
         public void Save(AbstractControllerSettings abstractControllerSettings)
         {
             ProRace2Settings controllerSettings = abstractControllerSettings as ProRace2Settings;
-            
-            
+
+            // What the page does not edit is kept from the settings it was given.
+            controllerSettings.LeftDisplayItems = this.controllerSettings.LeftDisplayItems;
+            controllerSettings.RightDisplayItems = this.controllerSettings.RightDisplayItems;
+            controllerSettings.ShiftLightSettings = this.controllerSettings.ShiftLightSettings;
+            controllerSettings.OtherLedsSettings = this.controllerSettings.OtherLedsSettings;
+            controllerSettings.LeftDisplayNextButton = this.controllerSettings.LeftDisplayNextButton;
+            controllerSettings.LeftDisplayPrevButton = this.controllerSettings.LeftDisplayPrevButton;
+            controllerSettings.RightDisplayNextButton = this.controllerSettings.RightDisplayNextButton;
+            controllerSettings.RightDisplayPrevButton = this.controllerSettings.RightDisplayPrevButton;
+            controllerSettings.DontBlinkGear = this.controllerSettings.DontBlinkGear;
+            controllerSettings.Brightness = (byte)trcBrightness.Value;
+
             #region Display
 
             if (lstLeftDisplays.SelectedIndices.Count != 0)

@@ -93,14 +93,15 @@ namespace BririRo.Plugins.SimracingHardware
 
         /// <summary>
         /// The cast throws for any other settings type. A null setting passes the cast and is
-        /// replaced by defaults.
+        /// replaced by the plugin's defaults for the device.
         /// </summary>
         public void Initialize(SpecifiedDevice device, AbstractControllerSettings controllerSetting, SimRacingHardwarePlugin plugin)
         {
             ProRaceMicroSettings proRaceMicroSettings = (ProRaceMicroSettings)controllerSetting;
             if (proRaceMicroSettings == null)
             {
-                proRaceMicroSettings = new ProRaceMicroSettings();
+                // The defaults the plugin gives the device.
+                proRaceMicroSettings = (ProRaceMicroSettings)plugin?.GetSettings(device.SerialNumber, device.ProductId) ?? new ProRaceMicroSettings();
             }
             // Serial number and product id always come from the live device and override what was
             // stored.
@@ -151,15 +152,17 @@ namespace BririRo.Plugins.SimracingHardware
         }
 
         /// <summary>
-        /// Copies only the slider and the limiter box. The caller fills the identity fields. The
-        /// cast throws for other settings types.
+        /// Copies the slider and the limiter box, and keeps the LEDs. The caller fills the identity
+        /// fields. The cast throws for other settings types.
         /// </summary>
         public void Save(AbstractControllerSettings abstractControllerSettings)
         {
             ProRaceMicroSettings proRaceMicroSettings = (ProRaceMicroSettings)abstractControllerSettings;
             proRaceMicroSettings.GlobalBrightness = (byte)trcBrightness.Value;
             proRaceMicroSettings.ShowSpeedLimiterPattern = chkSpeedLimiter.Checked;
-
+            // The LEDs are kept from the settings the page was given.
+            proRaceMicroSettings.ProRaceMicroLedSettings = controllerSettings.ProRaceMicroLedSettings;
+            proRaceMicroSettings.ShiftLightSettings = controllerSettings.ShiftLightSettings;
         }
 
         public void Unload()

@@ -861,6 +861,7 @@ namespace BririRo.Plugins.SimracingHardware
                         settings.SerialNumber = serialNumber;
                         settings.ProductId = productId;
                         settings.Name = GetDeviceName(productId);
+                        settings.SerialNumberFriendlyName = serialNumber;
                         controllers.Add(settings);
                     }
                 }

@@ -247,7 +247,6 @@ internal class WheelDisplayConfig : UserControl, IBaseControllerConfig
 
     public void Initialize(SpecifiedDevice device, AbstractControllerSettings controllerSetting, SimRacingHardwarePlugin plugin)
 	{
-		this.Plugin = plugin;
 		// Without stored settings the page edits the ones the plugin uses for the device.
 		this.controllerSettings = (controllerSetting as ProRaceSettings) ?? (plugin?.GetSettings(device.SerialNumber, device.ProductId) as ProRaceSettings) ?? new ProRaceSettings();
 		this.SerialNumber = string.IsNullOrEmpty(this.controllerSettings.SerialNumberFriendlyName) ? device.SerialNumber : this.controllerSettings.SerialNumberFriendlyName;
@@ -264,6 +263,8 @@ internal class WheelDisplayConfig : UserControl, IBaseControllerConfig
 			}
 		}
 		this.LoadSettings(this.controllerSettings);
+		// Set last, so loading the boxes restarts no timer.
+		this.Plugin = plugin;
 	}
 
     /// <summary>
@@ -779,7 +780,147 @@ internal class WheelDisplayConfig : UserControl, IBaseControllerConfig
 		base.Dispose(disposing);
 	}
 
+    /// <summary>
+    /// Brightness track bars run 0 to 255, the range of the settings' bytes. The polling combo
+    /// holds boxed ints, as Save needs.
+    /// </summary>
     private void InitializeComponent()
 	{
+		this.components = new Container();
+		this.toolTip = new ToolTip(this.components);
+		this.tabControl1 = new TabControl { Dock = DockStyle.Fill, Name = "tabControl1" };
+		this.tabPageBrightness = new TabPage { Name = "tabPageBrightness", Text = "Brightness" };
+		this.tabPageBrightnessLeds = new TabPage { Name = "tabPageBrightnessLeds", Text = "LEDs brightness" };
+		this.tabPageData = new TabPage { Name = "tabPageData", Text = "Data" };
+		this.tabPageButtons = new TabPage { Name = "tabPageButtons", Text = "Buttons" };
+		this.tabShiftLights = new TabPage { Name = "tabShiftLights", Text = "Shift lights" };
+		this.tabOtherLEDs = new TabPage { Name = "tabOtherLEDs", Text = "Other LEDs" };
+		this.tabControl1.TabPages.AddRange(new[] { this.tabPageBrightness, this.tabPageBrightnessLeds, this.tabPageData, this.tabPageButtons, this.tabShiftLights, this.tabOtherLEDs });
+		// 
+		// tabPageBrightness
+		// 
+		this.grpGear = this.BrightnessGroup("grpGear", "Gear indicator", 10, out this.trcBrightnessGear, out this.lblBrightnessGear, this.trcBrightnessGear_Scroll);
+		this.grpLeftRightDisplays = this.BrightnessGroup("grpLeftRightDisplays", "Left and right displays", 90, out this.trcBrightnessRightLeftDisplays, out this.lblBrightnessLeftRightDisplays, this.trcBrightnessRightLeftDisplays_Scroll);
+		this.btnSerialNumber = new Button { Name = "btnSerialNumber", Text = "Description...", Location = new System.Drawing.Point(10, 175), Size = new System.Drawing.Size(120, 25) };
+		this.btnSerialNumber.Click += new EventHandler(this.btnSerialNumber_Click);
+		this.tabPageBrightness.Controls.AddRange(new Control[] { this.grpGear, this.grpLeftRightDisplays, this.btnSerialNumber });
+		// 
+		// tabPageBrightnessLeds
+		// 
+		this.grpLEDsRed = this.BrightnessGroup("grpLEDsRed", "Red LEDs", 10, out this.trcBrightnessLEDsRed, out this.lblBrightnessLEDsRed, this.trcBrightnessLEDsRed_Scroll);
+		this.grpLEDsGreen = this.BrightnessGroup("grpLEDsGreen", "Green LEDs", 90, out this.trcBrightnessLEDsGreen, out this.lblBrightnessLEDsGreen, this.trcBrightnessLEDsGreen_Scroll);
+		this.grpLEDsYellow = this.BrightnessGroup("grpLEDsYellow", "Yellow LEDs", 170, out this.trcBrightnessLEDsYellow, out this.lblBrightnessLEDsYellow, this.trcBrightnessLEDsYellow_Scroll);
+		this.grpLEDsBlue = this.BrightnessGroup("grpLEDsBlue", "Blue LEDs", 250, out this.trcBrightnessLEDsBlue, out this.lblBrightnessLEDsBlue, this.trcBrightnessLEDsBlue_Scroll);
+		this.tabPageBrightnessLeds.Controls.AddRange(new Control[] { this.grpLEDsRed, this.grpLEDsGreen, this.grpLEDsYellow, this.grpLEDsBlue });
+		// 
+		// tabPageData
+		// 
+		this.label1 = new Label { Name = "label1", Text = "Left display", Location = new System.Drawing.Point(10, 10), AutoSize = true };
+		this.label2 = new Label { Name = "label2", Text = "Right display", Location = new System.Drawing.Point(330, 10), AutoSize = true };
+		this.columnHeader2 = new ColumnHeader { Text = "Data", Width = 280 };
+		this.columnHeader1 = new ColumnHeader { Text = "Data", Width = 280 };
+		this.lstLeftDisplays = new ListView { Name = "lstLeftDisplays", View = View.Details, FullRowSelect = true, HideSelection = false, Location = new System.Drawing.Point(10, 30), Size = new System.Drawing.Size(300, 80) };
+		this.lstLeftDisplays.Columns.Add(this.columnHeader2);
+		this.lstRightDisplays = new ListView { Name = "lstRightDisplays", View = View.Details, FullRowSelect = true, HideSelection = false, Location = new System.Drawing.Point(330, 30), Size = new System.Drawing.Size(300, 80) };
+		this.lstRightDisplays.Columns.Add(this.columnHeader1);
+		this.label3 = new Label { Name = "label3", Text = "Up", Location = new System.Drawing.Point(10, 123), AutoSize = true };
+		this.cmbDataLeftDisplayUp = new ComboBox { Name = "cmbDataLeftDisplayUp", DropDownStyle = ComboBoxStyle.DropDownList, Location = new System.Drawing.Point(60, 120), Width = 250 };
+		this.label4 = new Label { Name = "label4", Text = "Down", Location = new System.Drawing.Point(10, 153), AutoSize = true };
+		this.cmbDataLeftDisplayDown = new ComboBox { Name = "cmbDataLeftDisplayDown", DropDownStyle = ComboBoxStyle.DropDownList, Location = new System.Drawing.Point(60, 150), Width = 250 };
+		this.label6 = new Label { Name = "label6", Text = "Up", Location = new System.Drawing.Point(330, 123), AutoSize = true };
+		this.cmbDataRightDisplayUp = new ComboBox { Name = "cmbDataRightDisplayUp", DropDownStyle = ComboBoxStyle.DropDownList, Location = new System.Drawing.Point(380, 120), Width = 250 };
+		this.label5 = new Label { Name = "label5", Text = "Down", Location = new System.Drawing.Point(330, 153), AutoSize = true };
+		this.cmbDataRightDisplayDown = new ComboBox { Name = "cmbDataRightDisplayDown", DropDownStyle = ComboBoxStyle.DropDownList, Location = new System.Drawing.Point(380, 150), Width = 250 };
+		this.groupBox2 = new GroupBox { Name = "groupBox2", Text = "Data changes", Location = new System.Drawing.Point(10, 185), Size = new System.Drawing.Size(300, 50) };
+		this.chkShowDataDescription = new CheckBox { Name = "chkShowDataDescription", Text = "Show data description", Location = new System.Drawing.Point(10, 20), AutoSize = true };
+		this.groupBox2.Controls.Add(this.chkShowDataDescription);
+		this.btnQuickConfig = new Button { Name = "btnQuickConfig", Text = "Apply and save", Location = new System.Drawing.Point(330, 200), Size = new System.Drawing.Size(120, 25) };
+		this.btnQuickConfig.Click += new EventHandler(this.btnQuickConfig_Click);
+		this.tabPageData.Controls.AddRange(new Control[] { this.label1, this.label2, this.lstLeftDisplays, this.lstRightDisplays, this.label3, this.cmbDataLeftDisplayUp, this.label4, this.cmbDataLeftDisplayDown, this.label6, this.cmbDataRightDisplayUp, this.label5, this.cmbDataRightDisplayDown, this.groupBox2, this.btnQuickConfig });
+		// 
+		// tabPageButtons
+		// 
+		this.groupBox1 = new GroupBox { Name = "groupBox1", Text = "Rotary encoders", Location = new System.Drawing.Point(10, 10), Size = new System.Drawing.Size(620, 75) };
+		CheckBox[] encoders =
+		{
+			this.chkRotaryEncoder0102 = new CheckBox(), this.chkRotaryEncoder0304 = new CheckBox(), this.chkRotaryEncoder0506 = new CheckBox(), this.chkRotaryEncoder0708 = new CheckBox(), this.chkRotaryEncoder0910 = new CheckBox(),
+			this.chkRotaryEncoder1112 = new CheckBox(), this.chkRotaryEncoder1314 = new CheckBox(), this.chkRotaryEncoder1516 = new CheckBox(), this.chkRotaryEncoder1718 = new CheckBox(), this.chkRotaryEncoder1920 = new CheckBox()
+		};
+		for (int i = 0; i < encoders.Length; i++)
+		{
+			encoders[i].Name = string.Format("chkRotaryEncoder{0:00}{1:00}", 2 * i + 1, 2 * i + 2);
+			encoders[i].Text = string.Format("{0:00}/{1:00}", 2 * i + 1, 2 * i + 2);
+			encoders[i].Location = new System.Drawing.Point(10 + i % 5 * 120, 20 + i / 5 * 25);
+			encoders[i].AutoSize = true;
+			encoders[i].CheckedChanged += new EventHandler(this.chkRotaryEncoder_CheckedChanged);
+		}
+		this.groupBox1.Controls.AddRange(encoders);
+		this.groupBox4 = new GroupBox { Name = "groupBox4", Text = "Toggle switches", Location = new System.Drawing.Point(10, 90), Size = new System.Drawing.Size(620, 125) };
+		CheckBox[] toggles =
+		{
+			this.chkToggle01 = new CheckBox(), this.chkToggle02 = new CheckBox(), this.chkToggle03 = new CheckBox(), this.chkToggle04 = new CheckBox(), this.chkToggle05 = new CheckBox(),
+			this.chkToggle06 = new CheckBox(), this.chkToggle07 = new CheckBox(), this.chkToggle08 = new CheckBox(), this.chkToggle09 = new CheckBox(), this.chkToggle10 = new CheckBox(),
+			this.chkToggle11 = new CheckBox(), this.chkToggle12 = new CheckBox(), this.chkToggle13 = new CheckBox(), this.chkToggle14 = new CheckBox(), this.chkToggle15 = new CheckBox(),
+			this.chkToggle16 = new CheckBox(), this.chkToggle17 = new CheckBox(), this.chkToggle18 = new CheckBox(), this.chkToggle19 = new CheckBox(), this.chkToggle20 = new CheckBox()
+		};
+		for (int i = 0; i < toggles.Length; i++)
+		{
+			toggles[i].Name = string.Format("chkToggle{0:00}", i + 1);
+			toggles[i].Text = string.Format("Button {0:00}", i + 1);
+			toggles[i].Location = new System.Drawing.Point(10 + i % 5 * 120, 20 + i / 5 * 25);
+			toggles[i].AutoSize = true;
+			toggles[i].CheckedChanged += new EventHandler(this.chkToggle_CheckedChanged);
+		}
+		this.groupBox4.Controls.AddRange(toggles);
+		this.groupBox3 = new GroupBox { Name = "groupBox3", Text = "Buttons", Location = new System.Drawing.Point(10, 220), Size = new System.Drawing.Size(300, 50) };
+		this.label13 = new Label { Name = "label13", Text = "Polling interval (ms)", Location = new System.Drawing.Point(10, 23), AutoSize = true };
+		this.cmbPollingInverval = new ComboBox { Name = "cmbPollingInverval", DropDownStyle = ComboBoxStyle.DropDownList, Location = new System.Drawing.Point(150, 20), Width = 100 };
+		this.cmbPollingInverval.Items.AddRange(new object[] { 1, 2, 4, 8, 16 });
+		this.groupBox3.Controls.AddRange(new Control[] { this.label13, this.cmbPollingInverval });
+		this.tabPageButtons.Controls.AddRange(new Control[] { this.groupBox1, this.groupBox4, this.groupBox3 });
+		// 
+		// tabShiftLights
+		// 
+		this.label7 = new Label { Name = "label7", Text = "Point at a LED to see its number.", Location = new System.Drawing.Point(10, 10), AutoSize = true };
+		this.panelShiftLight = new Panel { Name = "panelShiftLight", BorderStyle = BorderStyle.FixedSingle, Location = new System.Drawing.Point(10, 30), Size = new System.Drawing.Size(720, 150) };
+		this.panelShiftLight.MouseClick += new MouseEventHandler(this.shiftLightLeds_MouseClick);
+		this.panelShiftLight.MouseMove += new MouseEventHandler(this.shiftLightLeds_MouseMove);
+		this.panelShiftLight.MouseLeave += new EventHandler(this.shiftLightLeds_MouseLeave);
+		this.tabShiftLights.Controls.AddRange(new Control[] { this.label7, this.panelShiftLight });
+		for (int i = 1; i <= 5; i++)
+		{
+			this.tabShiftLights.Controls.Add(new Panel { Name = "shiftLightLedBefore" + i, BackColor = System.Drawing.Color.DimGray, Location = new System.Drawing.Point(10 + (i - 1) * 30, 190), Size = new System.Drawing.Size(20, 20) });
+		}
+		this.chkSpeedLimiter = new CheckBox { Name = "chkSpeedLimiter", Text = "Speed limiter pattern", Location = new System.Drawing.Point(200, 190), AutoSize = true };
+		this.chkDonBlinkGear = new CheckBox { Name = "chkDonBlinkGear", Text = "Don't blink gear", Location = new System.Drawing.Point(10, 220), AutoSize = true };
+		this.chkDonBlinkGear.CheckedChanged += new EventHandler(this.chkDonBlinkGear_CheckedChanged);
+		this.lblDontBlinkGear = new Label { Name = "lblDontBlinkGear", Text = "Gear", Location = new System.Drawing.Point(150, 223), AutoSize = true, Enabled = false };
+		this.txtDontBlinkGear = new NumericUpDown { Name = "txtDontBlinkGear", Location = new System.Drawing.Point(200, 220), Width = 60, Maximum = 9, Enabled = false };
+		this.tabShiftLights.Controls.AddRange(new Control[] { this.chkSpeedLimiter, this.chkDonBlinkGear, this.lblDontBlinkGear, this.txtDontBlinkGear });
+		// 
+		// tabOtherLEDs
+		// 
+		this.label8 = new Label { Name = "label8", Text = "Point at a LED to see what it shows.", Location = new System.Drawing.Point(10, 10), AutoSize = true };
+		this.panelOtherLeds = new Panel { Name = "panelOtherLeds", BorderStyle = BorderStyle.FixedSingle, Location = new System.Drawing.Point(10, 30), Size = new System.Drawing.Size(720, 110) };
+		this.panelOtherLeds.MouseClick += new MouseEventHandler(this.othertLeds_MouseClick);
+		this.panelOtherLeds.MouseMove += new MouseEventHandler(this.otherLeds_MouseMove);
+		this.panelOtherLeds.MouseLeave += new EventHandler(this.otherLeds_MouseLeave);
+		this.tabOtherLEDs.Controls.AddRange(new Control[] { this.label8, this.panelOtherLeds });
+		// 
+		// WheelDisplayConfig
+		// 
+		this.Controls.Add(this.tabControl1);
+		this.Name = "WheelDisplayConfig";
+		this.Size = new System.Drawing.Size(750, 320);
+	}
+
+    private GroupBox BrightnessGroup(string name, string text, int top, out TrackBar trackBar, out Label label, EventHandler scroll)
+	{
+		GroupBox groupBox = new GroupBox { Name = name, Text = text, Location = new System.Drawing.Point(10, top), Size = new System.Drawing.Size(320, 75) };
+		trackBar = new TrackBar { Name = "trc" + name.Substring(3), Maximum = 255, TickFrequency = 16, Location = new System.Drawing.Point(10, 20), Size = new System.Drawing.Size(240, 45) };
+		trackBar.Scroll += scroll;
+		label = new Label { Name = "lbl" + name.Substring(3), Text = "0", Location = new System.Drawing.Point(260, 25), AutoSize = true };
+		groupBox.Controls.AddRange(new Control[] { trackBar, label });
+		return groupBox;
 	}
 }
