@@ -171,5 +171,80 @@ namespace BririRo.Tests
             Assert.Equal(200, Frames(devices[0], Command.SetDisplays).Last()[16]);
             Assert.Contains("\"RedLEDsBrightness\": 200", File.ReadAllText(Configuration.FilePath));
         }
+
+        private static void WaitFor(Func<bool> done)
+        {
+            for (int i = 0; i < 200 && !done(); i++) Thread.Sleep(10);
+        }
+
+        [Fact]
+        public void UnitWithTooOldFirmwareGetsNoFramesAndButtonsPageItsDisplays()
+        {
+            UsbStandIn[] devices = Connect((SimRacingHardwarePlugin.PRORACE2_PRODUCT_ID, "PR2-3", 64), (SimRacingHardwarePlugin.PRORACE4_PRODUCT_ID, "PR4-3", 64));
+            ProRace2Settings settings = Settings<ProRace2Settings>(devices[0]);
+            settings.LeftDisplayItems = new[] { new ProRaceDisplayedDataItem { DataItem = ProRaceDataSource.GearPosition }, new ProRaceDisplayedDataItem { DataItem = ProRaceDataSource.Position } };
+            settings.LeftDisplayNextButton = new ProRace2Buttons { ButtonNumber = 5 };
+            devices[1].SendInput(0, (byte)Command.ReadVersion, 0);
+            devices[0].SendInput(0, (byte)Command.ButtonPressed, 5);
+            WaitFor(() => plugin.SpecifiedDevices.Single(d => d.SerialNumber == "PR4-3").FirmwareIsCorrect == false && ((ProRace5Evaluator)settings.GetEvaluator()).CurrentLeftDisplayDataIndex == 1);
+
+            plugin.OnUpdateData(new BririRoData { Gear = 4, Position = 7 });
+
+            // "     7" in the left digits: the next button moved the display from the gear to the position.
+            Assert.Equal(138, Frames(devices[0], Command.SetDisplays).Single()[5]);
+            Assert.Empty(Frames(devices[1], Command.SetDisplays));
+        }
+
+        private static object[] Led(ConditionSRH noBlink, ConditionSRH blinkSlow, BririRoData data, bool lit, bool blinks) => new object[] { noBlink, blinkSlow, data, lit, blinks };
+
+        public static IEnumerable<object[]> Leds()
+        {
+            yield return Led(new ConditionSRH(), null, new BririRoData(), true, false);
+            yield return Led(new ConditionSRH { AlwaysTrue = false }, null, new BririRoData { RPM = 9000 }, false, false);
+            yield return Led(When(DataItemSRH.Rpm, CriteriaSRH.GreaterThan, 5000), null, new BririRoData { RPM = 5000 }, false, false);
+            yield return Led(When(DataItemSRH.Rpm, CriteriaSRH.GreaterThanEqual, 5000), null, new BririRoData { RPM = 5000 }, true, false);
+            ConditionSRH between = When(DataItemSRH.Rpm, CriteriaSRH.GreaterThanEqual, 3000);
+            between.LogicOperator = LogicOperatorSRH.And;
+            between.Criteria2 = CriteriaSRH.SmallerThanEqual;
+            between.CriteriaValue2 = 5000;
+            yield return Led(between, null, new BririRoData { RPM = 4000 }, true, false);
+            yield return Led(between, null, new BririRoData { RPM = 6000 }, false, false);
+            ConditionSRH outside = When(DataItemSRH.Rpm, CriteriaSRH.SmallerThan, 1000);
+            outside.LogicOperator = LogicOperatorSRH.Or;
+            outside.Criteria2 = CriteriaSRH.GreaterThan;
+            outside.CriteriaValue2 = 5000;
+            yield return Led(outside, null, new BririRoData { RPM = 500 }, true, false);
+            yield return Led(When(DataItemSRH.Pit, CriteriaSRH.Equals, 0), null, new BririRoData { Pit = true }, true, false);
+            yield return Led(When(DataItemSRH.Pit, CriteriaSRH.Equals, 0), null, new BririRoData(), false, false);
+            ConditionSRH mph = When(DataItemSRH.Speed, CriteriaSRH.GreaterThan, 70);
+            mph.Unit = UnitsSRH.Mph;
+            yield return Led(mph, null, new BririRoData { Speed = 120 }, true, false);
+            yield return Led(mph, null, new BririRoData { Speed = 100 }, false, false);
+            yield return Led(null, When(DataItemSRH.Rpm, CriteriaSRH.GreaterThan, 5000), new BririRoData { RPM = 6000 }, true, true);
+        }
+
+        [Theory]
+        [MemberData(nameof(Leds))]
+        public void LedFollowsItsConditions(ConditionSRH noBlink, ConditionSRH blinkSlow, object data, bool lit, bool blinks)
+        {
+            ProRaceSettings settings = new ProRaceSettings { OtherLedsSettings = new[] { new LedSettingsSRH { ByteIndex = 20, BitIndex = 3, NoBlinkCondition = noBlink, BlinkSlowCondition = blinkSlow } } };
+            settings.GetEvaluator().Evaluate(settings, (BririRoData)data, out byte[] segments, out byte[] slow, out byte[] norm, out byte[] fast);
+            Assert.Equal(lit ? 8 : 0, segments[20]);
+            Assert.Equal(blinks ? 8 : 0, slow[20]);
+            Assert.Equal(0, norm[20] | fast[20]);
+        }
+
+        [Theory]
+        [InlineData(ProRaceDataSource.LapTime_Mssmmm, 83.456, new byte[] { 13, 211, 95, 57, 122, 250 })]
+        [InlineData(ProRaceDataSource.DeltaToBestLap, -0.35, new byte[] { 0, 0, 16, 239, 91, 122 })]
+        [InlineData(ProRaceDataSource.FuelLiters, 12.5, new byte[] { 0, 0, 9, 215, 122, 235 })]
+        [InlineData(ProRaceDataSource.Rpm, 7500, new byte[] { 11, 122, 235, 239, 235, 235 })]
+        public void WheelDisplayRightDigitsShowTheValueWithItsPoints(ProRaceDataSource item, double value, byte[] digits)
+        {
+            ProRaceSettings settings = new ProRaceSettings { RightDisplayItems = new[] { new ProRaceDisplayedDataItem { DataItem = item } } };
+            BririRoData data = new BririRoData { CurrentLapTime = value, LapDeltaToBestLap = value, Fuel = value, RPM = (int)value };
+            settings.GetEvaluator().Evaluate(settings, data, out byte[] segments, out _, out _, out _);
+            Assert.Equal(digits, segments.Skip(4).Take(6));
+        }
     }
 }

@@ -31,7 +31,7 @@ namespace BririRo.ConfigurationSettings.SimracingHardware
 
         internal bool Match(int serialNumber, int buttonNumber)
         {
-            return true;
+            return this.serialNumber == serialNumber && this.buttonNumber == buttonNumber;
         }
     }
 
