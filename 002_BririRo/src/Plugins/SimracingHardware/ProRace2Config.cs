@@ -207,7 +207,7 @@ namespace BririRo.Plugins.SimracingHardware
 
         public void Unload()
         {
-
+            timer.Change(Timeout.Infinite, Timeout.Infinite);
         }
         
         /// <summary>
@@ -255,11 +255,25 @@ namespace BririRo.Plugins.SimracingHardware
 
         private void timer_callback(object state)
         {
+            // Reads the brightness back from the unit, as Initialize does.
+            HidReport report = new HidReport(11);
+            report.Data[1] = SimRacingControllerSettings.PR2_SET_REPORT_COMMAND;
+            report.Data[2] = SimRacingControllerSettings.PR2_REPORT_GET_BRIGHTNESS;
+            HidReport reportConfig = GetReport(report);
+            if (reportConfig != null)
+            {
+                BeginInvoke((Action)(() =>
+                {
+                    trcBrightness.Value = reportConfig.Data[3];
+                    lblBrightness.Text = trcBrightness.Value.ToString("000");
+                }));
+            }
         }
         
         
         private void NotificationServer_ButtonPressed(object sender, ButtonData buttonData)
         {
+            BeginInvoke((Action)(() => txtButtonsLog.AppendText(string.Format("Button {0} pressed{1}", buttonData.ButtonNumber, Environment.NewLine))));
         }
 
         private void LoadSettings(ProRace2Settings settings)

@@ -2,6 +2,10 @@ using BririRo.Common.UsbLibrary;
 using BririRo.ConfigurationSettings.SimracingHardware;
 using System;
 using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Xml;
+using System.Xml.Serialization;
 using System.Drawing;
 using System.Threading;
 using System.Threading.Tasks;
@@ -167,7 +171,7 @@ namespace BririRo.Plugins.SimracingHardware
 
         public void Unload()
         {
-            
+            timer.Change(System.Threading.Timeout.Infinite, System.Threading.Timeout.Infinite);
         }
 
         /// <summary>
@@ -205,30 +209,90 @@ namespace BririRo.Plugins.SimracingHardware
         }
         private void panelShiftLight_MouseClick(object sender, MouseEventArgs e)
         {
+            // Recolours the condition of the clicked LED that is tried first.
+            int index = GetLedHitShiftLights(e.X, e.Y);
+            ProRaceMicroLedConditionSettings condition = controllerSettings?.ProRaceMicroLedSettings?.FirstOrDefault(ls => ls.LedIndex == index)?.Conditions.OrderByDescending(c => c.Order).FirstOrDefault();
+            if (condition == null)
+            {
+                return;
+            }
+            using (ColorDialog colorDialog = new ColorDialog { Color = Color.FromArgb(condition.Red, condition.Green, condition.Blue) })
+            {
+                if (colorDialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    condition.Red = colorDialog.Color.R;
+                    condition.Green = colorDialog.Color.G;
+                    condition.Blue = colorDialog.Color.B;
+                    panelShiftLight.Refresh();
+                }
+            }
         }
 
         private void panelShiftLight_MouseLeave(object sender, EventArgs e)
         {
+            statusText = "";
         }
 
         private void panelShiftLight_MouseMove(object sender, MouseEventArgs e)
         {
+            selectedIndex = GetLedHitShiftLights(e.X, e.Y);
+            statusText = selectedIndex < 15 ? string.Format("Led #{0}", selectedIndex + 1) : "";
         }
 
         private void btnQuickConfig_Click(object sender, EventArgs e)
         {
+            // Rev lights: the 14 LEDs light green, yellow then red from 50% to 95% of the rpm range.
+            controllerSettings.ProRaceMicroLedSettings = Enumerable.Range(0, 14).Select(i => new ProRaceMicroLedSettings
+            {
+                LedIndex = (byte)i,
+                Conditions =
+                {
+                    new ProRaceMicroLedConditionSettings
+                    {
+                        Condition = new ConditionSRH { AlwaysTrue = false, DataItem = BririRo.ConfigurationSettings.DataItemSRH.RpmPerc, Criteria1 = CriteriaSRH.GreaterThanEqual, CriteriaValue1 = 50 + 45.0 * i / 14 },
+                        Red = (byte)(i < 5 ? 0 : 255),
+                        Green = (byte)(i < 10 ? 255 : 0)
+                    }
+                }
+            }).ToArray();
+            panelShiftLight.Refresh();
         }
 
         private void btnDeleteAll_Click(object sender, EventArgs e)
         {
+            controllerSettings.ProRaceMicroLedSettings = new ProRaceMicroLedSettings[0];
+            panelShiftLight.Refresh();
         }
 
         private void btnInport_Click(object sender, EventArgs e)
         {
+            if (ofd.ShowDialog() == DialogResult.OK)
+            {
+                ProRaceMicroSettings importController;
+                var serializer = new XmlSerializer(typeof(ProRaceMicroSettings));
+                using (var sr = new StreamReader(ofd.FileName))
+                using (var xr = XmlReader.Create(sr, new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null }))
+                {
+                    importController = (ProRaceMicroSettings)serializer.Deserialize(xr);
+                }
+                controllerSettings.ProRaceMicroLedSettings = importController.ProRaceMicroLedSettings;
+                controllerSettings.ShiftLightSettings = importController.ShiftLightSettings;
+                controllerSettings.GlobalBrightness = importController.GlobalBrightness;
+                controllerSettings.ShowSpeedLimiterPattern = importController.ShowSpeedLimiterPattern;
+                LoadSettings(controllerSettings);
+            }
         }
 
         private void btnExportSettings_Click(object sender, EventArgs e)
         {
+            if (sfd.ShowDialog() == DialogResult.OK)
+            {
+                var serializer = new XmlSerializer(typeof(ProRaceMicroSettings));
+                using (var sw = new StreamWriter(sfd.FileName))
+                {
+                    serializer.Serialize(sw, controllerSettings);
+                }
+            }
         }
 
 
