@@ -12,15 +12,22 @@ using Xunit;
 
 namespace BririRo.Tests
 {
-    public class DLC247Tests
+    public class DLC247Tests : IDisposable
     {
         // 7-segment patterns: bit n is segment n (a..g, then the point).
         private const byte _0 = 63, _1 = 6, _2 = 91, _3 = 79, _4 = 102, _6 = 125, _7 = 7, Dash = 64, Point = 128;
 
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "BririRoDLC247" + Guid.NewGuid().ToString("N"));
+
         public DLC247Tests()
         {
-            Configuration.FilePath = Path.Combine(Path.GetTempPath(), "BririRoDLC247" + Guid.NewGuid().ToString("N"), "PluginsSettings.json");
+            Configuration.FilePath = Path.Combine(folder, "PluginsSettings.json");
             Configuration.Instance.Load();
+        }
+
+        public void Dispose()
+        {
+            if (Directory.Exists(folder)) Directory.Delete(folder, true);
         }
 
         private static DisplayGroupSettings Group(string name, DataItemsDLC item, Action<AdvanceSettings> set = null)
