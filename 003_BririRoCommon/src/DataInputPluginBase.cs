@@ -22,7 +22,9 @@ namespace BririRo.Common
         /// <summary>
         /// The plugin's key/value settings, shared with its configuration form.
         /// </summary>
-        public PluginConfiguration Configuration { get; } = new PluginConfiguration();
+        public PluginConfiguration Configuration => configuration ?? (configuration = new PluginConfiguration(this));
+
+        private PluginConfiguration configuration;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual void Start()
@@ -53,6 +55,11 @@ namespace BririRo.Common
                 return data;
             }
         }
+
+        /// <summary>
+        /// No screenshot comes with a plugin unless it overrides this.
+        /// </summary>
+        public virtual string GetVirtualScreenURL() => null;
 
         /// <summary>
         /// Lifecycle hooks are empty, so a derived plugin that overrides them need not call the
