@@ -1278,5 +1278,45 @@ namespace BririRo.Common
                 return default(Simulator);
             }
         }
+
+        public virtual bool IsActive
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get {
+                return false;
+            }
+        }
+
+        public virtual bool UseBlinkForClosePitLane
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get {
+                return false;
+            }
+        }
+
+        public virtual bool IsSpeedLimiterBlinkActive
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get {
+                return false;
+            }
+        }
+
+        public virtual bool IsTractionControl2Active
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get {
+                return false;
+            }
+        }
+
+        public virtual double SessionElapsedTimeAsPercentage
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get {
+                return 0;
+            }
+        }
     }
 }

@@ -180,6 +180,11 @@ namespace BririRo.Common.Data
         /// whatever value they last held, or their default if never written.
         /// </summary>
         public Simulator ActiveSimulator { get; set; }
+        public bool IsActive { get; set; }
+        public bool UseBlinkForClosePitLane { get; set; }
+        public bool IsSpeedLimiterBlinkActive { get; set; }
+        public bool IsTractionControl2Active { get; set; }
+        public double SessionElapsedTimeAsPercentage { get; set; }
 
         /// <summary>
         /// Takes over every value of the given snapshot, as when the simulator has changed.

@@ -305,5 +305,30 @@ namespace BririRo.Common.Data
 		/// Unspecified unless the source sets another member.
 		/// </summary>
 		Simulator ActiveSimulator { get; }
+
+		/// <summary>
+		/// The car is live in a running session (not in a menu or replay).
+		/// </summary>
+		bool IsActive { get; }
+
+		/// <summary>
+		/// The car is close to the pit lane, where the pit limiter pattern is shown.
+		/// </summary>
+		bool UseBlinkForClosePitLane { get; }
+
+		/// <summary>
+		/// The speed limiter's blink pattern is running.
+		/// </summary>
+		bool IsSpeedLimiterBlinkActive { get; }
+
+		/// <summary>
+		/// The second traction control stage is working.
+		/// </summary>
+		bool IsTractionControl2Active { get; }
+
+		/// <summary>
+		/// Session time elapsed, in percent of the session length.
+		/// </summary>
+		double SessionElapsedTimeAsPercentage { get; }
 	}
 }

@@ -108,4 +108,15 @@ public class CalriDorSpeedLimiterAlternatePatternSettings
 			blue2 = value;
 		}
 	}
+
+	/// <summary>
+	/// The pattern is shown unless its speed is None.
+	/// </summary>
+	[Newtonsoft.Json.JsonIgnore]
+	public bool Display => AlternatingSpeed != BlinkingDDU.None;
+
+	/// <summary>
+	/// The LEDs the evaluator puts in byte 13 (medium blinking) in the pattern's on phase.
+	/// </summary>
+	public byte Pattern { get; set; }
 }

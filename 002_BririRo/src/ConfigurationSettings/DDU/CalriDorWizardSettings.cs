@@ -200,4 +200,15 @@ public class CalriDorWizardSettings
 			pitStopLightsColors = value;
 		}
 	}
+
+	/// <summary>
+	/// The start pattern is shown while the shift lights are on.
+	/// </summary>
+	[Newtonsoft.Json.JsonIgnore]
+	public bool Display => ShiftLightsON;
+
+	/// <summary>
+	/// The start pattern the evaluator puts in byte 1 of the LED frame.
+	/// </summary>
+	public byte Pattern { get; set; }
 }

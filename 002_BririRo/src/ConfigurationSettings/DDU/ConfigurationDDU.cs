@@ -275,6 +275,20 @@ namespace BririRo.ConfigurationSettings.DDU
         [IsFlag(true)]
         Wipers,
         Odometer,
+        [Description("Is active")]
+        [IsFlag(true)]
+        IsActive,
+        [Description("Traction Control 2 is ON")]
+        [IsFlag(true)]
+        IsTractionControl2Active,
+        [Description("Brake Bias")]
+        BrakeBias,
+        [Description("Engine Max Rpm")]
+        EngineMaxRpm,
+        [Description("Session Best Lap Time")]
+        SessionBestLapTime,
+        [Description("Session Elapsed Time %")]
+        SessionElapsedTimeAsPercentage,
     }
 
     /// <summary>

@@ -33,7 +33,7 @@ namespace BririRo.ConfigurationSettings.DDU
             ledsData = new byte[20];
 
             // Set start pattern if required
-            if (data.IsActive && !data.IsInPit && settings.WizardSettings.Display)
+            if (data.IsActive && !data.IsInPitLane && settings.WizardSettings.Display)
             {
                 ledsData[0x1] = (byte)settings.WizardSettings.Pattern;
             }
@@ -53,7 +53,7 @@ namespace BririRo.ConfigurationSettings.DDU
 
                 if (settings.WizardSettings.Display)
                 {
-                    if (!data.IsInPit)
+                    if (!data.IsInPitLane)
                     {
                         ledsData[0x01] |= (byte)settings.WizardSettings.Pattern;
                     }
@@ -61,10 +61,10 @@ namespace BririRo.ConfigurationSettings.DDU
 
                 if (settings.SpeedLimiterAlternatePatternSettings.Display)
                 {
-                    if (!data.IsInPit)
+                    if (!data.IsInPitLane)
                     {
                         // Any pattern other than Slow or Medium takes the fast timing.
-                        if (settings.SpeedLimiterAlternatePatternSettings.AlternativePattern == CalriDorDduBlinkingPattern.Slow)
+                        if (settings.SpeedLimiterAlternatePatternSettings.AlternatingSpeed == BlinkingDDU.Slow)
                         {
                             // 750 ms cycle with the pattern shown for 500..749 ms, i.e. the last
                             // third.
@@ -75,7 +75,7 @@ namespace BririRo.ConfigurationSettings.DDU
                                 ledsData[13] = (byte)settings.SpeedLimiterAlternatePatternSettings.Pattern;
                             }
                         }
-                        else if (settings.SpeedLimiterAlternatePatternSettings.AlternativePattern == CalriDorDduBlinkingPattern.Medium)
+                        else if (settings.SpeedLimiterAlternatePatternSettings.AlternatingSpeed == BlinkingDDU.Normal)
                         {
                             // 500 ms cycle, shown for the second half (250..499 ms).
                             if (tsInMs % mediumPatterMs >= 250)
@@ -116,7 +116,7 @@ namespace BririRo.ConfigurationSettings.DDU
         /// </summary>
         public static void SetBlinking(byte[] ledsData, BlinkingDDU blinking, int ledIndex)
         {
-            if (blinking == BlinkingDDU.Never)
+            if (blinking == BlinkingDDU.None)
             {
                 return;
             }
@@ -130,7 +130,7 @@ namespace BririRo.ConfigurationSettings.DDU
                 byteIndex = 14;
                 bitIndex = 7 - ledIndex;
             }
-            else if (blinking == BlinkingDDU.Medium)
+            else if (blinking == BlinkingDDU.Normal)
             {
                 byteIndex = 13;
                 bitIndex = 7 - ledIndex;
@@ -198,7 +198,7 @@ namespace BririRo.ConfigurationSettings.DDU
         /// <summary>
         /// A null condition is the global one and always matches.
         /// </summary>
-        private static bool CheckCondition(IBririRoData data, ConditionDDU condition)
+        internal static bool CheckCondition(IBririRoData data, ConditionDDU condition)
         {
             // Global condition
             if (condition == null)
@@ -210,7 +210,7 @@ namespace BririRo.ConfigurationSettings.DDU
 
             // NONE ignores the second criterion. Any operator other than NONE or AND is treated as
             // OR.
-            if (condition.LogicOperator == LogicOperatorDDU.NONE)
+            if (condition.LogicOperator == LogicOperatorDDU.None)
             {
                 return criteria1;
             }
@@ -218,7 +218,7 @@ namespace BririRo.ConfigurationSettings.DDU
             // The second criterion reads its own data item, DataItem2.
             var criteria2 = CheckCondition(data, condition.DataItem2, condition.Criteria2, condition.CriteriaValue2);
 
-            if (condition.LogicOperator == LogicOperatorDDU.AND)
+            if (condition.LogicOperator == LogicOperatorDDU.And)
             {
                 return criteria1 && criteria2;
             }
@@ -235,23 +235,23 @@ namespace BririRo.ConfigurationSettings.DDU
                     // criteriaValue is not used.
                     return EvaluateFlagValue(!criteria.IsNumeric() && data.IsActive);
 
-                case DataItemDDU.IsBrakeAbsActive:
-                    return EvaluateFlagValue(!criteria.IsNumeric() && data.IsBrakeAbsActive);
+                case DataItemDDU.Abs:
+                    return EvaluateFlagValue(!criteria.IsNumeric() && data.ABS);
 
-                case DataItemDDU.IsEngineStarted:
-                    return EvaluateFlagValue(!criteria.IsNumeric() && data.IsEngineStarted);
+                case DataItemDDU.Ignition:
+                    return EvaluateFlagValue(!criteria.IsNumeric() && data.Ignition);
 
-                case DataItemDDU.IsInPit:
-                    return EvaluateFlagValue(!criteria.IsNumeric() && data.IsInPit);
+                case DataItemDDU.IsInPitLane:
+                    return EvaluateFlagValue(!criteria.IsNumeric() && data.IsInPitLane);
 
-                case DataItemDDU.IsPitSpeedLimiterActive:
-                    return EvaluateFlagValue(!criteria.IsNumeric() && data.IsPitSpeedLimiterActive);
+                case DataItemDDU.SpeedLimiter:
+                    return EvaluateFlagValue(!criteria.IsNumeric() && data.SpeedLimiter);
 
-                case DataItemDDU.IsSpeedLimiterBlinkActive:
+                case DataItemDDU.SpeedLimiterAlternatePattern:
                     return EvaluateFlagValue(!criteria.IsNumeric() && data.IsSpeedLimiterBlinkActive);
 
-                case DataItemDDU.IsTractionControlActive:
-                    return EvaluateFlagValue(!criteria.IsNumeric() && data.IsTractionControlActive);
+                case DataItemDDU.TC:
+                    return EvaluateFlagValue(!criteria.IsNumeric() && data.TC);
 
                 case DataItemDDU.IsTractionControl2Active:
                     return EvaluateFlagValue(!criteria.IsNumeric() && data.IsTractionControl2Active);
@@ -260,13 +260,13 @@ namespace BririRo.ConfigurationSettings.DDU
                     return EvaluateNumericValue(data.BrakeBias, criteria, criteriaValue);
 
                 case DataItemDDU.EngineMaxRpm:
-                    return EvaluateNumericValue(data.EngineMaxRpm, criteria, criteriaValue);
+                    return EvaluateNumericValue(data.MaxRPM, criteria, criteriaValue);
 
-                case DataItemDDU.Rpms:
-                    return EvaluateNumericValue(data.Rpms, criteria, criteriaValue);
+                case DataItemDDU.Rpm:
+                    return EvaluateNumericValue(data.RPM, criteria, criteriaValue);
 
                 case DataItemDDU.SessionBestLapTime:
-                    return EvaluateNumericValue(data.SessionBestLapTime, criteria, criteriaValue);
+                    return EvaluateNumericValue(data.BestLapTime, criteria, criteriaValue);
 
                 case DataItemDDU.SessionElapsedTimeAsPercentage:
                     return EvaluateNumericValue(data.SessionElapsedTimeAsPercentage, criteria, criteriaValue);
@@ -285,19 +285,19 @@ namespace BririRo.ConfigurationSettings.DDU
         {
             switch (criteria)
             {
-                case CriteriaDDU.Above:
+                case CriteriaDDU.GreaterThan:
                     return value > criteriaValue;
 
-                case CriteriaDDU.AboveEqual:
+                case CriteriaDDU.GreaterThanEqual:
                     return value >= criteriaValue;
 
-                case CriteriaDDU.Below:
+                case CriteriaDDU.SmallerThan:
                     return value < criteriaValue;
 
-                case CriteriaDDU.BelowEqual:
+                case CriteriaDDU.SmallerThanEqual:
                     return value <= criteriaValue;
 
-                case CriteriaDDU.Equal:
+                case CriteriaDDU.Equals:
                     // Exact double comparison, so computed values rarely match.
                     return value == criteriaValue;
             }
@@ -325,6 +325,17 @@ namespace BririRo.ConfigurationSettings.DDU
             }
 
             return (byte)(color > 3 ? 3 : color);
+        }
+    }
+
+    internal static class CriteriaDDUExtensions
+    {
+        /// <summary>
+        /// Every criterion but Equals compares numbers; a flag item matches only with Equals.
+        /// </summary>
+        public static bool IsNumeric(this CriteriaDDU criteria)
+        {
+            return criteria != CriteriaDDU.Equals;
         }
     }
 }

@@ -54,18 +54,17 @@ namespace BririRo.Plugins.DDU
       int i = 0;
       int order;
 
-      // Max on an empty selection throws, so this needs at least one Alternate and one
-      // non-Alternate condition.
+      // A group without conditions counts from Order 0.
       if (LedSettings.LedConditions.Count > 0)
       {
         // Two placeholders take the next two Alternate Orders and go first; two more take the next
         // non-Alternate Orders and go last. With Alternate Orders 1 to 3, the front placeholders
         // get 4 and 5.
-        order = this.LedSettings.LedConditions.FindAll(c => c.Alternate == true).Select(c => c.Order).Max() + 1;
+        order = this.LedSettings.LedConditions.FindAll(c => c.Alternate == true).Select(c => c.Order).DefaultIfEmpty().Max() + 1;
         LedSettings.LedConditions.Insert(0, new CalriDorDduLedConditionSettings(order));
         LedSettings.LedConditions.Insert(1, new CalriDorDduLedConditionSettings(order + 1));
 
-        order = this.LedSettings.LedConditions.FindAll(c => c.Alternate == false).Select(c => c.Order).Max() + 1;
+        order = this.LedSettings.LedConditions.FindAll(c => c.Alternate == false).Select(c => c.Order).DefaultIfEmpty().Max() + 1;
         LedSettings.LedConditions.Add(new CalriDorDduLedConditionSettings(order));
         LedSettings.LedConditions.Add(new CalriDorDduLedConditionSettings(order + 1));
       }
@@ -129,7 +128,7 @@ namespace BririRo.Plugins.DDU
 
       if (LedSettings.LedConditions.Count > 0)
       {
-        if (LedSettings.LedConditions.FindAll(c => c.Condition == "").Count == LedSettings.LedConditions.Count)
+        if (LedSettings.LedConditions.FindAll(c => c.Condition?.DataItem == ConfigurationSettings.DDU.DataItemDDU.None).Count == LedSettings.LedConditions.Count)
         {
           foreach (DDULedCondition ledCondition in pnlConditions.Controls)
           {
@@ -173,8 +172,11 @@ namespace BririRo.Plugins.DDU
       var nextOrder = LedSettings.LedConditions.Find(c => c.Order == oldOrder + 1).Order;
       var nextOrderValue = LedSettings.LedConditions.Find(c => c.Order == oldOrder + 1).OrderValue;
 
-      LedSettings.LedConditions.Find(c => c.Order == oldOrder).Order = nextOrder - (nextOrderValue - oldOrderValue);
-      LedSettings.LedConditions.Find(c => c.Order == nextOrder).Order = oldOrder - (oldOrderValue - nextOrderValue);
+      // Both are found before either Order changes, so the second lookup can't find the first.
+      var current = LedSettings.LedConditions.Find(c => c.Order == oldOrder);
+      var next = LedSettings.LedConditions.Find(c => c.Order == nextOrder);
+      current.Order = nextOrder - (nextOrderValue - oldOrderValue);
+      next.Order = oldOrder - (oldOrderValue - nextOrderValue);
 
       LoadSettings();
     }
@@ -208,20 +210,21 @@ namespace BririRo.Plugins.DDU
       var nextOrder = LedSettings.LedConditions.Find(c => c.Order == oldOrder - 1).Order;
       var nextOrderValue = LedSettings.LedConditions.Find(c => c.Order == oldOrder - 1).OrderValue;
 
-      LedSettings.LedConditions.Find(c => c.Order == oldOrder).Order = nextOrder + oldOrderValue - nextOrderValue;
-      LedSettings.LedConditions.Find(c => c.Order == nextOrder).Order = oldOrder + nextOrderValue - oldOrderValue;
+      var current = LedSettings.LedConditions.Find(c => c.Order == oldOrder);
+      var next = LedSettings.LedConditions.Find(c => c.Order == nextOrder);
+      current.Order = nextOrder + oldOrderValue - nextOrderValue;
+      next.Order = oldOrder + nextOrderValue - oldOrderValue;
 
       LoadSettings();
     }
 
     private void btnNew_Click(object sender, EventArgs e)
     {
-      // New conditions always join the non-Alternate group. The Order given here is provisional,
-      // and Max needs at least one non-Alternate condition.
+      // New conditions always join the non-Alternate group. The Order given here is provisional.
       bool alternate = false;
 
       DDULedConfigurationEdit ledConfigurationEdit = new DDULedConfigurationEdit();
-      ledConfigurationEdit.LedCondition = new CalriDorDduLedConditionSettings(LedSettings.LedConditions.FindAll(c => c.Alternate == alternate).Select(c => c.Order).Max() + 1);
+      ledConfigurationEdit.LedCondition = new CalriDorDduLedConditionSettings(LedSettings.LedConditions.FindAll(c => c.Alternate == alternate).Select(c => c.Order).DefaultIfEmpty().Max() + 1);
       ledConfigurationEdit.LedCondition.Alternate = alternate;
       ledConfigurationEdit.LedIndex = (byte)ledSettings.LedIndex;
       ledConfigurationEdit.DduConfigScreen = DduConfigScreen;
@@ -255,7 +258,7 @@ namespace BririRo.Plugins.DDU
       // character is replaced by the letter for this LED's position in the configuration's
       // LedSettings (0 gives 'A', 2 gives 'C', -1 gives '@').
       for (int i = 0; i < DduConfigScreen.DduLedClipBoard.Condition.DataItem1.CompatibleLeds.Length; i++)
-        DduConfigScreen.DduLedClipBoard.Condition.DataItem1.CompatibleLeds[i] = DduConfigScreen.DduLedClipBoard.Condition.DataItem1.CompatibleLeds[i].Replace(DduConfigScreen.DduLedClipBoard.Condition.DataItem1.CompatibleLeds[i].Last(), Convert.ToChar(DduConfigScreen.DduConfigScreen.DduConfiguration.LedSettings.IndexOf(LedSettings) + 65));
+        DduConfigScreen.DduLedClipBoard.Condition.DataItem1.CompatibleLeds[i] = DduConfigScreen.DduLedClipBoard.Condition.DataItem1.CompatibleLeds[i].Replace(DduConfigScreen.DduLedClipBoard.Condition.DataItem1.CompatibleLeds[i].Last(), Convert.ToChar(Array.IndexOf(DduConfigScreen.DduConfiguration.LedSettings, LedSettings) + 65));
 
       if (DduConfigScreen.DduLedClipBoard.Condition != null)
       {

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using BririRo.ConfigurationSettings.DDU;
 using System.Linq;
-using static BririRo.Plugins.Sym.DataFieldIds;
 
 namespace BririRo.Plugins.DDU
 {
@@ -117,7 +116,7 @@ namespace BririRo.Plugins.DDU
       // For ledIndex above 4, offers items whose compatible-LED entries contain the Id of
       // LedSettings[ledIndex - 5], so ledIndex 6 uses LedSettings[1]. Otherwise offers items
       // listing the letter ledIndex + 65, where 0 gives "A".
-      var items = DDUTranslation.DataItems.Where(i => this.ledIndex > 4 ? i.CompatibleLeds.Any(l => l.Contains(DduConfigScreen.DduConfigScreen.DduConfiguration.LedSettings[this.ledIndex - 5].Id)) : i.CompatibleLeds.Contains(Convert.ToChar(this.ledIndex + 65).ToString())).ToArray();
+      var items = DDUTranslation.DataItems.Where(i => this.ledIndex > 4 ? i.CompatibleLeds.Any(l => l.Contains(DduConfigScreen.DduConfiguration.LedSettings[this.ledIndex - 5].Id)) : i.CompatibleLeds.Contains(Convert.ToChar(this.ledIndex + 65).ToString())).ToArray();
       foreach (var _DataItems in items)
       {
         cmbData.DisplayMember = "DataItemId";
@@ -133,7 +132,7 @@ namespace BririRo.Plugins.DDU
         cmbData2.Items.Add(_DataItems);
       }
 
-      foreach (var criteria in Enum.GetValues(typeof(Criteria)))
+      foreach (var criteria in Enum.GetValues(typeof(CriteriaDDU)))
       {
         cmbCriteria1.Items.Add(criteria.ToString().Replace("_", " "));
         cmbCriteria2.Items.Add(criteria.ToString().Replace("_", " "));
@@ -170,7 +169,7 @@ namespace BririRo.Plugins.DDU
       cmbLogicOp.SelectedIndex = cmbLogicOp.FindStringExact(LedCondition.LogicOp);
       // Stored as "Condition1" and shown as "Condition 1". Any non-empty value other than
       // "Condition1" selects Condition 2.
-      cmbBlinking.SelectedIndex = string.IsNullOrEmpty(LedCondition.Blinking) ? 0 : (LedCondition.Blinking == "Condition1" ? 1 : 2);
+      cmbBlinking.SelectedIndex = string.IsNullOrEmpty(LedCondition.BlinkingCondition) ? 0 : (LedCondition.BlinkingCondition == "Condition1" ? 1 : 2);
 
       ShowOrHideControls();
       // The selections above fire handlers that paint an evaluated colour, so the stored colour is
@@ -209,7 +208,7 @@ namespace BririRo.Plugins.DDU
         settings.ValueLabel2 = numCriteriaValue2.Value.ToString();
         settings.Units = cmbUnits2.SelectedItem.ToString();
         settings.LogicOp = cmbLogicOp.SelectedItem.ToString();
-        settings.Blinking = blinking;
+        settings.BlinkingCondition = blinking;
         settings.Mode = "LogicOp";
       }
       else
@@ -218,7 +217,7 @@ namespace BririRo.Plugins.DDU
         settings.CriteriaLabel2 = null;
         settings.ValueLabel2 = null;
         settings.LogicOp = null;
-        settings.Blinking = "";
+        settings.BlinkingCondition = "";
         settings.Mode = "Simple";
       }
     }
@@ -257,7 +256,7 @@ namespace BririRo.Plugins.DDU
 
     private void UpdateLed()
     {
-      (Color, byte) LedStatus = DduConfigScreen.CheckLedCondition(LedCondition, (byte)(LedIndex - 65));
+      (Color, byte) LedStatus = DduConfigScreen.CheckLedCondition(LedCondition);
 
       // The colour from CheckLedCondition replaces the panel colour, and SaveSettings stores
       // whatever the panel shows.

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 
 namespace BririRo.Plugins.DDU
 {
@@ -17,17 +18,21 @@ namespace BririRo.Plugins.DDU
 
         public DduCachedItem()
         {
-            // The buffer is allocated once at 9 bytes and, being readonly, is never replaced.
-            buffer = new Byte[9];
+            // The buffer holds a whole 20-byte LED frame and, being readonly, is never replaced.
+            buffer = new Byte[20];
         }
 
+        /// <summary>
+        /// A hit is a frame equal to the one kept, byte for byte.
+        /// </summary>
         public override bool CacheHit(Byte[] data)
         {
-            return true;
+            return data.Length == buffer.Length && data.SequenceEqual(buffer);
         }
 
         public override void UpdateCache(Byte[] data)
         {
+            Array.Copy(data, buffer, Math.Min(data.Length, buffer.Length));
         }
     }
 }

@@ -75,6 +75,7 @@ namespace BririRo.Plugins.DDU
             // 
             this.chkShiftLights.Name = "chkShiftLights";
             this.chkShiftLights.CheckedChanged += new System.EventHandler(this.chkShiftLights_CheckedChanged);
+            this.chkShiftPoint.CheckedChanged += new System.EventHandler(this.chkBlink_CheckedChanged);
             // 
             // cmbUnits
             // 
