@@ -1279,11 +1279,14 @@ namespace BririRo.Common
             }
         }
 
+        /// <summary>
+        /// True while this plugin is the active source, unless a plugin knows better.
+        /// </summary>
         public virtual bool IsActive
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return false;
+                return Active;
             }
         }
 

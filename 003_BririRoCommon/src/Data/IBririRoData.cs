@@ -307,7 +307,7 @@ namespace BririRo.Common.Data
 		Simulator ActiveSimulator { get; }
 
 		/// <summary>
-		/// The car is live in a running session (not in a menu or replay).
+		/// The data comes from a running simulator (the active source).
 		/// </summary>
 		bool IsActive { get; }
 
