@@ -1278,5 +1278,48 @@ namespace BririRo.Common
                 return default(Simulator);
             }
         }
+
+        /// <summary>
+        /// True while this plugin is the active source, unless a plugin knows better.
+        /// </summary>
+        public virtual bool IsActive
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get {
+                return Active;
+            }
+        }
+
+        public virtual bool UseBlinkForClosePitLane
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get {
+                return false;
+            }
+        }
+
+        public virtual bool IsSpeedLimiterBlinkActive
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get {
+                return false;
+            }
+        }
+
+        public virtual bool IsTractionControl2Active
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get {
+                return false;
+            }
+        }
+
+        public virtual double SessionElapsedTimeAsPercentage
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get {
+                return 0;
+            }
+        }
     }
 }
