@@ -17,7 +17,7 @@ namespace BririRo.ConfigurationSettings
         CurrentLap,
         Position,
         OilTemp,
-        OilPress,
+        OilPressBar,
         WaterTemp,
         Gear,
         MaxRpm

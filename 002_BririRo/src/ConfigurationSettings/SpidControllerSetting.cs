@@ -381,7 +381,10 @@ namespace BririRo.ConfigurationSettings
             return this.SerialNumber == idOrSerialNumber || this.ID == idOrSerialNumber;
         }
 
-        internal void Evaluate(IBririRoData bririRoData, byte[] buff)
+        /// <summary>
+        /// Fills buff with the display's segments and returns whether the shift light is lit.
+        /// </summary>
+        internal bool Evaluate(IBririRoData bririRoData, byte[] buff)
         {
             // The value is looked up by the enum member name, so renaming a DataItemsSpid member
             // changes the lookup key.
@@ -419,7 +422,7 @@ namespace BririRo.ConfigurationSettings
                 {
                     // The game state is read only when this flag is set. Otherwise it counts as
                     // true.
-                    gameStateResult = bririRoData.GetValue<bool>("InGameState");
+                    gameStateResult = bririRoData.IsActive;
                 }
 
                 var shiftLightValue1 = EvaluateDoubleData(bririRoData.GetValue<double>(ShiftLightData1.ToString()), ShiftLightUnit1);
@@ -508,6 +511,8 @@ namespace BririRo.ConfigurationSettings
                     skip = overwriteSkipValue == false && blinkResultShiftLight > 0 && ShiftLightBlinkMode == BlinkModeSpid.BlinkOpposite;
                 }
             }
+
+            return blinkResultShiftLight > 0;
         }
 
         private void ConvertToBuffer(byte[] buff, double convertedValue, bool forceNoTrailingZeros)

@@ -7,6 +7,10 @@ using BririRo.Common;
 using BririRo.Common.UsbLibrary;
 using BririRo.ConfigurationSettings;
 using BririRo.Plugins.SPI_D.Properties;
+using BlinkFrequency = BririRo.ConfigurationSettings.BlinkModeSpid;
+using Comparison = BririRo.ConfigurationSettings.CriteriaSpid;
+using DisplayUnit = System.String;
+using LogicOp = BririRo.ConfigurationSettings.LogicOperatorSPID;
 
 namespace BririRo.Plugins.SPI_D
 {
@@ -59,6 +63,10 @@ namespace BririRo.Plugins.SPI_D
         public ControllerConfig()
         {
             InitializeComponent();
+            cmbLogicOp.Items.AddRange(EnumExt.EnumToList<LogicOp>());
+            cmbUnit.Items.AddRange(EnumExt.UnitsToList());
+            cmbShiftLightUnit.Items.AddRange(EnumExt.UnitsToList());
+            cmbShiftLightUnit2.Items.AddRange(EnumExt.UnitsToList());
         }
 
         public SPIDPlugin SpidPlugin { get => _plugin; set => _plugin = value; }
@@ -74,13 +82,13 @@ namespace BririRo.Plugins.SPI_D
         {
             SpidPlugin = plugin;
 
-            _deviceSerialNumber = device.Device.Serialnumber;
-            _deviceProductId = device.Device.Attributes.ProductID;                      
-            if ((device.Device.Attributes.ProductID == SPIDPlugin.PRODUCT_ID_NEW))
+            _deviceSerialNumber = device.SerialNumber;
+            _deviceProductId = device.ProductId;                      
+            if ((device.ProductId == SPIDPlugin.PRODUCT_ID_NEW))
             {
                 newSpid = true;
             }
-            else if (device.Device.Attributes.ProductID == SPIDPlugin.PRODUCT_ID_OLD)
+            else if (device.ProductId == SPIDPlugin.PRODUCT_ID_OLD)
             {
                 newSpid = false;
             }
@@ -89,24 +97,17 @@ namespace BririRo.Plugins.SPI_D
             // data lists are filled just as for AND. NOT leaves both lists empty here.
             switch ((cmbLogicOp.SelectedItem as Tuple<LogicOp, string>)?.Item1)
             {
-                case LogicOp.AND:
+                case LogicOp.And:
                 default:
-                    // Each entry is a Tuple of the plugin id cast to DataItemsSpid and the plugin
-                    // code. The combo shows Item2, and Save writes Item1 as one byte, so plugin
-                    // ids are expected to fit in 0..255.
-                    cmbShiftLightData.Items.AddRange((from x in Program._plugins.DataOutputPlugins.Values where x.CanProcessData select x).Select(x => new Tuple<DataItemsSpid, string>((DataItemsSpid)x.PluginId, x.PluginCode)).Where(item => item != null).ToArray());
-                    cmbData.Items.AddRange(Program._plugins.DataOutputPluginsArray.Where(item => item.CanProcessData).Select(item => new Tuple<DataItemsSpid, string>((DataItemsSpid)item.PluginId, item.PluginCode)).Where(item => item != null).ToArray());
-                    // The display list also offers input plugins that implement ITwoWayDataPlugin
-                    // and report CanProcessData. The shift-light list above takes output plugins
-                    // only.
-                    cmbData.Items.AddRange(Program._plugins.DataInputPluginsArray.Where(item => item is ITwoWayDataPlugin).Cast<ITwoWayDataPlugin>().Where(item => item.CanProcessData).Select(item => new Tuple<DataItemsSpid, string>((DataItemsSpid)item.PluginId, item.PluginCode)).Where(item => item != null).ToArray());
+                    // Each entry is a Tuple of the data item and its name. The combo shows Item2.
+                    cmbShiftLightData.Items.AddRange(EnumExt.EnumToList<DataItemsSpid>());
+                    cmbData.Items.AddRange(EnumExt.EnumToList<DataItemsSpid>());
                     break;
-                case LogicOp.OR:
-                    cmbShiftLightData.Items.AddRange((from x in Program._plugins.DataOutputPlugins.Values where x.CanProcessData select x).Select(x => new Tuple<DataItemsSpid, string>((DataItemsSpid)x.PluginId, x.PluginCode)).Where(item => item != null).ToArray());
-                    cmbData.Items.AddRange(Program._plugins.DataOutputPluginsArray.Where(item => item.CanProcessData).Select(item => new Tuple<DataItemsSpid, string>((DataItemsSpid)item.PluginId, item.PluginCode)).Where(item => item != null).ToArray());
-                    cmbData.Items.AddRange(Program._plugins.DataInputPluginsArray.Where(item => item is ITwoWayDataPlugin).Cast<ITwoWayDataPlugin>().Where(item => item.CanProcessData).Select(item => new Tuple<DataItemsSpid, string>((DataItemsSpid)item.PluginId, item.PluginCode)).Where(item => item != null).ToArray());
+                case LogicOp.Or:
+                    cmbShiftLightData.Items.AddRange(EnumExt.EnumToList<DataItemsSpid>());
+                    cmbData.Items.AddRange(EnumExt.EnumToList<DataItemsSpid>());
                     break;
-                case LogicOp.NOT:
+                case LogicOp.None:
                     break;
             }
 
@@ -119,103 +120,101 @@ namespace BririRo.Plugins.SPI_D
         }
         /// <summary>
         /// Copies the panel into controllerSetting. Brightness and the in-game-state flag are one
-        /// control each, so Rpm and ShiftLight always get the same value. Every combo read through
-        /// a nullable cast to byte needs a selection, since casting a null Item1 to byte throws
-        /// InvalidOperationException.
+        /// control each. Every combo read through a nullable cast needs a selection, since casting
+        /// a null Item1 throws InvalidOperationException.
         /// </summary>
         public void Save(SpidControllerSetting controllerSetting)
         {
-            controllerSetting.Rpm.Brightness = trackBrightness.Value;
-            controllerSetting.Rpm.Unit = (byte)(cmbUnit.SelectedItem as Tuple<DisplayUnit, string>)?.Item1;
-            controllerSetting.Rpm.ThreeDigits = chkThreeDigits.Checked;
+            controllerSetting.Brightness = (byte)trackBrightness.Value;
+            controllerSetting.DisplayUnit = (cmbUnit.SelectedItem as Tuple<DisplayUnit, string>)?.Item1;
+            controllerSetting.ShowThreeDigits = chkThreeDigits.Checked;
             // No display data item selected is stored as 0.
-            controllerSetting.Rpm.DataItem = cmbData.SelectedItem == null ? (byte)0 : (byte)((Tuple<DataItemsSpid, string>)cmbData.SelectedItem).Item1;
-            controllerSetting.Rpm.BlinkCriteria = (byte)(cmbDisplayBlinkCriteria.SelectedItem as Tuple<Comparison, string>)?.Item1;
-            controllerSetting.Rpm.BlinkCriteriaValue = (int)displayBlinkCriteriaValue.Value;
-            controllerSetting.Rpm.BlinkFrequency = (byte)(cmbDisplayBlink.SelectedItem as Tuple<int, string>)?.Item1;
-            controllerSetting.Rpm.BlinkInGameStateChange = chkShiftLightInGameState.Checked;
+            controllerSetting.DisplayData = cmbData.SelectedItem == null ? (DataItemsSpid)0 : ((Tuple<DataItemsSpid, string>)cmbData.SelectedItem).Item1;
+            controllerSetting.DisplayBlinkCriteria = (Comparison)(cmbDisplayBlinkCriteria.SelectedItem as Tuple<Comparison, string>)?.Item1;
+            controllerSetting.DisplayBlinkValue = (int)displayBlinkCriteriaValue.Value;
+            controllerSetting.DisplayBlinkMode = (BlinkFrequency)(cmbDisplayBlink.SelectedItem as Tuple<BlinkFrequency, string>)?.Item1;
+            controllerSetting.ShiftLightInGameState = chkShiftLightInGameState.Checked;
 
-            controllerSetting.ShiftLight.Brightness = trackBrightness.Value;
-            controllerSetting.ShiftLight.Unit = (byte)(cmbShiftLightUnit.SelectedItem as Tuple<DisplayUnit, string>)?.Item1;
-            controllerSetting.ShiftLight.DataItem = cmbShiftLightData.SelectedItem == null ? (byte)0 : (byte)((Tuple<DataItemsSpid, string>)cmbShiftLightData.SelectedItem).Item1;
+            controllerSetting.ShiftLightUnit1 = (cmbShiftLightUnit.SelectedItem as Tuple<DisplayUnit, string>)?.Item1;
+            controllerSetting.ShiftLightData1 = cmbShiftLightData.SelectedItem == null ? (DataItemsSpid)0 : ((Tuple<DataItemsSpid, string>)cmbShiftLightData.SelectedItem).Item1;
             // This direct cast, and the one for the second criteria, throws NullReferenceException
             // when nothing is selected.
-            controllerSetting.ShiftLight.BlinkCriteria = (byte)((Tuple<Comparison, string>)cmbShiftLightCriteria.SelectedItem).Item1;
-            controllerSetting.ShiftLight.BlinkCriteriaValue = (int)shiftLightCriteriaValue.Value;
-            controllerSetting.ShiftLight.BlinkFrequency = (byte)(cmbShiftLightBlink.SelectedItem as Tuple<int, string>)?.Item1;
-            controllerSetting.ShiftLight.BlinkInGameStateChange = chkShiftLightInGameState.Checked;
+            controllerSetting.ShiftLightOnCriteria1 = ((Tuple<Comparison, string>)cmbShiftLightCriteria.SelectedItem).Item1;
+            controllerSetting.ShiftLightOnValue1 = (int)shiftLightCriteriaValue.Value;
+            controllerSetting.ShiftLightOnValueNativeUnit1 = SpidControllerSetting.EvaluateDoubleDataInverted(controllerSetting.ShiftLightOnValue1, controllerSetting.ShiftLightUnit1);
+            controllerSetting.ShiftLightBlinkMode = (BlinkFrequency)(cmbShiftLightBlink.SelectedItem as Tuple<BlinkFrequency, string>)?.Item1;
 
             // Only AND and OR store a second condition. NOT, or no selection at all, writes 255 to
-            // DataItem2 and operation; 255 is also the data item the plugin sends in ClearDisplay.
-            // The other second-condition fields keep whatever they held.
+            // the second data item and the operation; 255 is also the data item the plugin sends in
+            // ClearDisplay. A second threshold of 0 in native units leaves the second condition out
+            // of the evaluation. The other second-condition fields keep whatever they held.
             switch ((cmbLogicOp.SelectedItem as Tuple<LogicOp, string>)?.Item1)
             {
-                case LogicOp.AND:
-                case LogicOp.OR:
-                    controllerSetting.ShiftLight.operation = (byte)((Tuple<LogicOp, string>)cmbLogicOp.SelectedItem).Item1;
-                    controllerSetting.ShiftLight.DataItem2 = cmbShiftLightData2.SelectedItem == null ? (byte)0 : (byte)((Tuple<DataItemsSpid, string>)cmbShiftLightData2.SelectedItem).Item1;
-                    controllerSetting.ShiftLight.BlinkCriteria2 = (byte)((Tuple<Comparison, string>)cmbShiftLightCriteria2.SelectedItem).Item1;
-                    controllerSetting.ShiftLight.BlinkCriteriaValue2 = (int)shiftLightCriteriaValue2.Value;
-                    controllerSetting.ShiftLight.Unit2 = (byte)(cmbShiftLightUnit2.SelectedItem as Tuple<DisplayUnit, string>)?.Item1;
+                case LogicOp.And:
+                case LogicOp.Or:
+                    controllerSetting.ShiftLightLogicOp = ((Tuple<LogicOp, string>)cmbLogicOp.SelectedItem).Item1;
+                    controllerSetting.ShiftLightData2 = cmbShiftLightData2.SelectedItem == null ? (DataItemsSpid)0 : ((Tuple<DataItemsSpid, string>)cmbShiftLightData2.SelectedItem).Item1;
+                    controllerSetting.ShiftLightOnCriteria2 = ((Tuple<Comparison, string>)cmbShiftLightCriteria2.SelectedItem).Item1;
+                    controllerSetting.ShiftLightOnValue2 = (int)shiftLightCriteriaValue2.Value;
+                    controllerSetting.ShiftLightUnit2 = (cmbShiftLightUnit2.SelectedItem as Tuple<DisplayUnit, string>)?.Item1;
+                    controllerSetting.ShiftLightOnValueNativeUnit2 = SpidControllerSetting.EvaluateDoubleDataInverted(controllerSetting.ShiftLightOnValue2, controllerSetting.ShiftLightUnit2);
                     break;
                 default:
-                    controllerSetting.ShiftLight.DataItem2 = 255;
-                    controllerSetting.ShiftLight.operation = 255;
+                    controllerSetting.ShiftLightData2 = (DataItemsSpid)255;
+                    controllerSetting.ShiftLightLogicOp = (LogicOp)255;
+                    controllerSetting.ShiftLightOnValueNativeUnit2 = 0;
                     break;
             }
         }
         /// <summary>
-        /// The operation is restored before the second-condition switch so that switch sees it.
-        /// Stored values must lie within the control ranges set in InitializeComponent (0..255),
-        /// because TrackBar.Value and NumericUpDown.Value throw ArgumentOutOfRangeException outside
-        /// them.
+        /// The lists are filled and the operation is restored before the saved items are looked up,
+        /// since refilling a list drops its selection. Stored values must lie within the control
+        /// ranges set in InitializeComponent (0..255), because TrackBar.Value and NumericUpDown.Value
+        /// throw ArgumentOutOfRangeException outside them.
         /// </summary>
         private void LoadSettings(SpidControllerSetting configuration)
         {
-            Identifier = configuration.Name;
+            Identifier = configuration.SerialNumber;
             ProductId = configuration.ProductId;
 
             // Selecting index 0 raises cmbLogicOp_SelectedIndexChanged, which rebuilds the data
-            // lists before their saved items are looked up below.
+            // lists, as restoring the operation does when it selects another one.
             cmbLogicOp.SelectedIndex = 0;
-            trackBrightness.Value = configuration.Rpm.Brightness;
-            cmbUnit.SelectedIndex = cmbUnit.FindStringItemIndex(configuration.Rpm.Unit);
-            chkThreeDigits.Checked = configuration.Rpm.ThreeDigits;
-            cmbData.SelectedIndex = cmbData.FindSpidDataItemIndex(configuration.Rpm.DataItem);
-            cmbDisplayBlinkCriteria.SelectedIndex = cmbDisplayBlinkCriteria.FindStringItemIndex(configuration.Rpm.BlinkCriteria);
-            displayBlinkCriteriaValue.Value = configuration.Rpm.BlinkCriteriaValue;
-            cmbDisplayBlink.SelectedIndex = cmbDisplayBlink.FindIntStringItemIndex(configuration.Rpm.BlinkFrequency);
-            chkShiftLightInGameState.Checked = configuration.Rpm.BlinkInGameStateChange;
+            LoadBlinkComboBox();
+            LoadShiftLightBlinkCombo();
+            cmbLogicOp.SelectedIndex = cmbLogicOp.FindStringItemIndex(configuration.ShiftLightLogicOp);
+            trackBrightness.Value = configuration.Brightness;
+            cmbUnit.SelectedIndex = cmbUnit.FindStringItemIndex(configuration.DisplayUnit);
+            chkThreeDigits.Checked = configuration.ShowThreeDigits;
+            cmbData.SelectedIndex = cmbData.FindSpidDataItemIndex(configuration.DisplayData);
+            cmbDisplayBlinkCriteria.SelectedIndex = cmbDisplayBlinkCriteria.FindStringItemIndex(configuration.DisplayBlinkCriteria);
+            displayBlinkCriteriaValue.Value = (decimal)configuration.DisplayBlinkValue;
+            cmbDisplayBlink.SelectedIndex = cmbDisplayBlink.FindIntStringItemIndex(configuration.DisplayBlinkMode);
+            chkShiftLightInGameState.Checked = configuration.ShiftLightInGameState;
 
-            cmbShiftLightUnit.SelectedIndex = cmbShiftLightUnit.FindStringItemIndex(configuration.ShiftLight.Unit);
-            cmbShiftLightData.SelectedIndex = cmbShiftLightData.FindSpidDataItemIndex(configuration.ShiftLight.DataItem);
-            cmbShiftLightCriteria.SelectedIndex = cmbShiftLightCriteria.FindStringItemIndex(configuration.ShiftLight.BlinkCriteria);
-            cmbLogicOp.SelectedIndex = cmbLogicOp.FindStringItemIndex(configuration.ShiftLight.operation);
-            shiftLightCriteriaValue.Value = configuration.ShiftLight.BlinkCriteriaValue;
-            cmbShiftLightBlink.SelectedIndex = cmbShiftLightBlink.FindIntStringItemIndex(configuration.ShiftLight.BlinkFrequency);
-            chkShiftLightInGameState.Checked = configuration.ShiftLight.BlinkInGameStateChange;
+            cmbShiftLightUnit.SelectedIndex = cmbShiftLightUnit.FindStringItemIndex(configuration.ShiftLightUnit1);
+            cmbShiftLightData.SelectedIndex = cmbShiftLightData.FindSpidDataItemIndex(configuration.ShiftLightData1);
+            cmbShiftLightCriteria.SelectedIndex = cmbShiftLightCriteria.FindStringItemIndex(configuration.ShiftLightOnCriteria1);
+            shiftLightCriteriaValue.Value = (decimal)configuration.ShiftLightOnValue1;
+            cmbShiftLightBlink.SelectedIndex = cmbShiftLightBlink.FindIntStringItemIndex(configuration.ShiftLightBlinkMode);
+            chkShiftLightInGameState.Checked = configuration.ShiftLightInGameState;
 
             // The second condition is loaded only for AND and OR. Otherwise its controls keep
             // their current contents.
             switch ((cmbLogicOp.SelectedItem as Tuple<LogicOp, string>)?.Item1)
             {
-                case LogicOp.AND:
-                case LogicOp.OR:
-                    cmbShiftLightUnit2.SelectedIndex = cmbShiftLightUnit2.FindStringItemIndex(configuration.ShiftLight.Unit2);
-                    cmbShiftLightData2.SelectedIndex = cmbShiftLightData2.FindSpidDataItemIndex(configuration.ShiftLight.DataItem2);
-                    cmbShiftLightCriteria2.SelectedIndex = cmbShiftLightCriteria2.FindStringItemIndex(configuration.ShiftLight.BlinkCriteria2);
-                    shiftLightCriteriaValue2.Value = configuration.ShiftLight.BlinkCriteriaValue2;
+                case LogicOp.And:
+                case LogicOp.Or:
+                    cmbShiftLightUnit2.SelectedIndex = cmbShiftLightUnit2.FindStringItemIndex(configuration.ShiftLightUnit2);
+                    cmbShiftLightData2.SelectedIndex = cmbShiftLightData2.FindSpidDataItemIndex(configuration.ShiftLightData2);
+                    cmbShiftLightCriteria2.SelectedIndex = cmbShiftLightCriteria2.FindStringItemIndex(configuration.ShiftLightOnCriteria2);
+                    shiftLightCriteriaValue2.Value = (decimal)configuration.ShiftLightOnValue2;
                     break;
             }
 
             // Pushes the stored brightness at once so the unit shows it while the panel is open.
             // The trackbar maximum of 255 keeps the value within one byte.
             SpidPlugin.ConfigSendCommand(Identifier, Command.SET_BRIGHTNESS, (byte)trackBrightness.Value, 0, 0, 0);
-            
-            LoadBlinkComboBox();
-            LoadShiftLightBlinkCombo();
-            LoadDisplayDataItemsCombo();
-            LoadShiftLightDataItemsCombo();
 
             chkShiftLightInGameState.Visible = true;
         }
@@ -239,12 +238,12 @@ namespace BririRo.Plugins.SPI_D
             cmbDisplayBlinkCriteria.Items.Clear();
             cmbDisplayBlinkCriteria.Items.AddRange(_enumDisplayBlinkCriterias);
             cmbDisplayBlinkCriteria.DisplayMember = "Item2";
-            cmbDisplayBlinkCriteria.SelectedIndex = cmbDisplayBlinkCriteria.FindStringItemIndex(Comparison.None);
+            cmbDisplayBlinkCriteria.SelectedIndex = cmbDisplayBlinkCriteria.FindStringItemIndex(Comparison.GreaterThan);
 
             cmbDisplayBlink.Items.Clear();
             cmbDisplayBlink.Items.AddRange(_enumDisplayBlinks);
             cmbDisplayBlink.DisplayMember = "Item2";
-            cmbDisplayBlink.SelectedIndex = cmbDisplayBlink.FindIntStringItemIndex(BlinkFrequency.NONE);
+            cmbDisplayBlink.SelectedIndex = cmbDisplayBlink.FindIntStringItemIndex(BlinkFrequency.DontBlink);
         }
         /// <summary>
         /// Works like LoadBlinkComboBox, for the shift light. Both criteria combos get the same
@@ -258,17 +257,17 @@ namespace BririRo.Plugins.SPI_D
             cmbShiftLightCriteria.Items.Clear();
             cmbShiftLightCriteria.Items.AddRange(_enumShiftLightCriterias);
             cmbShiftLightCriteria.DisplayMember = "Item2";
-            cmbShiftLightCriteria.SelectedIndex = cmbShiftLightCriteria.FindStringItemIndex(Comparison.None);
+            cmbShiftLightCriteria.SelectedIndex = cmbShiftLightCriteria.FindStringItemIndex(Comparison.GreaterThan);
 
             cmbShiftLightBlink.Items.Clear();
             cmbShiftLightBlink.Items.AddRange(_enumDisplayBlinks);
             cmbShiftLightBlink.DisplayMember = "Item2";
-            cmbShiftLightBlink.SelectedIndex = cmbShiftLightBlink.FindIntStringItemIndex(BlinkFrequency.NONE);
+            cmbShiftLightBlink.SelectedIndex = cmbShiftLightBlink.FindIntStringItemIndex(BlinkFrequency.DontBlink);
 
             cmbShiftLightCriteria2.Items.Clear();
             cmbShiftLightCriteria2.Items.AddRange(_enumShiftLightCriterias);
             cmbShiftLightCriteria2.DisplayMember = "Item2";
-            cmbShiftLightCriteria2.SelectedIndex = cmbShiftLightCriteria2.FindStringItemIndex(Comparison.None);
+            cmbShiftLightCriteria2.SelectedIndex = cmbShiftLightCriteria2.FindStringItemIndex(Comparison.GreaterThan);
         }
         /// <summary>
         /// Refills the display data list for any selected operation; all three branches load the
@@ -279,25 +278,19 @@ namespace BririRo.Plugins.SPI_D
         {
             switch ((cmbLogicOp.SelectedItem as Tuple<LogicOp, string>)?.Item1)
             {
-                case LogicOp.AND:
+                case LogicOp.And:
                     // Clearing the items drops the current selection, so a saved choice has to be
                     // selected again afterwards.
                     cmbData.Items.Clear();
-                    cmbData.Items.AddRange((from x in Program._plugins.DataOutputPlugins.Values where x.CanProcessData select x).Select(x => new Tuple<DataItemsSpid, string>((DataItemsSpid)x.PluginId, x.PluginCode)).Where(item => item != null).ToArray());
-                    cmbData.Items.AddRange(Program._plugins.DataOutputPluginsArray.Where(item => item.CanProcessData).Select(item => new Tuple<DataItemsSpid, string>((DataItemsSpid)item.PluginId, item.PluginCode)).Where(item => item != null).ToArray());
-                    cmbData.Items.AddRange(Program._plugins.DataInputPluginsArray.Where(item => item is ITwoWayDataPlugin).Cast<ITwoWayDataPlugin>().Where(item => item.CanProcessData).Select(item => new Tuple<DataItemsSpid, string>((DataItemsSpid)item.PluginId, item.PluginCode)).Where(item => item != null).ToArray());
+                    cmbData.Items.AddRange(EnumExt.EnumToList<DataItemsSpid>());
                     break;
-                case LogicOp.OR:
+                case LogicOp.Or:
                     cmbData.Items.Clear();
-                    cmbData.Items.AddRange((from x in Program._plugins.DataOutputPlugins.Values where x.CanProcessData select x).Select(x => new Tuple<DataItemsSpid, string>((DataItemsSpid)x.PluginId, x.PluginCode)).Where(item => item != null).ToArray());
-                    cmbData.Items.AddRange(Program._plugins.DataOutputPluginsArray.Where(item => item.CanProcessData).Select(item => new Tuple<DataItemsSpid, string>((DataItemsSpid)item.PluginId, item.PluginCode)).Where(item => item != null).ToArray());
-                    cmbData.Items.AddRange(Program._plugins.DataInputPluginsArray.Where(item => item is ITwoWayDataPlugin).Cast<ITwoWayDataPlugin>().Where(item => item.CanProcessData).Select(item => new Tuple<DataItemsSpid, string>((DataItemsSpid)item.PluginId, item.PluginCode)).Where(item => item != null).ToArray());
+                    cmbData.Items.AddRange(EnumExt.EnumToList<DataItemsSpid>());
                     break;
-                case LogicOp.NOT:
+                case LogicOp.None:
                     cmbData.Items.Clear();
-                    cmbData.Items.AddRange((from x in Program._plugins.DataOutputPlugins.Values where x.CanProcessData select x).Select(x => new Tuple<DataItemsSpid, string>((DataItemsSpid)x.PluginId, x.PluginCode)).Where(item => item != null).ToArray());
-                    cmbData.Items.AddRange(Program._plugins.DataOutputPluginsArray.Where(item => item.CanProcessData).Select(item => new Tuple<DataItemsSpid, string>((DataItemsSpid)item.PluginId, item.PluginCode)).Where(item => item != null).ToArray());
-                    cmbData.Items.AddRange(Program._plugins.DataInputPluginsArray.Where(item => item is ITwoWayDataPlugin).Cast<ITwoWayDataPlugin>().Where(item => item.CanProcessData).Select(item => new Tuple<DataItemsSpid, string>((DataItemsSpid)item.PluginId, item.PluginCode)).Where(item => item != null).ToArray());
+                    cmbData.Items.AddRange(EnumExt.EnumToList<DataItemsSpid>());
                     break;
             }
         }
@@ -310,33 +303,23 @@ namespace BririRo.Plugins.SPI_D
         {
             switch ((cmbLogicOp.SelectedItem as Tuple<LogicOp, string>)?.Item1)
             {
-                case LogicOp.AND:
+                case LogicOp.And:
                     cmbShiftLightData.Items.Clear();
-                    cmbShiftLightData.Items.AddRange((from x in Program._plugins.DataOutputPlugins.Values where x.CanProcessData select x).Select(x => new Tuple<DataItemsSpid, string>((DataItemsSpid)x.PluginId, x.PluginCode)).Where(item => item != null).ToArray());
-                    cmbShiftLightData.Items.AddRange(Program._plugins.DataOutputPluginsArray.Where(item => item.CanProcessData).Select(item => new Tuple<DataItemsSpid, string>((DataItemsSpid)item.PluginId, item.PluginCode)).Where(item => item != null).ToArray());
-                    cmbShiftLightData.Items.AddRange(Program._plugins.DataInputPluginsArray.Where(item => item is ITwoWayDataPlugin).Cast<ITwoWayDataPlugin>().Where(item => item.CanProcessData).Select(item => new Tuple<DataItemsSpid, string>((DataItemsSpid)item.PluginId, item.PluginCode)).Where(item => item != null).ToArray());
+                    cmbShiftLightData.Items.AddRange(EnumExt.EnumToList<DataItemsSpid>());
 
                     cmbShiftLightData2.Items.Clear();
-                    cmbShiftLightData2.Items.AddRange((from x in Program._plugins.DataOutputPlugins.Values where x.CanProcessData select x).Select(x => new Tuple<DataItemsSpid, string>((DataItemsSpid)x.PluginId, x.PluginCode)).Where(item => item != null).ToArray());
-                    cmbShiftLightData2.Items.AddRange(Program._plugins.DataOutputPluginsArray.Where(item => item.CanProcessData).Select(item => new Tuple<DataItemsSpid, string>((DataItemsSpid)item.PluginId, item.PluginCode)).Where(item => item != null).ToArray());
-                    cmbShiftLightData2.Items.AddRange(Program._plugins.DataInputPluginsArray.Where(item => item is ITwoWayDataPlugin).Cast<ITwoWayDataPlugin>().Where(item => item.CanProcessData).Select(item => new Tuple<DataItemsSpid, string>((DataItemsSpid)item.PluginId, item.PluginCode)).Where(item => item != null).ToArray());
+                    cmbShiftLightData2.Items.AddRange(EnumExt.EnumToList<DataItemsSpid>());
                     break;
-                case LogicOp.OR:
+                case LogicOp.Or:
                     cmbShiftLightData.Items.Clear();
-                    cmbShiftLightData.Items.AddRange((from x in Program._plugins.DataOutputPlugins.Values where x.CanProcessData select x).Select(x => new Tuple<DataItemsSpid, string>((DataItemsSpid)x.PluginId, x.PluginCode)).Where(item => item != null).ToArray());
-                    cmbShiftLightData.Items.AddRange(Program._plugins.DataOutputPluginsArray.Where(item => item.CanProcessData).Select(item => new Tuple<DataItemsSpid, string>((DataItemsSpid)item.PluginId, item.PluginCode)).Where(item => item != null).ToArray());
-                    cmbShiftLightData.Items.AddRange(Program._plugins.DataInputPluginsArray.Where(item => item is ITwoWayDataPlugin).Cast<ITwoWayDataPlugin>().Where(item => item.CanProcessData).Select(item => new Tuple<DataItemsSpid, string>((DataItemsSpid)item.PluginId, item.PluginCode)).Where(item => item != null).ToArray());
+                    cmbShiftLightData.Items.AddRange(EnumExt.EnumToList<DataItemsSpid>());
 
                     cmbShiftLightData2.Items.Clear();
-                    cmbShiftLightData2.Items.AddRange((from x in Program._plugins.DataOutputPlugins.Values where x.CanProcessData select x).Select(x => new Tuple<DataItemsSpid, string>((DataItemsSpid)x.PluginId, x.PluginCode)).Where(item => item != null).ToArray());
-                    cmbShiftLightData2.Items.AddRange(Program._plugins.DataOutputPluginsArray.Where(item => item.CanProcessData).Select(item => new Tuple<DataItemsSpid, string>((DataItemsSpid)item.PluginId, item.PluginCode)).Where(item => item != null).ToArray());
-                    cmbShiftLightData2.Items.AddRange(Program._plugins.DataInputPluginsArray.Where(item => item is ITwoWayDataPlugin).Cast<ITwoWayDataPlugin>().Where(item => item.CanProcessData).Select(item => new Tuple<DataItemsSpid, string>((DataItemsSpid)item.PluginId, item.PluginCode)).Where(item => item != null).ToArray());
+                    cmbShiftLightData2.Items.AddRange(EnumExt.EnumToList<DataItemsSpid>());
                     break;
-                case LogicOp.NOT:
+                case LogicOp.None:
                     cmbShiftLightData.Items.Clear();
-                    cmbShiftLightData.Items.AddRange((from x in Program._plugins.DataOutputPlugins.Values where x.CanProcessData select x).Select(x => new Tuple<DataItemsSpid, string>((DataItemsSpid)x.PluginId, x.PluginCode)).Where(item => item != null).ToArray());
-                    cmbShiftLightData.Items.AddRange(Program._plugins.DataOutputPluginsArray.Where(item => item.CanProcessData).Select(item => new Tuple<DataItemsSpid, string>((DataItemsSpid)item.PluginId, item.PluginCode)).Where(item => item != null).ToArray());
-                    cmbShiftLightData.Items.AddRange(Program._plugins.DataInputPluginsArray.Where(item => item is ITwoWayDataPlugin).Cast<ITwoWayDataPlugin>().Where(item => item.CanProcessData).Select(item => new Tuple<DataItemsSpid, string>((DataItemsSpid)item.PluginId, item.PluginCode)).Where(item => item != null).ToArray());
+                    cmbShiftLightData.Items.AddRange(EnumExt.EnumToList<DataItemsSpid>());
                     break;
             }
         }
@@ -355,7 +338,7 @@ namespace BririRo.Plugins.SPI_D
                     (byte)((Tuple<DataItemsSpid, string>)cmbShiftLightData.SelectedItem).Item1,
                     (byte)((Tuple<Comparison, string>)cmbShiftLightCriteria.SelectedItem).Item1,
                     (byte)shiftLightCriteriaValue.Value,
-                    (byte)(cmbShiftLightBlink.SelectedItem as Tuple<int, string>)?.Item1);
+                    (byte)(cmbShiftLightBlink.SelectedItem as Tuple<BlinkFrequency, string>)?.Item1);
             }
         }
         /// <summary>
@@ -386,7 +369,7 @@ namespace BririRo.Plugins.SPI_D
                 (byte)((Tuple<DataItemsSpid, string>)cmbData.SelectedItem).Item1,
                 (byte)((Tuple<Comparison, string>)cmbDisplayBlinkCriteria.SelectedItem).Item1,
                 (byte)displayBlinkCriteriaValue.Value,
-                (byte)(cmbDisplayBlink.SelectedItem as Tuple<int, string>)?.Item1);
+                (byte)(cmbDisplayBlink.SelectedItem as Tuple<BlinkFrequency, string>)?.Item1);
         }
         /// <summary>
         /// Sends the same command as cmbData_SelectedIndexChanged, raised from the blink combo.
@@ -398,15 +381,15 @@ namespace BririRo.Plugins.SPI_D
                 (byte)((Tuple<DataItemsSpid, string>)cmbData.SelectedItem).Item1,
                 (byte)((Tuple<Comparison, string>)cmbDisplayBlinkCriteria.SelectedItem).Item1,
                 (byte)displayBlinkCriteriaValue.Value,
-                (byte)(cmbDisplayBlink.SelectedItem as Tuple<int, string>)?.Item1);
+                (byte)(cmbDisplayBlink.SelectedItem as Tuple<BlinkFrequency, string>)?.Item1);
         }
         private void chkShiftLightInGameState_CheckedChanged(object sender, EventArgs e)
         {
             SpidPlugin.ConfigSendCommand(Identifier, Command.SET_IN_GAME_STATE_BLINK, chkShiftLightInGameState.Checked ? (byte)1 : (byte)0, 0, 0, 0);
         }
         /// <summary>
-        /// Asks before acting. On Yes, the device list is rebuilt from the HID device whose serial
-        /// number matches this panel's device. Identifier then takes the name of the first setting
+        /// Asks before acting. On Yes, the device list is rebuilt from the device whose serial
+        /// number matches this panel's device. Identifier then takes the serial number of the first setting
         /// with the same product id; that lookup throws NullReferenceException when no setting has
         /// this product id.
         /// </summary>
@@ -414,8 +397,8 @@ namespace BririRo.Plugins.SPI_D
         {            
             if ((Resources.ReloadDevicesQuestion.Internationalize()).InternationalizeMessageBox(Resources.ReloadDevicesCaption.Internationalize(), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
-                _plugin.UpdateDevices(new List<SpecifiedDevice>() { (from desc in USBAsync.HidDevices where desc.Serialnumber == _deviceSerialNumber select desc).Select(desc => new SpecifiedDevice(desc, _plugin)).FirstOrDefault() });
-                Identifier = _plugin.DashboardSettings.ControllerSettings.Where(cs => cs.ProductId == _deviceProductId).FirstOrDefault().Name;
+                _plugin.UpdateDevices(new List<SpecifiedDevice>() { (from desc in _plugin.Devices where desc.SerialNumber == _deviceSerialNumber select desc).FirstOrDefault() });
+                Identifier = DashboardSettings.ControllerSettings.Where(cs => cs.ProductId == _deviceProductId).FirstOrDefault().SerialNumber;
             }
             else return;
         }
@@ -429,7 +412,7 @@ namespace BririRo.Plugins.SPI_D
         {
             switch ((cmbLogicOp.SelectedItem as Tuple<LogicOp, string>)?.Item1)
             {
-                case LogicOp.AND:
+                case LogicOp.And:
                 default:
                     LoadDisplayDataItemsCombo();
                     LoadShiftLightDataItemsCombo();
@@ -439,7 +422,7 @@ namespace BririRo.Plugins.SPI_D
                     cmbShiftLightCriteria2.Visible = true;
                     shiftLightCriteriaValue2.Visible = true;
                     break;
-                case LogicOp.OR:
+                case LogicOp.Or:
                     LoadDisplayDataItemsCombo();
                     LoadShiftLightDataItemsCombo();
                     cmbShiftLightUnit2.Visible = true;
@@ -448,7 +431,7 @@ namespace BririRo.Plugins.SPI_D
                     cmbShiftLightCriteria2.Visible = true;
                     shiftLightCriteriaValue2.Visible = true;
                     break;
-                case LogicOp.NOT:
+                case LogicOp.None:
                     LoadDisplayDataItemsCombo();
                     LoadShiftLightDataItemsCombo();
                     cmbShiftLightUnit2.Visible = false;

@@ -6,7 +6,6 @@ using BririRo.Common.Data;
 using BririRo.Common.UsbLibrary;
 using BririRo.ConfigurationSettings;
 using System.Threading;
-using BririRo.Common.Log;
 
 namespace BririRo.Plugins.SPI_D
 {
@@ -68,6 +67,11 @@ namespace BririRo.Plugins.SPI_D
         #region Properties
         internal IList<SpecifiedDevice> SpecifiedDevices;
 
+        /// <summary>
+        /// The devices the USB stack handed over last.
+        /// </summary>
+        internal IList<SpecifiedDevice> Devices = new List<SpecifiedDevice>();
+
         #endregion
 
         #region Private fields
@@ -81,8 +85,7 @@ namespace BririRo.Plugins.SPI_D
         public override void Init()
         {
             // In DebugMode every HID device is taken, whatever its product id.
-            IList<SpecifiedDevice> Devices = (from desc in USBAsync.HidDevices where ((desc.Attributes.ProductID == PRODUCT_ID_OLD) || (desc.Attributes.ProductID == PRODUCT_ID_NEW) || (DashboardSettings.DebugMode == true)) select desc).Select(desc => new SpecifiedDevice(desc, this)).ToList<SpecifiedDevice>();
-            SpecifiedDevices = Devices;
+            SpecifiedDevices = (from desc in Devices where ((desc.ProductId == PRODUCT_ID_OLD) || (desc.ProductId == PRODUCT_ID_NEW) || (DashboardSettings.DebugMode == true)) select desc).ToList<SpecifiedDevice>();
             UpdateHardwareStatus();
 
             // The first tick comes at once, then one every second.
@@ -136,16 +139,16 @@ namespace BririRo.Plugins.SPI_D
             {
                 foreach (SpecifiedDevice device in SpecifiedDevices)
                 {
-                    device.SendCommand(Command.SET_IN_GAME_STATE_BLINK, device.Configuration.ShiftLight.BlinkInGameStateChange ? (byte)1 : (byte)0);
-                    // BlinkCriteriaValue is an int cut to one byte, so 300 is sent as 44. The
+                    device.SendCommand(Command.SET_IN_GAME_STATE_BLINK, device.Configuration.ShiftLightInGameState ? (byte)1 : (byte)0);
+                    // The criteria value is cut to one byte as an int, so 300 is sent as 44. The
                     // fifth value is the unit for the shift lights but the ThreeDigits flag (1 or
                     // 0) for SET_DISPLAY.
-                    SendUsbValue(device, Command.SET_SHIFT_LIGHT, device.Configuration.ShiftLight.DataItem, device.Configuration.ShiftLight.BlinkCriteria, (byte)device.Configuration.ShiftLight.BlinkCriteriaValue, device.Configuration.ShiftLight.BlinkFrequency, device.Configuration.ShiftLight.Unit, true);
-                    SendUsbValue(device, Command.SET_SHIFT_LIGHT_2, device.Configuration.ShiftLight.DataItem2, device.Configuration.ShiftLight.BlinkCriteria2, (byte)device.Configuration.ShiftLight.BlinkCriteriaValue2, 0, device.Configuration.ShiftLight.Unit2, true);
+                    SendUsbValue(device, Command.SET_SHIFT_LIGHT, (byte)device.Configuration.ShiftLightData1, (byte)device.Configuration.ShiftLightOnCriteria1, (byte)(int)device.Configuration.ShiftLightOnValue1, (byte)device.Configuration.ShiftLightBlinkMode, UnitCode(device.Configuration.ShiftLightUnit1), true);
+                    SendUsbValue(device, Command.SET_SHIFT_LIGHT_2, (byte)device.Configuration.ShiftLightData2, (byte)device.Configuration.ShiftLightOnCriteria2, (byte)(int)device.Configuration.ShiftLightOnValue2, 0, UnitCode(device.Configuration.ShiftLightUnit2), true);
                     // SET_DISPLAY passes checkFirmwareVersion false, so it is sent even when the
                     // plugin is disabled or the firmware does not match.
-                    SendUsbValue(device, Command.SET_DISPLAY, device.Configuration.Rpm.DataItem, (byte)device.Configuration.Rpm.BlinkCriteria, (byte)device.Configuration.Rpm.BlinkCriteriaValue, device.Configuration.Rpm.BlinkFrequency, device.Configuration.Rpm.ThreeDigits ? (byte)1 : (byte)0, false);
-                    device.SendCommand(Command.SET_BRIGHTNESS, device.Configuration.Rpm.Brightness);
+                    SendUsbValue(device, Command.SET_DISPLAY, (byte)device.Configuration.DisplayData, (byte)device.Configuration.DisplayBlinkCriteria, (byte)(int)device.Configuration.DisplayBlinkValue, (byte)device.Configuration.DisplayBlinkMode, device.Configuration.ShowThreeDigits ? (byte)1 : (byte)0, false);
+                    device.SendCommand(Command.SET_BRIGHTNESS, device.Configuration.Brightness);
                 }
             }
         }
@@ -153,11 +156,10 @@ namespace BririRo.Plugins.SPI_D
         //This is called whenever a USB device is added or removed
         public override void UsbDeviceChanging()
         {
-            // With devices present, the plugin follows its saved enabled setting. That lookup
-            // throws NullReferenceException if PluginSettings has no entry for this plugin code.
+            // With devices present, the plugin follows its saved enabled setting.
             if (SpecifiedDevices != null)
                 if (SpecifiedDevices.Count == 0) Enabled = false;
-                else Enabled = DashboardSettings.PluginSettings.FirstOrDefault(p => p.Code == PluginCode).Enabled;
+                else Enabled = Configuration.Instance.ConfigurationSettings.SpidPluginSettings.Enabled;
 
             // The old timer is disposed before a new one is made, so only one tick series stays
             // scheduled. A callback already running is not waited for.
@@ -168,19 +170,14 @@ namespace BririRo.Plugins.SPI_D
         //Link connected devices to SpecifiedDevice class
         public override void UpdateDevices(IList<SpecifiedDevice> devices)
         {
-            // In DebugMode, devices are kept whatever their product id, including entries whose
-            // Device is null.
-            if (DashboardSettings.DebugMode == true) SpecifiedDevices = Program._plugins.ConnectedDevices.Where(d => d.Plugin == this).ToList();
-            else SpecifiedDevices = Program._plugins.ConnectedDevices.Where(d => d.Plugin == this && d.Device != null && (d.Device.Attributes.ProductID == PRODUCT_ID_OLD || d.Device.Attributes.ProductID == PRODUCT_ID_NEW)).ToList();
+            // In DebugMode, devices are kept whatever their product id.
+            Devices = devices;
+            if (DashboardSettings.DebugMode == true) SpecifiedDevices = devices.ToList();
+            else SpecifiedDevices = devices.Where(d => d.ProductId == PRODUCT_ID_OLD || d.ProductId == PRODUCT_ID_NEW).ToList();
 
             foreach (var device in SpecifiedDevices)
             {
-                device.DataReceived += DataReceived;
-                device.DeviceIdReceived += SPIDPlugin_DeviceIdReceived;
-                // foreach gives each iteration its own device variable, so each lambda checks the
-                // device it was attached to. Status is set only when the unit answers
-                // GetFirmwareVersion.
-                device.FirmwareVersionReceived += (s, e) => CheckFirmwareVersion(device);
+                // Status is set only when the unit answers GetFirmwareVersion (DataReceived).
                 device.GetFirmwareVersion();
                 device.DataType = USBAsyncDataReceived.DataType.NONE;
             }
@@ -194,11 +191,11 @@ namespace BririRo.Plugins.SPI_D
             foreach (SpecifiedDevice device in SpecifiedDevices)
             {              
                 // Brightness goes first here, before the shift lights and display.
-                device.SendCommand(Command.SET_BRIGHTNESS, device.Configuration.Rpm.Brightness);
-                device.SendCommand(Command.SET_IN_GAME_STATE_BLINK, device.Configuration.ShiftLight.BlinkInGameStateChange ? (byte)1 : (byte)0);
-                SendUsbValue(device, Command.SET_SHIFT_LIGHT, device.Configuration.ShiftLight.DataItem, device.Configuration.ShiftLight.BlinkCriteria, (byte)device.Configuration.ShiftLight.BlinkCriteriaValue, device.Configuration.ShiftLight.BlinkFrequency, device.Configuration.ShiftLight.Unit, true);
-                SendUsbValue(device, Command.SET_SHIFT_LIGHT_2, device.Configuration.ShiftLight.DataItem2, device.Configuration.ShiftLight.BlinkCriteria2, (byte)device.Configuration.ShiftLight.BlinkCriteriaValue2, 0, device.Configuration.ShiftLight.Unit2, true);
-                SendUsbValue(device, Command.SET_DISPLAY, device.Configuration.Rpm.DataItem, (byte)device.Configuration.Rpm.BlinkCriteria, (byte)device.Configuration.Rpm.BlinkCriteriaValue, device.Configuration.Rpm.BlinkFrequency, device.Configuration.Rpm.ThreeDigits ? (byte)1 : (byte)0, false);
+                device.SendCommand(Command.SET_BRIGHTNESS, device.Configuration.Brightness);
+                device.SendCommand(Command.SET_IN_GAME_STATE_BLINK, device.Configuration.ShiftLightInGameState ? (byte)1 : (byte)0);
+                SendUsbValue(device, Command.SET_SHIFT_LIGHT, (byte)device.Configuration.ShiftLightData1, (byte)device.Configuration.ShiftLightOnCriteria1, (byte)(int)device.Configuration.ShiftLightOnValue1, (byte)device.Configuration.ShiftLightBlinkMode, UnitCode(device.Configuration.ShiftLightUnit1), true);
+                SendUsbValue(device, Command.SET_SHIFT_LIGHT_2, (byte)device.Configuration.ShiftLightData2, (byte)device.Configuration.ShiftLightOnCriteria2, (byte)(int)device.Configuration.ShiftLightOnValue2, 0, UnitCode(device.Configuration.ShiftLightUnit2), true);
+                SendUsbValue(device, Command.SET_DISPLAY, (byte)device.Configuration.DisplayData, (byte)device.Configuration.DisplayBlinkCriteria, (byte)(int)device.Configuration.DisplayBlinkValue, (byte)device.Configuration.DisplayBlinkMode, device.Configuration.ShowThreeDigits ? (byte)1 : (byte)0, false);
 
             }
         }
@@ -206,8 +203,17 @@ namespace BririRo.Plugins.SPI_D
         //Data received from USB device
         public override void DataReceived(SpecifiedDevice specifiedDevice, byte[] data)
         {
-            //No data is received in this version.
-            return;
+            // The unit answers READ_ID with [READ_ID, id, firmware version]; an answer like the last
+            // one is passed over.
+            if (data.Length < 3 || data[0] != (byte)Command.READ_ID || CacheHit(specifiedDevice, data))
+                return;
+            dataCache[specifiedDevice] = data;
+
+            specifiedDevice.FirmwareVersion = data[2];
+            CheckFirmwareVersion(specifiedDevice);
+            specifiedDevice.Id = data[1].ToString();
+            CheckDeviceId(specifiedDevice, data[1]);
+            SPIDPlugin_DeviceIdReceived(specifiedDevice, new DeviceIdReceivedEventArgs(specifiedDevice));
         }
 
         private void SPIDPlugin_DeviceIdReceived(object sender, DeviceIdReceivedEventArgs e)
@@ -216,20 +222,15 @@ namespace BririRo.Plugins.SPI_D
         }
 
         /// <summary>
-        /// Any HID device at all, whatever its product id, enables the plugin. With none, it is
-        /// disabled, which through SuspendDataSend clears the displays again on every tick.
+        /// Any device the USB stack handed over, whatever its product id, enables the plugin. With
+        /// none, it is disabled, which through SuspendDataSend clears the displays again on every tick.
         /// </summary>
         private void timer_callback(object state)
         {
-            IList<SpecifiedDevice> Enterables = (from desc in USBAsync.HidDevices select desc).Select(desc => new SpecifiedDevice(desc, this)).ToList<SpecifiedDevice>();
+            IList<SpecifiedDevice> Enterables = Devices.ToList<SpecifiedDevice>();
 
             if (Enterables.Count > 0)
             {
-                SpecifiedDevice device = Enterables[0];
-
-                device.DataReceived += DataReceived;
-                device.DeviceIdReceived += SPIDPlugin_DeviceIdReceived;
-                device.FirmwareVersionReceived += (s, e) => CheckFirmwareVersion(device);
                 Enabled = true;
             }
             else Enabled = false;
@@ -267,21 +268,21 @@ namespace BririRo.Plugins.SPI_D
         {
             lock (myLock)
             {
-                if (DashboardSettings.ControllerSettings.All(cs => cs.ProductId != device.Device.Attributes.ProductID))
+                if (DashboardSettings.ControllerSettings.All(cs => cs.ProductId != device.ProductId))
                 {
                     SetDeviceId(device, receivedId);
                     return;
                 }
 
                 if (device.Configuration == null)
-                    device.Configuration = DashboardSettings.ControllerSettings.SingleOrDefault(cs => cs.ProductId == device.Device.Attributes.ProductID);
+                    device.Configuration = DashboardSettings.ControllerSettings.SingleOrDefault(cs => cs.ProductId == device.ProductId);
 
-                if (device.Configuration.ProductId == device.Device.Attributes.ProductID)
+                if (device.Configuration.ProductId == device.ProductId)
                 {
 
-                    if (receivedId != device.Configuration.Id)
+                    if (receivedId.ToString() != device.Configuration.ID)
                     {
-                        if ((DashboardSettings.ControllerSettings.Where(cs => cs.ProductId == device.Device.Attributes.ProductID).Any(cs => cs.Id == receivedId) == false) || (DashboardSettings.ControllerSettings.Where(cs => cs.ProductId == device.Device.Attributes.ProductID).Where(cs => cs.Id == receivedId).First().Name == device.Configuration.Name))
+                        if ((DashboardSettings.ControllerSettings.Where(cs => cs.ProductId == device.ProductId).Any(cs => cs.ID == receivedId.ToString()) == false) || (DashboardSettings.ControllerSettings.Where(cs => cs.ProductId == device.ProductId).Where(cs => cs.ID == receivedId.ToString()).First().SerialNumber == device.Configuration.SerialNumber))
                         {
                             SetDeviceId(device, receivedId);
                             UpdateConfigurationSettings();
@@ -293,7 +294,7 @@ namespace BririRo.Plugins.SPI_D
 
         private void SetDeviceId(SpecifiedDevice device, byte id)
         {
-            device.Configuration.Id = id;
+            device.Configuration.ID = id.ToString();
             device.SendCommand(Command.WRITE_ID, id);
         }
 
@@ -301,8 +302,7 @@ namespace BririRo.Plugins.SPI_D
         /// For each device, the first setting with its product id and a display or shift-light data
         /// item other than 0 and 255 wins. For example, settings with data items (0, 255) and (5,
         /// 255) pick the second. If none qualifies, SingleOrDefault is used, which throws when two
-        /// settings share the product id; with no setting at all, the sends below throw
-        /// NullReferenceException.
+        /// settings share the product id; with no setting at all, the device gets default settings.
         /// </summary>
         private void UpdateConfigurationSettings()
         {
@@ -310,17 +310,22 @@ namespace BririRo.Plugins.SPI_D
             {
                 foreach (var device in SpecifiedDevices)
                 {
-                    var configsetting = DashboardSettings.ControllerSettings.Where((it) => { return it.ProductId == device.Device.Attributes.ProductID; });
-                    device.Configuration = configsetting.FirstOrDefault((cs) => { return (cs.Rpm.DataItem != 255 && cs.Rpm.DataItem != 0) || (cs.ShiftLight.DataItem != 255 && cs.ShiftLight.DataItem != 0); });
+                    var configsetting = DashboardSettings.ControllerSettings.Where((it) => { return it.ProductId == device.ProductId; });
+                    device.Configuration = configsetting.FirstOrDefault((cs) => { return ((byte)cs.DisplayData != 255 && cs.DisplayData != 0) || ((byte)cs.ShiftLightData1 != 255 && cs.ShiftLightData1 != 0); });
 
                     if (device.Configuration == null)
                     {
-                        device.Configuration = DashboardSettings.ControllerSettings.SingleOrDefault(cs => cs.ProductId == device.Device.Attributes.ProductID);
+                        device.Configuration = DashboardSettings.ControllerSettings.SingleOrDefault(cs => cs.ProductId == device.ProductId);
+                    }
+                    if (device.Configuration == null)
+                    {
+                        device.Configuration = SpidPluginSettings.CreateDefaultController(device.ProductId, device.SerialNumber);
+                        DashboardSettings.ControllerSettings.Add(device.Configuration);
                     }
 
-                    SendUsbValue(device, Command.SET_SHIFT_LIGHT, device.Configuration.ShiftLight.DataItem, device.Configuration.ShiftLight.BlinkCriteria, (byte)device.Configuration.ShiftLight.BlinkCriteriaValue, device.Configuration.ShiftLight.BlinkFrequency, device.Configuration.ShiftLight.Unit, true);
-                    SendUsbValue(device, Command.SET_SHIFT_LIGHT_2, device.Configuration.ShiftLight.DataItem2, device.Configuration.ShiftLight.BlinkCriteria2, (byte)device.Configuration.ShiftLight.BlinkCriteriaValue2, 0, device.Configuration.ShiftLight.Unit2, true);
-                    SendUsbValue(device, Command.SET_DISPLAY, device.Configuration.Rpm.DataItem, (byte)device.Configuration.Rpm.BlinkCriteria, (byte)device.Configuration.Rpm.BlinkCriteriaValue, device.Configuration.Rpm.BlinkFrequency, device.Configuration.Rpm.ThreeDigits ? (byte)1 : (byte)0, false);
+                    SendUsbValue(device, Command.SET_SHIFT_LIGHT, (byte)device.Configuration.ShiftLightData1, (byte)device.Configuration.ShiftLightOnCriteria1, (byte)(int)device.Configuration.ShiftLightOnValue1, (byte)device.Configuration.ShiftLightBlinkMode, UnitCode(device.Configuration.ShiftLightUnit1), true);
+                    SendUsbValue(device, Command.SET_SHIFT_LIGHT_2, (byte)device.Configuration.ShiftLightData2, (byte)device.Configuration.ShiftLightOnCriteria2, (byte)(int)device.Configuration.ShiftLightOnValue2, 0, UnitCode(device.Configuration.ShiftLightUnit2), true);
+                    SendUsbValue(device, Command.SET_DISPLAY, (byte)device.Configuration.DisplayData, (byte)device.Configuration.DisplayBlinkCriteria, (byte)(int)device.Configuration.DisplayBlinkValue, (byte)device.Configuration.DisplayBlinkMode, device.Configuration.ShowThreeDigits ? (byte)1 : (byte)0, false);
                 }
             }
         }
@@ -338,9 +343,9 @@ namespace BririRo.Plugins.SPI_D
                     SpidControllerSetting configuration;
 
                     if (DashboardSettings.DebugMode)
-                        configuration = DashboardSettings.ControllerSettings.FirstOrDefault(config => config.ProductId == device.Device.Attributes.ProductID);
+                        configuration = DashboardSettings.ControllerSettings.FirstOrDefault(config => config.ProductId == device.ProductId);
                     else
-                        configuration = DashboardSettings.ControllerSettings.FirstOrDefault(config => config.ProductId == device.Device.Attributes.ProductID && config.Id == device.Device.Id);
+                        configuration = DashboardSettings.ControllerSettings.FirstOrDefault(config => config.ProductId == device.ProductId && config.ID == device.Id);
 
                     if (configuration != null)
                         device.SetStatus(HardwareStatus.OK);
@@ -355,7 +360,7 @@ namespace BririRo.Plugins.SPI_D
             {
                 foreach (SpecifiedDevice device in SpecifiedDevices)
                 {
-                    device.SendCommand(Command.SET_BRIGHTNESS, device.Configuration.Rpm.Brightness);
+                    device.SendCommand(Command.SET_BRIGHTNESS, device.Configuration.Brightness);
                 }
             }
         }
@@ -397,17 +402,65 @@ namespace BririRo.Plugins.SPI_D
         {
             get { return true; }
         }
-        public override String PluginName => (Plugin.SPI_D.DeviceDescription as Common.Localization.ILocalizationTranslation).Translation;
+        public override String PluginName => "SPI-D";
 
         /// <summary>
-        /// Each read builds a new panel and form; ControllerConfig.Initialize still has to be
-        /// called on the panel.
+        /// Each read builds a new panel and form. The panel shows the settings of the first unit that
+        /// has some; OK copies it into them, saves and sends them to the units.
         /// </summary>
-        public override BaseConfigForm PluginConfigForm => new Common.Presentation.Forms.GenericConfigForm(new ControllerConfig());
+        public override BaseConfigForm PluginConfigForm
+        {
+            get
+            {
+                ControllerConfig controllerConfig = new ControllerConfig();
+                SpecifiedDevice device = SpecifiedDevices?.FirstOrDefault(d => d.Configuration != null);
+                if (device != null)
+                    controllerConfig.Initialize(device, device.Configuration, this);
+                return new Common.Presentation.Forms.GenericConfigForm(controllerConfig, () =>
+                {
+                    if (device != null)
+                    {
+                        controllerConfig.Save(device.Configuration);
+                        ReloadSettings();
+                    }
+                    return true;
+                }) { Plugin = this, Text = PluginName };
+            }
+        }
         
         //DATA HANDLERS      
+        /// <summary>
+        /// Each update the display gets the digits its settings evaluate to (SET_DISPLAY with the five
+        /// segment bytes), and the shift light its settings while their criteria are met, else the
+        /// report ClearDisplay sends.
+        /// </summary>
         public override void OnUpdateData(IBririRoData data)
         {
+            base.OnUpdateData(data);
+            if (SpecifiedDevices == null || SuspendDataSend)
+                return;
+
+            lock (myLock)
+            {
+                foreach (SpecifiedDevice device in SpecifiedDevices.Where(d => d.Configuration != null))
+                {
+                    byte[] buff = new byte[5];
+                    bool shiftLight = device.Configuration.Evaluate(data, buff);
+                    SendUsbValue(device, Command.SET_DISPLAY, buff[0], buff[1], buff[2], buff[3], buff[4], false);
+                    if (shiftLight)
+                        SendUsbValue(device, Command.SET_SHIFT_LIGHT, (byte)device.Configuration.ShiftLightData1, (byte)device.Configuration.ShiftLightOnCriteria1, (byte)(int)device.Configuration.ShiftLightOnValue1, (byte)device.Configuration.ShiftLightBlinkMode, UnitCode(device.Configuration.ShiftLightUnit1), true);
+                    else
+                        SendUsbValue(device, Command.SET_SHIFT_LIGHT, 255, 0, 0, 0, 0, true);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The unit's code for a unit: its place among the units of UnitsSpid (0, none, for any other).
+        /// </summary>
+        private static byte UnitCode(string unit)
+        {
+            return (byte)Math.Max(0, Array.IndexOf(typeof(UnitsSpid).GetFields().Select(field => (string)field.GetValue(null)).ToArray(), unit));
         }
 
 
@@ -419,9 +472,9 @@ namespace BririRo.Plugins.SPI_D
         /// ones are always sent. Report layout: byte 0 is the report ID, byte 1 the expected
         /// length, byte 2 the command, bytes 3..7 the five values, and bytes 8..63 are zero.
         /// </summary>
-        private static void SendUsbValue(SpecifiedDevice device, Command command, byte value1, byte value2, byte value3, byte value4, byte value5, bool checkFirmwareVersion)
+        private void SendUsbValue(SpecifiedDevice device, Command command, byte value1, byte value2, byte value3, byte value4, byte value5, bool checkFirmwareVersion)
         {
-            if (device.Plugin.Enabled || !checkFirmwareVersion)
+            if (Enabled || !checkFirmwareVersion)
             {
                 if (!checkFirmwareVersion || device.FirmwareVersion == REQUIRED_FIRMWARE_VERSION)
                 {
@@ -446,13 +499,13 @@ namespace BririRo.Plugins.SPI_D
         }
 
         /// <summary>
-        /// Picks the first device whose configuration Name matches, skipping entries without a
-        /// Device or Configuration. Throws InvalidOperationException when no device has that name;
-        /// with duplicate names, only the first gets the command.
+        /// Picks the first device whose configuration SerialNumber matches, skipping entries without
+        /// a Configuration. Throws InvalidOperationException when no device has that serial number;
+        /// with duplicates, only the first gets the command.
         /// </summary>
         internal void ConfigSendCommand(string id, Command command, byte value1, byte value2, byte value3, byte value4)
         {
-            SpecifiedDevice device = SpecifiedDevices.Where(d => d.Device != null && d.Configuration != null).First(d => d.Configuration.Name == id);
+            SpecifiedDevice device = SpecifiedDevices.Where(d => d.Configuration != null).First(d => d.Configuration.SerialNumber == id);
             device.SendCommand(command, value1, value2, value3, value4);
         }
 
