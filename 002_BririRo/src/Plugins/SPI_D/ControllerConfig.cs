@@ -141,7 +141,6 @@ namespace BririRo.Plugins.SPI_D
             // when nothing is selected.
             controllerSetting.ShiftLightOnCriteria1 = ((Tuple<Comparison, string>)cmbShiftLightCriteria.SelectedItem).Item1;
             controllerSetting.ShiftLightOnValue1 = (int)shiftLightCriteriaValue.Value;
-            controllerSetting.ShiftLightOnValueNativeUnit1 = SpidControllerSetting.EvaluateDoubleDataInverted(controllerSetting.ShiftLightOnValue1, controllerSetting.ShiftLightUnit1);
             controllerSetting.ShiftLightBlinkMode = (BlinkFrequency)(cmbShiftLightBlink.SelectedItem as Tuple<BlinkFrequency, string>)?.Item1;
 
             // Only AND and OR store a second condition. NOT, or no selection at all, writes 255 to
