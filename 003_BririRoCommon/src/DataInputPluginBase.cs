@@ -20,6 +20,13 @@ namespace BririRo.Common
         public virtual string PluginCode => PluginName;
 
         /// <summary>
+        /// The data comes from this plugin's simulator, while the plugin is the active one.
+        /// </summary>
+        public virtual string GameName => PluginName;
+
+        public virtual bool GameRunning => Active;
+
+        /// <summary>
         /// The plugin's key/value settings, shared with its configuration form.
         /// </summary>
         public PluginConfiguration Configuration { get; } = new PluginConfiguration();

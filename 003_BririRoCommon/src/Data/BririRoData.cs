@@ -180,5 +180,7 @@ namespace BririRo.Common.Data
         /// whatever value they last held, or their default if never written.
         /// </summary>
         public Simulator ActiveSimulator { get; set; }
+        public string GameName { get; set; }
+        public bool GameRunning { get; set; }
     }
 }

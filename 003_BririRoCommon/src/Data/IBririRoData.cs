@@ -305,5 +305,15 @@ namespace BririRo.Common.Data
 		/// Unspecified unless the source sets another member.
 		/// </summary>
 		Simulator ActiveSimulator { get; }
+
+		/// <summary>
+		/// The name of the simulator the data comes from (its input plugin's name).
+		/// </summary>
+		string GameName { get; }
+
+		/// <summary>
+		/// The simulator's input plugin is the active one, reading the game.
+		/// </summary>
+		bool GameRunning { get; }
 	}
 }

@@ -94,6 +94,34 @@ namespace BririRo.Common.UsbLibrary
         }
         #endregion
 
+        #region Plugin's view of the device
+        /// <summary>
+        /// The device is plugged in and open: false once it has been removed or closed.
+        /// </summary>
+        public bool Online { get; private set; } = true;
+
+        /// <summary>
+        /// A device whose assignment is locked is not offered for configuration.
+        /// </summary>
+        public bool AssignmentLocked { get; set; }
+
+        /// <summary>
+        /// The name a plugin shows for the device.
+        /// </summary>
+        public string FriendlyName { get; set; }
+
+        /// <summary>
+        /// The settings a plugin keeps for the device.
+        /// </summary>
+        public object Settings { get; set; }
+
+        protected override void HandleDeviceRemoved()
+        {
+            Online = false;
+            base.HandleDeviceRemoved();
+        }
+        #endregion
+
         #region Dispose
         /// <summary>
         /// Dispose method to clean up the stuff that may not be covered in the base call.  
@@ -101,6 +129,7 @@ namespace BririRo.Common.UsbLibrary
         /// <param name="bDisposing">Indicates whether we are disposing or whether the class is in the process of being finalized.</param>
         protected override void Dispose(bool bDisposing)
         {
+            Online = false;
             if (bDisposing)
             {
                 DataReceivedEvent = null;

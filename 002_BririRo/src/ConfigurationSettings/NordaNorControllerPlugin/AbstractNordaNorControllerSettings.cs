@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.IO;
+using Newtonsoft.Json;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
@@ -33,14 +35,56 @@ namespace BririRo.ConfigurationSettings.NordaNorControllerPlugin
         public List<DisplaySettingsNordaNor> DisplaySettings { get; set; }
         #endregion
         #region Constructors
+        /// <summary>
+        /// NordaNorControllerPlugin.PRODUCT_ID (35545) has buttons, PRODUCT_ID_NO_BUTTONS (42844) has none; any other
+        /// id gives null.
+        /// </summary>
         public static AbstractNordaNorControllerSettings CreateInstance(int productId, string serialNumber)
         {
-            return null;
+            AbstractNordaNorControllerSettings settings;
+            switch (productId)
+            {
+                case 35545:
+                    settings = new NordaNorControllerSettings();
+                    break;
+                case 42844:
+                    settings = new NordaNorNoButtonsControllerSettings();
+                    break;
+                default:
+                    return null;
+            }
+            settings.ProductId = productId;
+            settings.SerialNumber = serialNumber;
+            settings.DisplayGroups = new List<DisplayGroupSettingsNordaNor>();
+            settings.DisplaySettings = new List<DisplaySettingsNordaNor>();
+            return settings;
         }
 
         protected AbstractNordaNorControllerSettings(){ }
         #endregion
 
         internal abstract AbstractNordaNorControllerEvaluator GetEvaluator();
+
+        private static readonly JsonSerializerSettings FileSettings = new JsonSerializerSettings
+        {
+            TypeNameHandling = TypeNameHandling.Auto,
+            ObjectCreationHandling = ObjectCreationHandling.Replace
+        };
+
+        /// <summary>
+        /// Export: writes these settings to the file.
+        /// </summary>
+        internal void Write(string fileName)
+        {
+            File.WriteAllText(fileName, JsonConvert.SerializeObject(this, FileSettings));
+        }
+
+        /// <summary>
+        /// Import: takes over the settings the file holds.
+        /// </summary>
+        internal void Read(string fileName)
+        {
+            JsonConvert.PopulateObject(File.ReadAllText(fileName), this, FileSettings);
+        }
     }
 }

@@ -132,11 +132,15 @@ namespace BririRo.ConfigurationSettings.NordaNorControllerPlugin
 	[Serializable]
     public class DeltaTimeSettingsNordaNor : AdvanceSettingsNordaNor
 	{
+		/// <summary>Milliseconds, set by DeltaTimesSettingsControl.</summary>
+		public int DelayTime { get; set; }
+
 		#region AdvanceSettingsNordaNor
 
-		/// <summary>The evaluator for this type is the NordaNor plugin's (EvaluatorsService), not built yet.</summary>
+		/// <summary>The evaluator for this type is the NordaNor plugin's one (EvaluatorsService).</summary>
 		protected override void SetEvaluator()
 		{
+			evaluator = EvaluatorsService.GetEvaluator<DeltaTimeSettingsNordaNor>();
 		}
 
 		/// <summary>Gets the number of digit this setting will use.</summary>

@@ -15,7 +15,8 @@ namespace BririRo.ConfigurationSettings.NordaNorControllerPlugin
         SmallerThan,
         SmallerThanEqual,
         GreaterThan,
-        GreaterThanEqual
+        GreaterThanEqual,
+        NotEquals
     }
 
     [Serializable]

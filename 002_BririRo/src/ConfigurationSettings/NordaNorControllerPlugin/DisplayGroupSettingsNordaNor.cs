@@ -1,6 +1,7 @@
 using BririRo.Common.Data;
 using BririRo.Plugins.NordaNorControllerPlugin;
 using System;
+using System.Linq;
 
 namespace BririRo.ConfigurationSettings.NordaNorControllerPlugin
 {
@@ -24,6 +25,13 @@ namespace BririRo.ConfigurationSettings.NordaNorControllerPlugin
         public DataItemsNordaNor DataItem { get; set; }
         public string Unit { get; set; }
         public AdvanceSettingsNordaNor AdvanceSettings { get; set; }
+        /// <summary>
+        /// Shown in the configuration form's group list; a value of zero or less shows as an empty cell.
+        /// </summary>
+        public int ReportTime { get; set; }
+        public byte BrightnessLevel { get; set; }
+        public string MediaNames { get; set; }
+        public int ButtonID { get; set; }
         #endregion
 
         #region Constructors
@@ -73,6 +81,25 @@ namespace BririRo.ConfigurationSettings.NordaNorControllerPlugin
         internal void Evaluate(IBririRoData data)
         {
             AdvanceSettings.GetEvaluator().Evaluate(this, data, out evaluationResultSegments, out evaluationResultBlinkSlow, out evaluationResultBlinkNorm, out evaluationResultBlinkFast);
+        }
+
+        /// <summary>
+        /// The frame before any data: the LEDs of this group whose rule starts lit (LedInitialStateIsOn).
+        /// </summary>
+        internal byte[] GetSegmentsInitialState()
+        {
+            byte[] segments = new byte[Consts.NumberOfLeds];
+            if (AdvanceSettings is LedsAdvanceSettingsNordaNor leds && leds.LedSettings != null)
+            {
+                foreach (LedSettingsNordaNor led in leds.LedSettings.Where(led => led.LedInitialStateIsOn))
+                {
+                    foreach (int position in led.Led.MatrixPositions)
+                    {
+                        segments[position - 1] |= led.Led.MixingByte;
+                    }
+                }
+            }
+            return segments;
         }
 
         #endregion

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using BririRo.Plugins.NordaNorControllerPlugin;
 
 namespace BririRo.ConfigurationSettings.NordaNorControllerPlugin
 {
@@ -57,19 +58,33 @@ namespace BririRo.ConfigurationSettings.NordaNorControllerPlugin
         #region Internal methods
         /// <summary>
         /// Returns the first group whose Name equals DisplayGroupName, compared case-sensitively,
-        /// and null when none matches. A null array throws.
+        /// and null when none matches; Evaluate then shows that group. A null array throws.
         /// </summary>
         internal DisplayGroupSettingsNordaNor GetDisplayGroup(DisplayGroupSettingsNordaNor[] dgs)
         {
+            displayGroupSettings = null;
             foreach (DisplayGroupSettingsNordaNor d in dgs)
             {
-                if (d.Name == this.DisplayGroupName) return d;
+                if (d.Name == this.DisplayGroupName) return displayGroupSettings = d;
             }
             return null;
         }
 
+        /// <summary>
+        /// Puts digit DigitPosition of its group's last results at this digit's place on the board
+        /// (Bank, ByteIndex); without a group, or results, the place is left as it is.
+        /// </summary>
         internal void Evaluate(byte[] segments, byte[] blinkSlow, byte[] blinkNorm, byte[] blinkFast)
         {
+            if (displayGroupSettings?.EvaluationResultSegments == null)
+            {
+                return;
+            }
+            int position = Bank * Consts.BytesPerBank + ByteIndex;
+            segments[position] = displayGroupSettings.EvaluationResultSegments[DigitPosition];
+            blinkSlow[position] = displayGroupSettings.EvaluationResultBlinkSlow?[DigitPosition] ?? 0;
+            blinkNorm[position] = displayGroupSettings.EvaluationResultsBlinkNorm?[DigitPosition] ?? 0;
+            blinkFast[position] = displayGroupSettings.EvaluationResultBlinkFast?[DigitPosition] ?? 0;
         }
         #endregion
 

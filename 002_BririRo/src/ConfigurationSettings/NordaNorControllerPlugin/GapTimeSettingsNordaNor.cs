@@ -14,10 +14,11 @@ namespace BririRo.ConfigurationSettings.NordaNorControllerPlugin
 
         #region Concrete methods
         /// <summary>
-        /// The evaluator for this type is the NordaNor plugin's (EvaluatorsService), not built yet.
+        /// The evaluator for this type is the NordaNor plugin's one (EvaluatorsService).
         /// </summary>
         protected override void SetEvaluator()
         {
+            evaluator = EvaluatorsService.GetEvaluator<GapTimeSettingsNordaNor>();
         }
         #endregion
 

@@ -35,14 +35,32 @@ namespace BririRo.ConfigurationSettings.NordaNorControllerPlugin
 			get => displayZerosWhenNoTime;
 			set => displayZerosWhenNoTime = value;
 		}
+		/// <summary>
+		/// With ShowForXSec above zero, the best lap is held on the display for that many seconds
+		/// each time the lap clock moves in the pit lane.
+		/// </summary>
+		public bool IsBestLap { get; set; }
+		public int ShowForXSec { get; set; }
 
         protected override void SetEvaluator()
         {
+            evaluator = EvaluatorsService.GetEvaluator<LapTimeSettingsNordaNor>();
         }
 
+        /// <summary>
+        /// Minutes and seconds take three digits (m.ss), one decimal a fourth, three decimals six.
+        /// </summary>
         internal override byte GetTotalNumberOfDigits()
         {
-            return 0;
+            switch (timeFormat)
+            {
+                case LapTimeFormatNordaNor.OneDecimalDigit:
+                    return 4;
+                case LapTimeFormatNordaNor.ThreeDecimalDigits:
+                    return 6;
+                default:
+                    return 3;
+            }
         }
 
 

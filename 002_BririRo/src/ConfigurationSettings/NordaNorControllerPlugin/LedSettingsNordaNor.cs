@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Xml.Serialization;
 using BririRo.Plugins.NordaNorControllerPlugin;
 
@@ -142,6 +143,27 @@ namespace BririRo.ConfigurationSettings.NordaNorControllerPlugin
             set => invertLed = value;
         }
 
+        /// <summary>
+        /// Items that are flags although the data may hold them as numbers: any value from 1 up is on.
+        /// </summary>
+        internal static readonly DataItemsNordaNor[] FlagItems =
+        {
+            DataItemsNordaNor.WhiteFlag, DataItemsNordaNor.BlackFlag, DataItemsNordaNor.RedFlag,
+            DataItemsNordaNor.YellowFlag, DataItemsNordaNor.BlueFlag, DataItemsNordaNor.GreenFlag
+        };
+
+        /// <summary>
+        /// Where the LED sits in the board's frame: byte Order (1-based), bit BitIndex.
+        /// </summary>
+        internal LedPosition Led => new LedPosition { MatrixPositions = new int[] { order }, MixingByte = (byte)(1 << bitIndex) };
+
+        /// <summary>
+        /// The blink rule in force: the first of fast, normal and slow whose mode blinks; none blinks
+        /// without one.
+        /// </summary>
+        internal BlinkingSettings Blinking => new[] { fastBlinkSettings, normBlinkSettings, slowBlinkSettings }
+            .FirstOrDefault(blinking => blinking != null && blinking.BlinkMode != BlinkMode.DontBlink) ?? new BlinkingSettings();
+
         #region Constructors
         /// <summary>
         /// XmlSerializer uses this parameterless constructor on load. The other constructor is
@@ -150,7 +172,18 @@ namespace BririRo.ConfigurationSettings.NordaNorControllerPlugin
         public LedSettingsNordaNor() { }
         public LedSettingsNordaNor(string name, byte order, byte bitIndex, DataItemsNordaNor dataItem, Criteria criteria1, double criteriaValue1, double displayedValue1, Criteria criteria2, double criteriaValue2, double displayedValue2, string unit, LogicOperator logicOperator)
         {
-
+            Name = name;
+            Order = order;
+            BitIndex = bitIndex;
+            Data = dataItem;
+            Criteria1 = criteria1;
+            CriteriaValue1 = criteriaValue1;
+            DisplayedValue1 = displayedValue1;
+            Criteria2 = criteria2;
+            CriteriaValue2 = criteriaValue2;
+            DisplayedValue2 = displayedValue2;
+            Unit = unit;
+            Operator = logicOperator;
         }
         #endregion Constructors
 
@@ -160,7 +193,16 @@ namespace BririRo.ConfigurationSettings.NordaNorControllerPlugin
         /// </summary>
         public int CompareTo(LedSettingsNordaNor other)
         {
-            return 0;
+            return Order.CompareTo(other.Order);
         }
+    }
+
+    /// <summary>
+    /// The frame bytes (1-based) an LED lights and the bits it takes in each.
+    /// </summary>
+    internal class LedPosition
+    {
+        public int[] MatrixPositions { get; set; }
+        public byte MixingByte { get; set; }
     }
 }

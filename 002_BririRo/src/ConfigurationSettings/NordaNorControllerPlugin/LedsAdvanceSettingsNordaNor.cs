@@ -13,9 +13,12 @@ namespace BririRo.ConfigurationSettings.NordaNorControllerPlugin
         /// </summary>
         private List<LedSettingsNordaNor> ledSettings;
 
+        /// <summary>
+        /// A new LED group starts with no LED rules.
+        /// </summary>
         internal void LoadDefaultLedSettings()
         {
-            return;
+            ledSettings = new List<LedSettingsNordaNor>();
         }
 
         public List<LedSettingsNordaNor> LedSettings
@@ -27,6 +30,7 @@ namespace BririRo.ConfigurationSettings.NordaNorControllerPlugin
 
         protected override void SetEvaluator()
         {
+            evaluator = EvaluatorsService.GetEvaluator<LedsAdvanceSettingsNordaNor>();
         }
 
         internal override byte GetTotalNumberOfDigits()

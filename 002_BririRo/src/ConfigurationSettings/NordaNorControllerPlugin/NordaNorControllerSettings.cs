@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Serialization;
 using BririRo.Plugins.NordaNorControllerPlugin;
@@ -39,8 +40,13 @@ namespace BririRo.ConfigurationSettings.NordaNorControllerPlugin
         private byte pollingInterval;
         internal override AbstractNordaNorControllerEvaluator GetEvaluator()
         {
-            return null;
+            return evaluator;
         }
+
+        /// <summary>
+        /// The brightness entries an exported file carries, one per board.
+        /// </summary>
+        public List<ledBrightness> BrightnessSettings { get; set; } = new List<ledBrightness>();
 
         #region Non-Serialized values so that they can be easily accessed from anywhere
         /// <summary>
@@ -171,7 +177,18 @@ namespace BririRo.ConfigurationSettings.NordaNorControllerPlugin
         /// </summary>
         public NordaNorControllerSettings() : base()
         {
-
+            evaluator = new NordaNorControllerEvaluator();
         }
+    }
+
+    /// <summary>
+    /// A board's brightness (1..8) in an exported file.
+    /// </summary>
+    [Serializable]
+    public class ledBrightness
+    {
+        public string SerialNumber { get; set; }
+        public int ProductID { get; set; }
+        public byte Brightness { get; set; }
     }
 }

@@ -1,5 +1,6 @@
 using BririRo.Plugins.NordaNorControllerPlugin;
 using System;
+using System.Collections.Generic;
 using System.Linq;
 
 namespace BririRo.ConfigurationSettings.NordaNorControllerPlugin
@@ -18,19 +19,51 @@ namespace BririRo.ConfigurationSettings.NordaNorControllerPlugin
         #region Non-Serialized values so that they can be easily accessed from anywhere
         internal override AbstractNordaNorControllerEvaluator GetEvaluator()
         {
-            return null;
+            return evaluator;
         }
 
         #endregion Non-Serialized values so that they can be easily accessed from anywhere
 
+        /// <summary>
+        /// The brightness entries an exported file carries, one per board.
+        /// </summary>
+        public List<ledNoButtonsBrightness> NoButtonsBrightnessSettings { get; set; } = new List<ledNoButtonsBrightness>();
+
         internal byte GetBrightness(Bank bank)
         {
-            return 0;
+            switch (bank)
+            {
+                case Bank.Bank2:
+                    return BrightnessBank2;
+                case Bank.Bank3:
+                    return BrightnessBank3;
+                case Bank.Bank4:
+                    return BrightnessBank4;
+                default:
+                    return Brightness;
+            }
         }
         /// <summary>
         /// XmlSerializer needs a public parameterless constructor to rebuild this type when
         /// loading.
         /// </summary>
-        public NordaNorNoButtonsControllerSettings() : base() { }
+        public NordaNorNoButtonsControllerSettings() : base()
+        {
+            evaluator = new NordaNorNoButtonsControllerEvaluator();
+        }
+    }
+
+    /// <summary>
+    /// The four bank brightnesses (1..8) of a board without buttons in an exported file.
+    /// </summary>
+    [Serializable]
+    public class ledNoButtonsBrightness
+    {
+        public string SerialNumber { get; set; }
+        public int ProductID { get; set; }
+        public byte Brightness1 { get; set; }
+        public byte Brightness2 { get; set; }
+        public byte Brightness3 { get; set; }
+        public byte Brightness4 { get; set; }
     }
 }

@@ -30,7 +30,7 @@ namespace BririRo.ConfigurationSettings.NordaNorControllerPlugin
 		}
 		internal static AbstractNordaNorControllerSettings CreateDefaultController(string serialNumber, int productId)
 		{
-			return null;
+			return AbstractNordaNorControllerSettings.CreateInstance(productId, serialNumber);
 		}
 		#endregion Methods
 

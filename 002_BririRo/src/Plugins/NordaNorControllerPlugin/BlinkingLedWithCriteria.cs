@@ -105,27 +105,17 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
         /// </summary>
         private void LoadSettings()
         {
-            if (LedSettings.FastBlinkingEnabled)
+            if (Blinks(LedSettings.FastBlinkSettings, BlinkMode.BlinkFast))
             {
                 rdFast.Checked = true;
             }
-            else if (LedSettings.NormalBlinkingEnabled)
+            else if (Blinks(LedSettings.NormBlinkSettings, BlinkMode.BlinkNormal))
             {
                 rdNorm.Checked = true;
             }
-            else if (LedSettings.SlowBlinkingEnabled)
+            else if (Blinks(LedSettings.SlowBlinkSettings, BlinkMode.BlinkSlow))
             {
                 rdSlow.Checked = true;
-            }
-            else if (LedSettings.Enabled)
-            {
-                // An LED that is enabled with no blink speed is shown as slow, with the normal and
-                // fast NEVER boxes ticked. Its stored blink objects and Conditions are dropped
-                // here at load time, before the user picks OK or Cancel.
-                rdSlow.Checked = true;
-                chkNeverNormSpeed.Checked = true;
-                chkNeverFastSpeed.Checked = true;
-                LedSettings.FastBlinking = LedSettings.NormalBlinking = LedSettings.SlowBlinking = LedSettings.Conditions = null;
             }
             else
             {
@@ -133,63 +123,82 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
             }
         }
 
+        private static bool Blinks(BlinkingSettings blinking, BlinkMode mode)
+        {
+            return blinking != null && blinking.BlinkMode == mode;
+        }
+
+        /// <summary>
+        /// The comparison lists' texts by Criteria, the operator lists' by LogicOperator (blank is
+        /// None); "NEVER" is BlinkNever.
+        /// </summary>
+        private static readonly string[] CriteriaTexts = { "=", "<", "<=", ">", ">=", "<>" };
+        private static readonly string[] OperatorTexts = { "", "OR", "AND" };
+
+        private static void ShowBlinking(BlinkingSettings blinking, CheckBox never, ComboBox criteria1, NumericUpDown value1, ComboBox logicOp, ComboBox criteria2, NumericUpDown value2, ComboBox units)
+        {
+            never.Checked = blinking.BlinkNever;
+            criteria1.SelectedItem = CriteriaTexts[(int)blinking.Criteria1];
+            value1.Text = blinking.CriteriaValue1.ToString();
+
+            // The operator and second comparison are restored only with an operator, so a
+            // single-condition setup leaves them blank.
+            if (blinking.Operator != LogicOperator.None)
+            {
+                logicOp.SelectedItem = OperatorTexts[(int)blinking.Operator];
+                criteria2.SelectedItem = CriteriaTexts[(int)blinking.Criteria2];
+                value2.Text = blinking.CriteriaValue2.ToString();
+            }
+            // A non-null unit that is missing from the list leaves "DEF" selected; a null unit
+            // clears the selection.
+            units.SelectedItem = blinking.Unit;
+        }
+
+        /// <summary>
+        /// Blank value text becomes 0. Otherwise the NumericUpDown text is parsed as an int; for
+        /// example, "-250" gives -250. "NEVER" in the first comparison, like the NEVER box, never blinks.
+        /// </summary>
+        private static BlinkingSettings ReadBlinking(BlinkMode mode, CheckBox never, ComboBox criteria1, NumericUpDown value1, ComboBox logicOp, ComboBox criteria2, NumericUpDown value2, ComboBox units)
+        {
+            int criteria1Index = Array.IndexOf(CriteriaTexts, criteria1.SelectedItem?.ToString());
+            int criteria2Index = Array.IndexOf(CriteriaTexts, criteria2.SelectedItem?.ToString());
+            int operatorIndex = Array.IndexOf(OperatorTexts, logicOp.SelectedItem?.ToString());
+            return new BlinkingSettings
+            {
+                BlinkMode = mode,
+                BlinkNever = never.Checked || criteria1Index < 0,
+                Criteria1 = (Criteria)Math.Max(0, criteria1Index),
+                CriteriaValue1 = string.IsNullOrWhiteSpace(value1.Text) ? 0 : int.Parse(value1.Text),
+                Operator = criteria2Index < 0 ? LogicOperator.None : (LogicOperator)Math.Max(0, operatorIndex),
+                Criteria2 = (Criteria)Math.Max(0, criteria2Index),
+                CriteriaValue2 = string.IsNullOrWhiteSpace(value2.Text) ? 0 : int.Parse(value2.Text),
+                Unit = units.SelectedItem?.ToString()
+            };
+        }
+
         private void LoadFastBlinkingConditions()
         {
             // Conditions are restored only for the speed whose flag is set and whose object
             // exists. Otherwise the controls keep their designer defaults.
-            if (LedSettings.FastBlinkingEnabled && LedSettings.FastBlinking != null)
+            if (Blinks(LedSettings.FastBlinkSettings, BlinkMode.BlinkFast))
             {
-                BlinkingLedFast blinkingLedFast = LedSettings.FastBlinking;
-                cmbCriteria1Fast.SelectedItem = blinkingLedFast.Criteria1;
-                txtCriteria1ValueFast.Text = blinkingLedFast.Criteria1Value?.ToString();
-
-                // The operator and second comparison are restored only when Criteria2 has text, so
-                // a single-condition setup leaves them blank.
-                if (!string.IsNullOrWhiteSpace(blinkingLedFast.Criteria2))
-                {
-                    cmbLogicOpFast.SelectedItem = blinkingLedFast.LogicOperation;
-                    cmbCriteria2Fast.SelectedItem = blinkingLedFast.Criteria2;
-                    txtCriteria2ValueFast.Text = blinkingLedFast.Criteria2Value?.ToString();
-                }
-                // A non-null unit that is missing from the list leaves "DEF" selected; a null unit
-                // clears the selection.
-                cmbUnitsFast.SelectedItem = blinkingLedFast.Unit;
+                ShowBlinking(LedSettings.FastBlinkSettings, chkNeverFastSpeed, cmbCriteria1Fast, txtCriteria1ValueFast, cmbLogicOpFast, cmbCriteria2Fast, txtCriteria2ValueFast, cmbUnitsFast);
             }
         }
 
         private void LoadNormBlinkingConditions()
         {
-            if (LedSettings.NormalBlinkingEnabled && LedSettings.NormalBlinking != null)
+            if (Blinks(LedSettings.NormBlinkSettings, BlinkMode.BlinkNormal))
             {
-                BlinkingLedNorm blinkingLedNorm = LedSettings.NormalBlinking;
-                cmbCriteria1Norm.SelectedItem = blinkingLedNorm.Criteria1;
-                txtCriteria1ValueNorm.Text = blinkingLedNorm.Criteria1Value?.ToString();
-
-                if (!string.IsNullOrWhiteSpace(blinkingLedNorm.Criteria2))
-                {
-                    cmbLogicOpNorm.SelectedItem = blinkingLedNorm.LogicOperation;
-                    cmbCriteria2Norm.SelectedItem = blinkingLedNorm.Criteria2;
-                    txtCriteria2ValueNorm.Text = blinkingLedNorm.Criteria2Value?.ToString();
-                }
-                cmbUnitsNorm.SelectedItem = blinkingLedNorm.Unit;
+                ShowBlinking(LedSettings.NormBlinkSettings, chkNeverNormSpeed, cmbCriteria1Norm, txtCriteria1ValueNorm, cmbLogicOpNorm, cmbCriteria2Norm, txtCriteria2ValueNorm, cmbUnitsNorm);
             }
         }
 
         private void LoadSlowBlinkingConditions()
         {
-            if (LedSettings.SlowBlinkingEnabled && LedSettings.SlowBlinking != null)
+            if (Blinks(LedSettings.SlowBlinkSettings, BlinkMode.BlinkSlow))
             {
-                BlinkingLedSlow blinkingLedSlow = LedSettings.SlowBlinking;
-                cmbCriteria1Slow.SelectedItem = blinkingLedSlow.Criteria1;
-                txtCriteria1ValueSlow.Text = blinkingLedSlow.Criteria1Value?.ToString();
-
-                if (!string.IsNullOrWhiteSpace(blinkingLedSlow.Criteria2))
-                {
-                    cmbLogicOpSlow.SelectedItem = blinkingLedSlow.LogicOperation;
-                    cmbCriteria2Slow.SelectedItem = blinkingLedSlow.Criteria2;
-                    txtCriteria2ValueSlow.Text = blinkingLedSlow.Criteria2Value?.ToString();
-                }
-                cmbUnitsSlow.SelectedItem = blinkingLedSlow.Unit;
+                ShowBlinking(LedSettings.SlowBlinkSettings, chkNeverSlowSpeed, cmbCriteria1Slow, txtCriteria1ValueSlow, cmbLogicOpSlow, cmbCriteria2Slow, txtCriteria2ValueSlow, cmbUnitsSlow);
             }
         }
 
@@ -602,68 +611,41 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
         }
 
         /// <summary>
-        /// All three flags are cleared first so that at most one ends up true. Only the chosen
-        /// speed's object is replaced; the other two keep what they held. With rdCondition checked
-        /// no branch runs, so every flag ends false and Enabled is left unchanged.
+        /// Every speed stops blinking first, so at most one blinks afterwards. Only the chosen
+        /// speed's object is replaced; the other two keep their conditions. With rdCondition
+        /// checked no branch runs, so none blinks.
         /// </summary>
         private void SetSettings()
         {
-            LedSettings.FastBlinkingEnabled = false;
-            LedSettings.NormalBlinkingEnabled = false;
-            LedSettings.SlowBlinkingEnabled = false;
+            foreach (BlinkingSettings blinking in new[] { LedSettings.FastBlinkSettings, LedSettings.NormBlinkSettings, LedSettings.SlowBlinkSettings })
+            {
+                if (blinking != null)
+                {
+                    blinking.BlinkMode = BlinkMode.DontBlink;
+                }
+            }
 
             if (rdNever.Checked == true)
             {
-                // Never resets all three speeds to empty objects and turns the LED off.
-                LedSettings.FastBlinking = new BlinkingLedFast();
-                LedSettings.NormalBlinking = new BlinkingLedNorm();
-                LedSettings.SlowBlinking = new BlinkingLedSlow();
-                LedSettings.Enabled = false;
+                // Never resets all three speeds to empty objects.
+                LedSettings.FastBlinkSettings = new BlinkingSettings();
+                LedSettings.NormBlinkSettings = new BlinkingSettings();
+                LedSettings.SlowBlinkSettings = new BlinkingSettings();
             }
 
             if (rdFast.Checked == true)
             {
-                LedSettings.FastBlinkingEnabled = true;
-                // Blank value text becomes null. Otherwise the NumericUpDown text is parsed as an
-                // int; for example, "-250" gives -250. The control's range keeps the value well
-                // inside int.
-                LedSettings.FastBlinking = new BlinkingLedFast
-                {
-                    Criteria1 = cmbCriteria1Fast.SelectedItem?.ToString(),
-                    Criteria1Value = string.IsNullOrWhiteSpace(txtCriteria1ValueFast.Text) ? (int?)null : int.Parse(txtCriteria1ValueFast.Text),
-                    Criteria2 = cmbCriteria2Fast.SelectedItem?.ToString(),
-                    Criteria2Value = string.IsNullOrWhiteSpace(txtCriteria2ValueFast.Text) ? (int?)null : int.Parse(txtCriteria2ValueFast.Text),
-                    LogicOperation = cmbLogicOpFast.SelectedItem?.ToString(),
-                    Unit = cmbUnitsFast.SelectedItem?.ToString()
-                };
+                LedSettings.FastBlinkSettings = ReadBlinking(BlinkMode.BlinkFast, chkNeverFastSpeed, cmbCriteria1Fast, txtCriteria1ValueFast, cmbLogicOpFast, cmbCriteria2Fast, txtCriteria2ValueFast, cmbUnitsFast);
             }
 
             if (rdNorm.Checked == true)
             {
-                LedSettings.NormalBlinkingEnabled = true;
-                LedSettings.NormalBlinking = new BlinkingLedNorm
-                {
-                    Criteria1 = cmbCriteria1Norm.SelectedItem?.ToString(),
-                    Criteria1Value = string.IsNullOrWhiteSpace(txtCriteria1ValueNorm.Text) ? (int?)null : int.Parse(txtCriteria1ValueNorm.Text),
-                    Criteria2 = cmbCriteria2Norm.SelectedItem?.ToString(),
-                    Criteria2Value = string.IsNullOrWhiteSpace(txtCriteria2ValueNorm.Text) ? (int?)null : int.Parse(txtCriteria2ValueNorm.Text),
-                    LogicOperation = cmbLogicOpNorm.SelectedItem?.ToString(),
-                    Unit = cmbUnitsNorm.SelectedItem?.ToString()
-                };
+                LedSettings.NormBlinkSettings = ReadBlinking(BlinkMode.BlinkNormal, chkNeverNormSpeed, cmbCriteria1Norm, txtCriteria1ValueNorm, cmbLogicOpNorm, cmbCriteria2Norm, txtCriteria2ValueNorm, cmbUnitsNorm);
             }
 
             if (rdSlow.Checked == true)
             {
-                LedSettings.SlowBlinkingEnabled = true;
-                LedSettings.SlowBlinking = new BlinkingLedSlow
-                {
-                    Criteria1 = cmbCriteria1Slow.SelectedItem?.ToString(),
-                    Criteria1Value = string.IsNullOrWhiteSpace(txtCriteria1ValueSlow.Text) ? (int?)null : int.Parse(txtCriteria1ValueSlow.Text),
-                    Criteria2 = cmbCriteria2Slow.SelectedItem?.ToString(),
-                    Criteria2Value = string.IsNullOrWhiteSpace(txtCriteria2ValueSlow.Text) ? (int?)null : int.Parse(txtCriteria2ValueSlow.Text),
-                    LogicOperation = cmbLogicOpSlow.SelectedItem?.ToString(),
-                    Unit = cmbUnitsSlow.SelectedItem?.ToString()
-                };
+                LedSettings.SlowBlinkSettings = ReadBlinking(BlinkMode.BlinkSlow, chkNeverSlowSpeed, cmbCriteria1Slow, txtCriteria1ValueSlow, cmbLogicOpSlow, cmbCriteria2Slow, txtCriteria2ValueSlow, cmbUnitsSlow);
             }
         }
 

@@ -265,7 +265,7 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
                             this.DataItemInfo = new DataItemInfo
                             {
                                 Identifier = c.Name,
-                                FriendlyName = ((RadioButton)c).Text
+                                DisplayName = ((RadioButton)c).Text
                             };
                             this.DialogResult = DialogResult.OK;
                             break;
@@ -280,7 +280,7 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
                                     this.DataItemInfo = new DataItemInfo
                                     {
                                         Identifier = c2.Name,
-                                        FriendlyName = ((RadioButton)c2).Text
+                                        DisplayName = ((RadioButton)c2).Text
                                     };
                                     this.DialogResult = DialogResult.OK;
                                     break;
@@ -299,10 +299,10 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
                                         this.DataItemInfo = new DataItemInfo
                                         {
                                             Identifier = "rbButton",
-                                            FriendlyName = rbButton.Text,
-                                            ControllerId = (int)numControllerId.Value,
+                                            DisplayName = rbButton.Text,
+                                            ButtonControllerId = (int)numControllerId.Value,
                                             ButtonNumber = (int)numButtonNumber.Value,
-                                            ButtonInitialState = chkButtonInitialState.Checked
+                                            LedInitialStateIsOn = chkButtonInitialState.Checked
                                         };
                                         this.DialogResult = DialogResult.OK;
                                         break;
@@ -318,7 +318,7 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
                     this.DataItemInfo = new DataItemInfo
                     {
                         Identifier = control.Name,
-                        FriendlyName = ((RadioButton)control).Text
+                        DisplayName = ((RadioButton)control).Text
                     };
                     this.DialogResult = DialogResult.OK;
                     break;
@@ -403,17 +403,17 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
                 {
                     if (c.Name == "numControllerId")
                     {
-                        ((NumericUpDown)c).Value = this.DataItemInfo.ControllerId.GetValueOrDefault();
+                        ((NumericUpDown)c).Value = this.DataItemInfo.ButtonControllerId;
                     }
 
                     if (c.Name == "numButtonNumber")
                     {
-                        ((NumericUpDown)c).Value = this.DataItemInfo.ButtonNumber.GetValueOrDefault();
+                        ((NumericUpDown)c).Value = this.DataItemInfo.ButtonNumber;
                     }
 
                     if (c.Name == "chkButtonInitialState")
                     {
-                        ((CheckBox)c).Checked = this.DataItemInfo.ButtonInitialState.GetValueOrDefault();
+                        ((CheckBox)c).Checked = this.DataItemInfo.LedInitialStateIsOn;
                     }
 
                     continue;

@@ -27,7 +27,7 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
         public ConfigForm(NordaNorControllerPlugin plugin)
             : this()
         {
-            PluginProfile = plugin;
+            Plugin = plugin;
         }
 
         /// <summary>
@@ -37,7 +37,7 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
         private void ConfigForm_Load(object sender, EventArgs e)
         {
             NordaNorPlugin.DeviceChanged += plugin_DeviceChanged;
-            LoadConfigurationControls(NordaNorPlugin.Devices);
+            LoadConfigurationControls(NordaNorPlugin.SpecifiedDevices);
             ReadConfiguration();
         }
 
@@ -48,25 +48,25 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
 
         protected override void ReadConfiguration()
         {
-            foreach (SpecifiedDevice device in NordaNorPlugin.Devices.Where(d => d.Online && !d.AssignmentLocked))
+            foreach (SpecifiedDevice device in NordaNorPlugin.SpecifiedDevices.Where(d => d.Online && !d.AssignmentLocked))
             {
                 if (FindTabPage(device) == null)
                     continue;
 
                 // Controls[0] is the config control that AddConfigurationControl placed on the
                 // tab.
-                if (device is NordaNorControllerPlugin.NordaNorBoard)
+                if (device.Settings is NordaNorControllerSettings)
                 {
                     NordaNorControllerSettings configurationSetting;
-                    configurationSetting = ((NordaNorControllerPlugin.NordaNorBoard)device).Settings;
-                    ((LedDisplayConfigControl)FindTabPage(device).Controls[0]).LoadProfile(configurationSetting);
+                    configurationSetting = (NordaNorControllerSettings)device.Settings;
+                    ((ControllerConfigForm)FindTabPage(device).Controls[0]).Initialize(device, configurationSetting, NordaNorPlugin);
                 }
 
-                if (device is NordaNorControllerPlugin.NordaNorBoardNoButtons)
+                if (device.Settings is NordaNorNoButtonsControllerSettings)
                 {
                     NordaNorNoButtonsControllerSettings configurationSetting;
-                    configurationSetting = ((NordaNorControllerPlugin.NordaNorBoardNoButtons)device).Settings;
-                    ((LedNoButtonsConfigControl)FindTabPage(device).Controls[0]).LoadProfile(configurationSetting);
+                    configurationSetting = (NordaNorNoButtonsControllerSettings)device.Settings;
+                    ((ControllerNoButtonsConfigForm)FindTabPage(device).Controls[0]).Initialize(device, configurationSetting, NordaNorPlugin);
                 }
             }
         }
@@ -84,11 +84,11 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
 
                     AbstractNordaNorControllerSettings configurationSettings = null;
 
-                    if (tabPage.Controls[0] is LedDisplayConfigControl ledDisplay)
+                    if (tabPage.Controls[0] is ControllerConfigForm ledDisplay)
                     {
                         configurationSettings = ledDisplay.CurrentProfile;
                     }
-                    else if (tabPage.Controls[0] is LedNoButtonsConfigControl ledDisplayNoButtons)
+                    else if (tabPage.Controls[0] is ControllerNoButtonsConfigForm ledDisplayNoButtons)
                     {
                         configurationSettings = ledDisplayNoButtons.CurrentProfile;
                     }
@@ -101,7 +101,7 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
 
                     // Every device with this FriendlyName receives the same settings object, not
                     // copies.
-                    foreach (SpecifiedDevice device in NordaNorPlugin.Devices.Where(device => device.FriendlyName.Equals(selectedName)))
+                    foreach (SpecifiedDevice device in NordaNorPlugin.SpecifiedDevices.Where(device => device.FriendlyName.Equals(selectedName)))
                     {
                         device.Settings = configurationSettings;
                     }
@@ -121,7 +121,7 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
         {
             this.BeginInvoke(new Action(() =>
             {
-                LoadConfigurationControls(NordaNorPlugin.Devices);
+                LoadConfigurationControls(NordaNorPlugin.SpecifiedDevices);
                 ReadConfiguration();
             }));
         }
@@ -139,13 +139,13 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
         {
             UserControl control;
 
-            if (device is NordaNorControllerPlugin.NordaNorBoard)
+            if (device.Settings is NordaNorControllerSettings)
             {
-                control = new LedDisplayConfigControl();
+                control = new ControllerConfigForm();
             }
-            else if (device is NordaNorControllerPlugin.NordaNorBoardNoButtons)
+            else if (device.Settings is NordaNorNoButtonsControllerSettings)
             {
-                control = new LedNoButtonsConfigControl();
+                control = new ControllerNoButtonsConfigForm();
             }
             else
             {
@@ -172,7 +172,7 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
             }
         }
 
-        private NordaNorControllerPlugin NordaNorPlugin => (NordaNorControllerPlugin)PluginProfile;
+        private NordaNorControllerPlugin NordaNorPlugin => (NordaNorControllerPlugin)Plugin;
 
         private TabPage FindTabPage(SpecifiedDevice device)
         {

@@ -2,17 +2,10 @@ using System;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
-using BririRo.Common.UI;
 using System.IO;
-using BririRo.Core;
-using BririRo.Interfaces.NordaNorController;
 using BririRo.ConfigurationSettings.NordaNorControllerPlugin;
-using BririRo.ConfigurationSettings.Data;
-using BririRo.Common.UsbDevices.BasicMasterDevices.Interfaces;
 using BririRo.Common.UsbLibrary;
-using BririRo.Common.Framework.Flags;
 using BririRo.Common.Framework.Keys;
-using BririRo.Common.WindowsControls.Spinners;
 
 namespace BririRo.Plugins.NordaNorControllerPlugin
 {
@@ -110,7 +103,7 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
             // The text can hold a saved interval that is not in the list. It must keep the form
             // "<number>ms", because the publish interval below is parsed back from it by stripping
             // "ms".
-            this.cmbPollingInverval.Text = "" + controllerSetting.ButtonPollingIntervalMilliseconds + "ms";
+            this.cmbPollingInverval.Text = "" + ((controllerSetting as NordaNorControllerSettings)?.PollingInterval ?? 0) + "ms";
 
             // `as` gives null for any other settings type, including the no-buttons kind. Defaults
             // are then built for this serial and product id.
@@ -123,10 +116,12 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
             
             if (settings == null)
             {
-                settings = new NordaNorControllerSettings(serialNumber, productId);
+                settings = (NordaNorControllerSettings)AbstractNordaNorControllerSettings.CreateInstance(productId, serialNumber);
             }
+            this.controllerSettings = settings;
 
             this.LoadSettings(settings);
+            this.LoadDisplayGroups(settings);
 
             // The range is set before Value is assigned; TrackBar throws
             // ArgumentOutOfRangeException for a value outside Minimum..Maximum.
@@ -134,10 +129,10 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
             this.trcBrightness.Minimum = 1;
             this.trcBrightness.Maximum = 8;
             // Levels of 0 or less, or above 8, fall back to 1 instead of reaching the TrackBar.
-            if ( settings.BrightnessLevel > 0 && settings.BrightnessLevel <= 8 )
+            if ( settings.Brightness > 0 && settings.Brightness <= 8 )
             {
-                this.trcBrightness.Value = settings.BrightnessLevel; 
-                this.trcBrightness.Value = settings.BrightnessLevel;
+                this.trcBrightness.Value = settings.Brightness; 
+                this.trcBrightness.Value = settings.Brightness;
                 this.lblBrightness.Text = trcBrightness.Value.ToString();
             }
             else
@@ -202,6 +197,8 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
                         // Logging errors are swallowed so that a malformed button record does not
                         // throw out of Invoke into the server's thread. The return only ends this
                         // delegate.
+                        this.txtButtonsLog.AppendText("Button " + buttonData.ButtonNumber + (buttonData.Status ? " on" : " off") + ", " + buttonData.EventInterval.ToString("0") + " ms" + Environment.NewLine);
+
                         try
                         {
                             if (!String.IsNullOrEmpty(buttonData.SpecifiedDevice.SerialNumber))
@@ -234,6 +231,69 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
             this.Plugin.SaveSettings(controllerSettings);
         }
 
+        /// <summary>
+        /// The board's settings with what the panel shows written into them.
+        /// </summary>
+        public NordaNorControllerSettings CurrentProfile
+        {
+            get
+            {
+                this.Save(this.controllerSettings);
+                return this.controllerSettings;
+            }
+        }
+
+        private void SaveLeds(NordaNorControllerSettings settings)
+        {
+            settings.Brightness = (byte)this.trcBrightness.Value;
+        }
+
+        /// <summary>
+        /// Toggle box i is bit i%8 of toggle row i/8+1; encoder box k takes inputs 2k+1 and 2k+2,
+        /// bits 2k and 2k+1 of the encoder rows. The polling interval is the list's "<number>ms".
+        /// </summary>
+        private void SaveButtons(NordaNorControllerSettings settings)
+        {
+            byte[] toggles = BitConverter.GetBytes(PluginUtilities.Mask(this.ToggleBoxes));
+            byte[] encoders = BitConverter.GetBytes(PluginUtilities.EncoderInputs(PluginUtilities.Mask(this.EncoderBoxes)));
+            settings.ToggleSwitchesRow1 = toggles[0];
+            settings.ToggleSwitchesRow2 = toggles[1];
+            settings.ToggleSwitchesRow3 = toggles[2];
+            settings.ToggleSwitchesRow4 = toggles[3];
+            settings.RotaryEncodersRow1 = encoders[0];
+            settings.RotaryEncodersRow2 = encoders[1];
+            settings.RotaryEncodersRow3 = encoders[2];
+            settings.RotaryEncodersRow4 = encoders[3];
+            int pollingInterval;
+            if (int.TryParse(this.cmbPollingInverval.Text.Replace("ms", ""), out pollingInterval))
+            {
+                settings.PollingInterval = (byte)pollingInterval;
+            }
+        }
+
+        /// <summary>
+        /// The toggle and encoder boxes show the board's button configuration.
+        /// </summary>
+        private void UpdateButtonDataDisplay(NordaNorControllerSettings settings)
+        {
+            uint toggles = BitConverter.ToUInt32(new[] { settings.ToggleSwitchesRow1, settings.ToggleSwitchesRow2, settings.ToggleSwitchesRow3, settings.ToggleSwitchesRow4 }, 0);
+            uint encoders = BitConverter.ToUInt32(new[] { settings.RotaryEncodersRow1, settings.RotaryEncodersRow2, settings.RotaryEncodersRow3, settings.RotaryEncodersRow4 }, 0);
+            CheckBox[] toggleBoxes = this.ToggleBoxes;
+            for (int i = 0; i < toggleBoxes.Length; i++)
+            {
+                toggleBoxes[i].Checked = (toggles & (1u << i)) != 0;
+            }
+            CheckBox[] encoderBoxes = this.EncoderBoxes;
+            for (int i = 0; i < encoderBoxes.Length; i++)
+            {
+                encoderBoxes[i].Checked = (encoders & (3u << (2 * i))) != 0;
+            }
+        }
+
+        private CheckBox[] ToggleBoxes => new[] { chkToggle01, chkToggle02, chkToggle03, chkToggle04, chkToggle05, chkToggle06, chkToggle07, chkToggle08, chkToggle09, chkToggle10, chkToggle11, chkToggle12, chkToggle13, chkToggle14, chkToggle15, chkToggle16, chkToggle17, chkToggle18, chkToggle19, chkToggle20, chkToggle21, chkToggle22, chkToggle23, chkToggle24, chkToggle25, chkToggle26, chkToggle27, chkToggle28, chkToggle29, chkToggle30, chkToggle31, chkToggle32 };
+
+        private CheckBox[] EncoderBoxes => new[] { chkRotaryEncoder0102, chkRotaryEncoder0304, chkRotaryEncoder0506, chkRotaryEncoder0708, chkRotaryEncoder0910, chkRotaryEncoder1112, chkRotaryEncoder1314, chkRotaryEncoder1516, chkRotaryEncoder1718, chkRotaryEncoder1920, chkRotaryEncoder2122, chkRotaryEncoder2324, chkRotaryEncoder2526, chkRotaryEncoder2728, chkRotaryEncoder2930, chkRotaryEncoder3132 };
+
         #endregion Event handlers
 
 
@@ -246,6 +306,14 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
             PluginUtilities.PopulateToggleButtonNumbers(ref chkToggle01, ref chkToggle02, ref chkToggle03, ref chkToggle04, ref chkToggle05, ref chkToggle06, ref chkToggle07, ref chkToggle08, ref chkToggle09, ref chkToggle10, ref chkToggle11, ref chkToggle12, ref chkToggle13, ref chkToggle14, ref chkToggle15, ref chkToggle16, ref chkToggle17, ref chkToggle18, ref chkToggle19, ref chkToggle20, ref chkToggle21, ref chkToggle22, ref chkToggle23, ref chkToggle24, ref chkToggle25, ref chkToggle26, ref chkToggle27, ref chkToggle28, ref chkToggle29, ref chkToggle30, ref chkToggle31, ref chkToggle32);
 
             PluginUtilities.PopulateRotaryEncoderButtonNumbers(ref chkRotaryEncoder0102, ref chkRotaryEncoder0304, ref chkRotaryEncoder0506, ref chkRotaryEncoder0708, ref chkRotaryEncoder0910, ref chkRotaryEncoder1112, ref chkRotaryEncoder1314, ref chkRotaryEncoder1516, ref chkRotaryEncoder1718, ref chkRotaryEncoder1920, ref chkRotaryEncoder2122, ref chkRotaryEncoder2324, ref chkRotaryEncoder2526, ref chkRotaryEncoder2728, ref chkRotaryEncoder2930, ref chkRotaryEncoder3132);
+
+            // An imported file carries a board's brightness.
+            ledBrightness brightness = settings.BrightnessSettings.FirstOrDefault();
+            if (brightness != null && brightness.Brightness >= 1 && brightness.Brightness <= 8)
+            {
+                this.trcBrightness.Value = brightness.Brightness;
+                this.lblBrightness.Text = trcBrightness.Value.ToString();
+            }
         }
 
         private void display_SomethingChanged(object sender, EventArgs e)
@@ -274,7 +342,7 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
 
             if (nordaNorController != null && nordaNorController.Device != null)
             {
-                if ( nordaNorController.ProductID == (int)UsbDevices.NordaNor )
+                if ( nordaNorController.ProductID == NordaNorControllerPlugin.PRODUCT_ID )
                 {
                     nordaNorController.Device.RunMatrixTest(0, 1);
                 }
@@ -316,7 +384,7 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
         private ListViewItem CreateListViewItem(DisplayGroupSettingsNordaNor displayGroup)
         {
             var lvItem = new ListViewItem();
-            lvItem.Text = displayGroup.DisplayGroupName;
+            lvItem.Text = displayGroup.Name;
             // Tag carries the settings object itself, so the item can be mapped back to its
             // display group.
             lvItem.Tag = displayGroup;
@@ -326,29 +394,12 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
             lvItem.SubItems.Add(new ListViewItem.ListViewSubItem(lvItem, (displayGroup.ReportTime > 0) ? ("" + displayGroup.ReportTime + "ms") : ""));
             lvItem.SubItems.Add(new ListViewItem.ListViewSubItem(lvItem, displayGroup.BrightnessLevel > 0 ? displayGroup.BrightnessLevel.ToString() : ""));
 
-            foreach ( DataItemsNordaNor item in displayGroup.Items )
-            {
-                if (item.IsBit10LCDDataItem)
-                {
-                    if (item.Name == "Source")
-                    {
-                        Logger.SingleInstance.Debug("CreateLVItem source=" + item.Source + " count=" + item.Source.Count());
-                    }
-                }
-            }
-            if (displayGroup.Items.FindAll(delegate (DataItemsNordaNor i) { return i.Enabled && i.IsLedItem; }).Count > 0)
-            {
-                lvItem.ImageIndex = 0;
-            }
-            else
-            {
-                lvItem.ImageIndex = 0;
-            }
+            lvItem.ImageIndex = 0;
 
             // Three lines: name, media names, button id. The tooltip only shows because
             // ShowItemToolTips is enabled in the designer.
             lvItem.ToolTipText = String.Format("{0}{1}Media name: {2}{3}Buttons ID: {4}",
-                displayGroup.DisplayGroupName, Environment.NewLine,
+                displayGroup.Name, Environment.NewLine,
                 displayGroup.MediaNames, Environment.NewLine,
                 displayGroup.ButtonID);
 
@@ -609,15 +660,26 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
         }
         private void listDisplayGroups_SelectedIndexChanged(object sender, EventArgs e)
         {
+            this.btnEdit.Enabled = this.btnDelete.Enabled = this.listDisplayGroups.SelectedItems.Count > 0;
         }
         #endregion
 
         private void btnNew_Click(object sender, EventArgs e)
         {
+            if (PluginUtilities.NewDisplayGroup(this.controllerSettings, serialNumber) != null)
+            {
+                this.LoadDisplayGroups(this.controllerSettings);
+                this.NotifyChangesToDisplays();
+            }
         }
 
+        /// <summary>
+        /// The plugin keeps the changed settings and draws the board anew.
+        /// </summary>
         private void NotifyChangesToDisplays()
         {
+            this.Save(this.controllerSettings);
+            this.Plugin.ClearCache();
         }
 
         /// <summary>
@@ -631,12 +693,21 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
 
         private void btnEdit_Click(object sender, EventArgs e)
         {
-
+            if (this.listDisplayGroups.SelectedItems.Count > 0 && PluginUtilities.EditDisplayGroup(this.controllerSettings, (DisplayGroupSettingsNordaNor)this.listDisplayGroups.SelectedItems[0].Tag, serialNumber))
+            {
+                this.LoadDisplayGroups(this.controllerSettings);
+                this.NotifyChangesToDisplays();
+            }
         }
 
         private void btnDelete_Click(object sender, EventArgs e)
         {
-
+            if (this.listDisplayGroups.SelectedItems.Count > 0)
+            {
+                PluginUtilities.DeleteDisplayGroup(this.controllerSettings, (DisplayGroupSettingsNordaNor)this.listDisplayGroups.SelectedItems[0].Tag);
+                this.LoadDisplayGroups(this.controllerSettings);
+                this.NotifyChangesToDisplays();
+            }
         }
 
         /// <summary>

@@ -2,16 +2,9 @@ using System;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
-using BririRo.Common.UI;
 using System.IO;
-using BririRo.Core;
-using BririRo.Interfaces.NordaNorController;
 using BririRo.ConfigurationSettings.NordaNorControllerPlugin;
-using BririRo.ConfigurationSettings.Data;
-using BririRo.Common.UsbDevices.BasicMasterDevices.Interfaces;
 using BririRo.Common.UsbLibrary;
-using BririRo.Common.Framework.Flags;
-using BririRo.Common.WindowsControls.Spinners;
 
 namespace BririRo.Plugins.NordaNorControllerPlugin
 {
@@ -94,10 +87,12 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
 
             if (settings == null)
             {
-                settings = new NordaNorNoButtonsControllerSettings(serialNumber, productId);
+                settings = (NordaNorNoButtonsControllerSettings)AbstractNordaNorControllerSettings.CreateInstance(productId, serialNumber);
             }
+            this.controllerSettings = settings;
 
             this.LoadSettings(settings);
+            this.LoadDisplayGroups(settings);
             // The bar is disabled, so the user cannot move it, although its Scroll handler stays
             // attached.
             this.trcBrightness1.Enabled = false ;
@@ -106,10 +101,10 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
             this.trcBrightness1.Minimum = 1;
             this.trcBrightness1.Maximum = 8;
             // Levels outside 1..8 fall back to 1.
-            if (settings.BrightnessLevel > 0 && settings.BrightnessLevel <= 8)
+            if (settings.Brightness > 0 && settings.Brightness <= 8)
             {
-                this.trcBrightness1.Value = settings.BrightnessLevel;
-                this.trcBrightness1.Value = settings.BrightnessLevel;
+                this.trcBrightness1.Value = settings.Brightness;
+                this.trcBrightness1.Value = settings.Brightness;
                 this.lblBrightness1.Text = trcBrightness1.Value.ToString();
                 // Labels 2 to 4 copy their bars' current values, which this method never changes.
                 this.lblBrightness2.Text = trcBrightness2.Value.ToString();
@@ -157,12 +152,49 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
             this.Plugin.SaveSettings(savedControllerSettings);
         }
 
+        /// <summary>
+        /// The board's settings with what the panel shows written into them.
+        /// </summary>
+        public NordaNorNoButtonsControllerSettings CurrentProfile
+        {
+            get
+            {
+                this.Save(this.controllerSettings);
+                return this.controllerSettings;
+            }
+        }
+
+        private void SaveNoButtonLeds(NordaNorNoButtonsControllerSettings settings)
+        {
+            settings.Brightness = (byte)trcBrightness1.Value;
+            settings.BrightnessBank2 = (byte)trcBrightness2.Value;
+            settings.BrightnessBank3 = (byte)trcBrightness3.Value;
+            settings.BrightnessBank4 = (byte)trcBrightness4.Value;
+        }
+
         #endregion Event handlers
 
 
+        /// <summary>
+        /// Banks 2 to 4 show their saved levels; an imported file carries all four. Levels outside
+        /// 1..8 leave a bar as it is.
+        /// </summary>
         private void LoadSettings(NordaNorNoButtonsControllerSettings settings)
         {
-
+            ledNoButtonsBrightness imported = settings.NoButtonsBrightnessSettings.FirstOrDefault();
+            byte[] levels = imported != null
+                ? new[] { imported.Brightness1, imported.Brightness2, imported.Brightness3, imported.Brightness4 }
+                : new[] { (byte)0, settings.BrightnessBank2, settings.BrightnessBank3, settings.BrightnessBank4 };
+            TrackBar[] bars = { trcBrightness1, trcBrightness2, trcBrightness3, trcBrightness4 };
+            Label[] labels = { lblBrightness1, lblBrightness2, lblBrightness3, lblBrightness4 };
+            for (int i = 0; i < bars.Length; i++)
+            {
+                if (levels[i] >= 1 && levels[i] <= 8)
+                {
+                    bars[i].Value = levels[i];
+                    labels[i].Text = bars[i].Value.ToString();
+                }
+            }
         }
 
         private void display_SomethingChanged(object sender, EventArgs e)
@@ -187,7 +219,7 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
 
             if (nordaNorController != null && nordaNorController.Device != null)
             {
-                if (nordaNorController.ProductID == (int)UsbDevices.NordaNor)
+                if (nordaNorController.ProductID == NordaNorControllerPlugin.PRODUCT_ID_NO_BUTTONS)
                 {
                     nordaNorController.Device.RunMatrixTest(0, 1);
                 }
@@ -232,33 +264,16 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
         private ListViewItem CreateListViewItem(DisplayGroupSettingsNordaNor displayGroup)
         {
             var lvItem = new ListViewItem();
-            lvItem.Text = displayGroup.DisplayGroupName;
+            lvItem.Text = displayGroup.Name;
             lvItem.Tag = displayGroup;
 
             lvItem.SubItems.Add(new ListViewItem.ListViewSubItem(lvItem, (displayGroup.ReportTime > 0) ? ("" + displayGroup.ReportTime + "ms") : ""));
             lvItem.SubItems.Add(new ListViewItem.ListViewSubItem(lvItem, displayGroup.BrightnessLevel > 0 ? displayGroup.BrightnessLevel.ToString() : ""));
 
-            foreach (DataItemsNordaNor item in displayGroup.Items)
-            {
-                if (item.IsBit10LCDDataItem)
-                {
-                    if (item.Name == "Source")
-                    {
-                        Logger.SingleInstance.Debug("CreateLVItem source=" + item.Source + " count=" + item.Source.Count());
-                    }
-                }
-            }
-            if (displayGroup.Items.FindAll(delegate(DataItemsNordaNor i) { return i.Enabled && i.IsLedItem; }).Count > 0)
-            {
-                lvItem.ImageIndex = 0;
-            }
-            else
-            {
-                lvItem.ImageIndex = 0;
-            }
+            lvItem.ImageIndex = 0;
 
             lvItem.ToolTipText = String.Format("{0}{1}Media name: {2}{3}Buttons ID: {4}",
-                displayGroup.DisplayGroupName, Environment.NewLine,
+                displayGroup.Name, Environment.NewLine,
                 displayGroup.MediaNames, Environment.NewLine,
                 displayGroup.ButtonID);
 
@@ -269,14 +284,25 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
 
         private void listDisplayGroups_SelectedIndexChanged(object sender, EventArgs e)
         {
+            this.btnEdit.Enabled = this.btnDelete.Enabled = this.listDisplayGroups.SelectedItems.Count > 0;
         }
 
         private void btnNew_Click(object sender, EventArgs e)
         {
+            if (PluginUtilities.NewDisplayGroup(this.controllerSettings, serialNumber) != null)
+            {
+                this.LoadDisplayGroups(this.controllerSettings);
+                this.NotifyChangesToDisplays();
+            }
         }
 
+        /// <summary>
+        /// The plugin keeps the changed settings and draws the board anew.
+        /// </summary>
         private void NotifyChangesToDisplays()
         {
+            this.Save(this.controllerSettings);
+            this.Plugin.ClearCache();
         }
 
         /// <summary>
@@ -289,12 +315,21 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
 
         private void btnEdit_Click(object sender, EventArgs e)
         {
-
+            if (this.listDisplayGroups.SelectedItems.Count > 0 && PluginUtilities.EditDisplayGroup(this.controllerSettings, (DisplayGroupSettingsNordaNor)this.listDisplayGroups.SelectedItems[0].Tag, serialNumber))
+            {
+                this.LoadDisplayGroups(this.controllerSettings);
+                this.NotifyChangesToDisplays();
+            }
         }
 
         private void btnDelete_Click(object sender, EventArgs e)
         {
-
+            if (this.listDisplayGroups.SelectedItems.Count > 0)
+            {
+                PluginUtilities.DeleteDisplayGroup(this.controllerSettings, (DisplayGroupSettingsNordaNor)this.listDisplayGroups.SelectedItems[0].Tag);
+                this.LoadDisplayGroups(this.controllerSettings);
+                this.NotifyChangesToDisplays();
+            }
         }
 
         /// <summary>

@@ -25,6 +25,11 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
 
         }
 
+        /// <summary>
+        /// The name of the choice made in ChooseDataItem ("rbButton" for a board button).
+        /// </summary>
+        public string Identifier { get; set; }
+
         public string DisplayName
         {
             get { return this.displayName; }

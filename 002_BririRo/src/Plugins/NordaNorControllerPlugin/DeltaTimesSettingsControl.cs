@@ -46,10 +46,10 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
         {
             if (advanceSettings == null)
             {
-                this.advanceSettings = new AdvanceSettingsNordaNor();
+                this.advanceSettings = new DeltaTimeSettingsNordaNor();
             }
 
-            advanceSettings.DelayTime = 1500;
+            ((DeltaTimeSettingsNordaNor)advanceSettings).DelayTime = 1500;
             
             return advanceSettings;
         }

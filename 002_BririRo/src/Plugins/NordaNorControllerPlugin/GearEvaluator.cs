@@ -17,15 +17,15 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
             blinkFast = null;
 
             // Other setting types leave all outputs null, so the caller keeps its previous arrays.
-            if (!(displaySettings is GearValueSettingsNordaNor settings))
+            if (!(displaySettings.AdvanceSettings is GearValueSettingsNordaNor settings))
             {
                 return;
             }
 
             segments = new byte[Consts.NumberOfLeds];
 
-            int gear = data.FinalGear;
-            byte numberOfDigits = settings.TranslationSettings.NumberOfDigits;
+            int gear = data.Gear;
+            byte numberOfDigits = settings.GetTotalNumberOfDigits();
             // RaceRoom gears below zero are shifted up by one before display, e.g. -1 shows as 0.
             if (data.GameName == "RaceRoom Racing Experience" && gear < 0)
             {
@@ -33,9 +33,9 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
             }
 
             //trucks overide
-            if (data.IsTruckGameSim)
+            if (settings.TruckTransmission)
             {
-                // Truck gearboxes show a configured character per gear instead of the number, and
+                // Truck gearboxes show a configured text per gear instead of the number, and
                 // the normal path is skipped.
                 ProcessTrucksTransmission(settings, gear, numberOfDigits, segments);
                 return;
@@ -48,23 +48,15 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
         private void ProcessTrucksTransmission(GearValueSettingsNordaNor settings, int gear, byte numberOfDigits, byte[] segments)
         {
             // A gear with no entry leaves segments all zero, blanking the display.
-            TruckGearSettings truckGear = settings.TruckGear.FirstOrDefault(item => item.Gear == gear);
+            TruckGearSettings truckGear = settings.TruckGears?.FirstOrDefault(item => item.Gear == gear);
             if (truckGear == null)
             {
                 return;
             }
 
-            foreach (byte digitNumer in truckGear.Translation)
-            {
-                // Translation holds 1-based digit numbers; numbers above the digit count are
-                // dropped.
-                if (digitNumer > numberOfDigits)
-                {
-                    continue;
-                }
-
-                segments[digitNumer - 1] = Segments.GetSegments(truckGear.Value);
-            }
+            // The gear's text from the first digit on; characters beyond the digit count are
+            // dropped.
+            Segments.Write(truckGear.TruckGear, segments, numberOfDigits);
         }
 
         private void ProcessNormalTransmission(int gear, byte numberOfDigits, byte[] segments)

@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using BririRo.Common.Data;
-using BririRo.Common.Framework;
 using BririRo.ConfigurationSettings.NordaNorControllerPlugin;
 
 namespace BririRo.Plugins.NordaNorControllerPlugin
@@ -17,18 +16,17 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
             blinkNornm = null;
             blinkFast = null;
 
-            if (!(displaySettings is GeneralValuesSettingsNordaNor settings))
+            if (!(displaySettings.AdvanceSettings is GeneralValuesSettingsNordaNor settings))
             {
                 return;
             }
 
             segments = new byte[Consts.NumberOfLeds];
 
-            // SimHub sources take their settings from SimhubSpecific instead of the user's own
-            // values.
-            GeneralValuesSettingsNordaNor sSettings = settings.SimHubData ? SimhubSpecific.GetSimHubAutoSettings(settings) : settings;
+            GeneralValuesSettingsNordaNor sSettings = settings;
 
-            DataValue dataValue = data.GetValueFromPath(sSettings.DataPath);
+            // The group's data item, shown in the group's unit.
+            DataValue dataValue = data.GetValueFromPath(displaySettings.DataItem.DataPath());
 
             double value = dataValue.Value;
 
@@ -37,41 +35,14 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
             {
                 value = value >= 1 ? 1 : 0;
             }
-            // Throws ArgumentOutOfRangeException for a battery, voltage or temperature item whose
-            // unit the converter does not handle.
-            value = UnitConverter.Convert(sSettings.DataItem, value, sSettings.NativeUnit);
+            // Throws ArgumentOutOfRangeException for a voltage or temperature item whose unit
+            // the converter does not handle.
+            value = UnitConverter.Convert(displaySettings.DataItem, value, displaySettings.Unit);
 
-
-            // Voltage is divided by 1000 after conversion, e.g. 12500 becomes 12.5.
-            if (sSettings.DataItem == DataItemsNordaNor.Voltage)
-            {
-                value /= 1000D;
-            }
-
-
-
-            double formatedValue = value;
-
-            if (sSettings.Formatting == NumericFormattingMethodsNordaNor.Standard)
-            {
-                // Multiplier and rounding apply only to Standard formatting; other methods keep
-                // the converted value.
-                formatedValue = Math.Round(value * sSettings.Multiplier, sSettings.Decimals);
-            }
-            string numberString = CreateFormatString(sSettings.TranslationSettings.NumberOfDigits);
-
-            if (!string.IsNullOrEmpty(sSettings.ExtraNumericFormattingString))
-            {
-                // An unparsable extra string is ignored. With Standard formatting this second
-                // scaling rounds to one decimal fewer, never below 0.
-                if (double.TryParse(sSettings.ExtraNumericFormattingString, out double extraNumbericFormattingValue))
-                {
-                    formatedValue = Math.Round(formatedValue * extraNumbericFormattingValue,
-                        sSettings.Formatting == NumericFormattingMethodsNordaNor.Standard
-                            ? Math.Max(0, sSettings.Decimals - 1)
-                            : 0);
-                }
-            }
+            // The decimals are shown as digits: 12.34 with one decimal gives 123, the point lit
+            // after the integers.
+            double formatedValue = Math.Round(value * Math.Pow(10, sSettings.NumberOfDecimals));
+            string numberString = CreateFormatString(sSettings.GetTotalNumberOfDigits());
             // The format has no decimal point, so fractions are dropped and the integer part is
             // zero-padded to the digit count, e.g. 7 on 3 digits gives "007".
             string text = formatedValue.ToString(numberString);
@@ -79,13 +50,18 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
             {
                 // Longer text keeps only its leftmost NumberOfDigits characters; a minus sign uses
                 // one digit.
-                if (i >= sSettings.TranslationSettings.NumberOfDigits)
+                if (i >= sSettings.GetTotalNumberOfDigits())
                 {
                     break;
 
                 }
 
                 segments[i] = Segments.GetSegments(text[i]);
+            }
+
+            if (sSettings.ShowDecimalPoint && sSettings.NumberOfIntegers > 0)
+            {
+                segments[sSettings.NumberOfIntegers - 1] |= Segments.GetSegments('.');
             }
         }
 

@@ -31,21 +31,22 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
             blinkNornm = null;
             blinkFast = null;
 
-            if (!(displaySettings is LapTimeSettingsNordaNor settings))
+            if (!(displaySettings.AdvanceSettings is LapTimeSettingsNordaNor settings))
             {
                 return;
             }
 
-            // ShowDashes fills every digit with the '.' pattern and skips lap timing.
-            if (settings.ShowDashes)
+            double value = data.CurrentLapTime;
+
+            // With no lap time, DisplayDashesWhenNoTime fills every digit with the '.' pattern and
+            // skips lap timing.
+            if (settings.DisplayDashesWhenNoTime && value <= 0)
             {
                 segments = new byte[Consts.NumberOfLeds];
                 GetDashes(settings, segments);
                 return;
             }
 
-
-            double value = data.CurrentLapTime;
             // Freezing applies only when a hold time is set and the setting marks best lap.
             bool showFrozenBesLapTimeForXSec = settings.ShowForXSec > 0;
             if (showFrozenBesLapTimeForXSec && settings.IsBestLap)
@@ -65,6 +66,12 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
                 }
             }
 
+            // No time leaves the digits dark, or shows zeros with DisplayZerosWhenNoTime.
+            segments = new byte[Consts.NumberOfLeds];
+            if (value > 0 || settings.DisplayZerosWhenNoTime)
+            {
+                Segments.Write(FormatLapTime(Math.Max(0, value), settings.TimeFormat), segments, settings.GetTotalNumberOfDigits());
+            }
 
         }
 
@@ -81,9 +88,9 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
 
             // Best lap is frozen only in the pit lane of a running game with more than telemetry.
             // Stop then Start restarts the hold from now.
-            if (data.GameRunning && !data.IsOnlyTelemetry && data.IsInPitLane)
+            if (data.GameRunning && data.IsInPitLane)
             {
-                frozenLapTime = data.BestLap;
+                frozenLapTime = data.BestLapTime;
 
 
                 freezeLapTime = true;
@@ -102,11 +109,30 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
 
         }
 
+        /// <summary>
+        /// Minutes, seconds and the format's decimals, split by points: 83.456 s gives "1.23",
+        /// "1.23.4" or "1.23.456".
+        /// </summary>
+        private static string FormatLapTime(double seconds, LapTimeFormatNordaNor format)
+        {
+            TimeSpan time = TimeSpan.FromSeconds(seconds);
+            string minutesAndSeconds = (int)time.TotalMinutes + "." + time.Seconds.ToString("00");
+            switch (format)
+            {
+                case LapTimeFormatNordaNor.OneDecimalDigit:
+                    return minutesAndSeconds + "." + time.Milliseconds / 100;
+                case LapTimeFormatNordaNor.ThreeDecimalDigits:
+                    return minutesAndSeconds + "." + time.Milliseconds.ToString("000");
+                default:
+                    return minutesAndSeconds;
+            }
+        }
+
         private static void GetDashes(LapTimeSettingsNordaNor lapTimeSettings, byte[] segments)
         {
 
             // Expects NumberOfDigits to be no more than Consts.NumberOfLeds.
-            for (byte i = 0; i < lapTimeSettings.TranslationSettings.NumberOfDigits; i++)
+            for (byte i = 0; i < lapTimeSettings.GetTotalNumberOfDigits(); i++)
             {
                 segments[i] = Segments.GetSegments('.');
             }

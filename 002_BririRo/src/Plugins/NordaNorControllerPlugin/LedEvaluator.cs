@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using BririRo.Common.Data;
-using BririRo.Common.Framework;
 using BririRo.ConfigurationSettings.NordaNorControllerPlugin;
 
 namespace BririRo.Plugins.NordaNorControllerPlugin
@@ -21,7 +20,7 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
             blinkNorm = null;
             blinkFast = null;
 
-            if (!(displaySettings is LedsAdvanceSettingsNordaNor settings))
+            if (!(displaySettings.AdvanceSettings is LedsAdvanceSettingsNordaNor settings))
             {
                 return;
             }
@@ -32,34 +31,29 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
             blinkNorm = new byte[Consts.NumberOfLeds];
             blinkFast = new byte[Consts.NumberOfLeds];
 
-            LedsAdvanceSettingsNordaNor sSettings = settings.SimHubData ? SimhubSpecific.GetSimHubAutoSettings(settings) : settings;
-
-            DataValue dataValue = data.GetValueFromPath(sSettings.DataPath);
-
-            // Boolean sources take the flag path, which uses only the first matrix position.
-            if (dataValue.NativeType == typeof(bool))
+            // Each LED rule reads its own data item in its own unit.
+            foreach (LedSettingsNordaNor sSettings in settings.LedSettings)
             {
-                bool rValue = Convert.ToBoolean(dataValue.Value);
-                EvaluateFlagValue(sSettings, rValue, segments, blinkSlow, blinkNorm, blinkFast);
-            }
-            else
-            {
-                double value = dataValue.Value;
-                // Flag items collapse to 0 or 1 so conditions compare against those values.
-                if (LedSettingsNordaNor.FlagItems.Contains(sSettings.DataItem))
+                DataValue dataValue = data.GetValueFromPath(sSettings.Data.DataPath());
+
+                // Boolean sources take the flag path, which uses only the first matrix position.
+                if (dataValue.NativeType == typeof(bool))
                 {
-                    value = value >= 1 ? 1 : 0;
+                    bool rValue = Convert.ToBoolean(dataValue.Value);
+                    EvaluateFlagValue(sSettings, rValue, segments, blinkSlow, blinkNorm, blinkFast);
                 }
-                value = UnitConverter.Convert(sSettings.DataItem, value, sSettings.NativeUnit);
-
-
-                // Voltage is divided by 1000 after conversion, e.g. 12500 becomes 12.5.
-                if (sSettings.DataItem == DataItemsNordaNor.Voltage)
+                else
                 {
-                    value /= 1000D;
-                }
+                    double value = dataValue.Value;
+                    // Flag items collapse to 0 or 1 so conditions compare against those values.
+                    if (LedSettingsNordaNor.FlagItems.Contains(sSettings.Data))
+                    {
+                        value = value >= 1 ? 1 : 0;
+                    }
+                    value = UnitConverter.Convert(sSettings.Data, value, sSettings.Unit);
 
-                EvaluateNumericValue(sSettings, value, segments, blinkSlow, blinkNorm, blinkFast);
+                    EvaluateNumericValue(sSettings, value, segments, blinkSlow, blinkNorm, blinkFast);
+                }
             }
         }
 
@@ -74,17 +68,17 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
             }
             segments[ls.Led.MatrixPositions[0] - 1] |= ls.Led.MixingByte;
             BlinkingSettings blinkSettings = ls.Blinking;
-            if (CheckBlinkConditions(blinkSettings, value))
+            if (CheckBlinkConditions(blinkSettings, value ? 1 : 0))
             {
-                switch (blinkSettings.SelectedBlinkSpeed)
+                switch (blinkSettings.BlinkMode)
                 {
-                    case BlinkingSpeedsNordaNor.Fast:
+                    case BlinkMode.BlinkFast:
                         blinkFast[ls.Led.MatrixPositions[0] - 1] |= ls.Led.MixingByte;
                         break;
-                    case BlinkingSpeedsNordaNor.Normal:
+                    case BlinkMode.BlinkNormal:
                         blinkNorm[ls.Led.MatrixPositions[0] - 1] |= ls.Led.MixingByte;
                         break;
-                    case BlinkingSpeedsNordaNor.Slow:
+                    case BlinkMode.BlinkSlow:
                         blinkSlow[ls.Led.MatrixPositions[0] - 1] |= ls.Led.MixingByte;
                         break;
                 }
@@ -94,32 +88,8 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
         private static void EvaluateNumericValue(LedSettingsNordaNor ls, double value, byte[] segments, byte[] blinkSlow,
             byte[] blinkNorm, byte[] blinkFast)
         {
-            bool turnOn;
-            switch (ls.Condition)
-            {
-                case ConditionsNordaNor.EqulasTo:
-                    // Equality uses Consts.Tolerance so floating-point noise does not flip the
-                    // LED.
-                    turnOn = Math.Abs(ls.Value - value) < Consts.Tolerance;
-                    break;
-                case ConditionsNordaNor.GreaterThan:
-                    turnOn = value > ls.Value;
-                    break;
-                case ConditionsNordaNor.GreaterThanOrEguals:
-                    turnOn = value >= ls.Value;
-                    break;
-                case ConditionsNordaNor.LessThan:
-                    turnOn = value < ls.Value;
-                    break;
-                case ConditionsNordaNor.LessThanOrEquals:
-                    turnOn = value <= ls.Value;
-                    break;
-
-                // Unknown conditions leave the LED off.
-                default:
-                    turnOn = false;
-                    break;
-            }
+            // Criteria1, joined with Criteria2 by the rule's operator.
+            bool turnOn = Meets(ls.Criteria1, ls.CriteriaValue1, ls.Operator, ls.Criteria2, ls.CriteriaValue2, value);
 
             // Off clears just the mask bits at every position; blink arrays stay zero there.
             if (!turnOn)
@@ -139,15 +109,15 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
                 // 7000 and blinking at 7500 or more.
                 if (CheckBlinkConditions(blinkSettings, value))
                 {
-                    switch (blinkSettings.SelectedBlinkSpeed)
+                    switch (blinkSettings.BlinkMode)
                     {
-                        case BlinkingSpeedsNordaNor.Fast:
+                        case BlinkMode.BlinkFast:
                             blinkFast[ledPosition - 1] |= ls.Led.MixingByte;
                             break;
-                        case BlinkingSpeedsNordaNor.Normal:
+                        case BlinkMode.BlinkNormal:
                             blinkNorm[ledPosition - 1] |= ls.Led.MixingByte;
                             break;
-                        case BlinkingSpeedsNordaNor.Slow:
+                        case BlinkMode.BlinkSlow:
                             blinkSlow[ledPosition - 1] |= ls.Led.MixingByte;
                             break;
                     }
@@ -156,27 +126,57 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
         }
 
         /// <summary>
-        /// Same comparisons as the on condition, using Blinking's threshold; unknown conditions
-        /// never blink.
+        /// Same comparisons as the on condition, using Blinking's thresholds; BlinkAlways and
+        /// BlinkNever decide without them.
         /// </summary>
         private static bool CheckBlinkConditions(BlinkingSettings blinkSettings, double value)
         {
-            switch (blinkSettings.SelectedConditions)
+            if (blinkSettings.BlinkNever)
             {
-                case BlinkingConditionsNordaNor.EqulasTo:
-                    return Math.Abs(blinkSettings.Value - value) < Consts.Tolerance;
+                return false;
+            }
+            return blinkSettings.BlinkAlways || Meets(blinkSettings.Criteria1, blinkSettings.CriteriaValue1, blinkSettings.Operator, blinkSettings.Criteria2, blinkSettings.CriteriaValue2, value);
+        }
 
-                case BlinkingConditionsNordaNor.GreaterThan:
-                    return value > blinkSettings.Value;
+        private static bool Meets(Criteria criteria1, double criteriaValue1, LogicOperator logicOperator, Criteria criteria2, double criteriaValue2, double value)
+        {
+            bool first = Compare(criteria1, criteriaValue1, value);
+            switch (logicOperator)
+            {
+                case LogicOperator.And:
+                    return first && Compare(criteria2, criteriaValue2, value);
+                case LogicOperator.Or:
+                    return first || Compare(criteria2, criteriaValue2, value);
+                default:
+                    return first;
+            }
+        }
 
-                case BlinkingConditionsNordaNor.GreaterThanOrEguals:
-                    return value >= blinkSettings.Value;
+        /// <summary>
+        /// Equality uses Consts.Tolerance so floating-point noise does not flip the LED. Unknown
+        /// criteria are never met.
+        /// </summary>
+        private static bool Compare(Criteria criteria, double criteriaValue, double value)
+        {
+            switch (criteria)
+            {
+                case Criteria.Equals:
+                    return Math.Abs(criteriaValue - value) < Consts.Tolerance;
 
-                case BlinkingConditionsNordaNor.LessThan:
-                    return value < blinkSettings.Value;
+                case Criteria.NotEquals:
+                    return Math.Abs(criteriaValue - value) >= Consts.Tolerance;
 
-                case BlinkingConditionsNordaNor.LessThanOrEquals:
-                    return value <= blinkSettings.Value;
+                case Criteria.GreaterThan:
+                    return value > criteriaValue;
+
+                case Criteria.GreaterThanEqual:
+                    return value >= criteriaValue;
+
+                case Criteria.SmallerThan:
+                    return value < criteriaValue;
+
+                case Criteria.SmallerThanEqual:
+                    return value <= criteriaValue;
 
                 default:
                     return false;

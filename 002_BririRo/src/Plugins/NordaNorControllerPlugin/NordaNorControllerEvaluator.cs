@@ -1,3 +1,5 @@
+using System;
+using System.Linq;
 using BririRo.ConfigurationSettings.NordaNorControllerPlugin;
 using BririRo.Common.Data;
 using BririRo.Common.Framework.Keys;
@@ -6,60 +8,66 @@ using System.Diagnostics.CodeAnalysis;
 namespace BririRo.Plugins.NordaNorControllerPlugin
 {
     /// <summary>
-    /// Evaluates the single display group picked by the Device and Display button data items.
+    /// Evaluates the display groups of a board with buttons into the board's frame.
     /// </summary>
     internal class NordaNorControllerEvaluator : AbstractNordaNorControllerEvaluator
     {
-        byte[] lastSentSegments;
-        byte[] lastSentBlinkSlow;
-        byte[] lastSentBlinkNorm;
-        byte[] lastSentBlinkFast;
-
         /// <summary>
-        /// The arrays returned last are kept and reused for any output an evaluator leaves null.
+        /// Every enabled display group is evaluated, then put on the board: a group with digits
+        /// through the board's DisplaySettings (one per digit: group digit DigitPosition at Bank,
+        /// ByteIndex), a group without digits (LEDs) bit by bit over the whole frame. A group that
+        /// fails (e.g. a unit the converter does not handle) stays dark; the others still show.
         /// </summary>
         public override void Evaluate(AbstractNordaNorControllerSettings abstractSettings, IBririRoData data, out byte[] segments, out byte[] blinkSlow, out byte[] blinkNorm, out byte[] blinkFast)
         {
-            var devices = ((NordaNorControllerPluginSettings)abstractSettings).GetSortedDevicesList();
+            EvaluateDisplayGroups(abstractSettings, data, out segments, out blinkSlow, out blinkNorm, out blinkFast);
+        }
 
-            // Device and display are matched by data item against the current button selections.
-            var deviceIndex = devices.FindIndex(device => device.DataItem == NordaNorControllerPluginSettings.GetDataItem(ButtonsIdentifires.Device));
-            var displayIndex = devices[deviceIndex].DisplayGroups.FindIndex(display => display.DataItem == NordaNorControllerPluginSettings.GetDataItem(ButtonsIdentifires.Display));
+        internal static void EvaluateDisplayGroups(AbstractNordaNorControllerSettings settings, IBririRoData data, out byte[] segments, out byte[] blinkSlow, out byte[] blinkNorm, out byte[] blinkFast)
+        {
+            segments = new byte[Consts.NumberOfLeds];
+            blinkSlow = new byte[Consts.NumberOfLeds];
+            blinkNorm = new byte[Consts.NumberOfLeds];
+            blinkFast = new byte[Consts.NumberOfLeds];
 
-            var settings = (DisplayGroupSettingsNordaNor) devices[deviceIndex].DisplayGroups[displayIndex];
-            // GetEvaluator is generic, so reflection closes it over the runtime settings type;
-            // typeof(T) then matches the dictionary key exactly.
-            AdvanceSettingsEvaluator evaluator = (AdvanceSettingsEvaluator)typeof(EvaluatorsService)
-                .GetMethod(nameof(EvaluatorsService.GetEvaluator))
-                .MakeGenericMethod(settings.GetType())
-                .Invoke(null, null);
-
-            // With no evaluator the previous arrays are resent; before the first successful
-            // evaluation they are null.
-            if (evaluator == null)
+            DisplayGroupSettingsNordaNor[] displayGroups = settings.DisplayGroups.Where(displayGroup => displayGroup.Enabled).ToArray();
+            foreach (DisplayGroupSettingsNordaNor displayGroup in displayGroups)
             {
-                segments = lastSentSegments;
-                blinkSlow = lastSentBlinkSlow;
-                blinkNorm = lastSentBlinkNorm;
-                blinkFast = lastSentBlinkFast;
-                return;
+                try
+                {
+                    displayGroup.Evaluate(data);
+                }
+                catch (Exception ex)
+                {
+                    Logger.SingleInstance.Debug("NordaNor: display group " + displayGroup.Name + " was not evaluated: " + ex.Message);
+                    continue;
+                }
+
+                if (displayGroup.AdvanceSettings.GetTotalNumberOfDigits() == 0)
+                {
+                    Merge(displayGroup.EvaluationResultSegments, segments);
+                    Merge(displayGroup.EvaluationResultBlinkSlow, blinkSlow);
+                    Merge(displayGroup.EvaluationResultsBlinkNorm, blinkNorm);
+                    Merge(displayGroup.EvaluationResultBlinkFast, blinkFast);
+                }
             }
 
-            evaluator.Evaluate(settings, data, out byte[] s, out byte[] bs, out byte[] bhn, out byte[] bf);
-            
-            // Each null output falls back separately, so an evaluator can update segments alone
-            // and keep earlier blink masks.
-            segments = s ?? lastSentSegments;
+            foreach (DisplaySettingsNordaNor display in settings.DisplaySettings)
+            {
+                display.GetDisplayGroup(displayGroups);
+                display.Evaluate(segments, blinkSlow, blinkNorm, blinkFast);
+            }
+        }
 
-            blinkSlow = bs ?? lastSentBlinkSlow;
-            blinkNorm = bhn ?? lastSentBlinkNorm;
-            blinkFast = bf ?? lastSentBlinkFast;
-
-            // The stored references are the returned arrays themselves, not copies.
-            lastSentSegments = segments;
-            lastSentBlinkSlow = blinkSlow;
-            lastSentBlinkNorm = blinkNorm;
-            lastSentBlinkFast = blinkFast;
+        /// <summary>
+        /// ORs a group's frame into the board's, so an LED is on if any group turns it on.
+        /// </summary>
+        private static void Merge(byte[] groupFrame, byte[] frame)
+        {
+            for (int i = 0; groupFrame != null && i < groupFrame.Length; i++)
+            {
+                frame[i] |= groupFrame[i];
+            }
         }
 
         public override void EvaluateButtonPress(AbstractNordaNorControllerSettings abstractSettings, ButtonData buttonData,
@@ -73,82 +81,43 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
             blinkFast = new byte[] { };
         }
 
+        /// <summary>
+        /// Nothing is kept between evaluations: each display group holds its own last results.
+        /// </summary>
         public override void ClearBuffer()
         {
 
         }
 
         /// <summary>
-        /// Segments come from the display group's own initial state; all blink masks start zeroed.
+        /// Segments come from the display groups' own initial states; all blink masks start zeroed.
         /// </summary>
         public override void EvaluateLedsInitialState(AbstractNordaNorControllerSettings abstractSettings, out byte[] segments, out byte[] blinkSlow, out byte[] blinkNorm, out byte[] blinkFast)
         {
-            var pluginSettings = ((NordaNorControllerPluginSettings) abstractSettings);
-            var devices = pluginSettings.GetSortedDevicesList();
+            EvaluateInitialState(abstractSettings, out segments, out blinkSlow, out blinkNorm, out blinkFast);
+        }
 
-            var deviceIndex = devices.FindIndex(device => device.DataItem == NordaNorControllerPluginSettings.GetDataItem(ButtonsIdentifires.Device));
-            var displayIndex = devices[deviceIndex].DisplayGroups.FindIndex(display => display.DataItem == NordaNorControllerPluginSettings.GetDataItem(ButtonsIdentifires.Display));
-            var settings = (DisplayGroupSettingsNordaNor)devices[deviceIndex].DisplayGroups[displayIndex];
-
-            segments = settings.GetSegmentsInitialState();
+        internal static void EvaluateInitialState(AbstractNordaNorControllerSettings settings, out byte[] segments, out byte[] blinkSlow, out byte[] blinkNorm, out byte[] blinkFast)
+        {
+            segments = new byte[Consts.NumberOfLeds];
+            foreach (DisplayGroupSettingsNordaNor displayGroup in settings.DisplayGroups.Where(displayGroup => displayGroup.Enabled))
+            {
+                Merge(displayGroup.GetSegmentsInitialState(), segments);
+            }
             blinkSlow = new byte[Consts.NumberOfLeds];
             blinkNorm = new byte[Consts.NumberOfLeds];
             blinkFast = new byte[Consts.NumberOfLeds];
-
         }
     }
 
     /// <summary>
-    /// Same flow for NordaNorNoButtonsPluginSettings. Selection still reads the button data items
-    /// through NordaNorControllerPluginSettings.GetDataItem.
+    /// Same flow for the board without buttons.
     /// </summary>
     internal class NordaNorNoButtonsControllerEvaluator : AbstractNordaNorControllerEvaluator
     {
-        byte[] lastSentSegments;
-        byte[] lastSentBlinkSlow;
-        byte[] lastSentBlinkNorm;
-        byte[] lastSentBlinkFast;
-
-        /// <summary>
-        /// The arrays returned last are kept and reused for any output an evaluator leaves null.
-        /// </summary>
         public override void Evaluate(AbstractNordaNorControllerSettings abstractSettings, IBririRoData data, out byte[] segments, out byte[] blinkSlow, out byte[] blinkNorm, out byte[] blinkFast)
         {
-            var devices = ((NordaNorNoButtonsPluginSettings)abstractSettings).GetSortedDevicesList();
-
-            var deviceIndex = devices.FindIndex(device => device.DataItem == NordaNorControllerPluginSettings.GetDataItem(ButtonsIdentifires.Device));
-            var displayIndex = devices[deviceIndex].DisplayGroups.FindIndex(display => display.DataItem == NordaNorControllerPluginSettings.GetDataItem(ButtonsIdentifires.Display));
-
-            var settings = (DisplayGroupSettingsNordaNor)devices[deviceIndex].DisplayGroups[displayIndex];
-            AdvanceSettingsEvaluator evaluator = (AdvanceSettingsEvaluator)typeof(EvaluatorsService)
-                .GetMethod(nameof(EvaluatorsService.GetEvaluator))
-                .MakeGenericMethod(settings.GetType())
-                .Invoke(null, null);
-
-            // With no evaluator the previous arrays are resent; before the first successful
-            // evaluation they are null.
-            if (evaluator == null)
-            {
-                segments = lastSentSegments;
-                blinkSlow = lastSentBlinkSlow;
-                blinkNorm = lastSentBlinkNorm;
-                blinkFast = lastSentBlinkFast;
-                return;
-            }
-
-            evaluator.Evaluate(settings, data, out byte[] s, out byte[] bs, out byte[] bhn, out byte[] bf);
-
-
-            segments = s ?? lastSentSegments;
-
-            blinkSlow = bs ?? lastSentBlinkSlow;
-            blinkNorm = bhn ?? lastSentBlinkNorm;
-            blinkFast = bf ?? lastSentBlinkFast;
-
-            lastSentSegments = segments;
-            lastSentBlinkSlow = blinkSlow;
-            lastSentBlinkNorm = blinkNorm;
-            lastSentBlinkFast = blinkFast;
+            NordaNorControllerEvaluator.EvaluateDisplayGroups(abstractSettings, data, out segments, out blinkSlow, out blinkNorm, out blinkFast);
         }
 
         public override void EvaluateButtonPress(AbstractNordaNorControllerSettings abstractSettings, ButtonData buttonData,
@@ -162,27 +131,20 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
             blinkFast = new byte[] { };
         }
 
+        /// <summary>
+        /// Nothing is kept between evaluations: each display group holds its own last results.
+        /// </summary>
         public override void ClearBuffer()
         {
 
         }
 
         /// <summary>
-        /// Segments come from the display group's initial state; blink masks start zeroed.
+        /// Segments come from the display groups' initial states; blink masks start zeroed.
         /// </summary>
         public override void EvaluateLedsInitialState(AbstractNordaNorControllerSettings abstractSettings, out byte[] segments, out byte[] blinkSlow, out byte[] blinkNorm, out byte[] blinkFast)
         {
-            var pluginSettings = ((NordaNorNoButtonsPluginSettings)abstractSettings);
-            var devices = pluginSettings.GetSortedDevicesList();
-
-            var deviceIndex = devices.FindIndex(device => device.DataItem == NordaNorControllerPluginSettings.GetDataItem(ButtonsIdentifires.Device));
-            var displayIndex = devices[deviceIndex].DisplayGroups.FindIndex(display => display.DataItem == NordaNorControllerPluginSettings.GetDataItem(ButtonsIdentifires.Display));
-            var settings = (DisplayGroupSettingsNordaNor)devices[deviceIndex].DisplayGroups[displayIndex];
-
-            segments = settings.GetSegmentsInitialState();
-            blinkSlow = new byte[Consts.NumberOfLeds];
-            blinkNorm = new byte[Consts.NumberOfLeds];
-            blinkFast = new byte[Consts.NumberOfLeds];
+            NordaNorControllerEvaluator.EvaluateInitialState(abstractSettings, out segments, out blinkSlow, out blinkNorm, out blinkFast);
         }
     }
 }

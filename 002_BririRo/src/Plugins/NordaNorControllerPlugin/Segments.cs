@@ -47,5 +47,27 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
             return dict.TryGetValue(c, out byte value) ? value : (byte)0;
         }
 
+        /// <summary>
+        /// Writes text on the digits from the first on; a '.' lights the point of the digit before
+        /// it, so "1.23" takes three digits. Text longer than numberOfDigits keeps its leftmost digits.
+        /// </summary>
+        public static void Write(string text, byte[] segments, int numberOfDigits)
+        {
+            int digit = -1;
+            foreach (char c in text)
+            {
+                if (c == '.' && digit >= 0)
+                {
+                    segments[digit] |= GetSegments('.');
+                    continue;
+                }
+                if (++digit >= numberOfDigits)
+                {
+                    break;
+                }
+                segments[digit] = GetSegments(c);
+            }
+        }
+
     }
 }

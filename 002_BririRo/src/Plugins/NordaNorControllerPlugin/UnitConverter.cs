@@ -14,8 +14,7 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
         {
             switch (dataItem)
             {
-                case DataItemsNordaNor.Battery:
-                case DataItemsNordaNor.Voltage:
+                case DataItemsNordaNor.VoltageVolts:
                 {
                     if (unit == Units.Volts)
                     {
@@ -25,7 +24,26 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
                     // Any unit other than Volts throws, including None.
                     throw new System.ArgumentOutOfRangeException(nameof(unit));
                 }
-                case DataItemsNordaNor.Temperature:
+                case DataItemsNordaNor.WaterTemp:
+                case DataItemsNordaNor.OilTemp:
+                case DataItemsNordaNor.AirTemp:
+                case DataItemsNordaNor.RoadTemp:
+                case DataItemsNordaNor.WheelFL_BrakeTemp:
+                case DataItemsNordaNor.WheelFL_TempCenter:
+                case DataItemsNordaNor.WheelFL_TempLeft:
+                case DataItemsNordaNor.WheelFL_TempRight:
+                case DataItemsNordaNor.WheelFR_BrakeTemp:
+                case DataItemsNordaNor.WheelFR_TempCenter:
+                case DataItemsNordaNor.WheelFR_TempLeft:
+                case DataItemsNordaNor.WheelFR_TempRight:
+                case DataItemsNordaNor.WheelRL_BrakeTemp:
+                case DataItemsNordaNor.WheelRL_TempCenter:
+                case DataItemsNordaNor.WheelRL_TempLeft:
+                case DataItemsNordaNor.WheelRL_TempRight:
+                case DataItemsNordaNor.WheelRR_BrakeTemp:
+                case DataItemsNordaNor.WheelRR_TempCenter:
+                case DataItemsNordaNor.WheelRR_TempLeft:
+                case DataItemsNordaNor.WheelRR_TempRight:
                 {
                     switch (unit)
                     {
@@ -53,8 +71,7 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
         {
             switch (dataItem)
             {
-                case DataItemsNordaNor.Battery:
-                case DataItemsNordaNor.Voltage:
+                case DataItemsNordaNor.VoltageVolts:
                 {
                     if (unit == Units.Volts)
                     {
@@ -64,7 +81,26 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
                     throw new System.ArgumentOutOfRangeException(nameof(unit));
                 }
 
-                case DataItemsNordaNor.Temperature:
+                case DataItemsNordaNor.WaterTemp:
+                case DataItemsNordaNor.OilTemp:
+                case DataItemsNordaNor.AirTemp:
+                case DataItemsNordaNor.RoadTemp:
+                case DataItemsNordaNor.WheelFL_BrakeTemp:
+                case DataItemsNordaNor.WheelFL_TempCenter:
+                case DataItemsNordaNor.WheelFL_TempLeft:
+                case DataItemsNordaNor.WheelFL_TempRight:
+                case DataItemsNordaNor.WheelFR_BrakeTemp:
+                case DataItemsNordaNor.WheelFR_TempCenter:
+                case DataItemsNordaNor.WheelFR_TempLeft:
+                case DataItemsNordaNor.WheelFR_TempRight:
+                case DataItemsNordaNor.WheelRL_BrakeTemp:
+                case DataItemsNordaNor.WheelRL_TempCenter:
+                case DataItemsNordaNor.WheelRL_TempLeft:
+                case DataItemsNordaNor.WheelRL_TempRight:
+                case DataItemsNordaNor.WheelRR_BrakeTemp:
+                case DataItemsNordaNor.WheelRR_TempCenter:
+                case DataItemsNordaNor.WheelRR_TempLeft:
+                case DataItemsNordaNor.WheelRR_TempRight:
                 {
                     switch (unit)
                     {
