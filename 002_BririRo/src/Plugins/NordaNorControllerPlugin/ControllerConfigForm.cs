@@ -272,10 +272,33 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
         }
 
         /// <summary>
-        /// The toggle and encoder boxes show the board's button configuration.
+        /// The buttons log starts with the board's button configuration.
         /// </summary>
         private void UpdateButtonDataDisplay(NordaNorControllerSettings settings)
         {
+            this.txtButtonsLog.AppendText("Toggle switches: " + string.Join(", ", this.ToggleBoxes.Where(box => box.Checked).Select(box => box.Text))
+                + "; rotary encoders: " + string.Join(", ", this.EncoderBoxes.Where(box => box.Checked).Select(box => box.Text))
+                + "; polling " + settings.PollingInterval + " ms" + Environment.NewLine);
+        }
+
+        private CheckBox[] ToggleBoxes => new[] { chkToggle01, chkToggle02, chkToggle03, chkToggle04, chkToggle05, chkToggle06, chkToggle07, chkToggle08, chkToggle09, chkToggle10, chkToggle11, chkToggle12, chkToggle13, chkToggle14, chkToggle15, chkToggle16, chkToggle17, chkToggle18, chkToggle19, chkToggle20, chkToggle21, chkToggle22, chkToggle23, chkToggle24, chkToggle25, chkToggle26, chkToggle27, chkToggle28, chkToggle29, chkToggle30, chkToggle31, chkToggle32 };
+
+        private CheckBox[] EncoderBoxes => new[] { chkRotaryEncoder0102, chkRotaryEncoder0304, chkRotaryEncoder0506, chkRotaryEncoder0708, chkRotaryEncoder0910, chkRotaryEncoder1112, chkRotaryEncoder1314, chkRotaryEncoder1516, chkRotaryEncoder1718, chkRotaryEncoder1920, chkRotaryEncoder2122, chkRotaryEncoder2324, chkRotaryEncoder2526, chkRotaryEncoder2728, chkRotaryEncoder2930, chkRotaryEncoder3132 };
+
+        #endregion Event handlers
+
+
+        /// <summary>
+        /// The checkbox arguments run in input order: 32 single toggles, then 16 encoder boxes,
+        /// each covering a pair of inputs. The boxes then show the settings' button rows.
+        /// </summary>
+        private void LoadSettings(NordaNorControllerSettings settings)
+        {
+            PluginUtilities.PopulateToggleButtonNumbers(ref chkToggle01, ref chkToggle02, ref chkToggle03, ref chkToggle04, ref chkToggle05, ref chkToggle06, ref chkToggle07, ref chkToggle08, ref chkToggle09, ref chkToggle10, ref chkToggle11, ref chkToggle12, ref chkToggle13, ref chkToggle14, ref chkToggle15, ref chkToggle16, ref chkToggle17, ref chkToggle18, ref chkToggle19, ref chkToggle20, ref chkToggle21, ref chkToggle22, ref chkToggle23, ref chkToggle24, ref chkToggle25, ref chkToggle26, ref chkToggle27, ref chkToggle28, ref chkToggle29, ref chkToggle30, ref chkToggle31, ref chkToggle32);
+
+            PluginUtilities.PopulateRotaryEncoderButtonNumbers(ref chkRotaryEncoder0102, ref chkRotaryEncoder0304, ref chkRotaryEncoder0506, ref chkRotaryEncoder0708, ref chkRotaryEncoder0910, ref chkRotaryEncoder1112, ref chkRotaryEncoder1314, ref chkRotaryEncoder1516, ref chkRotaryEncoder1718, ref chkRotaryEncoder1920, ref chkRotaryEncoder2122, ref chkRotaryEncoder2324, ref chkRotaryEncoder2526, ref chkRotaryEncoder2728, ref chkRotaryEncoder2930, ref chkRotaryEncoder3132);
+
+            // The toggle and encoder boxes show the board's button configuration.
             uint toggles = BitConverter.ToUInt32(new[] { settings.ToggleSwitchesRow1, settings.ToggleSwitchesRow2, settings.ToggleSwitchesRow3, settings.ToggleSwitchesRow4 }, 0);
             uint encoders = BitConverter.ToUInt32(new[] { settings.RotaryEncodersRow1, settings.RotaryEncodersRow2, settings.RotaryEncodersRow3, settings.RotaryEncodersRow4 }, 0);
             CheckBox[] toggleBoxes = this.ToggleBoxes;
@@ -288,24 +311,6 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
             {
                 encoderBoxes[i].Checked = (encoders & (3u << (2 * i))) != 0;
             }
-        }
-
-        private CheckBox[] ToggleBoxes => new[] { chkToggle01, chkToggle02, chkToggle03, chkToggle04, chkToggle05, chkToggle06, chkToggle07, chkToggle08, chkToggle09, chkToggle10, chkToggle11, chkToggle12, chkToggle13, chkToggle14, chkToggle15, chkToggle16, chkToggle17, chkToggle18, chkToggle19, chkToggle20, chkToggle21, chkToggle22, chkToggle23, chkToggle24, chkToggle25, chkToggle26, chkToggle27, chkToggle28, chkToggle29, chkToggle30, chkToggle31, chkToggle32 };
-
-        private CheckBox[] EncoderBoxes => new[] { chkRotaryEncoder0102, chkRotaryEncoder0304, chkRotaryEncoder0506, chkRotaryEncoder0708, chkRotaryEncoder0910, chkRotaryEncoder1112, chkRotaryEncoder1314, chkRotaryEncoder1516, chkRotaryEncoder1718, chkRotaryEncoder1920, chkRotaryEncoder2122, chkRotaryEncoder2324, chkRotaryEncoder2526, chkRotaryEncoder2728, chkRotaryEncoder2930, chkRotaryEncoder3132 };
-
-        #endregion Event handlers
-
-
-        /// <summary>
-        /// The checkbox arguments run in input order: 32 single toggles, then 16 encoder boxes,
-        /// each covering a pair of inputs.
-        /// </summary>
-        private void LoadSettings(NordaNorControllerSettings settings)
-        {
-            PluginUtilities.PopulateToggleButtonNumbers(ref chkToggle01, ref chkToggle02, ref chkToggle03, ref chkToggle04, ref chkToggle05, ref chkToggle06, ref chkToggle07, ref chkToggle08, ref chkToggle09, ref chkToggle10, ref chkToggle11, ref chkToggle12, ref chkToggle13, ref chkToggle14, ref chkToggle15, ref chkToggle16, ref chkToggle17, ref chkToggle18, ref chkToggle19, ref chkToggle20, ref chkToggle21, ref chkToggle22, ref chkToggle23, ref chkToggle24, ref chkToggle25, ref chkToggle26, ref chkToggle27, ref chkToggle28, ref chkToggle29, ref chkToggle30, ref chkToggle31, ref chkToggle32);
-
-            PluginUtilities.PopulateRotaryEncoderButtonNumbers(ref chkRotaryEncoder0102, ref chkRotaryEncoder0304, ref chkRotaryEncoder0506, ref chkRotaryEncoder0708, ref chkRotaryEncoder0910, ref chkRotaryEncoder1112, ref chkRotaryEncoder1314, ref chkRotaryEncoder1516, ref chkRotaryEncoder1718, ref chkRotaryEncoder1920, ref chkRotaryEncoder2122, ref chkRotaryEncoder2324, ref chkRotaryEncoder2526, ref chkRotaryEncoder2728, ref chkRotaryEncoder2930, ref chkRotaryEncoder3132);
 
             // An imported file carries a board's brightness.
             ledBrightness brightness = settings.BrightnessSettings.FirstOrDefault();

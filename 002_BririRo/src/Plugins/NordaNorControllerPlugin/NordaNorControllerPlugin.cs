@@ -416,16 +416,16 @@ namespace BririRo.Plugins.NordaNorControllerPlugin {
     /// </summary>
     private void Plugin_FirmwareVersionReceived(object sender, FirmwareVersionReceivedEventArgs e)
     {
-      bool wasAnswered = e.Device.FirmwareIsCorrect != null;
-      e.Device.FirmwareVersion = e.Value;
-      e.Device.FirmwareIsCorrect = e.Value == FIRMWARE_VERSION_1;
-      if (!wasAnswered && e.Device.FirmwareIsCorrect == true && e.Device.Settings is AbstractNordaNorControllerSettings settings)
+      bool correct = e.Value == FIRMWARE_VERSION_1;
+      if (e.Device.FirmwareIsCorrect == null && correct && e.Device.Settings is AbstractNordaNorControllerSettings settings)
       {
         lock (myLock)
         {
           SendConfiguration(e.Device, settings);
         }
       }
+      e.Device.FirmwareVersion = e.Value;
+      e.Device.FirmwareIsCorrect = correct;
     }
 
     /// <summary>
