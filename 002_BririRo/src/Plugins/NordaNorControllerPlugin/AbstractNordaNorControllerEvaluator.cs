@@ -18,8 +18,7 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
         }
 
         /// <summary>
-        /// Turns one telemetry sample into those four arrays for the currently selected display
-        /// group.
+        /// Turns one telemetry sample into those four arrays for the board's display groups.
         /// </summary>
         public abstract void Evaluate(AbstractNordaNorControllerSettings settings, IBririRoData data,
             out byte[] segments, out byte[] blinkSlow, out byte[] blinkNorm, out byte[] blinkFast);

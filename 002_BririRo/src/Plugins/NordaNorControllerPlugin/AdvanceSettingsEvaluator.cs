@@ -6,8 +6,8 @@ using System.Runtime.CompilerServices;
 namespace BririRo.Plugins.NordaNorControllerPlugin
 {
     /// <summary>
-    /// Evaluator for one settings type. A null output tells the caller to resend the array it last
-    /// sent.
+    /// Evaluator for one settings type, over the display group's own digits (LEDs: the whole
+    /// frame). A null output leaves that part of the group dark.
     /// </summary>
     internal abstract class AdvanceSettingsEvaluator
     {

@@ -193,12 +193,11 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
                     {
                         // Process the moving average button press computation
                         PluginUtilities.ProcessButtonStateAndMovingAverage(buttonData);
+                        this.txtButtonsLog.AppendText("Button " + buttonData.ButtonNumber + (buttonData.Status ? " on" : " off") + ", " + buttonData.EventInterval.ToString("0") + " ms" + Environment.NewLine);
 
                         // Logging errors are swallowed so that a malformed button record does not
                         // throw out of Invoke into the server's thread. The return only ends this
                         // delegate.
-                        this.txtButtonsLog.AppendText("Button " + buttonData.ButtonNumber + (buttonData.Status ? " on" : " off") + ", " + buttonData.EventInterval.ToString("0") + " ms" + Environment.NewLine);
-
                         try
                         {
                             if (!String.IsNullOrEmpty(buttonData.SpecifiedDevice.SerialNumber))

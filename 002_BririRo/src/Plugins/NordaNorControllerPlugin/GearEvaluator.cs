@@ -16,7 +16,7 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
             blinkNornm = null;
             blinkFast = null;
 
-            // Other setting types leave all outputs null, so the caller keeps its previous arrays.
+            // Other setting types leave all outputs null, so the group's digits stay dark.
             if (!(displaySettings.AdvanceSettings is GearValueSettingsNordaNor settings))
             {
                 return;

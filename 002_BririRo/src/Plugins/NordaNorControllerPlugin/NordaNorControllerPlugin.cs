@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections;
+using System.IO.Ports;
 using System.Linq;
 using System.Threading;
 using BririRo.Common;
