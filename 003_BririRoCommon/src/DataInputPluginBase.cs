@@ -20,16 +20,16 @@ namespace BririRo.Common
         public virtual string PluginCode => PluginName;
 
         /// <summary>
-        /// The data comes from this plugin's simulator, while the plugin is the active one.
+        /// The data comes from this plugin's simulator.
         /// </summary>
         public virtual string GameName => PluginName;
-
-        public virtual bool GameRunning => Active;
 
         /// <summary>
         /// The plugin's key/value settings, shared with its configuration form.
         /// </summary>
-        public PluginConfiguration Configuration { get; } = new PluginConfiguration();
+        public PluginConfiguration Configuration => configuration ?? (configuration = new PluginConfiguration(this));
+
+        private PluginConfiguration configuration;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual void Start()
@@ -60,6 +60,11 @@ namespace BririRo.Common
                 return data;
             }
         }
+
+        /// <summary>
+        /// No screenshot comes with a plugin unless it overrides this.
+        /// </summary>
+        public virtual string GetVirtualScreenURL() => null;
 
         /// <summary>
         /// Lifecycle hooks are empty, so a derived plugin that overrides them need not call the
@@ -1276,6 +1281,49 @@ namespace BririRo.Common
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
                 return default(Simulator);
+            }
+        }
+
+        /// <summary>
+        /// True while this plugin is the active source, unless a plugin knows better.
+        /// </summary>
+        public virtual bool IsActive
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get {
+                return Active;
+            }
+        }
+
+        public virtual bool UseBlinkForClosePitLane
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get {
+                return false;
+            }
+        }
+
+        public virtual bool IsSpeedLimiterBlinkActive
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get {
+                return false;
+            }
+        }
+
+        public virtual bool IsTractionControl2Active
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get {
+                return false;
+            }
+        }
+
+        public virtual double SessionElapsedTimeAsPercentage
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get {
+                return 0;
             }
         }
     }

@@ -243,7 +243,7 @@ namespace BririRo.Tests
             yield return Row(new LapTimeSettingsNordaNor { DisplayDashesWhenNoTime = true }, DataItemsNordaNor.LapTime, Units.None, new BririRoData(), 128, 128, 128);
             yield return Row(new LapTimeSettingsNordaNor { DisplayZerosWhenNoTime = true }, DataItemsNordaNor.LapTime, Units.None, new BririRoData(), 63 | 128, 63, 63);
             // In the pit lane the best lap is held for ShowForXSec seconds.
-            yield return Row(new LapTimeSettingsNordaNor { IsBestLap = true, ShowForXSec = 5 }, DataItemsNordaNor.LapTime, Units.None, new BririRoData { CurrentLapTime = 12, BestLapTime = 83.4, GameRunning = true, IsInPitLane = true }, 134, 91, 79);
+            yield return Row(new LapTimeSettingsNordaNor { IsBestLap = true, ShowForXSec = 5 }, DataItemsNordaNor.LapTime, Units.None, new BririRoData { CurrentLapTime = 12, BestLapTime = 83.4, IsActive = true, IsInPitLane = true }, 134, 91, 79);
             yield return Row(new GapTimeSettingsNordaNor(), DataItemsNordaNor.GapFromLeader, Units.None, new BririRoData { GapFromLeader = 1.5 }, 6 | 128, 109, 63, 63);
             yield return Row(new GapTimeSettingsNordaNor { DisplayDashesWhenNoTime = true }, DataItemsNordaNor.GapFromNext, Units.None, new BririRoData(), 64, 64, 64, 64);
             yield return Row(new DeltaTimeSettingsNordaNor(), DataItemsNordaNor.DeltaToBestLap, Units.None, new BririRoData { LapDeltaToBestLap = -0.25 }, 64, 63 | 128, 91, 109, 63);

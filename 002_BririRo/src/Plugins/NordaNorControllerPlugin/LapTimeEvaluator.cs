@@ -88,7 +88,7 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
 
             // Best lap is frozen only in the pit lane of a running game with more than telemetry.
             // Stop then Start restarts the hold from now.
-            if (data.GameRunning && data.IsInPitLane)
+            if (data.IsActive && data.IsInPitLane)
             {
                 frozenLapTime = data.BestLapTime;
 

@@ -11,6 +11,7 @@ using BririRo.Common.Framework.USB;
 using BririRo.Common.UsbLibrary;
 using BririRo.ConfigurationSettings;
 using BririRo.ConfigurationSettings.NordaNorControllerPlugin;
+using CachedItem = BririRo.Plugins.DLC247.CachedItem;
 
 namespace BririRo.Plugins.NordaNorControllerPlugin {
   /// NORDANOR CONTROLLER PLUGIN
@@ -543,16 +544,5 @@ namespace BririRo.Plugins.NordaNorControllerPlugin {
         device.SendData(new[] { (byte)Command.ReturnVersionAndConfiguration });
       }
     }
-  }
-
-  /// <summary>
-  /// What a board was sent last; a null Segments means nothing yet, so the next frame goes out.
-  /// </summary>
-  internal class CachedItem
-  {
-    public byte[] Segments { get; set; }
-    public byte[] BlinkSlow { get; set; }
-    public byte[] BlinkNorm { get; set; }
-    public byte[] BlinkFast { get; set; }
   }
 }

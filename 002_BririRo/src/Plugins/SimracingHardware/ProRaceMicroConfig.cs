@@ -1,8 +1,11 @@
 using BririRo.Common.UsbLibrary;
 using BririRo.ConfigurationSettings.SimracingHardware;
-using BririRo.Plugins.SimracingHardware.Libary;
 using System;
 using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Xml;
+using System.Xml.Serialization;
 using System.Drawing;
 using System.Threading;
 using System.Threading.Tasks;
@@ -94,19 +97,20 @@ namespace BririRo.Plugins.SimracingHardware
 
         /// <summary>
         /// The cast throws for any other settings type. A null setting passes the cast and is
-        /// replaced by defaults.
+        /// replaced by the plugin's defaults for the device.
         /// </summary>
         public void Initialize(SpecifiedDevice device, AbstractControllerSettings controllerSetting, SimRacingHardwarePlugin plugin)
         {
             ProRaceMicroSettings proRaceMicroSettings = (ProRaceMicroSettings)controllerSetting;
             if (proRaceMicroSettings == null)
             {
-                proRaceMicroSettings = new ProRaceMicroSettings();
+                // The defaults the plugin gives the device.
+                proRaceMicroSettings = (ProRaceMicroSettings)plugin?.GetSettings(device.SerialNumber, device.ProductId) ?? new ProRaceMicroSettings();
             }
             // Serial number and product id always come from the live device and override what was
             // stored.
-            proRaceMicroSettings.SimHubSerialNumber = device.SerialNumber;
-            proRaceMicroSettings.SimHubProductId = device.ProductId;
+            proRaceMicroSettings.SerialNumber = device.SerialNumber;
+            proRaceMicroSettings.ProductId = device.ProductId;
             // The tab shows the friendly name when one is set, otherwise the raw serial number.
             // ConfigForm saves this value back as the friendly name.
             SerialNumber = string.IsNullOrEmpty(proRaceMicroSettings.SerialNumberFriendlyName)
@@ -118,7 +122,7 @@ namespace BririRo.Plugins.SimracingHardware
             LoadSettings(proRaceMicroSettings);
             specifiedDevice = device;
             Plugin = plugin;
-            chkSpeedLimiter.Checked = proRaceMicroSettings.IsSpeedLimiter;
+            chkSpeedLimiter.Checked = proRaceMicroSettings.ShowSpeedLimiterPattern;
         }
 
         /// <summary>
@@ -127,7 +131,7 @@ namespace BririRo.Plugins.SimracingHardware
         /// </summary>
         internal void PluginSendCommand(Command command, byte[] data)
         {
-            Plugin.SendCommand(command, specifiedDevice, data);
+            Plugin.ConfigSendCommand(specifiedDevice, command, data);
         }
 
         /// <summary>
@@ -146,26 +150,28 @@ namespace BririRo.Plugins.SimracingHardware
         private void LoadSettings(ProRaceMicroSettings settings)
         {
             panelShiftLight.Refresh();
-            trcBrightness.Value = settings.Ledbrightness;
-            chkSpeedLimiter.Checked = settings.IsSpeedLimiter;
+            trcBrightness.Value = settings.GlobalBrightness;
+            chkSpeedLimiter.Checked = settings.ShowSpeedLimiterPattern;
             controllerSettings = settings;
         }
 
         /// <summary>
-        /// Copies only the slider and the limiter box. The caller fills the identity fields. The
-        /// cast throws for other settings types.
+        /// Copies the slider and the limiter box, and keeps the LEDs. The caller fills the identity
+        /// fields. The cast throws for other settings types.
         /// </summary>
         public void Save(AbstractControllerSettings abstractControllerSettings)
         {
             ProRaceMicroSettings proRaceMicroSettings = (ProRaceMicroSettings)abstractControllerSettings;
-            proRaceMicroSettings.Ledbrightness = trcBrightness.Value;
-            proRaceMicroSettings.IsSpeedLimiter = chkSpeedLimiter.Checked;
-
+            proRaceMicroSettings.GlobalBrightness = (byte)trcBrightness.Value;
+            proRaceMicroSettings.ShowSpeedLimiterPattern = chkSpeedLimiter.Checked;
+            // The LEDs are kept from the settings the page was given.
+            proRaceMicroSettings.ProRaceMicroLedSettings = controllerSettings.ProRaceMicroLedSettings;
+            proRaceMicroSettings.ShiftLightSettings = controllerSettings.ShiftLightSettings;
         }
 
         public void Unload()
         {
-            
+            timer.Change(System.Threading.Timeout.Infinite, System.Threading.Timeout.Infinite);
         }
 
         /// <summary>
@@ -203,30 +209,90 @@ namespace BririRo.Plugins.SimracingHardware
         }
         private void panelShiftLight_MouseClick(object sender, MouseEventArgs e)
         {
+            // Recolours the condition of the clicked LED that is tried first.
+            int index = GetLedHitShiftLights(e.X, e.Y);
+            ProRaceMicroLedConditionSettings condition = controllerSettings?.ProRaceMicroLedSettings?.FirstOrDefault(ls => ls.LedIndex == index)?.Conditions.OrderByDescending(c => c.Order).FirstOrDefault();
+            if (condition == null)
+            {
+                return;
+            }
+            using (ColorDialog colorDialog = new ColorDialog { Color = Color.FromArgb(condition.Red, condition.Green, condition.Blue) })
+            {
+                if (colorDialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    condition.Red = colorDialog.Color.R;
+                    condition.Green = colorDialog.Color.G;
+                    condition.Blue = colorDialog.Color.B;
+                    panelShiftLight.Refresh();
+                }
+            }
         }
 
         private void panelShiftLight_MouseLeave(object sender, EventArgs e)
         {
+            statusText = "";
         }
 
         private void panelShiftLight_MouseMove(object sender, MouseEventArgs e)
         {
+            selectedIndex = GetLedHitShiftLights(e.X, e.Y);
+            statusText = selectedIndex < 15 ? string.Format("Led #{0}", selectedIndex + 1) : "";
         }
 
         private void btnQuickConfig_Click(object sender, EventArgs e)
         {
+            // Rev lights: the 14 LEDs light green, yellow then red from 50% to 95% of the rpm range.
+            controllerSettings.ProRaceMicroLedSettings = Enumerable.Range(0, 14).Select(i => new ProRaceMicroLedSettings
+            {
+                LedIndex = (byte)i,
+                Conditions =
+                {
+                    new ProRaceMicroLedConditionSettings
+                    {
+                        Condition = new ConditionSRH { AlwaysTrue = false, DataItem = BririRo.ConfigurationSettings.DataItemSRH.RpmPerc, Criteria1 = CriteriaSRH.GreaterThanEqual, CriteriaValue1 = 50 + 45.0 * i / 14 },
+                        Red = (byte)(i < 5 ? 0 : 255),
+                        Green = (byte)(i < 10 ? 255 : 0)
+                    }
+                }
+            }).ToArray();
+            panelShiftLight.Refresh();
         }
 
         private void btnDeleteAll_Click(object sender, EventArgs e)
         {
+            controllerSettings.ProRaceMicroLedSettings = new ProRaceMicroLedSettings[0];
+            panelShiftLight.Refresh();
         }
 
         private void btnInport_Click(object sender, EventArgs e)
         {
+            if (ofd.ShowDialog() == DialogResult.OK)
+            {
+                ProRaceMicroSettings importController;
+                var serializer = new XmlSerializer(typeof(ProRaceMicroSettings));
+                using (var sr = new StreamReader(ofd.FileName))
+                using (var xr = XmlReader.Create(sr, new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null }))
+                {
+                    importController = (ProRaceMicroSettings)serializer.Deserialize(xr);
+                }
+                controllerSettings.ProRaceMicroLedSettings = importController.ProRaceMicroLedSettings;
+                controllerSettings.ShiftLightSettings = importController.ShiftLightSettings;
+                controllerSettings.GlobalBrightness = importController.GlobalBrightness;
+                controllerSettings.ShowSpeedLimiterPattern = importController.ShowSpeedLimiterPattern;
+                LoadSettings(controllerSettings);
+            }
         }
 
         private void btnExportSettings_Click(object sender, EventArgs e)
         {
+            if (sfd.ShowDialog() == DialogResult.OK)
+            {
+                var serializer = new XmlSerializer(typeof(ProRaceMicroSettings));
+                using (var sw = new StreamWriter(sfd.FileName))
+                {
+                    serializer.Serialize(sw, controllerSettings);
+                }
+            }
         }
 
 
