@@ -44,6 +44,10 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
         private void ConfigForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             NordaNorPlugin.DeviceChanged -= plugin_DeviceChanged;
+            foreach (TabPage tabPage in tabControl.TabPages)
+            {
+                (tabPage.Controls[0] as ControllerConfigForm)?.Unload();
+            }
         }
 
         protected override void ReadConfiguration()
