@@ -36,13 +36,23 @@ namespace BririRo.Common
             return property != null && property.CanRead && property.CanWrite ? property : null;
         }
 
-        public bool HasValue(string key) => Kept(key, out _) != null || values.ContainsKey(key);
+        /// <summary>
+        /// A kept property that still holds its type's default (a port of zero) has had no value stored.
+        /// </summary>
+        private object Stored(string key)
+        {
+            PropertyInfo property = Kept(key, out object settings);
+            object value = property?.GetValue(settings);
+            return Equals(value, property != null && property.PropertyType.IsValueType ? Activator.CreateInstance(property.PropertyType) : null) ? null : value;
+        }
+
+        public bool HasValue(string key) => Stored(key) != null || values.ContainsKey(key);
 
         public object GetValue(string key, object defaultValue)
         {
-            PropertyInfo property = Kept(key, out object settings);
-            if (property != null)
-                return property.GetValue(settings);
+            object stored = Stored(key);
+            if (stored != null)
+                return stored;
             return values.TryGetValue(key, out string value) ? value : defaultValue;
         }
 

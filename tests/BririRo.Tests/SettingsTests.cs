@@ -7,27 +7,35 @@ using BririRo.Common;
 using BririRo.ConfigurationSettings;
 using BririRo.ConfigurationSettings.PrecisionSimEngineering;
 using Xunit;
+using Xunit.Sdk;
 
-// Every configuration form that saves writes the one settings file, so tests do not run side by side.
+// Every configuration form that saves writes the one settings file, so tests do not run side by side,
+// and each test starts from a settings file of its own in a temporary folder, never the user's.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
+[assembly: BririRo.Tests.TemporarySettings]
 
 namespace BririRo.Tests
 {
-    public class SettingsTests : IDisposable
+    [AttributeUsage(AttributeTargets.Assembly)]
+    internal class TemporarySettingsAttribute : BeforeAfterTestAttribute
     {
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "BririRoSettings" + Guid.NewGuid().ToString("N"));
+        private string folder;
 
-        public SettingsTests()
+        public override void Before(MethodInfo methodUnderTest)
         {
+            folder = Path.Combine(Path.GetTempPath(), "BririRoSettings" + Guid.NewGuid().ToString("N"));
             Configuration.FilePath = Path.Combine(folder, "PluginsSettings.json");
             Configuration.Instance.Load();
         }
 
-        public void Dispose()
+        public override void After(MethodInfo methodUnderTest)
         {
             if (Directory.Exists(folder)) Directory.Delete(folder, true);
         }
+    }
 
+    public class SettingsTests
+    {
         private static PluginsSettings Current => Configuration.Instance.ConfigurationSettings;
 
         private static void SaveThroughAFormAndReload()
