@@ -98,6 +98,9 @@ namespace BririRo.Tests
                 },
                 () => ((GapTimeSettings)Current.DLC247PluginsSettings.Controllers.Single().DisplayGroups.Single(g => g.DataItem == DataItemsDLC.GapFromLeader).AdvanceSettings).DisplayDashesWhenNoTime);
             yield return Row(() => new Dirt3Plugin().Configuration.SetValue("Port", "20999"), () => new Dirt3Plugin().Configuration.GetIntValue("Port", 0) == 20999);
+            // The port Furidashi's and Wreckfest 2's forms set is kept in their game sections.
+            yield return Row(() => Plugins.Simulators.Furidashi.GameSetting.UdpPort = 20999, () => Current.FuridashiSettings.Port == 20999);
+            yield return Row(() => Plugins.Simulators.WreckFest2.GameSetting.UdpPort = 20998, () => Current.WreckFest2Settings.Port == 20998);
         }
 
         // An input plugin's own key/value store keeps its values in the game section of its name.

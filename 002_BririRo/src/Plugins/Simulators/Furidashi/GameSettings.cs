@@ -12,18 +12,21 @@ namespace BririRo.Plugins.Simulators.Furidashi
     }
 
     /// <summary>
-    /// The UDP port the plugin listens on, as the form last set it.
+    /// The UDP port the plugin listens on, as the form last set it, kept in the program's settings
+    /// (FuridashiSettings.Port, zero until stored, when the default port is used).
     /// </summary>
     internal static class GameSetting
     {
-        public static int UdpPort { get; set; } = (int)Setting.DefaultUdpPort;
+        public static int UdpPort
+        {
+            get => Configuration.Instance.ConfigurationSettings.FuridashiSettings.Port > 0 ? Configuration.Instance.ConfigurationSettings.FuridashiSettings.Port : (int)Setting.DefaultUdpPort;
+            set => Configuration.Instance.ConfigurationSettings.FuridashiSettings.Port = value;
+        }
     }
 
     /// <summary>
     /// The plugin's name and its per-game values (ShiftCutOff: the fraction of the peak RPM that
-    /// lights the shift light). They live in memory: keeping them and the port across runs belongs
-    /// to the program's settings (PluginsSettings, FuridashiSettings.Port), which are not joined to
-    /// them here, so Save writes nothing of its own.
+    /// lights the shift light), kept in memory; Save writes the program's settings, which keep the port.
     /// </summary>
     internal static class PluginSettings
     {
@@ -31,8 +34,6 @@ namespace BririRo.Plugins.Simulators.Furidashi
 
         public static IDictionary<Setting, double> GameSettings { get; } = new Dictionary<Setting, double>();
 
-        public static void Save()
-        {
-        }
+        public static void Save() => Configuration.Instance.Save();
     }
 }

@@ -9,22 +9,23 @@ namespace BririRo.Plugins.Simulators.WreckFest2
     }
 
     /// <summary>
-    /// The UDP port the plugin listens on, as the form last set it.
+    /// The UDP port the plugin listens on, as the form last set it, kept in the program's settings
+    /// (WreckFest2Settings.Port, zero until stored, when the default port is used).
     /// </summary>
     internal static class GameSetting
     {
-        public static int UdpPort { get; set; } = (int)Setting.DefaultUdpPort;
+        public static int UdpPort
+        {
+            get => Configuration.Instance.ConfigurationSettings.WreckFest2Settings.Port > 0 ? Configuration.Instance.ConfigurationSettings.WreckFest2Settings.Port : (int)Setting.DefaultUdpPort;
+            set => Configuration.Instance.ConfigurationSettings.WreckFest2Settings.Port = value;
+        }
     }
 
     /// <summary>
-    /// The port lives in memory: keeping it across runs belongs to the program's settings
-    /// (PluginsSettings, WreckFest2Settings.Port), which are not joined to it here, so Save writes
-    /// nothing of its own.
+    /// Save writes the program's settings, which keep the port.
     /// </summary>
     internal static class PluginSettings
     {
-        public static void Save()
-        {
-        }
+        public static void Save() => Configuration.Instance.Save();
     }
 }
