@@ -73,13 +73,15 @@ namespace BririRo.Tests
         public void CodemastersPacketsReachThePluginOnTheConfiguredPort(Type type, bool formRejectsLowPorts, int rpmScale)
         {
             var plugin = (DataInputPluginBase)Activator.CreateInstance(type);
+            // A free port of this run's own: other runs on this machine may listen on 20778 at the same time.
+            int listenPort = FreePort();
             Assert.NotNull(plugin.PluginName);
             Assert.NotEmpty(plugin.SimProcessName);
             using (BaseConfigForm form = plugin.PluginConfigForm)
             {
                 if (form == null)
                 {
-                    plugin.Configuration.SetValue("Port", "20778");
+                    plugin.Configuration.SetValue("Port", listenPort.ToString());
                 }
                 else
                 {
@@ -89,7 +91,7 @@ namespace BririRo.Tests
                     Assert.Equal(20777, port.Value);
                     if (formRejectsLowPorts)
                         Assert.Throws<ArgumentOutOfRangeException>(() => port.Value = 80);
-                    port.Value = 20778;
+                    port.Value = listenPort;
                     Assert.True(form.OK());
                 }
             }
@@ -97,7 +99,7 @@ namespace BririRo.Tests
             try
             {
                 Assert.Equal(0, plugin.Data.RPM);
-                SendUntil(20778, () => plugin.RPM == 6500, Bytes(Codemasters(1, 61.5f, 0, 650 * 10 / rpmScale, 100)));
+                SendUntil(listenPort, () => plugin.RPM == 6500, Bytes(Codemasters(1, 61.5f, 0, 650 * 10 / rpmScale, 100)));
                 BririRoData data = plugin.Data;
                 Assert.Equal(3, data.Gear);
                 Assert.Equal(108, data.Speed, 3);
@@ -107,7 +109,7 @@ namespace BririRo.Tests
                 Assert.Equal(1, data.CurrentLap);
                 Assert.Equal(0, data.LastLapTime);
 
-                SendUntil(20778, () => plugin.RPM == 7000, Bytes(Codemasters(2, 0.5f, 61.5f, 700 * 10 / rpmScale, 101)));
+                SendUntil(listenPort, () => plugin.RPM == 7000, Bytes(Codemasters(2, 0.5f, 61.5f, 700 * 10 / rpmScale, 101)));
                 data = plugin.Data;
                 Assert.Equal(2, data.CurrentLap);
                 Assert.Equal(61.5, data.LastLapTime, 3);
@@ -131,13 +133,14 @@ namespace BririRo.Tests
         public void F12019ReadsThePlayersCarAndDropsOtherPacketsBeforeTheLapData()
         {
             var plugin = new Plugins.Simulators.F1_2019.F12019Plugin();
+            int listenPort = FreePort();
             using (BaseConfigForm form = plugin.PluginConfigForm)
             {
                 form.Plugin = plugin;
                 form.Show();
                 NumericUpDown port = form.Controls.OfType<NumericUpDown>().Single();
                 Assert.Equal(20777, port.Value);
-                port.Value = 20779;
+                port.Value = listenPort;
                 Assert.True(form.OK());
             }
             ushort[] wheels = { 300, 310, 320, 330 };
@@ -164,12 +167,12 @@ namespace BririRo.Tests
             try
             {
                 using (var client = new UdpClient())
-                    client.Send(telemetry, telemetry.Length, new IPEndPoint(IPAddress.Loopback, 20779));
+                    client.Send(telemetry, telemetry.Length, new IPEndPoint(IPAddress.Loopback, listenPort));
                 Thread.Sleep(300);
-                SendUntil(20779, () => plugin.CurrentLap == 7, laps);
+                SendUntil(listenPort, () => plugin.CurrentLap == 7, laps);
                 Assert.Equal(0, plugin.RPM);
 
-                SendUntil(20779, () => plugin.RPM == 11000 && plugin.Laps == 50, laps, telemetry, session);
+                SendUntil(listenPort, () => plugin.RPM == 11000 && plugin.Laps == 50, laps, telemetry, session);
                 BririRoData data = plugin.Data;
                 Assert.Equal(7, data.Gear);
                 Assert.Equal(250, data.Speed);
