@@ -101,6 +101,9 @@ namespace BririRo.Tests
             // The port Furidashi's and Wreckfest 2's forms set is kept in their game sections.
             yield return Row(() => Plugins.Simulators.Furidashi.GameSetting.UdpPort = 20999, () => Current.FuridashiSettings.Port == 20999);
             yield return Row(() => Plugins.Simulators.WreckFest2.GameSetting.UdpPort = 20998, () => Current.WreckFest2Settings.Port == 20998);
+            // SimHub's and Remote BririRo's settings, which the window reads at start, are kept too.
+            yield return Row(() => new Plugins.SimHub.SimHubPlugin().Settings.AutoStart = true, () => new Plugins.SimHub.SimHubPlugin().Settings.AutoStart);
+            yield return Row(() => new Plugins.RemoteBririRo.RemoteBririRoPlugin().Settings.port = 20997, () => new Plugins.RemoteBririRo.RemoteBririRoPlugin().Settings.port == 20997);
         }
 
         // An input plugin's own key/value store keeps its values in the game section of its name.

@@ -32,9 +32,10 @@ namespace BririRo.Plugins.RemoteBririRo
         public bool IsRunning { get; set; }
 
         /// <summary>
-        /// The remote's address and port, and whether the main window starts this plugin on its own.
+        /// The remote's address and port, and whether the main window starts this plugin on its own
+        /// (the program's settings).
         /// </summary>
-        public RemoteBririRoPluginSettings Settings { get; set; } = new RemoteBririRoPluginSettings();
+        public RemoteBririRoSettings Settings => BririRo.Configuration.Instance.ConfigurationSettings.RemoteBririRoSettings;
 
         /// <summary>
         /// Where the notification server is reached, copied from Settings before a start.
@@ -304,15 +305,5 @@ namespace BririRo.Plugins.RemoteBririRo
             IsConnected = connected;
             ConnectionStateChanged?.Invoke(this, EventArgs.Empty);
         }
-    }
-
-    /// <summary>
-    /// The stored Remote BririRo settings under the names the main window reads, and AutoStart.
-    /// </summary>
-    internal class RemoteBririRoPluginSettings : RemoteBririRoSettings
-    {
-        public string ipAddress { get => Ip; set => Ip = value; }
-        public int port { get => Port; set => Port = value; }
-        public bool AutoStart { get; set; }
     }
 }

@@ -515,7 +515,7 @@ namespace BririRo.Plugins.SimHub
         /// <summary>
         /// Where the hub is and whether the window starts this plugin on its own.
         /// </summary>
-        public SimHubSettings Settings { get; set; } = new SimHubSettings();
+        public SimHubSettings Settings => SimHubInformation.Instance.Settings.SimHubSettings;
         public override string PluginNotes => "SimHub data input via TCP.";
         public override string[] SimProcessName => procs;
         public override string SimVersion => Constants.Version.AnyVersion;
