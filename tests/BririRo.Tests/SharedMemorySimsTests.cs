@@ -273,9 +273,11 @@ namespace BririRo.Tests
             data.SlotData[4] = 1200;
             data.SlotData[7] = 41;
             var plugin = (Plugins.XSim.XSimPlugin)Start(typeof(Plugins.XSim.XSimPlugin));
-            plugin.Settings.RpmSettings = new ConfigurationSettings.XSimDataItemSettings { SlotNumber = 3, DivideOrMultiply = false, MultiplyFactor = 100 };
-            plugin.Settings.SpeedSettings = new ConfigurationSettings.XSimDataItemSettings { SlotNumber = 4, DivideOrMultiply = true, MultiplyFactor = 10, AddFactor = 5 };
-            plugin.Settings.GearIndicatorSettings = new ConfigurationSettings.XSimDataItemSettings { SlotNumber = 7 };
+            // The plugin reads the program's settings.
+            ConfigurationSettings.XSimPluginSettings settings = Configuration.Instance.ConfigurationSettings.XSimSettings;
+            settings.RpmSettings = new ConfigurationSettings.XSimDataItemSettings { SlotNumber = 3, DivideOrMultiply = false, MultiplyFactor = 100 };
+            settings.SpeedSettings = new ConfigurationSettings.XSimDataItemSettings { SlotNumber = 4, DivideOrMultiply = true, MultiplyFactor = 10, AddFactor = 5 };
+            settings.GearIndicatorSettings = new ConfigurationSettings.XSimDataItemSettings { SlotNumber = 7 };
             using (MemoryMappedFile map = Game("Global\\xsimgaugeslot", data))
             {
                 BririRoData read = plugin.Data;

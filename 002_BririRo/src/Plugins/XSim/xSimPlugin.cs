@@ -31,10 +31,10 @@ internal sealed class XSimPlugin : DataInputPluginBase
 	private static readonly string[] procs = new string[1] { "dgsj374ggfdg&^%TF89u9ujh8h&^%FDS£$RCV" };
 
 	/// <summary>
-	/// Which slot each value comes from and how it is scaled; the program hands in its settings
-	/// (XSimSettings of the loaded profile), and every value reads 0 until an item is set.
+	/// Which slot each value comes from and how it is scaled: the program's settings (XSimSettings
+	/// of the loaded profile), and every value reads 0 until an item is set.
 	/// </summary>
-	public XSimPluginSettings Settings { get; set; } = new XSimPluginSettings();
+	public XSimPluginSettings Settings => BririRo.Configuration.Instance.ConfigurationSettings.XSimSettings;
 
 	public override BaseConfigForm PluginConfigForm
 	{
