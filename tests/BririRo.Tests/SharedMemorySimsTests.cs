@@ -43,7 +43,7 @@ namespace BririRo.Tests
 
         private static DataInputPluginBase Start(Type type)
         {
-            DataInputPluginBase plugin = (DataInputPluginBase)Activator.CreateInstance(type);
+            DataInputPluginBase plugin = UdpSimsTests.Scanned(type);
             plugin.Start();
             return plugin;
         }

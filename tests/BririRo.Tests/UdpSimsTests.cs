@@ -1,5 +1,6 @@
 using BririRo.Common;
 using BririRo.Common.Data;
+using BririRo.Dll;
 using BririRo.Plugins;
 using NascarRacing2003;
 using System;
@@ -27,6 +28,14 @@ namespace BririRo.Tests
             handle.Free();
             return bytes;
         }
+
+        /// <summary>
+        /// The simulator as the program has it: the instance of that class made by the program's own plugin scan.
+        /// </summary>
+        internal static DataInputPluginBase Scanned(Type type) =>
+            (DataInputPluginBase)ActivePlugins.Initial(null, DllPluginFileType.Console, new IDataInputPlugin[0]).DataInputPluginsArray.Single(p => p.GetType() == type);
+
+        internal static T Scanned<T>() where T : DataInputPluginBase => (T)Scanned(typeof(T));
 
         internal static int FreePort()
         {
@@ -72,7 +81,7 @@ namespace BririRo.Tests
         [InlineData(typeof(Plugins.Simulators.WRC_Generations.WrcGenerationsPlugin), true, 10)]
         public void CodemastersPacketsReachThePluginOnTheConfiguredPort(Type type, bool formRejectsLowPorts, int rpmScale)
         {
-            var plugin = (DataInputPluginBase)Activator.CreateInstance(type);
+            var plugin = Scanned(type);
             // A free port of this run's own: other runs on this machine may listen on 20778 at the same time.
             int listenPort = FreePort();
             Assert.NotNull(plugin.PluginName);
@@ -132,7 +141,7 @@ namespace BririRo.Tests
         [Fact]
         public void F12019ReadsThePlayersCarAndDropsOtherPacketsBeforeTheLapData()
         {
-            var plugin = new Plugins.Simulators.F1_2019.F12019Plugin();
+            var plugin = Scanned<Plugins.Simulators.F1_2019.F12019Plugin>();
             int listenPort = FreePort();
             using (BaseConfigForm form = plugin.PluginConfigForm)
             {
@@ -222,7 +231,7 @@ namespace BririRo.Tests
         [Fact]
         public void FuridashiTakesItsOwnPacketsOnlyAndLightsTheShiftLightNearThePeak()
         {
-            var plugin = new Plugins.Simulators.Furidashi.FuridashiPlugin();
+            var plugin = Scanned<Plugins.Simulators.Furidashi.FuridashiPlugin>();
             int port = FreePort();
             SetPortThroughForm(plugin, port);
             plugin.Start();
@@ -254,7 +263,7 @@ namespace BririRo.Tests
         [Fact]
         public void WreckFest2ReadsItsPacketOnTheConfiguredPort()
         {
-            var plugin = new Plugins.Simulators.WreckFest2.WreckFest2Plugin();
+            var plugin = Scanned<Plugins.Simulators.WreckFest2.WreckFest2Plugin>();
             int port = FreePort();
             SetPortThroughForm(plugin, port);
             plugin.Start();
@@ -291,7 +300,7 @@ namespace BririRo.Tests
         [Fact]
         public void EaWrcReadsItsPacketOnTheConfiguredPort()
         {
-            var plugin = new Plugins.Simulators.WRC2023.Wrc2023Plugin();
+            var plugin = Scanned<Plugins.Simulators.WRC2023.Wrc2023Plugin>();
             int port = FreePort();
             SetPortThroughForm(plugin, port);
             plugin.Start();
@@ -330,7 +339,7 @@ namespace BririRo.Tests
         [Fact]
         public void KartKraftReadsTheDashboardOfItsFlatBufferFrames()
         {
-            var plugin = new Plugins.KartKraft.KartKraftPlugin();
+            var plugin = Scanned<Plugins.KartKraft.KartKraftPlugin>();
             int port = FreePort();
             plugin.Configuration.SetValue("Port", port.ToString());
             plugin.Start();
