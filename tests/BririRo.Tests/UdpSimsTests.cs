@@ -37,10 +37,24 @@ namespace BririRo.Tests
 
         internal static T Scanned<T>() where T : DataInputPluginBase => (T)Scanned(typeof(T));
 
+        /// <summary>
+        /// A port no socket holds, below 49152: the forms take registered ports only (F1 2018's up to 49151).
+        /// </summary>
         internal static int FreePort()
         {
-            using (var socket = new UdpClient(0))
-                return ((IPEndPoint)socket.Client.LocalEndPoint).Port;
+            var random = new Random();
+            while (true)
+            {
+                int port = random.Next(20000, 49152);
+                try
+                {
+                    using (new UdpClient(port))
+                        return port;
+                }
+                catch (SocketException)
+                {
+                }
+            }
         }
 
         /// <summary>
