@@ -1,7 +1,7 @@
 /* Stands in for the Windows kernel32 process-memory calls (OpenProcess, ReadProcessMemory,
  * CloseHandle) that the DiRT plugin makes, plus WriteProcessMemory for a test playing the game:
  * each running process gets a small address space of written blocks here. Mono finds this library
- * for "kernel32.dll" through the dllmap in BririRo.dll.config (non-Windows only). */
+ * for "kernel32.dll" through the dllmap in BririRo.exe.config (non-Windows only). */
 #include <signal.h>
 #include <stdint.h>
 #include <stdlib.h>

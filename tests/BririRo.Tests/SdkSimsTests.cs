@@ -168,12 +168,15 @@ namespace BririRo.Tests
             Process process = Process.Start(game, "30");
             try
             {
+                // Started before the test loads the stand-in itself (Mono loads a P/Invoke's library when the calling method
+                // is compiled, hence the lambda), so the plugin's kernel32 calls must find it through BririRo.exe's dllmap.
+                var plugin = new DirtPlugin();
+                plugin.Start();
                 byte[] memory = new byte[20];
                 BitConverter.GetBytes(5).CopyTo(memory, 0);
                 BitConverter.GetBytes(7350).CopyTo(memory, 0x10);
-                Assert.Equal(1, WriteProcessMemory((IntPtr)process.Id, (IntPtr)50905516, memory, 20, out _));
-                var plugin = new DirtPlugin();
-                plugin.Start();
+                Func<int> write = () => WriteProcessMemory((IntPtr)process.Id, (IntPtr)50905516, memory, 20, out _);
+                Assert.Equal(1, write());
                 Assert.Equal(5, plugin.Data.Gear);
                 Assert.Equal(7350, plugin.Data.RPM);
                 plugin.OnDetach();
