@@ -16,22 +16,31 @@ using Xunit.Sdk;
 
 namespace BririRo.Tests
 {
+    /// <summary>
+    /// Gives the first test, and each next one once the last has run, a settings file of its own in a new temporary
+    /// folder and the defaults in memory. Both happen before the test class is made, so a class may still choose a
+    /// file of its own in its constructor.
+    /// </summary>
     [AttributeUsage(AttributeTargets.Assembly)]
     internal class TemporarySettingsAttribute : BeforeAfterTestAttribute
     {
-        private string folder;
+        private static string folder;
 
-        public override void Before(MethodInfo methodUnderTest)
+        public TemporarySettingsAttribute()
         {
+            if (folder == null)
+                Fresh();
+        }
+
+        private static void Fresh()
+        {
+            if (Directory.Exists(folder)) Directory.Delete(folder, true);
             folder = Path.Combine(Path.GetTempPath(), "BririRoSettings" + Guid.NewGuid().ToString("N"));
             Configuration.FilePath = Path.Combine(folder, "PluginsSettings.json");
             Configuration.Instance.Load();
         }
 
-        public override void After(MethodInfo methodUnderTest)
-        {
-            if (Directory.Exists(folder)) Directory.Delete(folder, true);
-        }
+        public override void After(MethodInfo methodUnderTest) => Fresh();
     }
 
     public class SettingsTests
