@@ -92,10 +92,12 @@ namespace BririRo.Tests
             server.Start();
             var plugin = new SimHubPlugin();
             plugin.Settings.Port = ((IPEndPoint)server.LocalEndpoint).Port;
+            // Not connected while inactive (once active, the connect to the listening server may complete at once).
+            Assert.False(plugin.UpdateConnectionStatus());
             plugin.Active = true;
             try
             {
-                Assert.False(plugin.UpdateConnectionStatus());
+                plugin.UpdateConnectionStatus();
                 using (TcpClient hub = server.AcceptTcpClient())
                 {
                     var reader = new StreamReader(hub.GetStream());
