@@ -1,5 +1,6 @@
 using BririRo.Common;
 using BririRo.Common.Data;
+using BririRo.Dll;
 using BririRo.Plugins;
 using NascarRacing2003;
 using System;
@@ -28,10 +29,32 @@ namespace BririRo.Tests
             return bytes;
         }
 
+        /// <summary>
+        /// The simulator as the program has it: the instance of that class made by the program's own plugin scan.
+        /// </summary>
+        internal static DataInputPluginBase Scanned(Type type) =>
+            (DataInputPluginBase)ActivePlugins.Initial(null, DllPluginFileType.Console, new IDataInputPlugin[0]).DataInputPluginsArray.Single(p => p.GetType() == type);
+
+        internal static T Scanned<T>() where T : DataInputPluginBase => (T)Scanned(typeof(T));
+
+        /// <summary>
+        /// A port no socket holds, below 49152: the forms take registered ports only (F1 2018's up to 49151).
+        /// </summary>
         internal static int FreePort()
         {
-            using (var socket = new UdpClient(0))
-                return ((IPEndPoint)socket.Client.LocalEndPoint).Port;
+            var random = new Random();
+            while (true)
+            {
+                int port = random.Next(20000, 49152);
+                try
+                {
+                    using (new UdpClient(port))
+                        return port;
+                }
+                catch (SocketException)
+                {
+                }
+            }
         }
 
         /// <summary>
@@ -72,14 +95,16 @@ namespace BririRo.Tests
         [InlineData(typeof(Plugins.Simulators.WRC_Generations.WrcGenerationsPlugin), true, 10)]
         public void CodemastersPacketsReachThePluginOnTheConfiguredPort(Type type, bool formRejectsLowPorts, int rpmScale)
         {
-            var plugin = (DataInputPluginBase)Activator.CreateInstance(type);
+            var plugin = Scanned(type);
+            // A free port of this run's own: other runs on this machine may listen on 20778 at the same time.
+            int listenPort = FreePort();
             Assert.NotNull(plugin.PluginName);
             Assert.NotEmpty(plugin.SimProcessName);
             using (BaseConfigForm form = plugin.PluginConfigForm)
             {
                 if (form == null)
                 {
-                    plugin.Configuration.SetValue("Port", "20778");
+                    plugin.Configuration.SetValue("Port", listenPort.ToString());
                 }
                 else
                 {
@@ -89,7 +114,7 @@ namespace BririRo.Tests
                     Assert.Equal(20777, port.Value);
                     if (formRejectsLowPorts)
                         Assert.Throws<ArgumentOutOfRangeException>(() => port.Value = 80);
-                    port.Value = 20778;
+                    port.Value = listenPort;
                     Assert.True(form.OK());
                 }
             }
@@ -97,7 +122,7 @@ namespace BririRo.Tests
             try
             {
                 Assert.Equal(0, plugin.Data.RPM);
-                SendUntil(20778, () => plugin.RPM == 6500, Bytes(Codemasters(1, 61.5f, 0, 650 * 10 / rpmScale, 100)));
+                SendUntil(listenPort, () => plugin.RPM == 6500, Bytes(Codemasters(1, 61.5f, 0, 650 * 10 / rpmScale, 100)));
                 BririRoData data = plugin.Data;
                 Assert.Equal(3, data.Gear);
                 Assert.Equal(108, data.Speed, 3);
@@ -107,7 +132,7 @@ namespace BririRo.Tests
                 Assert.Equal(1, data.CurrentLap);
                 Assert.Equal(0, data.LastLapTime);
 
-                SendUntil(20778, () => plugin.RPM == 7000, Bytes(Codemasters(2, 0.5f, 61.5f, 700 * 10 / rpmScale, 101)));
+                SendUntil(listenPort, () => plugin.RPM == 7000, Bytes(Codemasters(2, 0.5f, 61.5f, 700 * 10 / rpmScale, 101)));
                 data = plugin.Data;
                 Assert.Equal(2, data.CurrentLap);
                 Assert.Equal(61.5, data.LastLapTime, 3);
@@ -130,14 +155,15 @@ namespace BririRo.Tests
         [Fact]
         public void F12019ReadsThePlayersCarAndDropsOtherPacketsBeforeTheLapData()
         {
-            var plugin = new Plugins.Simulators.F1_2019.F12019Plugin();
+            var plugin = Scanned<Plugins.Simulators.F1_2019.F12019Plugin>();
+            int listenPort = FreePort();
             using (BaseConfigForm form = plugin.PluginConfigForm)
             {
                 form.Plugin = plugin;
                 form.Show();
                 NumericUpDown port = form.Controls.OfType<NumericUpDown>().Single();
                 Assert.Equal(20777, port.Value);
-                port.Value = 20779;
+                port.Value = listenPort;
                 Assert.True(form.OK());
             }
             ushort[] wheels = { 300, 310, 320, 330 };
@@ -164,12 +190,12 @@ namespace BririRo.Tests
             try
             {
                 using (var client = new UdpClient())
-                    client.Send(telemetry, telemetry.Length, new IPEndPoint(IPAddress.Loopback, 20779));
+                    client.Send(telemetry, telemetry.Length, new IPEndPoint(IPAddress.Loopback, listenPort));
                 Thread.Sleep(300);
-                SendUntil(20779, () => plugin.CurrentLap == 7, laps);
+                SendUntil(listenPort, () => plugin.CurrentLap == 7, laps);
                 Assert.Equal(0, plugin.RPM);
 
-                SendUntil(20779, () => plugin.RPM == 11000 && plugin.Laps == 50, laps, telemetry, session);
+                SendUntil(listenPort, () => plugin.RPM == 11000 && plugin.Laps == 50, laps, telemetry, session);
                 BririRoData data = plugin.Data;
                 Assert.Equal(7, data.Gear);
                 Assert.Equal(250, data.Speed);
@@ -219,7 +245,7 @@ namespace BririRo.Tests
         [Fact]
         public void FuridashiTakesItsOwnPacketsOnlyAndLightsTheShiftLightNearThePeak()
         {
-            var plugin = new Plugins.Simulators.Furidashi.FuridashiPlugin();
+            var plugin = Scanned<Plugins.Simulators.Furidashi.FuridashiPlugin>();
             int port = FreePort();
             SetPortThroughForm(plugin, port);
             plugin.Start();
@@ -251,7 +277,7 @@ namespace BririRo.Tests
         [Fact]
         public void WreckFest2ReadsItsPacketOnTheConfiguredPort()
         {
-            var plugin = new Plugins.Simulators.WreckFest2.WreckFest2Plugin();
+            var plugin = Scanned<Plugins.Simulators.WreckFest2.WreckFest2Plugin>();
             int port = FreePort();
             SetPortThroughForm(plugin, port);
             plugin.Start();
@@ -288,7 +314,7 @@ namespace BririRo.Tests
         [Fact]
         public void EaWrcReadsItsPacketOnTheConfiguredPort()
         {
-            var plugin = new Plugins.Simulators.WRC2023.Wrc2023Plugin();
+            var plugin = Scanned<Plugins.Simulators.WRC2023.Wrc2023Plugin>();
             int port = FreePort();
             SetPortThroughForm(plugin, port);
             plugin.Start();
@@ -327,7 +353,7 @@ namespace BririRo.Tests
         [Fact]
         public void KartKraftReadsTheDashboardOfItsFlatBufferFrames()
         {
-            var plugin = new Plugins.KartKraft.KartKraftPlugin();
+            var plugin = Scanned<Plugins.KartKraft.KartKraftPlugin>();
             int port = FreePort();
             plugin.Configuration.SetValue("Port", port.ToString());
             plugin.Start();
