@@ -210,6 +210,14 @@ namespace BririRo.Tests
                 Assert.Equal(-1, data.Gear);
                 Assert.True(data.SpotterCarsLeft && !data.SpotterCarsRight);
                 Assert.Equal(iFlagFlags.CHECKERED_FLAG_BLACK_WHITE_SLOW, data.iFlagFlags);
+
+                // What the form set reaches a real output plugin through the program's worker.
+                var output = new Plugins.DLC247.DLC247Plugin();
+                var worker = new Threading.OutputPluginThread(output, null) { Data = data };
+                worker.IsBusy = true;
+                WaitFor(() => !worker.IsBusy);
+                Assert.Equal(6000, output.Data.RPM);
+                Assert.Equal(-1, output.Data.Gear);
             }
         }
     }
