@@ -92,10 +92,12 @@ namespace BririRo.Tests
             server.Start();
             var plugin = new SimHubPlugin();
             plugin.Settings.Port = ((IPEndPoint)server.LocalEndpoint).Port;
+            // Not connected while inactive (once active, the connect to the listening server may complete at once).
+            Assert.False(plugin.UpdateConnectionStatus());
             plugin.Active = true;
             try
             {
-                Assert.False(plugin.UpdateConnectionStatus());
+                plugin.UpdateConnectionStatus();
                 using (TcpClient hub = server.AcceptTcpClient())
                 {
                     var reader = new StreamReader(hub.GetStream());
@@ -168,12 +170,15 @@ namespace BririRo.Tests
             Process process = Process.Start(game, "30");
             try
             {
+                // Started before the test loads the stand-in itself (Mono loads a P/Invoke's library when the calling method
+                // is compiled, hence the lambda), so the plugin's kernel32 calls must find it through BririRo.exe's dllmap.
+                var plugin = new DirtPlugin();
+                plugin.Start();
                 byte[] memory = new byte[20];
                 BitConverter.GetBytes(5).CopyTo(memory, 0);
                 BitConverter.GetBytes(7350).CopyTo(memory, 0x10);
-                Assert.Equal(1, WriteProcessMemory((IntPtr)process.Id, (IntPtr)50905516, memory, 20, out _));
-                var plugin = new DirtPlugin();
-                plugin.Start();
+                Func<int> write = () => WriteProcessMemory((IntPtr)process.Id, (IntPtr)50905516, memory, 20, out _);
+                Assert.Equal(1, write());
                 Assert.Equal(5, plugin.Data.Gear);
                 Assert.Equal(7350, plugin.Data.RPM);
                 plugin.OnDetach();
@@ -205,6 +210,14 @@ namespace BririRo.Tests
                 Assert.Equal(-1, data.Gear);
                 Assert.True(data.SpotterCarsLeft && !data.SpotterCarsRight);
                 Assert.Equal(iFlagFlags.CHECKERED_FLAG_BLACK_WHITE_SLOW, data.iFlagFlags);
+
+                // What the form set reaches a real output plugin through the program's worker.
+                var output = new Plugins.DLC247.DLC247Plugin();
+                var worker = new Threading.OutputPluginThread(output, null) { Data = data };
+                worker.IsBusy = true;
+                WaitFor(() => !worker.IsBusy);
+                Assert.Equal(6000, output.Data.RPM);
+                Assert.Equal(-1, output.Data.Gear);
             }
         }
     }

@@ -185,6 +185,7 @@ namespace BririRo.Common.Data
         public bool IsSpeedLimiterBlinkActive { get; set; }
         public bool IsTractionControl2Active { get; set; }
         public double SessionElapsedTimeAsPercentage { get; set; }
+        public string GameName { get; set; }
 
         /// <summary>
         /// Takes over every value of the given snapshot, as when the simulator has changed.

@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.IO;
+using Newtonsoft.Json;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
@@ -62,5 +64,27 @@ namespace BririRo.ConfigurationSettings.NordaNorControllerPlugin
         #endregion
 
         internal abstract AbstractNordaNorControllerEvaluator GetEvaluator();
+
+        private static readonly JsonSerializerSettings FileSettings = new JsonSerializerSettings
+        {
+            TypeNameHandling = TypeNameHandling.Auto,
+            ObjectCreationHandling = ObjectCreationHandling.Replace
+        };
+
+        /// <summary>
+        /// Export: writes these settings to the file.
+        /// </summary>
+        internal void Write(string fileName)
+        {
+            File.WriteAllText(fileName, JsonConvert.SerializeObject(this, FileSettings));
+        }
+
+        /// <summary>
+        /// Import: takes over the settings the file holds.
+        /// </summary>
+        internal void Read(string fileName)
+        {
+            JsonConvert.PopulateObject(File.ReadAllText(fileName), this, FileSettings);
+        }
     }
 }
