@@ -14,21 +14,8 @@ using Xunit;
 
 namespace BririRo.Tests
 {
-    public class SpidTests : IDisposable
+    public class SpidTests
     {
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "BririRoSpid" + Guid.NewGuid().ToString("N"));
-
-        public SpidTests()
-        {
-            Configuration.FilePath = Path.Combine(folder, "PluginsSettings.json");
-            Configuration.Instance.Load();
-        }
-
-        public void Dispose()
-        {
-            if (Directory.Exists(folder)) Directory.Delete(folder, true);
-        }
-
         /// <summary>
         /// The 64-byte report of a command: [report ID 0, expected length 64, command, values…, 0…].
         /// </summary>

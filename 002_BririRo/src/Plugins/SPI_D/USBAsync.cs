@@ -39,7 +39,6 @@ namespace BririRo.Plugins.SPI_D
     {
         private class State
         {
-            public SpidControllerSetting Configuration;
             public string Id;
             public HardwareStatus Status;
             public USBAsyncDataReceived.DataType DataType;
@@ -50,12 +49,12 @@ namespace BririRo.Plugins.SPI_D
         extension(SpecifiedDevice device)
         {
             /// <summary>
-            /// The settings the unit shows.
+            /// The settings the unit shows: the settings the plugin keeps for the device.
             /// </summary>
             internal SpidControllerSetting Configuration
             {
-                get => states.GetOrCreateValue(device).Configuration;
-                set => states.GetOrCreateValue(device).Configuration = value;
+                get => device.Settings as SpidControllerSetting;
+                set => device.Settings = value;
             }
 
             /// <summary>
