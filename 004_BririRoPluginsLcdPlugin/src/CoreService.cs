@@ -23,24 +23,24 @@ namespace BririRo.Plugins.LcdPlugin
 			IEventService eventService;
 
 			eventService = ServiceStore.Instance.GetService<IEventService>();
-			displayComponents = ServiceStore.Instance.GetServicesImplementing<IManagedDisplay>();
 			AbstractDisplay display;
 
 			do
 			{
+				// Taken on each pass, so displays added or removed since are followed.
+				displayComponents = ServiceStore.Instance.GetServicesImplementing<IManagedDisplay>();
 				foreach (IManagedDisplay managedDisplay in displayComponents)
 				{
 					managedDisplay.Display();
 				}
 
-				// Only the first display's ScanInterval sets the pacing for all displays; this
-				// throws if no IManagedDisplay is registered.
-				display = displayComponents[0] as AbstractDisplay;
+				// Only the first display's ScanInterval sets the pacing for all displays.
+				display = displayComponents.Count > 0 ? displayComponents[0] as AbstractDisplay : null;
 				if (display != null) {
 					Thread.Sleep(display.ScanInterval);
 				} else {
-					// A one millisecond sleep keeps the loop from spinning when the first display
-					// is not an AbstractDisplay.
+					// A one millisecond sleep keeps the loop from spinning when there is no display
+					// or the first one is not an AbstractDisplay.
 					Thread.Sleep(1);
 				}
 			} while (! _QuitSignal.WaitOne(1, false));

@@ -46,6 +46,11 @@ namespace BririRo.Plugins.LcdPlugin
 	{
         private readonly TextWidget widget;
 
+        public TextWidgetPropertyGrid(TextWidget widget) : base(widget)
+        {
+            this.widget = widget;
+        }
+
 		public override string TypeDescription
         {
             get { return null; }
@@ -207,6 +212,11 @@ namespace BririRo.Plugins.LcdPlugin
 	{
         private ChartWidget widget;
 
+        public ChartWidgetPropertyGrid(ChartWidget widget) : base(widget)
+        {
+            this.widget = widget;
+        }
+
 		public override string TypeDescription
 		{
 			get { return null; }
@@ -303,6 +313,11 @@ namespace BririRo.Plugins.LcdPlugin
 	internal class GaugeWidgetPropertyGrid : BaseNumericWidgetPropertyGrid
 	{
         private GaugeWidget widget;
+
+        public GaugeWidgetPropertyGrid(GaugeWidget widget) : base(widget)
+        {
+            this.widget = widget;
+        }
 
 		public override string TypeDescription
         {

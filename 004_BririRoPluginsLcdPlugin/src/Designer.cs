@@ -19,6 +19,7 @@ namespace BririRo.Plugins.LcdPlugin
         private Thread DesignThread = null;
         private ManualResetEvent EndSignal;
         private AbstractGraphicDisplay display = null;
+        private IEventService eventService;
 
         // Methods
         public Designer(AbstractDisplay Display)
@@ -35,7 +36,6 @@ namespace BririRo.Plugins.LcdPlugin
         {
             if ((this.display != null))
             {
-                this.EndSignal = new ManualResetEvent(false);
                 // Draws once before the first wait. WaitOne returns true only after EndSignal is
                 // set, which ends the loop. A timeout returns false and triggers another redraw.
                 do
@@ -46,12 +46,60 @@ namespace BririRo.Plugins.LcdPlugin
             }
         }
 
+        /// <summary>
+        /// Starts the redraw thread and the delivery of data updates to the shown design.
+        /// </summary>
         public void Run()
         {
+            if (this.bRunning || this.display == null)
+            {
+                return;
+            }
+            this.EndSignal = new ManualResetEvent(false);
+            this.eventService = ServiceStore.Instance.GetService<IEventService>();
+            this.eventService.SubscribeEvent(typeof(LcdItemUpdatedEvent), this.ItemUpdated);
+            this.DesignThread = new Thread(this.DesignerThreadFunc);
+            this.DesignThread.IsBackground = true;
+            this.DesignThread.Name = "Designer";
+            this.bRunning = true;
+            this.DesignThread.Start();
+        }
+
+        /// <summary>
+        /// Hands an updated item to the widgets of the shown design bound to its key. A widget that
+        /// fails on the value does not stop the others or the event thread.
+        /// </summary>
+        private void ItemUpdated(CoreEvent e)
+        {
+            Design design = this._design;
+            LcdDataItem item = ((LcdItemUpdatedEvent)e).Item;
+            if (design == null)
+            {
+                return;
+            }
+            foreach (BaseWidget widget in design.Widgets)
+            {
+                if (widget.DataKey == item.Key)
+                {
+                    try
+                    {
+                        widget.SetData(item);
+                    }
+                    catch (System.Exception)
+                    {
+                    }
+                }
+            }
         }
 
         public void SetDesign(Design design)
         {
+            // Widgets bind to the items registered since the design was loaded, and run.
+            foreach (BaseWidget widget in design.Widgets)
+            {
+                widget.SetDataKey();
+            }
+            design.SetRunMode(RunMode.Normal);
             this._design = design;
             // A new bitmap is made only on first use or when the size changes. A design of the
             // same size reuses the canvas, so earlier pixels remain under the new render.
@@ -73,6 +121,7 @@ namespace BririRo.Plugins.LcdPlugin
                 // Waits at most 2000 ms (0x7d0) for the thread to finish, then marks the designer
                 // stopped whether or not it has.
                 this.DesignThread.Join(0x7d0);
+                this.eventService.UnsubscribeEvent(typeof(LcdItemUpdatedEvent), this.ItemUpdated);
                 this.bRunning = false;
             }
         }
@@ -92,7 +141,7 @@ namespace BririRo.Plugins.LcdPlugin
                         try
                         {
                             this._design.Render(Graphics.FromImage(this._canvas));
-                            this.display.DisplayBitmap(this._canvas);
+                            this.display.DrawFrame(this._canvas);
                         }
                         catch (System.Exception)
                         {

@@ -26,7 +26,7 @@ namespace BririRo.Plugins.LcdPlugin
         public void Unload()
         {
             _display.Unload();
-            _designer.Unload();
+            _designer.Stop();
             _scheduler.Unload();
         }
 

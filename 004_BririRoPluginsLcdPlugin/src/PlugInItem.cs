@@ -11,9 +11,24 @@ namespace BririRo.Plugins.LcdPlugin
         public string[] Depends = null;
         public string Description = null;
         public string ID = null;
+        public bool IntializeOnStartup = false;
         public bool Loaded = false;
         public IPlugin PluginRef = null;
         public bool Visible = false;
+
+        /// <summary>
+        /// Loads the plugin through the plugin service; the ID is the plugin's type name.
+        /// </summary>
+        public void Connect()
+        {
+            if (this.Loaded)
+            {
+                return;
+            }
+            IPluginService pluginService = ServiceStore.Instance.GetService<IPluginService>();
+            this.PluginRef = pluginService.Load(typeof(PluginItem).Assembly.GetType(this.ID, true), this.ID);
+            this.Loaded = this.PluginRef != null;
+        }
 
         public override string ToString()
         {

@@ -13,8 +13,8 @@ namespace BririRo.Plugins.LcdPlugin
         }
 
         /// <summary>
-        /// External entities are not resolved because XmlResolver is null. The loaded document is
-        /// not used to fill PluginItems, so it stays null.
+        /// External entities are not resolved because XmlResolver is null. Each Plugin element gives
+        /// one item, keyed by its ID.
         /// </summary>
         private void LoadPluginFile()
         {
@@ -26,6 +26,18 @@ namespace BririRo.Plugins.LcdPlugin
             XmlDocument XMLDoc = new XmlDocument();
             XMLDoc.Load(XMLtextReader);
             XMLtextReader.Close();
+
+            PluginItems = new Dictionary<string, PluginItem>();
+            foreach (XmlElement element in XMLDoc.DocumentElement.SelectNodes("Plugin"))
+            {
+                PluginItem item = new PluginItem();
+                item.ID = element.GetAttribute("ID");
+                item.Description = element.GetAttribute("Description");
+                item.Depends = element.GetAttribute("Depends").Split(new[] { ',' }, System.StringSplitOptions.RemoveEmptyEntries);
+                item.IntializeOnStartup = element.GetAttribute("IntializeOnStartup") == "true";
+                item.Visible = element.GetAttribute("Visible") == "true";
+                PluginItems[item.ID] = item;
+            }
         }
     }
 }

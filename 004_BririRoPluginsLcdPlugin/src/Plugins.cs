@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Linq;
 using System.Reflection;
 namespace BririRo.Plugins.LcdPlugin
 {
@@ -15,13 +16,23 @@ namespace BririRo.Plugins.LcdPlugin
 	    
         public override void Initialize()
 		{
+			registry = new PluginRegistry();
 		}
 
+		/// <summary>
+		/// Creates and initializes the plugin, and keeps it as loaded under ID.
+		/// </summary>
 		public IPlugin Load(Type PluginType, string ID)
 		{
 			Debug.Assert(typeof(IPlugin).IsAssignableFrom(PluginType), "Type Not IPlugin");
 
-			return null;
+			IPlugin plugin = (IPlugin)Activator.CreateInstance(PluginType);
+			plugin.Initialize();
+			lock (LoadedPlugins)
+			{
+				LoadedPlugins.Add(new LoadedPluginItem(plugin, ID));
+			}
+			return plugin;
 		}
 
         private static Type GetPluginType(String id)
@@ -36,6 +47,20 @@ namespace BririRo.Plugins.LcdPlugin
 
 		public void Unload(PluginItem i)
 		{
+			if (i.PluginRef == null)
+			{
+				return;
+			}
+			i.PluginRef.Unload();
+			lock (LoadedPlugins)
+			{
+				foreach (LoadedPluginItem loaded in LoadedPlugins.Where(l => l._plug == i.PluginRef).ToList())
+				{
+					LoadedPlugins.Remove(loaded);
+				}
+			}
+			i.PluginRef = null;
+			i.Loaded = false;
 		}
 
 		public override string Description
@@ -45,7 +70,6 @@ namespace BririRo.Plugins.LcdPlugin
 
         public IDictionary<string, PluginItem> Registry
 		{
-			// Throws NullReferenceException, since registry is never assigned here.
 			get { return registry.PluginItems; }
 		}
 

@@ -33,13 +33,17 @@ namespace BririRo.Plugins.LcdPlugin {
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SchedulerItem(string Design, int Duration, ActivationType ActivationType, string ActivationKey, string ChangeItemKey) {
-            
+            this._Design = Design;
+            this._Duration = Duration;
+            this._ActivationType = ActivationType;
+            this._ActivationItem = ActivationKey;
+            this._ChangeItem = ChangeItemKey;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Dispose()
         {
-            
+            this._DesignObj = null;
         }
 
         /// <summary>
@@ -47,23 +51,22 @@ namespace BririRo.Plugins.LcdPlugin {
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void RelativeToAbsolute(string RealPath) {
-            
+            if (!string.IsNullOrEmpty(this._Design) && !System.IO.Path.IsPathRooted(this._Design)) {
+                this._Design = System.IO.Path.Combine(RealPath, this._Design);
+            }
         }
 
         public string ActivationItem {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return this._ActivationItem;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
-                
+                this._ActivationItem = value;
             }
         }
 
-        /// <summary>
-        /// Returns the stored field directly, unlike the string properties above and below.
-        /// </summary>
         public ActivationType ActivationType {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
@@ -71,7 +74,7 @@ namespace BririRo.Plugins.LcdPlugin {
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
-                
+                this._ActivationType = value;
             }
         }
 
@@ -82,29 +85,29 @@ namespace BririRo.Plugins.LcdPlugin {
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
-                
+                this._ActiveWhen = value;
             }
         }
 
         public string ChangeItemID {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return this._ChangeItem;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
-                
+                this._ChangeItem = value;
             }
         }
 
         public string Design {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return this._Design;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
-                
+                this._Design = value;
             }
         }
 
@@ -116,22 +119,22 @@ namespace BririRo.Plugins.LcdPlugin {
         public Design DesignObj {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return this._DesignObj;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
-                
+                this._DesignObj = value;
             }
         }
 
         public int Duration {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return 0;
+                return this._Duration;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
-                
+                this._Duration = value;
             }
         }
 
@@ -146,7 +149,7 @@ namespace BririRo.Plugins.LcdPlugin {
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
-                
+                this._HasRunned = value;
             }
         }
 
@@ -157,7 +160,7 @@ namespace BririRo.Plugins.LcdPlugin {
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
-                
+                this._RunWhen = value;
             }
         }
     }

@@ -20,6 +20,13 @@ namespace BririRo.Plugins.LcdPlugin {
 		}
 #endregion
 
+        /// <summary>
+        /// Where the plugin registers the services it provides.
+        /// </summary>
+        protected ServiceStore pluginController {
+            get { return ServiceStore.Instance; }
+        }
+
 
 		public virtual System.Windows.Forms.Control ConfigPanel {
 			get { return null; }

@@ -15,6 +15,10 @@ namespace BririRo.Plugins.LcdPlugin
             _sender = sender;
             _args = eventArgs;
         }
+
+        protected CoreEvent() : this(null, EventArgs.Empty)
+        {
+        }
         private readonly EventArgs _args;
         public EventArgs Args
         {

@@ -159,15 +159,15 @@ namespace BririRo.ConfigurationSettings {
 
 		/// <summary>
 		/// Entries from this old list start hidden, while entries from
-		/// CreateDefaultNewDisplaySettings start visible. Both start at brightness 100.
+		/// CreateDefaultNewDisplaySettings start visible at brightness 100.
 		/// </summary>
 		internal static SimScreenSettings CreateDefaultDisplaySettings( string id ) => new SimScreenSettings() {
-			Id = id, IsVisible = false, Brightness = 100, Description = "Undefined"
+			ID = id, IsVisible = false, Description = "Undefined"
 		};
 
 		internal static SimScreenSettings2 CreateDefaultNewDisplaySettings( string id ) =>
 			new SimScreenSettings2() {
-				Id = id, IsVisible = true, Brightness = 100, Description = "Undefined", Inversed = false
+				ID = id, IsVisible = true, Brightness = 100, Description = "Undefined", Inversed = false
 			};
 
 		/// <summary>

@@ -68,6 +68,10 @@ namespace BririRo.ConfigurationSettings
             get { return buttonAction2; }
             set { buttonAction2 = value; }
         }
+
+        public bool IsVisible { get; set; }
+
+        public string Description { get; set; }
     }
 
     /// <summary>
@@ -85,5 +89,7 @@ namespace BririRo.ConfigurationSettings
             get { return brightness; }
             set { brightness = value; }
         }
+
+        public bool Inversed { get; set; }
     }
 }

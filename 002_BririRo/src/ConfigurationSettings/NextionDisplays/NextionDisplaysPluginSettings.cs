@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 
-using BririRo.Common.NextionDisplays.Hardware;
 using System.Xml.Serialization;
 using BririRo.Plugins.NextionDisplays;
 
@@ -32,14 +31,9 @@ namespace BririRo.ConfigurationSettings.NextionDisplays
 		/// <returns>New instance with default settings.</returns>
 		internal static NextionDisplaysPluginSettings CreateDefault()
 		{
-			// Defaults start disabled, with one display entry for each device GetDevices reports
-			// at the time of the call. With no devices attached the list is empty but not null.
+			// Defaults start disabled with an empty, non-null list; a display gets its entry from
+			// CreateDefaultController when its device is seen.
 			var newSettings = new NextionDisplaysPluginSettings {Enabled = false, Displays = new List<NextionDisplaySettings>()};
-
-			foreach (var item in NextionDisplayAdapter.GetDevices())
-			{
-				newSettings.Displays.Add(CreateDefaultController(item.SerialNumber));
-			}
 
 			return newSettings;
 		}

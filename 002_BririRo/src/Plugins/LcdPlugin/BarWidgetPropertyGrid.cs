@@ -8,6 +8,11 @@ namespace BririRo.Plugins.LcdPlugin
     {
         private BarWidget widget;
 
+        public BarWidgetPropertyGrid(BarWidget widget) : base(widget)
+        {
+            this.widget = widget;
+        }
+
         [Category("Drawing")]
         public Color Color
         {

@@ -10,6 +10,11 @@ namespace BririRo.Plugins.LcdPlugin
     {
         private BaseNumericWidget widget;
 
+        public BaseNumericWidgetPropertyGrid(BaseNumericWidget widget) : base(widget)
+        {
+            this.widget = widget;
+        }
+
         /// <summary>
         /// Hidden from the panel by Browsable(false), even though it has a category and
         /// description. It can still be set from code.

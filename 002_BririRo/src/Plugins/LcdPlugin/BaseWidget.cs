@@ -19,7 +19,7 @@ namespace BririRo.Plugins.LcdPlugin
 
         Rectangle _Rect;
 
-        int _Rotation;
+        float _Rotation;
 
         protected RunMode _RunMode;
 
@@ -42,6 +42,8 @@ namespace BririRo.Plugins.LcdPlugin
 
         public BaseWidget()
         {
+            this.id = Guid.NewGuid().ToString();
+            this.propertyGridObject = CreatePropertyGridObject();
         }
         #endregion
 
@@ -85,9 +87,26 @@ namespace BririRo.Plugins.LcdPlugin
             set { this.level = value; }
         }
 
+        /// <summary>
+        /// Creates the widget named by the node's Type attribute and loads it; null for an unknown
+        /// type.
+        /// </summary>
         public static BaseWidget LoadFromXml(XmlNode widgetNode)
         {
-            return null;
+            BaseWidget widget;
+            switch (widgetNode.Attributes["Type"]?.Value)
+            {
+                case "Bar": widget = new Widgets.BarWidget(); break;
+                case "Chart": widget = new Widgets.ChartWidget(); break;
+                case "Circle": widget = new Widgets.CircleWidget(); break;
+                case "Gauge": widget = new Widgets.GaugeWidget(); break;
+                case "Image": widget = new Widgets.ImageWidget(); break;
+                case "Rectangle": widget = new Widgets.RectangleWidget(); break;
+                case "Text": widget = new Widgets.TextWidget(); break;
+                default: return null;
+            }
+            widget.Load(widgetNode);
+            return widget;
         }
 
         [ReadOnly(true)]
@@ -109,10 +128,30 @@ namespace BririRo.Plugins.LcdPlugin
         protected virtual void Load(XmlNode widgetNode)
         {
             id = GetId(widgetNode);
+            name = widgetNode.Attributes["Name"]?.Value;
+            _Rect = new Rectangle((int)XmlHelper.GetDoubleAttribute(widgetNode, "X", 0), (int)XmlHelper.GetDoubleAttribute(widgetNode, "Y", 0),
+                (int)XmlHelper.GetDoubleAttribute(widgetNode, "Width", 0), (int)XmlHelper.GetDoubleAttribute(widgetNode, "Height", 0));
+            level = (int)XmlHelper.GetDoubleAttribute(widgetNode, "Level", 0);
+            _Rotation = (float)XmlHelper.GetDoubleAttribute(widgetNode, "Rotation", 0);
+            _DataKey = widgetNode.Attributes["DataKey"]?.Value;
         }
 
+        /// <summary>
+        /// Writes the common values as attributes of the widget's element; subclasses add their
+        /// attributes, then their elements.
+        /// </summary>
         public virtual void Save(XmlWriter writer)
         {
+            writer.WriteAttributeString("Type", WidgetType);
+            writer.WriteAttributeString("Id", id);
+            writer.WriteAttributeString("Name", name ?? string.Empty);
+            writer.WriteAttributeString("X", X.ToString());
+            writer.WriteAttributeString("Y", Y.ToString());
+            writer.WriteAttributeString("Width", Width.ToString());
+            writer.WriteAttributeString("Height", Height.ToString());
+            writer.WriteAttributeString("Level", level.ToString());
+            writer.WriteAttributeString("Rotation", _Rotation.ToString());
+            writer.WriteAttributeString("DataKey", _DataKey ?? string.Empty);
         }
 
         [Browsable(false)]
@@ -221,7 +260,7 @@ namespace BririRo.Plugins.LcdPlugin
             }
         }
 
-        public int Rotation
+        public float Rotation
         {
             get
             {
@@ -297,6 +336,8 @@ namespace BririRo.Plugins.LcdPlugin
 
         public virtual bool SetData(LcdDataItem i)
         {
+            Data = i;
+            SetDirty();
             return true;
         }
 
@@ -307,6 +348,7 @@ namespace BririRo.Plugins.LcdPlugin
 
         public virtual void SetRunMode(RunMode mode)
         {
+            _RunMode = mode;
         }
 
         #endregion

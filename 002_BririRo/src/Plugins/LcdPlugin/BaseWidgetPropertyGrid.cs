@@ -91,16 +91,16 @@ namespace BririRo.Plugins.LcdPlugin
         [DisplayName("X position")]
         public int X
         {
-            get { return widget.LocationX; }
-            set { widget.LocationX = value; }
+            get { return widget.X; }
+            set { widget.X = value; }
         }
 
         [Category("Position")]
         [DisplayName("Y position")]
         public int Y
         {
-            get { return widget.LocationY; }
-            set { widget.LocationY = value; }
+            get { return widget.Y; }
+            set { widget.Y = value; }
         }
 
         [Category("Misc")]

@@ -12,6 +12,11 @@ namespace BririRo.Plugins.LcdPlugin
     {
         private readonly Widgets.CircleWidget widget;
 
+        public CircleWidgetPropertyGrid(Widgets.CircleWidget widget) : base(widget)
+        {
+            this.widget = widget;
+        }
+
         public override string TypeDescription
         {
             // Always null, so no type description text comes from this sheet.

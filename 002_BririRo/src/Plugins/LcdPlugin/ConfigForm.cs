@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using BririRo.Common;
 using BririRo.Common.Framework.USB;
-using BririRo.ConfigurationSettings.NextionDisplays;
 
 namespace BririRo.Plugins.LcdPlugin
 {

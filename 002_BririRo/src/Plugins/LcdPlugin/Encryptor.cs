@@ -121,7 +121,7 @@ namespace BririRo.Plugins.LcdPlugin
         /// <returns>Encryptoin stream to use</returns>
         internal static Stream CreateEncryptedStream(string fileName)
         {
-            Stream stream = File.OpenWrite(fileName);
+            Stream stream = File.OpenRead(fileName);
             try
             {
                 return CreateEncryptedStream(stream);
@@ -144,18 +144,19 @@ namespace BririRo.Plugins.LcdPlugin
             // set up the new Rijndael provider and
             // copy the source stream to an encrypted one.
             Rijndael rijndael = Rijndael.Create();
-            CryptoStream s = new CryptoStream(stream, rijndael.CreateEncryptor(
+            MemoryStream encrypted = new MemoryStream();
+            CryptoStream s = new CryptoStream(encrypted, rijndael.CreateEncryptor(
                 new PasswordDeriveBytes(pwd,
                     null).GetBytes(16),
                 new byte[16]),
                     CryptoStreamMode.Write);
 
-            // copy the file into the destination stream and return it.
+            // copy the source into the encryption stream and return the encrypted bytes.
             CopyStream(stream, s);
             s.FlushFinalBlock();
             s.Close();
 
-            return s;
+            return new MemoryStream(encrypted.ToArray());
         }
     }
 }

@@ -16,6 +16,24 @@ namespace BririRo.Plugins.LcdPlugin
 
         }
 
+        public ImageArray()
+        {
+        }
+
+        /// <summary>
+        /// Takes every frame of the picture, resized to width by height.
+        /// </summary>
+        public void ResizeProcess(Image image, int width, int height)
+        {
+            Dispose();
+            FrameCount = ImgTools.GetFrameCount(image);
+            for (int i = 0; i < FrameCount; i++)
+            {
+                Image frame = ImgTools.GetFrame(image, i) ?? new Bitmap(image);
+                frames[i] = new BitmapFrame(ImgTools.ResizeImage(frame, Math.Max(1, width), Math.Max(1, height)), 0);
+            }
+        }
+
         public int FrameCount
         {
             get

@@ -9,6 +9,11 @@ namespace BririRo.Plugins.LcdPlugin
     {
         private readonly ImageWidget widget;
 
+        public ImageWidgetPropertyGrid(ImageWidget widget) : base(widget)
+        {
+            this.widget = widget;
+        }
+
         public override string TypeDescription
         {
             get

@@ -1,6 +1,3 @@
-using T6.Util.WinApi;
-using Sim.MemoryMappedData;
-using LicenseHelper;
 using System.Windows;
 
 namespace BririRo.Plugins.LcdPlugin
@@ -13,7 +10,7 @@ namespace BririRo.Plugins.LcdPlugin
 
         public void SendKey(LcdStudioKeys key)
         {
-
+            OnKeyPress?.Invoke(key);
         }
 
         #endregion

@@ -13,6 +13,11 @@ namespace BririRo.Plugins.LcdPlugin
     {
         private readonly RectangleWidget widget;
 
+        public RectangleWidgetPropertyGrid(RectangleWidget widget) : base(widget)
+        {
+            this.widget = widget;
+        }
+
         public override string TypeDescription
         {
             get
@@ -22,7 +27,7 @@ namespace BririRo.Plugins.LcdPlugin
                 // the tag.
                 if (
                     widget.ContainsNumericData == false &&
-                    (widget.BlinkingEnabled || widget.AlternateColorEnabled || widget.AlternateColor2Enabled))
+                    (widget.BlinkingEnabled || widget.AlternateColor1Enabled || widget.AlternateColor2Enabled))
                 {
                     return "Rectangle (Not Numeric)";
                 }
@@ -103,16 +108,16 @@ namespace BririRo.Plugins.LcdPlugin
         [Description("Use an alternate color based on the value of the associated data. The data associated to this widget must be numeric")]
         public bool AlternateColorEnabled
         {
-            get { return widget.AlternateColorEnabled; }
-            set { widget.AlternateColorEnabled = value; }
+            get { return widget.AlternateColor1Enabled; }
+            set { widget.AlternateColor1Enabled = value; }
         }
 
         [Category("Alternate Color 1")]
         [DisplayName("Alternate Color")]
         public Color AlternateColor
         {
-            get { return widget.AlternateColor; }
-            set { widget.AlternateColor = value; }
+            get { return widget.AlternateColor1; }
+            set { widget.AlternateColor1 = value; }
         }
 
         [Category("Alternate Color 1")]
@@ -120,16 +125,16 @@ namespace BririRo.Plugins.LcdPlugin
         [Description("Criteria used to compare the data")]
         public ComparisonCriteria ComparisonCriteria
         {
-            get { return widget.ComparisonCriteria; }
-            set { widget.ComparisonCriteria = value; }
+            get { return widget.ComparisonCriteriaAlternateColor1; }
+            set { widget.ComparisonCriteriaAlternateColor1 = value; }
         }
 
         [Category("Alternate Color 1")]
         [DisplayName("Compare value")]
         public double CompareValue
         {
-            get { return widget.CompareValue; }
-            set { widget.CompareValue = value; }
+            get { return widget.CompareValueAlternateColor1; }
+            set { widget.CompareValueAlternateColor1 = value; }
         }
 
         [Category("Alternate Color 2")]

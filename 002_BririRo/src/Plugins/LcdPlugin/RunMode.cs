@@ -5,6 +5,6 @@ namespace BririRo.Plugins.LcdPlugin
     /// </summary>
     internal enum RunMode
     {
-        Design, Playlist
+        Design, Playlist, Standalone, Normal
     }
 }

@@ -5,7 +5,6 @@ using System.Windows.Forms.Design;
 using System.Windows.Forms;
 using BririRo.Plugins.LcdPlugin.Widgets;
 using System.Drawing.Drawing2D;
-using BririRo.Plugins.LcdPlugin.Widget.Format_types;
 
 namespace BririRo.Plugins.LcdPlugin
 {

@@ -10,6 +10,8 @@ namespace BririRo.Plugins.LcdPlugin.Widgets
         LeftToRight,
         RightToLeft,
         CenterUpDown,
-        CenterLeftRight
+        CenterLeftRight,
+        Progressive,
+        ProgressiveInverted
     };
 }

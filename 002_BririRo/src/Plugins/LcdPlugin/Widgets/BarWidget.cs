@@ -5,10 +5,8 @@ using System.Drawing;
 
 namespace BririRo.Plugins.LcdPlugin.Widgets
 {
-    enum BarStyle { BottomToTop, TopToBottom, LeftToRight, RightToLeft };
-
     /// <summary>
-    /// Fills a part of the widget area in proportion to the value against Maximum, growing in one
+    /// Fills a part of the widget area in proportion to the value against Max, growing in one
     /// of four directions. The fill switches to AlternateColor while the comparison condition
     /// holds.
     /// </summary>
@@ -96,12 +94,32 @@ namespace BririRo.Plugins.LcdPlugin.Widgets
         {
             base.Load(widgetNode);
 
+            LcdConfigManager.LoadColor(widgetNode, "Color", ref color, SystemColors.Control);
+            LcdConfigManager.LoadColor(widgetNode, "AlternateColor", ref alternateColor, SystemColors.Control);
+            LcdConfigManager.LoadBool(widgetNode, "AlternateColorEnabled", ref alternateColorEnabled);
+            int comparisonCriteria = 0;
+            LcdConfigManager.LoadInt(widgetNode, "ComparisonCriteria", ref comparisonCriteria);
+            _comparisonCriteria = (ComparisonCriteria)comparisonCriteria;
+            LcdConfigManager.LoadNumeric(widgetNode, "CompareValue", ref compareValue);
+            LcdConfigManager.LoadBool(widgetNode, "ShowBorder", ref showBorder);
+            LcdConfigManager.LoadBool(widgetNode, "Invert", ref _Invert);
+            int barStyle = 0;
+            LcdConfigManager.LoadInt(widgetNode, "Mode", ref barStyle);
+            mode = (BarStyle)barStyle;
         }
 
         public override void Save(XmlWriter writer)
         {
             base.Save(writer);
 
+            LcdConfigManager.SaveColor(writer, "Color", Color);
+            LcdConfigManager.SaveColor(writer, "AlternateColor", AlternateColor);
+            LcdConfigManager.SaveBool(writer, "AlternateColorEnabled", AlternateColorEnabled);
+            LcdConfigManager.SaveInt(writer, "ComparisonCriteria", (int)ComparisonCriteria);
+            LcdConfigManager.SaveNumeric(writer, "CompareValue", CompareValue);
+            LcdConfigManager.SaveBool(writer, "ShowBorder", ShowBorder);
+            LcdConfigManager.SaveBool(writer, "Invert", Invert);
+            LcdConfigManager.SaveInt(writer, "Mode", (int)Mode);
         }
 
         /// <summary>
@@ -160,16 +178,16 @@ namespace BririRo.Plugins.LcdPlugin.Widgets
             Graphics g = myGraphics.BackgroundGraphics;
 
             Brush brush = new SolidBrush(ShouldUseAlternateColor() ? AlternateColor : Color);
-            // Invert fills the remaining part instead. With Maximum 100 and a value of 30, the bar
+            // Invert fills the remaining part instead. With Max 100 and a value of 30, the bar
             // length starts as 70. The cast truncates before scaling.
-            int width = (int)(Invert ? Maximum - myValue.ValueNum : myValue.ValueNum);
+            int width = (int)(Invert ? Max - myValue.ValueNum : myValue.ValueNum);
 
             switch (Mode)
             {
                 case BarStyle.BottomToTop:
-                    // Scales to pixels. A value of 50 of Maximum 200 in a 32 px high area gives
+                    // Scales to pixels. A value of 50 of Max 200 in a 32 px high area gives
                     // 50*32/200 = 8 px.
-                    width = (int)(width * location.Height / Maximum);
+                    width = (int)(width * location.Height / Max);
                     // Y is moved down by the fill height so the bar grows up from the bottom edge.
                     g.FillRectangle(brush, location.X, location.Y + location.Height - width, location.Width, width);
                     if (ShowBorder)
@@ -180,7 +198,7 @@ namespace BririRo.Plugins.LcdPlugin.Widgets
                     }
                     break;
                 case BarStyle.TopToBottom:
-                    width = (int)(width * location.Height / Maximum);
+                    width = (int)(width * location.Height / Max);
                     g.FillRectangle(brush, location.X, location.Y, location.Width, width);
                     if (ShowBorder)
                     {
@@ -188,7 +206,7 @@ namespace BririRo.Plugins.LcdPlugin.Widgets
                     }
                     break;
                 case BarStyle.LeftToRight:
-                    width = (int)(width * location.Width / Maximum);
+                    width = (int)(width * location.Width / Max);
                     g.FillRectangle(brush, location.X, location.Y, width, location.Height);
                     if (ShowBorder)
                     {
@@ -196,7 +214,7 @@ namespace BririRo.Plugins.LcdPlugin.Widgets
                     }
                     break;
                 case BarStyle.RightToLeft:
-                    width = (int)(width * location.Width / Maximum);
+                    width = (int)(width * location.Width / Max);
                     // X is moved right by the fill width so the bar grows leftward from the right
                     // edge.
                     g.FillRectangle(brush, location.X + location.Width - width, location.Y, width, location.Height);

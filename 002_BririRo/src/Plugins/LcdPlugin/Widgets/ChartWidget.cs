@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Xml;
@@ -54,7 +55,7 @@ namespace BririRo.Plugins.LcdPlugin.Widgets
         {
             get
             {
-                return double.Parse(myValue.Value, CultureInfo.InvariantCulture);
+                return double.Parse(Convert.ToString(myValue.Value, CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
             }
         }
 

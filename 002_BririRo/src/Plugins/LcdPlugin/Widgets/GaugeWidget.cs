@@ -179,9 +179,9 @@ namespace BririRo.Plugins.LcdPlugin.Widgets
 
         private void RenderType1(Graphics g)
         {
-            // Passes the range size rather than Minimum, plus the current value. Only an exact
+            // Passes the range size rather than Min, plus the current value. Only an exact
             // Color.White text colour passes true. A null result draws nothing.
-            var imageData = LcdImage.BarGaugeFilled((Maximum - Minimum), myValue.ValueNum, Width, Height, (TextForeColor == Color.White), DrawTicks, TicksEvery);
+            var imageData = LcdImage.BarGaugeFilled((Max - Min), myValue.ValueNum, Width, Height, (TextForeColor == Color.White), DrawTicks, TicksEvery);
             if (imageData != null)
             {
                 g.DrawImage(LcdImage.Image(imageData, Width, Height), location.X, location.Y);
@@ -209,14 +209,14 @@ namespace BririRo.Plugins.LcdPlugin.Widgets
             {
                 // One pass per whole unit of the range. A range of 8 runs counters 0 to 8, and a
                 // range of 10000 runs 10001 passes even when TicksEvery skips most.
-                for (int iMyCounter = 0; iMyCounter <= (Maximum - Minimum); iMyCounter++)
+                for (int iMyCounter = 0; iMyCounter <= (Max - Min); iMyCounter++)
                 {
                     // && binds tighter than ||, so the first and last ticks are always drawn.
                     // TicksEvery 0 draws only those two and never evaluates a modulo by zero.
-                    if (TicksEvery > 0 && iMyCounter % TicksEvery == 0 || iMyCounter == 0 || iMyCounter == Maximum - Minimum)
+                    if (TicksEvery > 0 && iMyCounter % TicksEvery == 0 || iMyCounter == 0 || iMyCounter == Max - Min)
                     {
                         //get the angle in radians svalue 0 = 0 degrees - fIncrement*180/PI
-                        float fRadians = (float)(iMyCounter * (360.0 / (Maximum - Minimum)) * System.Math.PI / 180);
+                        float fRadians = (float)(iMyCounter * (360.0 / (Max - Min)) * System.Math.PI / 180);
 
                         float fXCenter = iCenterX + (fRadius * (float)System.Math.Sin(fRadians));
                         float fYCenter = iCenterY - (fRadius * (float)System.Math.Cos(fRadians));
@@ -227,7 +227,7 @@ namespace BririRo.Plugins.LcdPlugin.Widgets
             }
 
             //get the angle in radians svalue 0 = 0 degrees - fIncrement*180/PI
-            float fGivenAngleRadians = (float)(((double)myValue.ValueNum - (double)Minimum) * (360.0 / (Maximum - Minimum)) * System.Math.PI / 180);
+            float fGivenAngleRadians = (float)(((double)myValue.ValueNum - (double)Min) * (360.0 / (Max - Min)) * System.Math.PI / 180);
 
             //Draw the needle
             float iLength = (float)_Type2NeedleLength;

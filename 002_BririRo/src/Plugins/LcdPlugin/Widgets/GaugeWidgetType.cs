@@ -5,6 +5,6 @@ namespace BririRo.Plugins.LcdPlugin.Widgets
         /// <summary>
         /// Basic is 0, so a default gauge widget is Basic.
         /// </summary>
-        Basic, Advance
+        Basic, Advance, DefaultSolid = Basic, NeedleStyle = Advance
     };
 }

@@ -4,12 +4,6 @@ using NascarCoreV305.Settings;
 using System.Drawing.Imaging;
 using System;
 using System.IO;
-using Ini;
-using NascarCore.Configuration;
-using VoCore;
-using NascarCore.Utility;
-using NascarCore.Core;
-using Xml;
 using System.Xml;
 
 
@@ -374,6 +368,7 @@ namespace BririRo.Plugins.LcdPlugin.Widgets
 
         protected override void Load(XmlNode widgetNode)
         {
+            base.Load(widgetNode);
             XmlNode xmlNode = widgetNode.SelectSingleNode("WidgetAction");
             this._widgetAction = WidgetAction.SwitchPage;
             if (xmlNode != null)
@@ -967,11 +962,11 @@ namespace BririRo.Plugins.LcdPlugin.Widgets
                     num2 /= num4;
                     break;
             }
-            if (this._imageArray.Frames > 1)
+            if (this._imageArray.FrameCount > 1)
             {
                 // With several frames, the display starts on the middle one, e.g. frame 4 of 9.
                 // Reset uses the same starting frame outside AutoLoop.
-                this._curFrame = this._imageArray.Frames / 2;
+                this._curFrame = this._imageArray.FrameCount / 2;
             }
             this._internalImage = new Bitmap(this.Width, this.Height, PixelFormat.Format32bppPArgb);
             using (Graphics graphics = Graphics.FromImage(this._internalImage))
@@ -980,7 +975,7 @@ namespace BririRo.Plugins.LcdPlugin.Widgets
                 // divided by the same factors first. Example: an offset of 40 at scale 1 stays 40,
                 // while an offset stored as 10 at scale 3 lands 30 pixels in.
                 graphics.ScaleTransform((Single)num3, (Single)num4);
-                graphics.DrawImageUnscaled(this._imageArray.GetFrame(_curFrame), num, num2);
+                graphics.DrawImageUnscaled(this._imageArray[_curFrame].Image, num, num2);
             }
             this.DrawRectangleUnscaled(this.PreviousSize);
         }
@@ -1005,8 +1000,8 @@ namespace BririRo.Plugins.LcdPlugin.Widgets
                 switch (this.WidgetAction)
                 {
                     case WidgetAction.Rotation:
-                        FrameCount = _imageArray.Frames;
-                        _curFrame = (int)Math.Round(_imageArray.Frames * (CalculateRotationDegrees() / 6.283185307179586));
+                        FrameCount = _imageArray.FrameCount;
+                        _curFrame = (int)Math.Round(_imageArray.FrameCount * (CalculateRotationDegrees() / 6.283185307179586));
                         break;
                     case WidgetAction.Threshold:
                         CalculateThresholdMode();
@@ -1056,7 +1051,7 @@ namespace BririRo.Plugins.LcdPlugin.Widgets
             this._currentRun = 0;
             // AutoLoop restarts at frame 0. The other modes restart at the middle frame, matching
             // ProcessImage, or at 0 when there is no more than one frame.
-            this._curFrame = this._mode == Mode.AutoLoop ? 0 : (this._imageArray != null && this._imageArray.Frames > 1 ? this._imageArray.Frames / 2 : 0);
+            this._curFrame = this._mode == Mode.AutoLoop ? 0 : (this._imageArray != null && this._imageArray.FrameCount > 1 ? this._imageArray.FrameCount / 2 : 0);
         }
 
         public override void SetRunMode(RunMode mode)

@@ -5,6 +5,6 @@ namespace BririRo.Plugins.LcdPlugin.Widgets
         /// <summary>
         /// Standard is 0 and is the default; Rotation is 2.
         /// </summary>
-        Standard, Threshold, Rotation
+        Standard, Threshold, Rotation, AutoLinear, AutoLoop, Static, Fuel, Throttle, Gear, RPM, Steering
     }
 }

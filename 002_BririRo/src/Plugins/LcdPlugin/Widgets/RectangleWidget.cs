@@ -3,10 +3,6 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using NascarCoreV305.Settings;
 using System;
-using Ini;
-using NascarCore.Utility;
-using VoCore;
-using Xml;
 using System.Xml;
 
 namespace BririRo.Plugins.LcdPlugin.Widgets
@@ -231,6 +227,7 @@ namespace BririRo.Plugins.LcdPlugin.Widgets
         /// </summary>
         protected override void Load(XmlNode widgetNode)
         {
+            base.Load(widgetNode);
             this.blinkingEnabled = (FileFormat.ReadInt(widgetNode, "BlinkingEnabled", 0) == 1);
             this.blinkingSpeed = FileFormat.ReadDouble(widgetNode, "BlinkingSpeed", 0.5);
             this.alternateColor2Enabled = (FileFormat.ReadInt(widgetNode, "AlternateColor2Enabled", 0) == 1);

@@ -5,6 +5,7 @@ namespace BririRo.Plugins.LcdPlugin.Widgets
         /// <summary>
         /// ResizeToFit is 0 and is therefore the default size mode.
         /// </summary>
-        ResizeToFit, RealSize
+        ResizeToFit, RealSize, StretchTopLeft, StetchTopRight, StetchBottomRight, StetchBottomLeft, CenterImage,
+        Stretch = ResizeToFit
     }
 }

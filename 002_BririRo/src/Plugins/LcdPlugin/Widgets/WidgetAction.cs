@@ -28,6 +28,10 @@ namespace BririRo.Plugins.LcdPlugin.Widgets
         MoveToDesign17,
         MoveToDesign18,
         MoveToDesign19,
-        MoveToDesign20
+        MoveToDesign20,
+        SwitchPage,
+        Rotation,
+        Threshold,
+        PositionBased
     }
 }
