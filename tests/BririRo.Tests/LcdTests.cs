@@ -1,0 +1,110 @@
+using BririRo.Common.Data;
+using BririRo.Common.UsbLibrary;
+using BririRo.ConfigurationSettings;
+using BririRo.Plugins.LcdPlugin;
+using BririRo.Plugins.LcdPlugin.Widgets;
+using BririRo.Public.Display;
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace BririRo.Tests
+{
+    public class LcdTests
+    {
+        private static readonly string Folder = Path.Combine(Path.GetTempPath(), "BririRoLcdTests");
+
+        internal static void WaitFor(Func<bool> condition, string what)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!condition())
+            {
+                Assert.True(watch.ElapsedMilliseconds < 5000, "timed out waiting for " + what);
+                Thread.Sleep(20);
+            }
+        }
+
+        /// <summary>
+        /// Saves a 128×64 design: a white bar of the RPM over the top 8 rows and the gear as text.
+        /// </summary>
+        internal static string SaveRpmGearDesign(string name)
+        {
+            Directory.CreateDirectory(Folder);
+            Design design = new Design(new Size(128, 64)) { BackgroundColor = Color.Black };
+            design.AddWidget(new BarWidget { X = 0, Y = 0, Width = 128, Height = 8, Max = 8000, Color = Color.White, Mode = BarStyle.LeftToRight, DataKey = "RPM" });
+            design.AddWidget(new TextWidget { X = 0, Y = 16, Width = 64, Height = 40, Color = Color.White, Font = new Font(FontFamily.GenericSansSerif, 24f), DataKey = "Gear" });
+            string path = Path.Combine(Folder, name);
+            design.Save(path);
+            return path;
+        }
+
+        private static byte[] Frame(NDD display) => (byte[])typeof(NDD).GetField("lastFrame", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(display);
+
+        [Fact]
+        public void TelemetryDrawsTheDesignOnTheSimScreenAndItsButtonShowsTheNextDesign()
+        {
+            string first = SaveRpmGearDesign("rpm-gear.svd");
+            string second = Path.Combine(Folder, "white.svd");
+            new Design(new Size(128, 64)) { BackgroundColor = Color.White }.Save(second);
+            SimScreenSettings2 settings = LcdDisplayPlugin.GetDisplaySettings("LCD-J2");
+            settings.Path1 = first;
+            settings.Path2 = second;
+            settings.ButtonAction1 = (byte)LcdStudioKeys.NextDesign;
+
+            var plugin = new LcdDisplayPlugin();
+            plugin.Init();
+            var device = new SpecifiedDevice { ProductId = LcdDisplayPlugin.SIMSCREEN1_PID, SerialNumber = "LCD-J2" };
+            plugin.UpdateDevices(new[] { device, new SpecifiedDevice { ProductId = 0x1234, SerialNumber = "OTHER" } });
+            NDD display = (NDD)Assert.Single(plugin.GetOwnDisplays()).Display;
+
+            var data = new BririRoData { RPM = 4000, Gear = 3 };
+            plugin.OnUpdateData(data);
+            WaitFor(() => Frame(display)?[63] == 0xFF && Frame(display)[64] == 0, "a half bar");
+            byte[] gear3 = Frame(display).Skip(256).ToArray();
+            Assert.Contains(gear3, b => b != 0);
+
+            data.RPM = 8000;
+            data.Gear = 4;
+            plugin.OnUpdateData(data);
+            WaitFor(() => Frame(display).Take(128).All(b => b == 0xFF), "a full bar");
+            Assert.NotEqual(gear3, Frame(display).Skip(256).ToArray());
+
+            plugin.DataReceived(device, new byte[] { (byte)Command.ButtonPressed_SetId, 1 });
+            WaitFor(() => Frame(display).All(b => b == 0xFF), "the second design");
+
+            plugin.UpdateDevices(new SpecifiedDevice[0]);
+            Assert.Empty(plugin.GetOwnDisplays());
+            Assert.True(display.Unloaded);
+        }
+
+        [Fact]
+        public void ConfigFormShowsTheDisplayAndSavesAChange()
+        {
+            var plugin = new LcdDisplayPlugin();
+            plugin.Init();
+            var device = new SpecifiedDevice { ProductId = LcdDisplayPlugin.SIMSCREEN1_NEW_PID, SerialNumber = "LCD-J3" };
+            LcdDisplayPlugin.GetDisplaySettings("LCD-J3").Brightness = 40;
+            plugin.UpdateDevices(new[] { device });
+            using (var form = (ConfigForm)plugin.PluginConfigForm)
+            {
+                TabControl tabs = (TabControl)form.Controls.Find("tabControl", false).Single();
+                Assert.Equal("LCD-J3", Assert.Single(tabs.TabPages.Cast<TabPage>()).Name);
+                NumericUpDown brightness = (NumericUpDown)form.Controls.Find("brightness", true).Single();
+                Assert.Equal(40, brightness.Value);
+                brightness.Value = 90;
+                ((ComboBox)form.Controls.Find("buttonAction2", true).Single()).SelectedItem = LcdStudioKeys.PreviousDesign;
+                Assert.True(form.OK());
+            }
+            SimScreenSettings2 settings = LcdDisplayPlugin.GetDisplaySettings("LCD-J3");
+            Assert.Equal(90, settings.Brightness);
+            Assert.Equal((byte)LcdStudioKeys.PreviousDesign, settings.ButtonAction2);
+            plugin.UsbDeviceChanging();
+        }
+    }
+}
