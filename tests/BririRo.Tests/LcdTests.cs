@@ -3,16 +3,21 @@ using BririRo.Common.UsbLibrary;
 using BririRo.ConfigurationSettings;
 using BririRo.Plugins.LcdPlugin;
 using BririRo.Plugins.LcdPlugin.Widgets;
+using BririRo.Plugins.NextionDisplays;
 using BririRo.Public.Display;
 using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
+using NextionCommand = BririRo.Plugins.NextionDisplays.Command;
 
 namespace BririRo.Tests
 {
@@ -75,7 +80,7 @@ namespace BririRo.Tests
             WaitFor(() => Frame(display).Take(128).All(b => b == 0xFF), "a full bar");
             Assert.NotEqual(gear3, Frame(display).Skip(256).ToArray());
 
-            plugin.DataReceived(device, new byte[] { (byte)Command.ButtonPressed_SetId, 1 });
+            plugin.DataReceived(device, new byte[] { (byte)BririRo.Plugins.LcdPlugin.Command.ButtonPressed_SetId, 1 });
             WaitFor(() => Frame(display).All(b => b == 0xFF), "the second design");
 
             plugin.UpdateDevices(new SpecifiedDevice[0]);
@@ -105,6 +110,53 @@ namespace BririRo.Tests
             Assert.Equal(90, settings.Brightness);
             Assert.Equal((byte)LcdStudioKeys.PreviousDesign, settings.ButtonAction2);
             plugin.UsbDeviceChanging();
+        }
+    }
+
+    public class NextionTests
+    {
+        /// <summary>
+        /// Takes what the plugin queued for its writer (not started here) as (device, instruction).
+        /// </summary>
+        private static List<Tuple<SpecifiedDevice, string>> Queued(NextionDisplaysPlugin plugin)
+        {
+            var queue = (BlockingCollection<WriteMessage>)typeof(NextionDisplaysPlugin).GetField("outputMessagesQueue", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(plugin);
+            var messages = new List<Tuple<SpecifiedDevice, string>>();
+            while (queue.TryTake(out WriteMessage message))
+            {
+                Assert.Equal((byte)NextionCommand.WriteCommand, message.Buffer[0]);
+                messages.Add(Tuple.Create(message.Device, Encoding.ASCII.GetString(message.Buffer, 1, message.Buffer.Length - 1)));
+            }
+            return messages;
+        }
+
+        [Fact]
+        public void TelemetryBecomesCommandStringsForTheDisplayWithTheExpectedFirmwareOnly()
+        {
+            var plugin = new NextionDisplaysPlugin();
+            var right = new SpecifiedDevice { ProductId = NextionDisplaysPlugin.PRODUCT_ID, SerialNumber = "NX-1" };
+            var wrong = new SpecifiedDevice { ProductId = NextionDisplaysPlugin.PRODUCT_ID, SerialNumber = "NX-2" };
+            plugin.UpdateDevices(new[] { right, wrong, new SpecifiedDevice { ProductId = 0x1234, SerialNumber = "X" } });
+            Assert.Equal(2, plugin.SpecifiedDevices.Count);
+            Assert.Contains(NextionDisplaysPlugin.Settings.Displays, d => d.SerialNumber == "NX-2");
+
+            var data = new BririRoData { RPM = 5000, Gear = 3, Speed = 123.6, Pit = true };
+            plugin.OnUpdateData(data);
+            Assert.Empty(Queued(plugin));
+
+            plugin.DataReceived(right, new byte[] { (byte)NextionCommand.ReturnVersion, 1 });
+            plugin.DataReceived(wrong, new byte[] { (byte)NextionCommand.ReturnVersion, 2 });
+            Assert.True(right.FirmwareIsCorrect);
+            Assert.False(wrong.FirmwareIsCorrect);
+
+            plugin.OnUpdateData(data);
+            var first = Queued(plugin);
+            Assert.All(first, m => Assert.Same(right, m.Item1));
+            Assert.Subset(new HashSet<string>(first.Select(m => m.Item2)), new HashSet<string> { "RPM.val=5000", "Gear.val=3", "Speed.val=124", "Pit.val=1" });
+
+            data.RPM = 5100;
+            plugin.OnUpdateData(data);
+            Assert.Equal(new[] { "RPM.val=5100" }, Queued(plugin).Select(m => m.Item2));
         }
     }
 }
