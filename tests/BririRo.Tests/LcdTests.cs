@@ -2,6 +2,8 @@ using BririRo.Common.Data;
 using BririRo.Common.UsbLibrary;
 using BririRo.ConfigurationSettings;
 using BririRo.Plugins.LcdPlugin;
+using BririRo.Plugins.Hardware.LcdDisplay.VirtualSimscreen;
+using BririRo.Common.Framework.Keys;
 using BririRo.Plugins.LcdPlugin.Widgets;
 using BririRo.Plugins.NextionDisplays;
 using BririRo.Public.Display;
@@ -17,10 +19,16 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
+using VoCore;
 using NextionCommand = BririRo.Plugins.NextionDisplays.Command;
 
 namespace BririRo.Tests
 {
+    /// <summary>
+    /// The LCD services and the Sim Monitor picture are shared by the program, so these tests run
+    /// one after the other.
+    /// </summary>
+    [Collection("LCD services")]
     public class LcdTests
     {
         private static readonly string Folder = Path.Combine(Path.GetTempPath(), "BririRoLcdTests");
@@ -113,6 +121,7 @@ namespace BririRo.Tests
         }
     }
 
+    [Collection("LCD services")]
     public class NextionTests
     {
         /// <summary>
@@ -157,6 +166,68 @@ namespace BririRo.Tests
             data.RPM = 5100;
             plugin.OnUpdateData(data);
             Assert.Equal(new[] { "RPM.val=5100" }, Queued(plugin).Select(m => m.Item2));
+        }
+    }
+
+    [Collection("LCD services")]
+    public class SimMonitorTests
+    {
+        private static bool Lit(int x, int y) => VirtualSimScreen.VirtualSimscreenBitmap?.GetPixel(x, y).GetBrightness() > 0.5f;
+
+        [Fact]
+        public void SimMonitorShowsTheDesignFedByTelemetryAndItsButtonsAndTouchSwitchDesigns()
+        {
+            string first = LcdTests.SaveRpmGearDesign("monitor.svd");
+            Design design = new Design(new Size(128, 64)) { BackgroundColor = Color.White };
+            design.AddWidget(new TextWidget { X = 0, Y = 0, Width = 128, Height = 64, WidgetAction = WidgetAction.MoveToDesign01 });
+            string second = Path.Combine(Path.GetDirectoryName(first), "monitor-white.svd");
+            design.Save(second);
+            LcdDisplayPlugin.Settings.VirtualSimScreenSettings = new VirtualSimScreenSettings
+            {
+                Path1 = first, Path2 = second, NextDesignJoystickButton = new JoystickButton { SerialNumber = 1, Button = 19 }
+            };
+            var plugin = new LcdDisplayPlugin();
+            plugin.Init();
+            var screen = new VirtualSimScreen();
+            ManagedDisplay managed = LcdDisplayPlugin.GetDisplayManager().SetDisplay(screen);
+            plugin.OnUpdateData(new BririRoData { RPM = 2000 });
+            LcdTests.WaitFor(() => Lit(31, 4) && !Lit(33, 4), "a quarter bar");
+
+            screen.KeysManager.NotifyKeyPressed(new ButtonData("1", 0, 19));
+            LcdTests.WaitFor(() => Lit(100, 40), "the second design");
+            screen.TouchScreenManager.NotifyTouch(new TouchData(10, 10));
+            LcdTests.WaitFor(() => !Lit(100, 40), "the first design again");
+
+            managed.Unload();
+            screen.DataReceived(Enumerable.Repeat((byte)0xFF, 1024 * 512 * 2).ToArray());
+            Assert.Equal(new Size(1024, 512), VirtualSimScreen.VirtualSimscreenBitmap.Size);
+            Assert.True(Lit(1000, 500));
+        }
+
+        [Fact]
+        public void UsbDisplaysShowTheSimMonitorPictureWhileOpen()
+        {
+            var usbd480 = new USBD480Display();
+            string error = null;
+            usbd480.DisplayError += (sender, e) => error = e.Message;
+            usbd480.Open();
+            Assert.NotNull(error);
+            Assert.False(usbd480.AreAllOpen());
+
+            usbd480.InsertUsbd480Device("usbd480");
+            usbd480.OpenAndDisplayFailedUsbd480Displays();
+            Assert.True(usbd480.AreAllOpen());
+            Assert.Throws<USBDCouldNotOpenException>(() => usbd480.DisplayWidth = 0);
+            var white = new Bitmap(2, 2);
+            using (Graphics g = Graphics.FromImage(white)) g.Clear(Color.White);
+            VirtualSimScreen.VirtualSimscreenBitmap = white;
+            Assert.Equal(480 * 272 * 2, usbd480.LastFrame.Length);
+            Assert.All(usbd480.LastFrame, b => Assert.Equal(0xFF, b));
+
+            usbd480.Close();
+            int frames = usbd480.FrameCount;
+            new WinFormScreen().ClearScreen();
+            Assert.Equal(frames, usbd480.FrameCount);
         }
     }
 }

@@ -6,6 +6,7 @@ using System;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using VoCore;
 
 namespace BririRo.Plugins.Hardware.LcdDisplay.VirtualSimscreen
 {
@@ -59,6 +60,7 @@ namespace BririRo.Plugins.Hardware.LcdDisplay.VirtualSimscreen
         /// <summary>
         /// Because this is static, all instances share one slot and the last frame written wins.
         /// The stored Bitmap is the caller's own object, so it must not be disposed while shown.
+        /// The USB displays (USBD480, VoCore) show the same picture.
         /// </summary>
         private static Bitmap virtualSimscreenBitmap;
 
@@ -77,7 +79,18 @@ namespace BririRo.Plugins.Hardware.LcdDisplay.VirtualSimscreen
 
         public KeysManager KeysManager { get; }
 
-        public static Bitmap VirtualSimscreenBitmap { get => virtualSimscreenBitmap; set => virtualSimscreenBitmap = value; }
+        public static Bitmap VirtualSimscreenBitmap
+        {
+            get => virtualSimscreenBitmap;
+            set
+            {
+                if (value != null)
+                {
+                    new WinFormScreen().DrawFrame(value);
+                }
+                virtualSimscreenBitmap = value;
+            }
+        }
 
         public override void InitializeDisplay()
         {
