@@ -97,6 +97,63 @@ namespace BririRo.Tests
         }
 
         [Fact]
+        public void DesignFileLoadsBackWithTheSameWidgetsAndBindings()
+        {
+            var design = new Design(new Size(128, 64)) { BackgroundColor = Color.Navy };
+            design.AddWidget(new BarWidget { Name = "rpm", X = 1, Y = 2, Width = 100, Height = 8, Level = 2, Max = 9000, Color = Color.Red, Mode = BarStyle.TopToBottom,
+                AlternateColorEnabled = true, ComparisonCriteria = ComparisonCriteria.MoreThanOrEqual, CompareValue = 7500.5, DataKey = "RPM" });
+            design.AddWidget(new RectangleWidget { X = 5, Y = 6, Width = 7, Height = 8, AlternateColor1 = Color.Lime, ComparisonCriteriaAlternateColor1 = ComparisonCriteria.GreaterThan, DataKey = "Speed" });
+            design.AddWidget(new TextWidget { X = 9, Y = 10, Width = 50, Height = 12, Format = "0.0", Text = "-", DataKey = "Fuel" });
+            Directory.CreateDirectory(Folder);
+            string path = Path.Combine(Folder, "roundtrip.svd");
+            design.Save(path);
+            Assert.DoesNotContain("Widget", File.ReadAllText(path));
+
+            Design loaded = Design.Load(path);
+            Assert.Equal(design.Size, loaded.Size);
+            Assert.Equal(Color.Navy.ToArgb(), loaded.BackgroundColor.ToArgb());
+            Assert.Equal(design.Widgets.Select(w => new { Type = w.GetType(), w.Id, w.Name, w.rect, w.Level, w.DataKey }),
+                loaded.Widgets.Select(w => new { Type = w.GetType(), w.Id, w.Name, w.rect, w.Level, w.DataKey }));
+            var bar = (BarWidget)loaded.Widgets[0];
+            Assert.Equal(new object[] { 9000.0, Color.Red.ToArgb(), BarStyle.TopToBottom, true, ComparisonCriteria.MoreThanOrEqual, 7500.5 },
+                new object[] { bar.Max, bar.Color.ToArgb(), bar.Mode, bar.AlternateColorEnabled, bar.ComparisonCriteria, bar.CompareValue });
+            var rectangle = (RectangleWidget)loaded.Widgets[1];
+            Assert.Equal(Color.Lime.ToArgb(), rectangle.AlternateColor1.ToArgb());
+            Assert.Equal(ComparisonCriteria.GreaterThan, rectangle.ComparisonCriteriaAlternateColor1);
+            Assert.Equal("0.0", ((TextWidget)loaded.Widgets[2]).Format);
+        }
+
+        [Theory]
+        [InlineData((int)ComparisonCriteria.MoreThanOrEqual, 6000, true)]
+        [InlineData((int)ComparisonCriteria.MoreThanOrEqual, 5999, false)]
+        [InlineData((int)ComparisonCriteria.LessThan, 5999, true)]
+        [InlineData((int)ComparisonCriteria.Equal, 6001, false)]
+        public void BarTakesItsAlternateColourWhileItsComparisonHolds(int criteria, int rpm, bool alternate)
+        {
+            var design = new Design(new Size(16, 4)) { BackgroundColor = Color.Black };
+            var bar = new BarWidget { Width = 16, Height = 4, Max = 8000, Mode = BarStyle.LeftToRight, Color = Color.White, AlternateColor = Color.Red,
+                AlternateColorEnabled = true, ComparisonCriteria = (ComparisonCriteria)criteria, CompareValue = 6000 };
+            design.AddWidget(bar);
+            bar.SetData(new LcdDataItem("RPM", "BririRo/RPM") { Value = rpm });
+            using (var bitmap = new Bitmap(16, 4))
+            {
+                design.Render(Graphics.FromImage(bitmap));
+                Assert.Equal((alternate ? Color.Red : Color.White).ToArgb(), bitmap.GetPixel(0, 1).ToArgb());
+            }
+        }
+
+        [Theory]
+        [InlineData(12.345, "0.0", "12.3")]
+        [InlineData(3, "", "3")]
+        [InlineData(null, "0.0", "-")]
+        public void TextShowsItsValueThroughItsFormatOrItsTextWithoutOne(object value, string format, string shown)
+        {
+            var text = new TextWidget { Format = format, Text = "-" };
+            text.SetData(new LcdDataItem("Fuel", "BririRo/Fuel") { Value = value });
+            Assert.Equal(shown, text.DisplayText);
+        }
+
+        [Fact]
         public void ConfigFormShowsTheDisplayAndSavesAChange()
         {
             var plugin = new LcdDisplayPlugin();
@@ -184,7 +241,9 @@ namespace BririRo.Tests
             design.Save(second);
             LcdDisplayPlugin.Settings.VirtualSimScreenSettings = new VirtualSimScreenSettings
             {
-                Path1 = first, Path2 = second, NextDesignJoystickButton = new JoystickButton { SerialNumber = 1, Button = 19 }
+                Path1 = first, Path2 = second,
+                PrevDesignJoystickButton = new JoystickButton { SerialNumber = 1, Button = 18 },
+                NextDesignJoystickButton = new JoystickButton { SerialNumber = 1, Button = 19 }
             };
             var plugin = new LcdDisplayPlugin();
             plugin.Init();
@@ -197,6 +256,8 @@ namespace BririRo.Tests
             LcdTests.WaitFor(() => Lit(100, 40), "the second design");
             screen.TouchScreenManager.NotifyTouch(new TouchData(10, 10));
             LcdTests.WaitFor(() => !Lit(100, 40), "the first design again");
+            screen.KeysManager.NotifyKeyPressed(new ButtonData("1", 0, 18));
+            LcdTests.WaitFor(() => Lit(100, 40), "the previous design, from the first the last");
 
             managed.Unload();
             screen.DataReceived(Enumerable.Repeat((byte)0xFF, 1024 * 512 * 2).ToArray());

@@ -144,14 +144,20 @@ namespace BririRo.Plugins.LcdPlugin
         {
             writer.WriteAttributeString("Type", WidgetType);
             writer.WriteAttributeString("Id", id);
-            writer.WriteAttributeString("Name", name ?? string.Empty);
+            if (name != null)
+            {
+                writer.WriteAttributeString("Name", name);
+            }
             writer.WriteAttributeString("X", X.ToString());
             writer.WriteAttributeString("Y", Y.ToString());
             writer.WriteAttributeString("Width", Width.ToString());
             writer.WriteAttributeString("Height", Height.ToString());
             writer.WriteAttributeString("Level", level.ToString());
             writer.WriteAttributeString("Rotation", _Rotation.ToString());
-            writer.WriteAttributeString("DataKey", _DataKey ?? string.Empty);
+            if (_DataKey != null)
+            {
+                writer.WriteAttributeString("DataKey", _DataKey);
+            }
         }
 
         [Browsable(false)]
