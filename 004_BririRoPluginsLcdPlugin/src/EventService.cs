@@ -42,12 +42,16 @@ namespace BririRo.Plugins.LcdPlugin
 				foreach (CoreEvent e in aEvents)
 				{
 					EventCallback etEvent;
+					bool subscribed;
 					// The exact runtime type is looked up, so subscribers to a base event type
-					// never receive derived events.
-					if (EventTable.TryGetValue(e.GetType(), out etEvent))
+					// never receive derived events. The table is read under its lock, as subscribe
+					// and unsubscribe change it on other threads; the callbacks run outside it.
+					lock (EventTable)
 					{
-						// The subscription table is read here without a lock while subscribe and
-						// unsubscribe may change it on other threads.
+						subscribed = EventTable.TryGetValue(e.GetType(), out etEvent);
+					}
+					if (subscribed)
+					{
 						etEvent(e);
 					}
 				}
@@ -80,15 +84,18 @@ namespace BririRo.Plugins.LcdPlugin
         /// </summary>
         public void SubscribeEvent(Type MessageType, EventCallback callback)
 		{
-            EventCallback Event;
-            if (EventTable.TryGetValue(MessageType, out Event))
+            lock (EventTable)
             {
-                EventTable[MessageType] = Event + callback;
-            }
-            else
-            {
-                EventTable.Add(MessageType, callback);
-                _Subscriptions += 1;
+                EventCallback Event;
+                if (EventTable.TryGetValue(MessageType, out Event))
+                {
+                    EventTable[MessageType] = Event + callback;
+                }
+                else
+                {
+                    EventTable.Add(MessageType, callback);
+                    _Subscriptions += 1;
+                }
             }
 		}
 
@@ -98,20 +105,23 @@ namespace BririRo.Plugins.LcdPlugin
 
         public void UnsubscribeEvent(Type messageType, EventCallback callback)
 		{
-            EventCallback Event;
-            if (EventTable.TryGetValue(messageType, out Event))
-			{
-                // Removing the last delegate leaves null, which drops the table entry.
-                Event -= callback;
-                if (Event == null)
-                    EventTable.Remove(messageType);
-                else
-                    EventTable[messageType] = Event;
-			}
-			else
-			{
-				throw new Exception("Subscription Does Not Exist");
-			}
+            lock (EventTable)
+            {
+                EventCallback Event;
+                if (EventTable.TryGetValue(messageType, out Event))
+				{
+                    // Removing the last delegate leaves null, which drops the table entry.
+                    Event -= callback;
+                    if (Event == null)
+                        EventTable.Remove(messageType);
+                    else
+                        EventTable[messageType] = Event;
+				}
+				else
+				{
+					throw new Exception("Subscription Does Not Exist");
+				}
+            }
 		}
 	}
 }

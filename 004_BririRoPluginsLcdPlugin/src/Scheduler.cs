@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Threading;
 using BririRo.Plugins.LcdPlugin.Widgets;
 
@@ -81,9 +80,7 @@ namespace BririRo.Plugins.LcdPlugin
                         item.DesignObj = Design.Load(item.Design);
                         items.Add(item);
                     }
-                    catch (Exception exception) when (exception is IOException || exception is UnauthorizedAccessException
-                        || exception is System.Xml.XmlException || exception is System.Security.Cryptography.CryptographicException
-                        || exception is FormatException || exception is ArgumentException)
+                    catch (Exception exception)
                     {
                         ServiceStore.Instance.GetService<ILogService>()?.Write(LogLevel.Warning, "Design not loaded: " + item.Design + ": " + exception.Message);
                     }

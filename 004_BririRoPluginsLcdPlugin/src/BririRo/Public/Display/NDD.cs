@@ -11,7 +11,7 @@ namespace BririRo.Public.Display {
     /// <summary>
     /// Driver for the 128×64 graphic display, plugged in through the shared graphic display base
     /// class. A frame is sent as 1 bit per pixel in the panel's page order (8 pages of 8 rows, one
-    /// byte per column, the top row in bit 0), in 16 SetData reports of 64 bytes
+    /// byte per column, the top row in bit 0), in 32 SetData reports of 32 bytes
     /// [SetData, chunk, data]; a frame equal to the last one sent is not sent again.
     /// </summary>
     internal class NDD : AbstractGraphicDisplay {
@@ -21,7 +21,7 @@ namespace BririRo.Public.Display {
         /// </summary>
         private const byte DISPLAY_HEIGHT = 0x40;
         private const byte DISPLAY_WIDTH = 0x80;
-        private const int CHUNK_SIZE = 64;
+        private const int CHUNK_SIZE = 32;
 
         private SimScreenSettings2 settings;
         private byte[] lastFrame;
