@@ -34,13 +34,13 @@ namespace BririRo
         }
 
         /// <summary>
-        /// The product IDs a plugin class names: its integer constants whose name holds PRODUCT_ID.
+        /// The product IDs a plugin class names: its integer constants whose name holds PRODUCT_ID or ends in _PID.
         /// </summary>
         public static int[] ProductIdsOf(IDataOutputPlugin plugin)
         {
             return plugin.GetType()
                 .GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static)
-                .Where(field => field.IsLiteral && field.FieldType == typeof(int) && field.Name.Contains("PRODUCT_ID"))
+                .Where(field => field.IsLiteral && field.FieldType == typeof(int) && (field.Name.Contains("PRODUCT_ID") || field.Name.EndsWith("_PID")))
                 .Select(field => (int)field.GetRawConstantValue())
                 .ToArray();
         }

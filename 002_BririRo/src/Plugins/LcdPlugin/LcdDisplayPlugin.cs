@@ -180,12 +180,10 @@ namespace BririRo.Plugins.LcdPlugin
             }
         }
 
-        private static LcdPluginSettings settings;
-
         /// <summary>
         /// The LCD section of the program's settings.
         /// </summary>
-        internal static LcdPluginSettings Settings => settings ?? (settings = LcdPluginSettings.CreateDefault());
+        internal static LcdPluginSettings Settings => Configuration.Instance.ConfigurationSettings.LcdPluginSettings;
 
         /// <summary>
         /// The display manager of the LCD services; the first call starts the services (events,

@@ -42,12 +42,10 @@ namespace BririRo.Plugins.NextionDisplays
 		private BlockingCollection<WriteMessage> outputMessagesQueue = new BlockingCollection<WriteMessage>();
 		private CancellationTokenSource cancellationTokenSource;
 		private readonly Dictionary<SpecifiedDevice, AbstractNextionDisplayEvaluator> evaluators = new Dictionary<SpecifiedDevice, AbstractNextionDisplayEvaluator>();
-		private static NextionDisplaysPluginSettings settings;
-
 		/// <summary>
 		/// The Nextion section of the program's settings.
 		/// </summary>
-		internal static NextionDisplaysPluginSettings Settings => settings ?? (settings = NextionDisplaysPluginSettings.CreateDefault());
+		internal static NextionDisplaysPluginSettings Settings => Configuration.Instance.ConfigurationSettings.NextionDisplaysPluginSettings;
 
 		internal event EventHandler DeviceChanged;
 
