@@ -1,0 +1,43 @@
+using BririRo.Framework.SharedMemory;
+using BririRo.UserControls;
+using System.Linq;
+using Xunit;
+
+namespace BririRo.Tests
+{
+    public class HostTelemetryTests
+    {
+        private class LapInput : Fakes.InputPlugin
+        {
+            public override int CurrentLap => 7;
+            public override double CurrentLapTime => 83.4567;
+            public override double Speed => 180;
+            public override double AirTempCelsius => 25;
+        }
+
+        [Theory]
+        [InlineData(true, "180 km/h", "25.0 °C")]
+        [InlineData(false, "112 mph", "77.0 °F")]
+        public void TheCatalogShowsTheActiveSimulatorsDataInTheChosenUnits(bool metric, string speed, string airTemperature)
+        {
+            var context = new TelemetryContext { Data = SharedBririRoData.From(new LapInput()), Units = metric ? UnitSystem.Metric : UnitSystem.Imperial };
+            var sensors = TelemetryCatalog.Build().SelectMany(s => s.Sensors).ToList();
+            string Text(string label) => sensors.First(f => f.Label == label).Format(context);
+            Assert.Equal("7", Text("Lap"));
+            Assert.Equal("1:23.457", Text("Lap time"));
+            Assert.Equal(speed, Text("Forward speed"));
+            Assert.Equal(airTemperature, Text("Air temperature"));
+        }
+
+        [Theory]
+        [InlineData(83.4567, "1:23.457")]
+        [InlineData(59.9996, "1:00.000")]
+        [InlineData(3725.5, "62:05.500")]
+        [InlineData(0.0004, "--:--.---")]
+        [InlineData(-3, "--:--.---")]
+        public void LapTimesRoundToMillisecondsAndMissingTimesShowDashes(double seconds, string text)
+        {
+            Assert.Equal(text, TelemetryCatalog.LapTime(seconds));
+        }
+    }
+}
