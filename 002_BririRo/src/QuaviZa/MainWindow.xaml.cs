@@ -72,14 +72,15 @@ namespace QuaviZa
             new Dictionary<IDataOutputPlugin, OutputPluginThread>();
 
         private USBD480Display usbd480 = null;
+        private UsbDevices usbDevices;
         private VoCoreDisplaysManager voCoreDisplaysManager = null;
         private System.Timers.Timer openUsbDisplaysTimer = null;
 
         readonly IList<IHardwareControl> hardwareControls;
 
         /// <summary>
-        /// Device codes ('lcd' and 'voCore') of USB displays currently attached to the system. Synced with
-        /// '<see cref="VoCoreDisplaysManager"/>.ConnectedDevices'.
+        /// Codes of the devices currently attached to the system: the plugin codes of the output plugins' USB
+        /// devices and the USB displays of '<see cref="VoCoreDisplaysManager"/>.ConnectedDevices'.
         /// </summary>
         private readonly HashSet<string> _connectedDevices = new HashSet<string>();
 
@@ -334,7 +335,7 @@ namespace QuaviZa
             this.AddDeviceCard(out revBurner2Control, RevBurnerControl2.PluginCode, "CircuitsGear RevBurner 2", true);
             this.AddDeviceCard(out GIMaxControl, BririRo.UserControls.GIMaxControl.PluginCode, "CircuitsGear Gi-Max", true);
             this.AddDeviceCard(out spidControl, SpidControl.PluginCode, "USB PSD", true);
-            this.AddDeviceCard(out lcdControl, LcdControl.PluginCode, "COM2 / USB Display", true);
+            this.AddDeviceCard(out lcdControl, LcdDisplayPlugin.PLUGIN_CODE, "COM2 / USB Display", true);
             this.AddDeviceCard(out wheelDisplayControl, WheelDisplayControl.PluginCode, "USB Other", true);
             this.AddDeviceCard(out otherGaugesControl, OtherGaugesControl.PluginCode, "USB Other", true);
             this.AddDeviceCard(out relayController, RelayControlControl.PluginCode, "USB Other", true);
@@ -394,6 +395,7 @@ namespace QuaviZa
         {
             try
             {
+                Configuration.Instance.Load();
                 // The scan creates the plugins that the two lists below are taken from.
                 InitializePlugins();
                 this.InitializeDataInputPlugins();
@@ -402,9 +404,14 @@ namespace QuaviZa
                 // InitializeSimMonitorApp, because StartSimMonitor returns null without it.
                 this.InitializeDataOutputPlugins();
 
-                // USB devices: the USB side's wiring (around UsbManager) belongs here. Its
-                // ConnectedDevicesChanged goes to usbManager_ConnectedDevicesChanged, and
-                // WndProcHook hands it the window messages.
+                // USB devices: each output plugin gets the devices of its product IDs. WndProcHook
+                // hands the window messages on; the devices are let go when the program exits.
+                this.usbDevices = new UsbDevices();
+                this.usbDevices.ConnectedDevicesChanged += this.usbManager_ConnectedDevicesChanged;
+                foreach (IDataOutputPlugin plugin in this.mthreadtooutputplugin.Keys)
+                    this.usbDevices.Register(plugin, UsbDevices.ProductIdsOf(plugin));
+                this.usbDevices.Start(new WindowInteropHelper(this).EnsureHandle());
+                System.Windows.Application.Current.Exit += delegate { this.usbDevices?.Dispose(); };
                 this.InitializeVoCore();
                 this.InitializeUSBD480Display();
                 this.CreateNotifyIconContextMenu();
@@ -497,6 +504,7 @@ namespace QuaviZa
                 Close();
             }
 
+            this.usbDevices?.ProcessMessage(hwnd, msg, wParam, lParam);
             return IntPtr.Zero;
         }
 
@@ -957,8 +965,10 @@ namespace QuaviZa
                 return string.IsNullOrEmpty(s) || 0 == s.Length;
             });
 
-            // Update _connectedDevices only from the manager's ConnectedDevices.
+            // Update _connectedDevices from the USB devices' plugin codes and the VoCore manager's ConnectedDevices.
             this._connectedDevices.Clear();
+            foreach (string pluginCode in this.usbDevices.ConnectedPluginCodes)
+                this._connectedDevices.Add(pluginCode);
 
             // Don't add null or length 0 strings
             if (voCoreDisplaysManager != null && voCoreDisplaysManager.ConnectedDevices != null)

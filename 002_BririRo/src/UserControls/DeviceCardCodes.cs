@@ -33,12 +33,6 @@ namespace BririRo.UserControls
         internal const string PluginCode = "SPID";
     }
 
-    /// <summary>LcdDisplayPlugin.</summary>
-    internal static class LcdControl
-    {
-        internal const string PluginCode = "LcdDisplay";
-    }
-
     /// <summary>SimRacingHardwarePlugin.</summary>
     internal static class WheelDisplayControl
     {
