@@ -7,6 +7,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Threading;
 using Xunit;
 
@@ -58,7 +59,8 @@ namespace BririRo.Tests
                 foreach (Type type in types.Where(t => t != null))
                 {
                     bool plugin;
-                    try { plugin = !type.IsAbstract && (typeof(DataInputPluginBase).IsAssignableFrom(type) || typeof(DataOutputPluginBase).IsAssignableFrom(type)); }
+                    // A class with a WPF member cannot be set up under Mono (RunClassConstructor throws).
+                    try { plugin = !type.IsAbstract && (typeof(DataInputPluginBase).IsAssignableFrom(type) || typeof(DataOutputPluginBase).IsAssignableFrom(type)); if (plugin) RuntimeHelpers.RunClassConstructor(type.TypeHandle); }
                     catch (TypeLoadException) { plugin = false; }
                     if (plugin)
                         yield return type;

@@ -153,14 +153,14 @@ namespace BririRo.UserControls
         {
             // The reader is kept across refreshes and only rebuilt when the source
             // changes.
-            if (xsimReader != null && xsimReader.SourceName != XSimTelemetry.Source.MemoryName)
+            if (xsimReader != null && xsimReader.SourceName != XSimPlugin.MEMORY_NAME)
             {
                 xsimReader.Dispose();
                 xsimReader = null;
             }
             if (xsimReader == null)
             {
-                xsimReader = new SharedMemoryReader<XSimData>(XSimTelemetry.Source.MemoryName);
+                xsimReader = new SharedMemoryReader<XSimData>(XSimPlugin.MEMORY_NAME);
                 if (!xsimReader.Open())
                     return;
             }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using BririRo.Common;
@@ -32,6 +33,31 @@ namespace BririRo.Plugins.LcdPlugin
             .Where(p => p.PropertyType.IsPrimitive || p.PropertyType == typeof(string)).ToArray();
 
         private readonly List<SpecifiedDevice> specifiedDevices = new List<SpecifiedDevice>();
+
+        /// <summary>
+        /// The file the data sent is logged to (chosen in the main window), or null.
+        /// </summary>
+        private string dataLogPath;
+
+        internal void SetDataToLog(string path)
+        {
+            dataLogPath = path;
+        }
+
+        /// <summary>
+        /// Appends the data sent to a display (by its index) to the log file, if one is set.
+        /// </summary>
+        internal void DataSend(int display, byte[] data)
+        {
+            if (dataLogPath == null)
+            {
+                return;
+            }
+            using (FileStream stream = new FileStream(dataLogPath, FileMode.Append))
+            {
+                stream.Write(data, 0, data.Length);
+            }
+        }
 
         public override void Init()
         {

@@ -9,6 +9,11 @@ namespace BririRo.Plugins.XSim;
 /// </summary>
 internal struct XSimData
 {
+	/// <summary>
+	/// How often X-Sim writes the block, in milliseconds.
+	/// </summary>
+	internal const int PacketPeriodMs = 10;
+
 	[MarshalAs(UnmanagedType.ByValArray, SizeConst = 40)]
 	public int[] SlotStarted;
 

@@ -16,7 +16,7 @@ internal sealed class XSimPlugin : DataInputPluginBase
 	/// The Global prefix puts the mapping in the machine-wide kernel namespace, so it can be opened
 	/// across user sessions.
 	/// </summary>
-	private const string MEMORY_NAME = "Global\\xsimgaugeslot";
+	internal const string MEMORY_NAME = "Global\\xsimgaugeslot";
 
 	/// <summary>
 	/// Typed on XSimData, so every read is marshalled using that struct's field order and fixed
