@@ -4,6 +4,16 @@ using System.Diagnostics.CodeAnalysis;
 namespace BririRo.Common.UsbLibrary
 {
     /// <summary>
+    /// The kinds of device a plugin can tell apart on the same product.
+    /// </summary>
+    internal enum DeviceType
+    {
+        Unknown,
+        OtherGaugeController,
+        FuelMeter
+    }
+
+    /// <summary>
     /// This is the concrete device type used throughout. FindDevices returns these, UsbHidPort
     /// lists them in ConnectedDevices, and UsbManager groups them by product ID.
     /// </summary>
@@ -114,6 +124,21 @@ namespace BririRo.Common.UsbLibrary
         /// The settings a plugin keeps for the device.
         /// </summary>
         public object Settings { get; set; }
+
+        /// <summary>
+        /// The kind of device, for a plugin that drives several kinds (set by the plugin).
+        /// </summary>
+        public DeviceType UsbDeviceType { get; set; }
+
+        /// <summary>
+        /// A configuration form is showing test values on the device.
+        /// </summary>
+        public bool IsTestValuesAcquired { get; set; }
+
+        /// <summary>
+        /// The device has answered with a firmware version its plugin supports.
+        /// </summary>
+        public bool FirmwareVersionVerified { get; set; }
 
         protected override void HandleDeviceRemoved()
         {

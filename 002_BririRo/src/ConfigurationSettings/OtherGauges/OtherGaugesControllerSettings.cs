@@ -1,3 +1,4 @@
+using BririRo.Common.UsbLibrary;
 using BririRo.Plugins.OtherGauges;
 using System;
 
@@ -28,6 +29,8 @@ namespace BririRo.ConfigurationSettings.OtherGauges
 		private SmallGaugeSettings smallGauge5;
 		private SmallGaugeSettings smallGauge6;
 		private RelaySettings relaySettings;
+		private GaugeVersionValue gaugeVersion;
+		private RevCounterScaleValue revCounterScale = RevCounterScaleValue._10000_Rpm;
 
 		#endregion
 
@@ -47,6 +50,17 @@ namespace BririRo.ConfigurationSettings.OtherGauges
 
 		internal override AbstractEvaluator GetEvaluator() {
             return evaluator;
+		}
+
+		/// <summary>
+		/// These settings belong to the device of this product id and serial number.
+		/// </summary>
+		internal bool MatchesDevice(int productId, string serialNumber) {
+			return this.ProductId == productId && this.SerialNumber == serialNumber;
+		}
+
+		internal bool MatchesDevice(SpecifiedDevice device) {
+			return MatchesDevice(device.ProductId, device.SerialNumber);
 		}
 		#endregion
 
@@ -164,6 +178,68 @@ namespace BririRo.ConfigurationSettings.OtherGauges
 				this.relaySettings = value;
 			}
 		}
+
+		/// <summary>
+		/// Which gauge the controller drives: the 5-inch gauge gets the live packet, the others the
+		/// evaluator's packet and the keep-alive.
+		/// </summary>
+		public GaugeVersionValue GaugeVersion
+		{
+			get
+			{
+				return this.gaugeVersion;
+			}
+			set
+			{
+				this.gaugeVersion = value;
+			}
+		}
+
+		/// <summary>
+		/// The full scale of the rev counter dial, which sets the rpm pulse rate sent to the gauge.
+		/// </summary>
+		public RevCounterScaleValue RevCounter
+		{
+			get
+			{
+				return this.revCounterScale;
+			}
+			set
+			{
+				this.revCounterScale = value;
+			}
+		}
 		#endregion
+	}
+
+	[Serializable]
+	public enum GaugeVersionValue
+	{
+		Gauge_3_Inch,
+		Gauge_5_Inch,
+		Gauge_10_Inch
+	}
+
+	/// <summary>
+	/// The full scales a rev counter dial can have.
+	/// </summary>
+	[Serializable]
+	public enum RevCounterScaleValue
+	{
+		_1500_Rpm,
+		_3000_Rpm,
+		_4000_Rpm,
+		_5000_Rpm,
+		_6000_Rpm,
+		_7000_Rpm,
+		_8000_Rpm,
+		_9000_Rpm,
+		_10000_Rpm,
+		_12000_Rpm,
+		_17000_Rpm,
+		_20000_Rpm,
+		_25000_Rpm,
+		_28000_Rpm,
+		_30000_Rpm
 	}
 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using BririRo.Common.UsbLibrary;
 
 namespace BririRo.ConfigurationSettings.OtherGauges
 {
@@ -43,6 +44,11 @@ namespace BririRo.ConfigurationSettings.OtherGauges
 
         [Newtonsoft.Json.JsonIgnore]
         public List<OtherGaugesControllerSettings> OtherGaugesControllerSettings => this.otherGaugesControllers;
+
+        /// <summary>
+        /// The gauge devices the USB stack has handed the plugin; kept while the program runs, not saved.
+        /// </summary>
+        internal IList<SpecifiedDevice> OtherGaugesDevices { get; set; } = new List<SpecifiedDevice>();
 
         /// <summary>
         /// Builds the settings used when none exist yet, with an empty controller list.
@@ -459,6 +465,19 @@ namespace BririRo.ConfigurationSettings.OtherGauges
             {
                 this.values = value;
             }
+        }
+
+        /// <summary>
+        /// The pulse rate of a quarter of the dial (step 1 is 25 %, 4 is 100 %), 0 when it is not set.
+        /// </summary>
+        public int GetValueOf(byte step)
+        {
+            foreach (SpeedSettingsValue value in this.values ?? new SpeedSettingsValue[0])
+            {
+                if (value.Percentage == step * 25)
+                    return value.PPM;
+            }
+            return 0;
         }
 
     }

@@ -32,6 +32,14 @@ namespace BririRo.ConfigurationSettings.X27MotorsPluginSettings
         public byte MaxSpeed { get; set; }
 
         /// <summary>
+        /// The motors go to their zero position with the next data.
+        /// </summary>
+        public void SendHome()
+        {
+            evaluator.SendHome();
+        }
+
+        /// <summary>
         /// All four motors must be non-null; a null one throws after the motors before it are
         /// already converted.
         /// </summary>

@@ -1,4 +1,5 @@
 using BririRo.ConfigurationSettings.OtherGauges;
+using System.Linq;
 
 namespace BririRo.Plugins.OtherGauges
 {
@@ -16,12 +17,13 @@ namespace BririRo.Plugins.OtherGauges
     {
         byte[] lastData;
 
-        public override bool CacheHit(byte[] buff) => true;
+        public override bool CacheHit(byte[] buff) => lastData != null && lastData.Length == buff.Length && !buff.Where(AreDifferent).Any();
 
         public override void UpdateCache(byte[] buff)
         {
+            lastData = (byte[])buff.Clone();
         }
 
-        private bool AreDifferent(byte t, int i) => true;
+        private bool AreDifferent(byte t, int i) => lastData[i] != t;
     }
 }

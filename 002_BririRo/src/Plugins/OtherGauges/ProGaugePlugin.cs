@@ -1,6 +1,6 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
-using System.IO.Ports;
 using System.Linq;
 using System.Threading;
 using BririRo.Common;
@@ -9,8 +9,6 @@ using Timer = System.Threading.Timer;
 using BririRo.ConfigurationSettings.OtherGauges;
 using BririRo.Common.Data;
 using BririRo.Common.Framework.USB;
-using System.Windows.Forms;
-using System.Collections;
 using BririRo.Common.Utils;
 
 namespace BririRo.Plugins.OtherGauges
@@ -62,7 +60,34 @@ namespace BririRo.Plugins.OtherGauges
         //Instructs this plugin to stop sending any USB data (used when moving gauges from one device to another
         //on the same screen
         internal Boolean SuspendDataSend { get => SuspendDataSendStatic; set => SuspendDataSendStatic = value; }
+        private static Boolean SuspendDataSendStatic;
+
+        /// <summary>
+        /// The firmware version each device answered with, by product id and serial number.
+        /// </summary>
+        private static readonly ConcurrentDictionary<String, Int32> CachedFirmwareVersions = new ConcurrentDictionary<String, Int32>();
+
+        /// <summary>
+        /// Packets waiting to be written, in order; SendQueuedPackets writes them to their devices.
+        /// </summary>
+        private static readonly BlockingCollection<SpecifiedDataPacket> specifiedDataPackets = new BlockingCollection<SpecifiedDataPacket>();
+
+        /// <summary>
+        /// Stops the hardware status loop when the plugin is unloaded.
+        /// </summary>
+        private readonly CancellationTokenSource interruptableTokenSource = new CancellationTokenSource();
+        private CancellationToken InterruptableToken => interruptableTokenSource.Token;
+
+        /// <summary>
+        /// The RPM and the outputs (race end, sensors, warnings) of the last update.
+        /// </summary>
+        private int lastRpm = -1;
+        private Tuple<bool, bool, bool, bool, bool> lastOutputs;
         #endregion Private Members
+
+        static ProGaugePlugin() {
+            BackgroundWorker.Run(SendQueuedPackets, "ProGauge USB writer");
+        }
 
         #region Init
         /// <summary>
@@ -79,6 +104,8 @@ namespace BririRo.Plugins.OtherGauges
             timer.Change(1000, 1000);
 
             UpdateConfigurationSettings();
+
+            UpdateHardwareStatus();
         }
         #endregion Init
 
@@ -94,11 +121,28 @@ namespace BririRo.Plugins.OtherGauges
 
         //Called to notifiy the plugin that the list of Specified Devices has been updated
         public override void UpdateDevices(IList<SpecifiedDevice> devices) {
+            devices.ForEach(device => device.UsbDeviceType = DeviceType.OtherGaugeController);
+            BririRoConfiguration.ControlSettings().OtherGaugesDevices = devices;
             specifiedDevicesLock.UpdateWriteValueWrapper(ref SpecifiedDevices, devices);
+
+            //Ask the devices for their firmware, and tell the listeners
+            InitDevice(null);
+            DeviceChanged?.Invoke(this, EventArgs.Empty);
         }
 
         //This method is called by the base class as DataReceived events occur
         public override void DataReceived(SpecifiedDevice specifiedDevice, Byte[] data) {
+            //The answer to ReadVersion: the command, then the firmware version
+            if (data.Length < 2 || data[0] != (byte)Command.ReadVersion || !IsSupportedFirmware(data[1])) {
+                return;
+            }
+
+            CachedFirmwareVersions[specifiedDevice.ProductId + specifiedDevice.SerialNumber] = data[1];
+            CheckFirmwareVersion(specifiedDevice);
+
+            if (IsRelaySupported(specifiedDevice)) {
+                SwitchRelays(specifiedDevice, relay => relay.SwitchOnOffWithBririRo, Command.SwitchRelayOn);
+            }
 		}
 
 
@@ -116,8 +160,8 @@ namespace BririRo.Plugins.OtherGauges
         #region Public Properties
 
         public override string PluginCode { get => ProGaugePlugin.PLUGIN_CODE; }
-        public override BaseConfigForm PluginConfigForm { get => null; }
-        public override bool Enabled { get => true; set => enabled = value; }
+        public override BaseConfigForm PluginConfigForm { get => new ConfigForm(this); }
+        public override bool Enabled { get => enabled; set => enabled = value; }
         #endregion Public Properties
 
         #region Base Class Functions
@@ -136,56 +180,62 @@ namespace BririRo.Plugins.OtherGauges
 
             byte[] buff;
 
+            //Loop the devices and send an update for every device that should accept it
+            specifiedDevicesLock.AcquireReaderLock(10000);
+            //Devices is not Thread-Safe, so we need to shift it into a new object
+            var devs = new List<SpecifiedDevice>(SpecifiedDevices);
+            specifiedDevicesLock.ReleaseReaderLock();
+
+            // The other gauge controllers show their settings' evaluation of every update.
+            devs.ForEach(device => {
+                var cs = BririRoConfiguration.PluginSettings().OtherGaugesControllerSettings.FirstOrDefault(c2 => c2.MatchesDevice(device));
+
+                if (cs != null && cs.GaugeVersion != GaugeVersionValue.Gauge_5_Inch) {
+                    cs.GetEvaluator().Evaluate(data, UsesPpm(device), out byte[] packet);
+                    SendUsbValue(device, packet, true);
+                }
+            });
+
             // Packets are rebuilt only when the RPM or an output changed, not on every data tick.
-            if (data.OtRPMChanged ||
-                data.OutputChanged) {
+            if (RpmOrOutputsChanged(data)) {
 
-                //RPM
-                //-------------------------------------------------------------------
-                Tuple<ushort, byte> timerValueSpeed;
-                Tuple<ushort, byte> timerValueRPM;
-
-                ushort ppm = GetRpmPpm(data.RevCounter);
-
-                // Scale factor is the RPM rate over MAX_RPM_TIMER_VALUE, e.g. 10000 rpm gives 200
-                // * 100 / 64900 ≈ 0.308. ppm * 100 is integer math, but the largest table rate
-                // (600) gives only 60000, so it cannot overflow.
-                var revScalePercentage = (double)(ppm * 100) / MAX_RPM_TIMER_VALUE; 
-                
-                // The tach reading scaled by that factor, e.g. 5000 * 0.308 / 100 ≈ 15.4,
-                // truncated to 15, then clamped to 0..64900.
-                var converted = (int) ((data.TachReading * revScalePercentage) / 100);
-
-                if(converted > MAX_RPM_TIMER_VALUE) {
-                    converted = MAX_RPM_TIMER_VALUE;
-                }
-                else if(converted < 0) {
-                    converted = 0;
-                }
-                // The factor times 2.1287 truncates to an int; with the GetRpmPpm table (30..600)
-                // the factor stays below 1, so this gives 0 or 1.
-                var maxRPMSpeedTimerValue = (int) (revScalePercentage * 2.1287);
-
-                timerValueSpeed = GetTimerValueSpeed(maxRPMSpeedTimerValue);
-                timerValueRPM = new Tuple<ushort, byte>((ushort)converted, 0);
-
-
-                //Loop the devices and send an update for every device that should accept it
-                specifiedDevicesLock.AcquireReaderLock(10000);
-                //Devices is not Thread-Safe, so we need to shift it into a new object
-                var devs = new List<SpecifiedDevice>(SpecifiedDevices);
-                specifiedDevicesLock.ReleaseReaderLock();
-
-                devs.Where(dev => {
+                devs.ForEach(device => {
                     // ReSharper disable once AccessToModifiedClosure
-                    var cs = BririRoConfiguration.PluginSettings().OtherGaugesControllerSettings.FirstOrDefault(c2 => c2.MatchesDevice(dev));
+                    var cs = BririRoConfiguration.PluginSettings().OtherGaugesControllerSettings.FirstOrDefault(c2 => c2.MatchesDevice(device));
 
                     // Only devices whose settings say 5-inch gauge get live data; devices with no
                     // matching settings are skipped.
-                    if(cs?.GaugeVersion == GaugeVersionValue.Gauge_5_Inch) return true;
+                    if(cs?.GaugeVersion != GaugeVersionValue.Gauge_5_Inch) return;
 
-                    return false;
-                }).ToList().ForEach(device => {
+                    //RPM
+                    //-------------------------------------------------------------------
+                    Tuple<ushort, byte> timerValueSpeed;
+                    Tuple<ushort, byte> timerValueRPM;
+
+                    ushort ppm = GetRpmPpm(cs.RevCounter);
+
+                    // Scale factor is the RPM rate over MAX_RPM_TIMER_VALUE, e.g. 10000 rpm gives 200
+                    // * 100 / 64900 ≈ 0.308. ppm * 100 is integer math, but the largest table rate
+                    // (600) gives only 60000, so it cannot overflow.
+                    var revScalePercentage = (double)(ppm * 100) / MAX_RPM_TIMER_VALUE; 
+                    
+                    // The RPM scaled by that factor, e.g. 5000 * 0.308 / 100 ≈ 15.4,
+                    // truncated to 15, then clamped to 0..64900.
+                    var converted = (int) ((data.RPM * revScalePercentage) / 100);
+
+                    if(converted > MAX_RPM_TIMER_VALUE) {
+                        converted = MAX_RPM_TIMER_VALUE;
+                    }
+                    else if(converted < 0) {
+                        converted = 0;
+                    }
+                    // The factor times 2.1287 truncates to an int; with the GetRpmPpm table (30..600)
+                    // the factor stays below 1, so this gives 0 or 1.
+                    var maxRPMSpeedTimerValue = (int) (revScalePercentage * 2.1287);
+
+                    timerValueSpeed = GetTimerValueSpeed(maxRPMSpeedTimerValue);
+                    timerValueRPM = new Tuple<ushort, byte>((ushort)converted, 0);
+
                     // A new zeroed buffer per device stops warning bytes from one device leaking
                     // into the next packet.
                     buff = new byte[24];
@@ -216,32 +266,32 @@ namespace BririRo.Plugins.OtherGauges
 
                     //Check for errors
                     //---------------------------------------------------------
-                    if (data.IsWon) {
+                    if (IsWon(data)) {
                         // race won!
                         buff[Cache.ReadyWarningStatus] = 0x20;
                     }
-                    else if (data.Flag.HasFlag(CarFlag.Available)) {
+                    else if (IsFinished(data)) {
                         // race finished!
                         buff[Cache.ReadyWarningStatus] = 0x10;
                     }
                     else {
                         // A missing oil or water signal sets the status to 0x01 and skips both
                         // warning checks.
-                        if (!(data.oilPressureAvailable && data.waterTemperatureAvailable)) {
+                        if (!SensorsAvailable(data)) {
                             // no sensor signal
                             // shift light on
                             buff[Cache.ReadyWarningStatus] = 0x01;
                         }
                         else {
                             // check high oil pressure
-                            if (data.OldWarning == CarWarning.Oil)
+                            if (data.OilWarning)
                             {
                                 buff[Cache.WarnOil] = 0x02;
                                 buff[Cache.ReadyWarningStatus] = 0x80;
                             }
 
                             // check high water temperature
-                            if (data.OldWarning == CarWarning.Water)
+                            if (data.WaterTempWarning)
                             {
                                 buff[Cache.WarnRev] = 0x04;
                                 buff[Cache.ReadyWarningStatus] = 0x40;
@@ -257,6 +307,48 @@ namespace BririRo.Plugins.OtherGauges
         #endregion Base Class Functions
 
         #region Support Methods
+        /// <summary>
+        /// True when the RPM or one of the outputs the 5-inch packet shows differs from the last
+        /// update's.
+        /// </summary>
+        private bool RpmOrOutputsChanged(IBririRoData data) {
+            var outputs = Tuple.Create(IsWon(data), IsFinished(data), SensorsAvailable(data), data.OilWarning, data.WaterTempWarning);
+            bool changed = data.RPM != lastRpm || !outputs.Equals(lastOutputs);
+
+            lastRpm = data.RPM;
+            lastOutputs = outputs;
+            return changed;
+        }
+
+        /// <summary>
+        /// The race is finished: the chequered flag is out.
+        /// </summary>
+        private static bool IsFinished(IBririRoData data) => data.iFlagFlags == iFlagFlags.CHECKERED_FLAG_BLACK_WHITE_SLOW;
+
+        private static bool IsWon(IBririRoData data) => IsFinished(data) && data.Position == 1;
+
+        /// <summary>
+        /// The simulator gives an oil pressure and a water temperature.
+        /// </summary>
+        private static bool SensorsAvailable(IBririRoData data) => data.OilPressBar > 0 && data.WaterTemp > 0;
+
+        /// <summary>
+        /// The relay firmware's answer to the firmware version.
+        /// </summary>
+        private static bool CheckFirmwareFunctionality(SpecifiedDevice device, byte firmware) =>
+            CachedFirmwareVersions.TryGetValue(device.ProductId + device.SerialNumber, out int cached) && cached == firmware;
+
+        /// <summary>
+        /// Sends the relay command to the device when its relay settings ask for it.
+        /// </summary>
+        private static void SwitchRelays(SpecifiedDevice device, Func<RelaySettings, bool> when, Command command) {
+            var relaySettings = BririRoConfiguration.PluginSettings().OtherGaugesControllerSettings.FirstOrDefault(cs => cs.MatchesDevice(device))?.RelaySettings;
+
+            if (relaySettings != null && when(relaySettings)) {
+                SendUsbValue(device, command, new byte[0], false);
+            }
+        }
+
         internal bool IsRelaySupported(SpecifiedDevice device) {
             //Check for the relay firmware
             Boolean found = CheckFirmwareFunctionality(device, FIRMWARE_PROGAUGE_WITH_RELAY);
@@ -270,43 +362,43 @@ namespace BririRo.Plugins.OtherGauges
         private static bool IsSupportedFirmware(int version) => version == FIRMWARE_PROGAUGE || version == FIRMWARE_PROGAUGE_WITH_RELAY || version == FIRMWARE_PROGAUGE_PPM;
 
         internal static bool UsesPpm(SpecifiedDevice device) =>
-            CachedFirmwareVersions.TryGetValue(ConvertToInt(device.ProductId) + device.SerialNumber, out int cached) && cached == FIRMWARE_PROGAUGE_PPM;
+            CachedFirmwareVersions.TryGetValue(Convert.ToInt32(device.ProductId) + device.SerialNumber, out int cached) && cached == FIRMWARE_PROGAUGE_PPM;
 
         /// <summary>
         /// Each rate is the rpm figure divided by 50, e.g. 10000 rpm gives 200. Any value not
         /// listed falls back to 240, the 12000 rpm rate.
         /// </summary>
-        internal static ushort GetRpmPpm(RevCounterSettingsValue item) {
+        internal static ushort GetRpmPpm(RevCounterScaleValue item) {
             switch(item) {
-                case RevCounterSettingsValue._1500_Rpm:
+                case RevCounterScaleValue._1500_Rpm:
                     return 30;
-                case RevCounterSettingsValue._3000_Rpm:
+                case RevCounterScaleValue._3000_Rpm:
                     return 60;
-                case RevCounterSettingsValue._4000_Rpm:
+                case RevCounterScaleValue._4000_Rpm:
                     return 80;
-                case RevCounterSettingsValue._5000_Rpm:
+                case RevCounterScaleValue._5000_Rpm:
                     return 100;
-                case RevCounterSettingsValue._6000_Rpm:
+                case RevCounterScaleValue._6000_Rpm:
                     return 120;
-                case RevCounterSettingsValue._7000_Rpm:
+                case RevCounterScaleValue._7000_Rpm:
                     return 140;
-                case RevCounterSettingsValue._8000_Rpm:
+                case RevCounterScaleValue._8000_Rpm:
                     return 160;
-                case RevCounterSettingsValue._9000_Rpm:
+                case RevCounterScaleValue._9000_Rpm:
                     return 180;
-                case RevCounterSettingsValue._10000_Rpm:
+                case RevCounterScaleValue._10000_Rpm:
                     return 200;
-                case RevCounterSettingsValue._12000_Rpm:
+                case RevCounterScaleValue._12000_Rpm:
                     return 240;
-                case RevCounterSettingsValue._17000_Rpm:
+                case RevCounterScaleValue._17000_Rpm:
                     return 340;
-                case RevCounterSettingsValue._20000_Rpm:
+                case RevCounterScaleValue._20000_Rpm:
                     return 400;
-                case RevCounterSettingsValue._25000_Rpm:
+                case RevCounterScaleValue._25000_Rpm:
                     return 500;
-                case RevCounterSettingsValue._28000_Rpm:
+                case RevCounterScaleValue._28000_Rpm:
                     return 560;
-                case RevCounterSettingsValue._30000_Rpm:
+                case RevCounterScaleValue._30000_Rpm:
                     return 600;
                 default:
                     return 240;
@@ -352,11 +444,18 @@ namespace BririRo.Plugins.OtherGauges
         public override void OnUnload() {
             FirmwareVersionReceived = null;
             DeviceChanged = null;
+
+            //Stop the timer and the hardware status loop, and switch off the relays that follow the program
+            timer?.Dispose();
+            interruptableTokenSource.Cancel();
+            SpecifiedDevices?.Where(IsRelaySupported).ForEach(device => SwitchRelays(device, relay => relay.SwitchOnOffWithBririRo, Command.SwitchRelayOff));
         }
 
 
         public override void InputPluginStarted() {
             inputPluginStopped = false;
+
+            SpecifiedDevices?.Where(IsRelaySupported).ForEach(device => SwitchRelays(device, relay => relay.SwitchOnOffWithSimulator, Command.SwitchRelayOn));
         }
 
         /// <summary>
@@ -365,6 +464,8 @@ namespace BririRo.Plugins.OtherGauges
         public override void InputPluginStopped() {
             inputPluginStopped = true;
 
+            SpecifiedDevices?.Where(IsRelaySupported).ForEach(device => SwitchRelays(device, relay => relay.SwitchOnOffWithSimulator, Command.SwitchRelayOff));
+
             //Reset the cached data
             ClearCache();
         }
@@ -372,7 +473,11 @@ namespace BririRo.Plugins.OtherGauges
         #endregion Non-Override Methods
 
         #region Private Methods
+        /// <summary>
+        /// Asks every device for its firmware version; DataReceived takes the answer.
+        /// </summary>
         private void InitDevice(object state) {
+            SpecifiedDevices?.ForEach(device => SendUsbValue(device, Command.ReadVersion, new byte[0], false));
         }
 
         /// <summary>
@@ -453,7 +558,7 @@ namespace BririRo.Plugins.OtherGauges
             //Check the in-memory cache
             if (CachedFirmwareVersions.TryGetValue(device.ProductId + device.SerialNumber, out Int32 cachedversion)) {
                 //Raise the event
-                FirmwareVersionReceived(null, new FirmwareVersionReceivedEventArgs(cachedversion, device));
+                FirmwareVersionReceived?.Invoke(null, new FirmwareVersionReceivedEventArgs(cachedversion, device));
             }
         }
 
@@ -639,7 +744,7 @@ namespace BririRo.Plugins.OtherGauges
 
                 // With no matching settings it uses the 10000 rpm rate, 200, so the bytes are
                 // 0x00, 0xC8.
-                var ppm = GetRpmPpm(revCounterSettingsValue?.RevCounter ?? RevCounterSettingsValue._10000_Rpm);
+                var ppm = GetRpmPpm(revCounterSettingsValue?.RevCounter ?? RevCounterScaleValue._10000_Rpm);
 
                 buff[Cache.RevValueMsb] = (byte) (ppm >> 8);
                 buff[Cache.RevValueLsb] = (byte) ppm;
@@ -654,7 +759,7 @@ namespace BririRo.Plugins.OtherGauges
 
             //Return true if theses packets haven't changed since the last time we sent data to the device
             if (dataCache.TryGetValue(device, out CachedItem cachedItem)) {
-                return cachedItem.Data.SequenceEqual(buff);
+                return cachedItem.CacheHit(buff);
             }
 
             //Hasn't been cached, return false            
@@ -672,7 +777,7 @@ namespace BririRo.Plugins.OtherGauges
 
         /// <summary>
         /// A null device is ignored, which also covers FirstOrDefault finding no match. Packets are
-        /// queued on specifiedDataPackets, not written here.
+        /// queued on specifiedDataPackets, not written here: SendQueuedPackets writes them.
         /// </summary>
         private static void SendUsbValue(SpecifiedDevice device, Byte[] data, Boolean checkFirmwareVersion) {
             if (device == null) {
@@ -697,6 +802,15 @@ namespace BririRo.Plugins.OtherGauges
 
             //Send it
             SendUsbValue(device, data, checkFirmwareVersion);
+        }
+
+        /// <summary>
+        /// Writes the queued packets to their devices, one after the other, while the program runs.
+        /// </summary>
+        private static void SendQueuedPackets() {
+            foreach (SpecifiedDataPacket packet in specifiedDataPackets.GetConsumingEnumerable()) {
+                packet.Device.SendData(packet.Data);
+            }
         }
 
         #endregion Private Methods

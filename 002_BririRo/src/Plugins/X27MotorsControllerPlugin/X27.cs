@@ -4,12 +4,11 @@ using BririRo.Common;
 using BririRo.Common.Data;
 using BririRo.Common.Framework.USB;
 using BririRo.Common.UsbLibrary;
-using BririRo.ConfigurationSettings;
+using BririRo.ConfigurationSettings.X27MotorsPluginSettings;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
-using System.Text;
 using System.Threading;
 
 namespace BririRo.Plugins.X27MotorsControllerPlugin
@@ -42,7 +41,9 @@ namespace BririRo.Plugins.X27MotorsControllerPlugin
 
 
         internal IList<SpecifiedDevice> SpecifiedDevices;
-        private readonly IDictionary<SpecifiedDevice, CachedItem> dataCache;
+        private readonly IDictionary<SpecifiedDevice, CachedItem> dataCache = new Dictionary<SpecifiedDevice, CachedItem>();
+
+        private readonly TraceSource log = new TraceSource(PLUGIN_CODE);
 
 
         private bool suspendDataSend = false;
@@ -74,12 +75,19 @@ namespace BririRo.Plugins.X27MotorsControllerPlugin
             SpecifiedDevices = new List<SpecifiedDevice>();
             enabled = false;
 
+            FirmwareVersionReceived += Plugin_FirmwareVersionReceived;
         }
 
         public override void OnUnload()
         {
+            FirmwareVersionReceived = null;
+            DeviceChanged = null;
 
-
+            lock (myLock)
+            {
+                timer?.Dispose();
+                timer = null;
+            }
         }
 
         public override bool SupportsConfigurationScreen
@@ -100,10 +108,11 @@ namespace BririRo.Plugins.X27MotorsControllerPlugin
             // devices never reach this plugin.
             SpecifiedDevices = devices.Where(device => device.ProductId == X27_CONTROLLER_PRODUCT_ID).ToList();
 
+            UpdateConfigurationSettings();
 
-
-
-
+            // A controller plugged in while the plugin runs is asked for its firmware now.
+            if (enabled)
+                InitDevice(null);
         }
 
         /// <summary>
@@ -134,8 +143,10 @@ namespace BririRo.Plugins.X27MotorsControllerPlugin
                     throw new UsbbErrorFirmwareVersionException((int)FIRMWARE_X27, (int)firmaware);
                 }
 
+                specifiedDevice.FirmwareVersionVerified = true;
+
                 if (FirmwareVersionReceived != null)
-                    FirmwareVersionReceived(this, new FirmwareVersionReceivedEventArgs(specifiedDevice, firmaware));
+                    FirmwareVersionReceived(this, new FirmwareVersionReceivedEventArgs(specifiedDevice, firmaware) { Messages = new[] { data } });
             }
 
 
@@ -151,7 +162,7 @@ namespace BririRo.Plugins.X27MotorsControllerPlugin
 
         public override BaseConfigForm PluginConfigForm
         {
-            get { return null; }
+            get { return new Hardware.X27MotorsPlugin.ConfigurationForm.ConfigForm(this); }
         }
 
 
@@ -195,9 +206,22 @@ namespace BririRo.Plugins.X27MotorsControllerPlugin
         }
 
 
+        /// <summary>
+        /// True when the device was last sent this very report for the report's channel.
+        /// </summary>
         private bool CacheHit(SpecifiedDevice device, byte[] buff)
         {
-            return true;
+            return dataCache.TryGetValue(device, out CachedItem cachedItem)
+                && cachedItem.Reports.TryGetValue(buff[1], out byte[] cached)
+                && cached.SequenceEqual(buff);
+        }
+
+        private void UpdateCache(SpecifiedDevice device, byte[] buff)
+        {
+            if (!dataCache.TryGetValue(device, out CachedItem cachedItem))
+                dataCache[device] = cachedItem = new CachedItem();
+
+            cachedItem.Reports[buff[1]] = buff;
         }
 
         internal void ClearCache()
@@ -213,7 +237,7 @@ namespace BririRo.Plugins.X27MotorsControllerPlugin
 
         public override void ReloadSettings()
         {
-            var targetDevice = UsbDeviceWatcher.Instance.ConnectedDevices.Where(d => d.ProductId == X27MotorsPlugin.X27_CONTROLLER_PRODUCT_ID).FirstOrDefault();
+            var targetDevice = SpecifiedDevices.Where(d => d.ProductId == X27MotorsPlugin.X27_CONTROLLER_PRODUCT_ID).FirstOrDefault();
 
             // Does nothing when no X27 controller is connected.
             if (targetDevice != null)
@@ -223,14 +247,32 @@ namespace BririRo.Plugins.X27MotorsControllerPlugin
 
         public override void UsbDeviceChanging()
         {
-
-
+            lock (myLock)
+            {
+                ClearCache();
+            }
         }
 
+        /// <summary>
+        /// Gives every controller its settings (new ones for a controller met the first time) and tells the
+        /// listeners.
+        /// </summary>
         private void UpdateConfigurationSettings()
         {
+            List<X27MotorsControllerSettings> controllers = Configuration.Instance.ConfigurationSettings.X27PluginSettings.Controllers;
 
+            foreach (SpecifiedDevice device in SpecifiedDevices)
+            {
+                var controllerSettings = controllers.FirstOrDefault(c => c.ProductId == device.ProductId && c.SerialNumber == device.SerialNumber);
+                if (controllerSettings == null)
+                {
+                    controllerSettings = X27MotorsControllerPluginSettings.CreateControllerSettings(device.SerialNumber, device.ProductId);
+                    controllers.Add(controllerSettings);
+                }
+                device.Settings = controllerSettings;
+            }
 
+            DeviceChanged?.Invoke(this, EventArgs.Empty);
         }
 
 
@@ -245,7 +287,7 @@ namespace BririRo.Plugins.X27MotorsControllerPlugin
 
 
 
-            foreach (SpecifiedDevice device in UsbDeviceWatcher.Instance.ConnectedDevices
+            foreach (SpecifiedDevice device in SpecifiedDevices
                 .Where(d => d.ProductId == X27MotorsPlugin.X27_CONTROLLER_PRODUCT_ID))
             {
                 if (!SpecifiedDevices.Contains(device))
@@ -281,16 +323,9 @@ namespace BririRo.Plugins.X27MotorsControllerPlugin
                     var arduinoInfoBuffer = new byte[8];
                     arduinoInfoBuffer[0] = (byte)OutputPluginCommand.GetArduinoId;
 
-                    if (device.InOutThread == null)
-                    {
-                        KeyValuePair<SpecifiedDevice, UsbInOutThreadWrapper> item
-                            = UsbDeviceWatcher.Instance.UsbInOutWrappers.Where(iw => iw.Key.PID == device.PID).First();
-
-                        device.InOutThread = item.Value;
-                    }
-                    device.InOutThread.DataReceived += new DataReceivedEventHandler(plugin_DataReceived);
-                    device.InOutThread.WriteData(arduinoInfoBuffer);
-
+                    // The answers reach DataReceived through the USB manager.
+                    device.SendData(arduinoInfoBuffer);
+                    CheckFirmwareVersion(device);
                 }
 
 
@@ -313,20 +348,20 @@ namespace BririRo.Plugins.X27MotorsControllerPlugin
 
             foreach (byte[] message in e.Messages)
             {
-                if (UsbDeviceWatcher.Instance.ConnectedDevices.Contains(e.Device))
+                if (SpecifiedDevices.Contains(e.Device))
                 {
-                    var connectedDevice = UsbDeviceWatcher.Instance.ConnectedDevices.Where(d => d.ProductId == e.Device.ProductId).Select(device => device).First();
+                    var connectedDevice = SpecifiedDevices.Where(d => d == e.Device).Select(device => device).First();
                     if (!connectedDevice.FirmwareVersionVerified && connectedDevice.ProductId == X27MotorsPlugin.X27_CONTROLLER_PRODUCT_ID)
                     {
                         // Closes the device's I/O before throwing, so no more traffic reaches an
                         // unverified controller.
-                        connectedDevice.InOutThread.Close();
+                        connectedDevice.Dispose();
                         throw new UsbbErrorFirmwareVersionException((int)FIRMWARE_X27, (int)e.Version);
                     }
                 }
 
 
-                var controllerConfig = e.Device.ControllerSetting as X27MotorsPluginSettings.X27MotorsControllerSettings;
+                var controllerConfig = e.Device.Settings as X27MotorsControllerSettings;
 
                 /* send acceleration values */
                 var atMax = LoadAccelerationTable((byte)HardwarePosition.MaximumValue);
@@ -354,7 +389,7 @@ namespace BririRo.Plugins.X27MotorsControllerPlugin
             var arduinoInfoBuffer = new byte[8];
             arduinoInfoBuffer[0] = (byte)OutputPluginCommand.GetFirmwareVersion;
 
-            device.InOutThread.WriteData(arduinoInfoBuffer);
+            device.SendData(arduinoInfoBuffer);
         }
 
         /// <summary>
@@ -409,97 +444,22 @@ namespace BririRo.Plugins.X27MotorsControllerPlugin
             {
                 var data = (IBririRoData)state;
 
-
-                decimal pd = 0;
-
-                switch (((XmlPluginConfigBase)this.Config).XSource)
-                {
-                    case XSource.Throttle:
-                        pd = data.ThrottlePercent;
-                        break;
-
-                    case XSource.Rpm:
-                        pd = (decimal)data.RPMPercent;
-                        break;
-
-                    case XSource.Speed:
-                        pd = data.KPH;
-                        break;
-
-                    case XSource.Brake:
-                        pd = data.BrakePercent;
-                        break;
-
-                    case XSource.SteeringWheelAngle:
-                        // The angle is scaled down by 100 before rounding, so 540 gives 5.4 and
-                        // then 5.
-                        pd = Convert.ToDecimal(data.SteeringWheelAngleMax) / 100;
-                        break;
-
-                    case XSource.Gear:
-                        pd = Convert.ToDecimal(data.Gear);
-                        break;
-
-                    default:
-                        break;
-                }
-
-
-
-
-
-
-                AccelerationData[] pdAcceleration;
-                if (((XmlPluginConfigBase)this.Config).XSource != XSource.Gear)
-                {
-                    // Casting a decimal outside 0..255 to byte throws OverflowException, so the
-                    // value is rounded and clamped first. For example 127.5 becomes 128, 300
-                    // becomes 255 and -4 becomes 0.
-                    pdAcceleration = LoadAccelerationTable((byte)Math.Max(0m, Math.Min(255m, Math.Round(pd, MidpointRounding.AwayFromZero))));
-                }
-                else
-                {
-
-
-                    // Truncates the gear to int. Only the gear equal to NumerOfGears - 1 selects
-                    // the maximum table; every other gear selects the minimum.
-                    if ((int)pd == AppState.Instance.NumerOfGears - 1)
-                    {
-                        pdAcceleration = LoadAccelerationTable((byte)(HardwarePosition.MaximumValue));
-                    }
-                    else
-                        pdAcceleration = LoadAccelerationTable((byte)(HardwarePosition.MinimumValue));
-
-
-
-
-
-
-                }
-
+                // Each motor follows its own data item, through its controller's settings.
                 foreach (SpecifiedDevice device in SpecifiedDevices)
                 {
+                    var controllerSettings = device.Settings as X27MotorsControllerSettings;
 
-
-
-                    // Refreshes the connection state first, so IsConnected below reflects the
-                    // current USB state and not a stale flag.
-                    UsbDeviceWatcher.Instance.UpdateDeviceStatus(device);
-                    if (device.IsConnected)
+                    // Only a device still plugged in is sent to.
+                    if (device.Online && controllerSettings != null)
                     {
-                        SendUsbValue(device, ConvertAccelerationDataToBytes(pdAcceleration), false);
-
+                        foreach (byte[] report in controllerSettings.GetEvaluator().Evaluate(controllerSettings, data))
+                        {
+                            if (!CacheHit(device, report) && SendUsbValue(device, report))
+                                UpdateCache(device, report);
+                        }
                     }
                 }
-
             }
-
-
-
-
-
-
-
         }
 
 
@@ -543,7 +503,7 @@ namespace BririRo.Plugins.X27MotorsControllerPlugin
         internal void ResetAccelerationTables()
         {
             // Only the first connected X27 controller receives the tables here.
-            var targetDevice = UsbDeviceWatcher.Instance.ConnectedDevices.Where(d => d.ProductId == X27MotorsPlugin.X27_CONTROLLER_PRODUCT_ID).FirstOrDefault();
+            var targetDevice = SpecifiedDevices.Where(d => d.ProductId == X27MotorsPlugin.X27_CONTROLLER_PRODUCT_ID).FirstOrDefault();
 
             if (targetDevice != null)
             {
@@ -559,7 +519,7 @@ namespace BririRo.Plugins.X27MotorsControllerPlugin
         {
             // A device is matched on product ID and serial number together; with no match nothing
             // is sent.
-            var device = UsbDeviceWatcher.Instance.ConnectedDevices.Where(d => d.ProductId == productId && d.SerialNumber == serialNumber).FirstOrDefault();
+            var device = SpecifiedDevices.Where(d => d.ProductId == productId && d.SerialNumber == serialNumber).FirstOrDefault();
 
             if (device != null)
             {
@@ -570,7 +530,7 @@ namespace BririRo.Plugins.X27MotorsControllerPlugin
 
         internal void SendGaugeTestValue(int productId, string serialNumber, byte channel, UInt16 testValue)
         {
-            var device = UsbDeviceWatcher.Instance.ConnectedDevices.Where(d => d.ProductId == productId && d.SerialNumber == serialNumber).FirstOrDefault();
+            var device = SpecifiedDevices.Where(d => d.ProductId == productId && d.SerialNumber == serialNumber).FirstOrDefault();
 
             if (device != null)
             {
@@ -590,16 +550,29 @@ namespace BririRo.Plugins.X27MotorsControllerPlugin
 
 
         /// <summary>
-        /// Silently drops the write when the device or its I/O wrapper is null. By default it also
+        /// Silently drops the write when the device is null. By default it also
         /// drops it until the firmware is verified; the acceleration-table sends pass false so they
-        /// go out before that check.
+        /// go out before that check. True when the report was written.
         /// </summary>
-        private static void SendUsbValue(SpecifiedDevice device, byte[] data, bool checkFirmwareVersion = true)
+        private static bool SendUsbValue(SpecifiedDevice device, byte[] data, bool checkFirmwareVersion = true)
         {
-            if (device == null || device.InOutThread == null || checkFirmwareVersion && !device.FirmwareVersionVerified)
-                return;
+            if (device == null || checkFirmwareVersion && !device.FirmwareVersionVerified)
+                return false;
 
-            device.InOutThread.WriteData(data);
+            return device.SendData(data);
+        }
+
+        private void SendServerMessage(string message, TraceSource traceSource, string pluginCode)
+        {
+            traceSource.TraceInformation("{0}: {1}", pluginCode, message);
+        }
+
+        /// <summary>
+        /// Notes a message about the controller in the plugin's trace.
+        /// </summary>
+        private void WriteToArduino(SpecifiedDevice device, string message)
+        {
+            log.TraceInformation("{0} {1}: {2}", PLUGIN_CODE, device.SerialNumber, message);
         }
 
 

@@ -2,6 +2,7 @@ using BririRo.ConfigurationSettings.OtherGauges;
 using BririRo.Common.Framework.UI;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace BririRo.Plugins.Hardware.OtherGauges
@@ -49,6 +50,14 @@ namespace BririRo.Plugins.Hardware.OtherGauges
 
                 entry.Value.SetValue(speedSettings.GetValueOf(entry.Key));
             }
+        }
+
+        /// <summary>
+        /// The rows' pulse rates become the settings' values at 25, 50, 75 and 100 %.
+        /// </summary>
+        public void SaveSettings(SpeedSettings speedSettings)
+        {
+            speedSettings.Values = rows.Select(entry => new SpeedSettingsValue((byte)(entry.Key * 25), entry.Value.Value)).ToArray();
         }
 
         public void SetSpeedLabels(int maxSpeed, string unit)

@@ -9,7 +9,7 @@ namespace BririRo.Plugins.Hardware.X27MotorsPlugin.ConfigurationForm
     /// </summary>
     internal interface IBaseControllerConfig
     {
-        void Initialize(SpecifiedDevice device, X27MotorsAbstractControllerSettings controllerSettings, X27MotorsPlugin plugin);
+        void Initialize(SpecifiedDevice device, X27MotorsAbstractControllerSettings controllerSettings, X27MotorsControllerPlugin.X27MotorsPlugin plugin);
 
         /// <summary>
         /// Save returns a bool, and there is no Unload, so no teardown step is part of this
