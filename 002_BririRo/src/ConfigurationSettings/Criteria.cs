@@ -37,7 +37,16 @@ namespace BririRo.ConfigurationSettings
         GreaterThan,
         SmallerThan,
         GreaterThanEqual,
-        SmallerThanEqual
+        SmallerThanEqual,
+        /// <summary>
+        /// No criterion: never met.
+        /// </summary>
+        None,
+        NotEqual,
+        /// <summary>
+        /// Offered by no relay row (they remove it), so never met.
+        /// </summary>
+        BitTest
     }
 
     /// <summary>

@@ -27,7 +27,12 @@ namespace BririRo.ConfigurationSettings
     {
         None,
         And,
-        Or
+        Or,
+        Xor,
+        /// <summary>
+        /// Offered by no relay row; a relay with it follows its first criterion.
+        /// </summary>
+        Not
     }
 
     [Serializable]

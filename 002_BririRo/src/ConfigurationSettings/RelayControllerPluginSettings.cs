@@ -18,9 +18,17 @@ public class RelayControllerPluginSettings
     return new RelayControllerPluginSettings { Enabled = false, Controllers = new List<RelayControllerSetting>() };
   }
 
+  /// <summary>
+  /// A board of eight relays (bits 0 to 7 of the first relay byte), none of them on a data item yet.
+  /// </summary>
   internal static RelayControllerSetting CreateDefaultController(string serialNumber)
   {
-    return new RelayControllerSetting { SerialNumber = serialNumber, RelaySettings = new List<RelaySetting>() };
+    var result = new RelayControllerSetting { SerialNumber = serialNumber, RelaySettings = new List<RelaySetting>() };
+    for (byte i = 0; i < 8; i++)
+    {
+      result.RelaySettings.Add(new RelaySetting("Relay " + (i + 1), (byte)(i + 1), 0, i, DataItemsRelayController.None, CriteriaRelayController.None, 0, 0, null));
+    }
+    return result;
   }
 
   public bool Enabled

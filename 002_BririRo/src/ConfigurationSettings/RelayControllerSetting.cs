@@ -9,6 +9,8 @@ public class RelayControllerSetting
 {
   private string serialNumber;
   private List<RelaySetting> relaySettings;
+  private bool isDefault;
+  private string label;
 
   public string SerialNumber
   {
@@ -20,5 +22,23 @@ public class RelayControllerSetting
   {
     get => relaySettings;
     set => relaySettings = value;
+  }
+
+  /// <summary>
+  /// The controller whose relays a reload of the settings (ReloadSettings) switches at once.
+  /// </summary>
+  public bool IsDefault
+  {
+    get => isDefault;
+    set => isDefault = value;
+  }
+
+  /// <summary>
+  /// The name the configuration form gives the board's tab.
+  /// </summary>
+  public string Label
+  {
+    get => label;
+    set => label = value;
   }
 }

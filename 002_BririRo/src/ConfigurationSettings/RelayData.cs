@@ -32,6 +32,17 @@ namespace BririRo.ConfigurationSettings
     }
 
     /// <summary>
+    /// A relay's blinking as the blink dialogs offer it (RelaySetting.Blinking).
+    /// </summary>
+    public enum BlinkingEnum
+    {
+        NeverBlink,
+        BlinkAtNormFrequency,
+        BlinkAtLowFrequency,
+        BlinkDependingOnCriteria
+    }
+
+    /// <summary>
     /// Reads the value of a relay data item from the data: each item is the IBririRoData property of the same
     /// name, or of the name listed here. Items with no such property have kind None.
     /// </summary>
@@ -103,6 +114,7 @@ namespace BririRo.ConfigurationSettings
                 case CriteriaRelayController.SmallerThan: return value < criteriaValue;
                 case CriteriaRelayController.GreaterThanEqual: return value >= criteriaValue;
                 case CriteriaRelayController.SmallerThanEqual: return value <= criteriaValue;
+                case CriteriaRelayController.NotEqual: return value != criteriaValue;
             }
             return false;
         }

@@ -23,9 +23,17 @@ namespace BririRo.ConfigurationSettings
         private double displayedValue2;
         private LogicOperatorRelayController logicOperator;
 
-        private RelayControllerBlinkingSettings slowBlinkSettings;
-        private RelayControllerBlinkingSettings normBlinkSettings;
+        private RelayControllerBlinkingSettings slowBlinkSettings = new RelayControllerBlinkingSettings { BlinkNever = true };
+        private RelayControllerBlinkingSettings normBlinkSettings = new RelayControllerBlinkingSettings { BlinkNever = true };
         private bool relayOnOffWithBririRo;
+
+        private int relayHoldHighMs;
+        private bool monitorAcc;
+        private short tuneOptions;
+        private short adjustOptions;
+        private short adjust2Options;
+        private bool outputState;
+        private byte relayOutput;
 
         public RelaySetting()
         {
@@ -159,6 +167,79 @@ namespace BririRo.ConfigurationSettings
                 relayOnOffWithBririRo = value;
             }
         }
+
+        /// <summary>
+        /// Milliseconds the relay stays on after its criteria stop being met.
+        /// </summary>
+        public int RelayHoldHighMs
+        {
+            get { return relayHoldHighMs; }
+            set { relayHoldHighMs = value; }
+        }
+
+        public bool MonitorAcc
+        {
+            get { return monitorAcc; }
+            set { monitorAcc = value; }
+        }
+
+        public short TuneOptions
+        {
+            get { return tuneOptions; }
+            set { tuneOptions = value; }
+        }
+
+        public short AdjustOptions
+        {
+            get { return adjustOptions; }
+            set { adjustOptions = value; }
+        }
+
+        public short Adjust2Options
+        {
+            get { return adjust2Options; }
+            set { adjust2Options = value; }
+        }
+
+        public bool OutputState
+        {
+            get { return outputState; }
+            set { outputState = value; }
+        }
+
+        public byte RelayOutput
+        {
+            get { return relayOutput; }
+            set { relayOutput = value; }
+        }
+
+        /// <summary>
+        /// The blinking as the blink dialogs choose it, kept in NormBlinkSettings and
+        /// SlowBlinkSettings: always at one speed, never, or as their criteria decide.
+        /// </summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public BlinkingEnum Blinking
+        {
+            get
+            {
+                if (NormBlinkSettings != null && NormBlinkSettings.BlinkAlways)
+                    return BlinkingEnum.BlinkAtNormFrequency;
+                if (SlowBlinkSettings != null && SlowBlinkSettings.BlinkAlways)
+                    return BlinkingEnum.BlinkAtLowFrequency;
+                if ((NormBlinkSettings == null || NormBlinkSettings.BlinkNever) && (SlowBlinkSettings == null || SlowBlinkSettings.BlinkNever))
+                    return BlinkingEnum.NeverBlink;
+                return BlinkingEnum.BlinkDependingOnCriteria;
+            }
+            set
+            {
+                NormBlinkSettings = NormBlinkSettings ?? new RelayControllerBlinkingSettings();
+                SlowBlinkSettings = SlowBlinkSettings ?? new RelayControllerBlinkingSettings();
+                NormBlinkSettings.BlinkAlways = value == BlinkingEnum.BlinkAtNormFrequency;
+                NormBlinkSettings.BlinkNever = value == BlinkingEnum.NeverBlink || value == BlinkingEnum.BlinkAtLowFrequency;
+                SlowBlinkSettings.BlinkAlways = value == BlinkingEnum.BlinkAtLowFrequency;
+                SlowBlinkSettings.BlinkNever = value == BlinkingEnum.NeverBlink || value == BlinkingEnum.BlinkAtNormFrequency;
+            }
+        }
         #endregion
 
         public int CompareTo(RelaySetting other)
@@ -214,6 +295,10 @@ namespace BririRo.ConfigurationSettings
                     {
                         result = result1 || result2;
                     }
+                    else if (Operator == LogicOperatorRelayController.Xor)
+                    {
+                        result = result1 ^ result2;
+                    }
                     else
                     {
                         result = result1;
@@ -246,9 +331,15 @@ namespace BririRo.ConfigurationSettings
             }
         }
 
+        /// <summary>
+        /// No settings or BlinkNever: no blinking; BlinkAlways: blinking; else the criteria decide.
+        /// </summary>
         private static bool CheckBlinkConditions(RelayControllerBlinkingSettings blinkSettings, double value)
         {
-            RelayControllerModeListType blinkMode = blinkSettings.Criteria1 is RelayControllerModeListType ? (RelayControllerModeListType) blinkSettings.Criteria1 : RelayControllerModeListType.And;
+            if (blinkSettings == null || blinkSettings.BlinkNever)
+                return false;
+
+            RelayControllerModeListType blinkMode = blinkSettings.BlinkAlways ? RelayControllerModeListType.Always : RelayControllerModeListType.And;
             switch (blinkMode)
             {
                 case RelayControllerModeListType.Never:
@@ -315,16 +406,19 @@ namespace BririRo.ConfigurationSettings
         private LogicOperatorRelayController logicOperator;
         private string unit;
 
+        /// <summary>
+        /// With neither BlinkAlways nor BlinkNever set, the criteria decide.
+        /// </summary>
         public bool BlinkAlways
         {
             get { return alwaysBlink; }
-            set { alwaysBlink = value; neverBlink = !value; }
+            set { alwaysBlink = value; }
         }
 
         public bool BlinkNever
         {
             get { return neverBlink; }
-            set { neverBlink = value; alwaysBlink = !value; }
+            set { neverBlink = value; }
         }
 
         public BlinkModeRelayController BlinkMode

@@ -1,6 +1,5 @@
 using BririRo.Common;
 using BririRo.Common.Data;
-using BririRo.Common.Packets;
 using BririRo.Common.UsbLibrary;
 using BririRo.ConfigurationSettings;
 using System;

@@ -2,7 +2,7 @@ using BririRo.ConfigurationSettings;
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using static BririRo.ConfigurationSettings.DataItemsRelayController;
+using static BririRo.Plugins.RelayController.BlinkCriteriaItems;
 
 namespace BririRo.Plugins.RelayController
 {
@@ -119,7 +119,7 @@ namespace BririRo.Plugins.RelayController
 
         private void LoadNormBlinkingConditions()
         {
-            chkNeverNormSpeed.Checked = settings.NormBlinkingCriterias.NeverBlinkAtNormSpeed;
+            chkNeverNormSpeed.Checked = settings.NormBlinkSettings.BlinkNever;
 
             cmbCriteria1Norm.Items.Clear();
             // Index 0 is ItemNone, followed only by Double and Int items.
@@ -133,7 +133,7 @@ namespace BririRo.Plugins.RelayController
             }
             cmbCriteria1Norm.DropDownStyle = ComboBoxStyle.DropDownList;
 
-            var index = cmbCriteria1Norm.Items.IndexOf(settings.NormBlinkingCriterias.FirstCondition.DataItem);
+            var index = cmbCriteria1Norm.Items.IndexOf(settings.NormBlinkSettings.Criteria1 == CriteriaRelayController.None ? ItemNone : dataItems.ToString());
             // A stored data item no longer offered falls back to ItemNone.
             if (index < 0)
             {
@@ -151,14 +151,14 @@ namespace BririRo.Plugins.RelayController
             txtCriteria1ValueNorm.Maximum = max;
             txtCriteria1ValueNorm.DecimalPlaces = decimals;
 
-            chkNeverNormSpeed.Checked = settings.NormBlinkingCriterias.NeverBlinkAtNormSpeed;
+            chkNeverNormSpeed.Checked = settings.NormBlinkSettings.BlinkNever;
 
-            index = Array.IndexOf(resUnits, settings.NormBlinkingCriterias.FirstCondition.Unit);
+            index = Array.IndexOf(resUnits, settings.NormBlinkSettings.Unit);
             // A unit not found in Units falls back to the first unit.
             cmbUnitsNorm.SelectedIndex = index < 0 ? 0 : index;
-            index = (int)settings.NormBlinkingCriterias.FirstCondition.Comparison;
+            index = (int)settings.NormBlinkSettings.Criteria1;
             cmbLogicOpNorm.SelectedIndex = index < 0 ? 0 : index;
-            txtCriteria1ValueNorm.Text = settings.NormBlinkingCriterias.FirstCondition.Value.ToString();
+            txtCriteria1ValueNorm.Text = settings.NormBlinkSettings.CriteriaValue1.ToString();
 
             cmbCriteria2Norm.Items.Clear();
             cmbCriteria2Norm.Items.Add(ItemNone);
@@ -171,7 +171,7 @@ namespace BririRo.Plugins.RelayController
             }
             cmbCriteria2Norm.DropDownStyle = ComboBoxStyle.DropDownList;
 
-            index = cmbCriteria2Norm.Items.IndexOf(settings.NormBlinkingCriterias.SecondCondition.DataItem);
+            index = cmbCriteria2Norm.Items.IndexOf(settings.NormBlinkSettings.Criteria2 == CriteriaRelayController.None ? ItemNone : dataItems.ToString());
             if (index < 0)
             {
                 index = 0;
@@ -186,18 +186,18 @@ namespace BririRo.Plugins.RelayController
             txtCriteria2ValueNorm.Maximum = max;
             txtCriteria2ValueNorm.DecimalPlaces = decimals;
 
-            index = Array.IndexOf(resUnits, settings.NormBlinkingCriterias.SecondCondition.Unit);
+            index = Array.IndexOf(resUnits, settings.NormBlinkSettings.Unit);
             cmbUnitsNorm.SelectedIndex = index < 0 ? 0 : index;
-            txtCriteria2ValueNorm.Text = settings.NormBlinkingCriterias.SecondCondition.Value.ToString();
-            index = (int)settings.NormBlinkingCriterias.Condition;
+            txtCriteria2ValueNorm.Text = settings.NormBlinkSettings.CriteriaValue2.ToString();
+            index = (int)settings.NormBlinkSettings.Operator;
             cmbLogicOpNorm.SelectedIndex = index < 0 ? 0 : index;
-            index = (int)settings.NormBlinkingCriterias.SecondCondition.Comparison;
+            index = (int)settings.NormBlinkSettings.Criteria2;
             cmbCriteria2Norm.SelectedIndex = index < 0 ? 0 : index;
         }
 
         private void LoadSlowBlinkingConditions()
         {
-            chkNeverSlowSpeed.Checked = settings.SlowBlinkingCriterias.NeverBlinkAtNormSpeed;
+            chkNeverSlowSpeed.Checked = settings.SlowBlinkSettings.BlinkNever;
 
             cmbCriteria1Slow.Items.Clear();
             cmbCriteria1Slow.Items.Add(ItemNone);
@@ -210,7 +210,7 @@ namespace BririRo.Plugins.RelayController
             }
             cmbCriteria1Slow.DropDownStyle = ComboBoxStyle.DropDownList;
 
-            var index = cmbCriteria1Slow.Items.IndexOf(settings.SlowBlinkingCriterias.FirstCondition.DataItem);
+            var index = cmbCriteria1Slow.Items.IndexOf(settings.SlowBlinkSettings.Criteria1 == CriteriaRelayController.None ? ItemNone : dataItems.ToString());
             if (index < 0)
             {
                 index = 0;
@@ -225,15 +225,15 @@ namespace BririRo.Plugins.RelayController
             txtCriteria1ValueSlow.Maximum = max;
             txtCriteria1ValueSlow.DecimalPlaces = decimals;
 
-            chkNeverSlowSpeed.Checked = settings.SlowBlinkingCriterias.NeverBlinkAtNormSpeed;
+            chkNeverSlowSpeed.Checked = settings.SlowBlinkSettings.BlinkNever;
 
-            index = Array.IndexOf(resUnits, settings.SlowBlinkingCriterias.FirstCondition.Unit);
+            index = Array.IndexOf(resUnits, settings.SlowBlinkSettings.Unit);
             cmbUnitsSlow.SelectedIndex = index < 0 ? 0 : index;
-            index = (int)settings.SlowBlinkingCriterias.FirstCondition.Comparison;
+            index = (int)settings.SlowBlinkSettings.Criteria1;
             // Values below 2 select index 0; others shift down by two, e.g. 3 selects index 1. The
             // combo holds three items, so values above 4 are out of range.
             cmbLogicOpSlow.SelectedIndex = index < 2 ? 0 : index - 2;
-            txtCriteria1ValueSlow.Text = settings.SlowBlinkingCriterias.FirstCondition.Value.ToString();
+            txtCriteria1ValueSlow.Text = settings.SlowBlinkSettings.CriteriaValue1.ToString();
 
             cmbCriteria2Slow.Items.Clear();
             cmbCriteria2Slow.Items.Add(ItemNone);
@@ -246,7 +246,7 @@ namespace BririRo.Plugins.RelayController
             }
             cmbCriteria2Slow.DropDownStyle = ComboBoxStyle.DropDownList;
 
-            index = cmbCriteria2Slow.Items.IndexOf(settings.SlowBlinkingCriterias.SecondCondition.DataItem);
+            index = cmbCriteria2Slow.Items.IndexOf(settings.SlowBlinkSettings.Criteria2 == CriteriaRelayController.None ? ItemNone : dataItems.ToString());
             if (index < 0)
             {
                 index = 0;
@@ -261,12 +261,12 @@ namespace BririRo.Plugins.RelayController
             txtCriteria2ValueSlow.Maximum = max;
             txtCriteria2ValueSlow.DecimalPlaces = decimals;
 
-            index = Array.IndexOf(resUnits, settings.SlowBlinkingCriterias.SecondCondition.Unit);
+            index = Array.IndexOf(resUnits, settings.SlowBlinkSettings.Unit);
             cmbUnitsSlow.SelectedIndex = index < 0 ? 0 : index;
-            txtCriteria2ValueSlow.Text = settings.SlowBlinkingCriterias.SecondCondition.Value.ToString();
-            index = (int)settings.SlowBlinkingCriterias.Condition;
+            txtCriteria2ValueSlow.Text = settings.SlowBlinkSettings.CriteriaValue2.ToString();
+            index = (int)settings.SlowBlinkSettings.Operator;
             cmbLogicOpSlow.SelectedIndex = index < 0 ? 0 : index;
-            index = (int)settings.SlowBlinkingCriterias.SecondCondition.Comparison;
+            index = (int)settings.SlowBlinkSettings.Criteria2;
             cmbCriteria2Slow.SelectedIndex = index < 2 ? 0 : index - 2;
         }
 
@@ -411,33 +411,37 @@ namespace BririRo.Plugins.RelayController
             }
 
             // settings for norm frequency blink condition
-            settings.NormBlinkingCriterias.NeverBlinkAtNormSpeed = chkNeverNormSpeed.Checked;
+            settings.NormBlinkSettings.BlinkNever = chkNeverNormSpeed.Checked;
             // Each section has one unit combo, so both conditions in a section get the same unit.
             // With nothing selected, the first unit is used.
-            settings.NormBlinkingCriterias.FirstCondition.Unit = cmbUnitsNorm.SelectedIndex < 0 ? resUnits[0] : resUnits[cmbUnitsNorm.SelectedIndex];
-            settings.NormBlinkingCriterias.FirstCondition.Comparison = (LogicCompare)cmbLogicOpNorm.SelectedIndex;
-            settings.NormBlinkingCriterias.FirstCondition.Value = Convert.ToDouble(txtCriteria1ValueNorm.Text);
-            settings.NormBlinkingCriterias.FirstCondition.DataItem = cmbCriteria1Norm.SelectedIndex < 0 ? ItemNone : cmbCriteria1Norm.SelectedItem.ToString();
+            settings.NormBlinkSettings.Unit = cmbUnitsNorm.SelectedIndex < 0 ? resUnits[0] : resUnits[cmbUnitsNorm.SelectedIndex];
+            settings.NormBlinkSettings.Criteria1 = (CriteriaRelayController)cmbLogicOpNorm.SelectedIndex;
+            settings.NormBlinkSettings.CriteriaValue1 = Convert.ToDouble(txtCriteria1ValueNorm.Text);
+            if (cmbCriteria1Norm.SelectedIndex <= 0)
+                settings.NormBlinkSettings.Criteria1 = CriteriaRelayController.None;
 
             // The cast relies on LogicOperator values matching the combo order None, AND, OR.
-            settings.NormBlinkingCriterias.Condition = (LogicOperator)cmbLogicOpNorm.SelectedIndex;
-            settings.NormBlinkingCriterias.SecondCondition.Unit = cmbUnitsNorm.SelectedIndex < 0 ? resUnits[0] : resUnits[cmbUnitsNorm.SelectedIndex];
-            settings.NormBlinkingCriterias.SecondCondition.Comparison = (LogicCompare)cmbCriteria2Norm.SelectedIndex;
-            settings.NormBlinkingCriterias.SecondCondition.Value = Convert.ToDouble(txtCriteria2ValueNorm.Text);
-            settings.NormBlinkingCriterias.SecondCondition.DataItem = cmbCriteria2Norm.SelectedIndex < 0 ? ItemNone : cmbCriteria2Norm.SelectedItem.ToString();
+            settings.NormBlinkSettings.Operator = (LogicOperatorRelayController)cmbLogicOpNorm.SelectedIndex;
+            settings.NormBlinkSettings.Unit = cmbUnitsNorm.SelectedIndex < 0 ? resUnits[0] : resUnits[cmbUnitsNorm.SelectedIndex];
+            settings.NormBlinkSettings.Criteria2 = (CriteriaRelayController)cmbCriteria2Norm.SelectedIndex;
+            settings.NormBlinkSettings.CriteriaValue2 = Convert.ToDouble(txtCriteria2ValueNorm.Text);
+            if (cmbCriteria2Norm.SelectedIndex <= 0)
+                settings.NormBlinkSettings.Criteria2 = CriteriaRelayController.None;
 
             // settings for slow frequency blink condition
-            settings.SlowBlinkingCriterias.NeverBlinkAtNormSpeed = chkNeverSlowSpeed.Checked;
-            settings.SlowBlinkingCriterias.FirstCondition.Unit = cmbUnitsSlow.SelectedIndex < 0 ? resUnits[0] : resUnits[cmbUnitsSlow.SelectedIndex];
-            settings.SlowBlinkingCriterias.FirstCondition.Comparison = (LogicCompare)cmbLogicOpSlow.SelectedIndex;
-            settings.SlowBlinkingCriterias.FirstCondition.Value = Convert.ToDouble(txtCriteria1ValueSlow.Text);
-            settings.SlowBlinkingCriterias.FirstCondition.DataItem = cmbCriteria1Slow.SelectedIndex < 0 ? ItemNone : cmbCriteria1Slow.SelectedItem.ToString();
+            settings.SlowBlinkSettings.BlinkNever = chkNeverSlowSpeed.Checked;
+            settings.SlowBlinkSettings.Unit = cmbUnitsSlow.SelectedIndex < 0 ? resUnits[0] : resUnits[cmbUnitsSlow.SelectedIndex];
+            settings.SlowBlinkSettings.Criteria1 = (CriteriaRelayController)cmbLogicOpSlow.SelectedIndex;
+            settings.SlowBlinkSettings.CriteriaValue1 = Convert.ToDouble(txtCriteria1ValueSlow.Text);
+            if (cmbCriteria1Slow.SelectedIndex <= 0)
+                settings.SlowBlinkSettings.Criteria1 = CriteriaRelayController.None;
 
-            settings.SlowBlinkingCriterias.Condition = (LogicOperator)cmbLogicOpSlow.SelectedIndex;
-            settings.SlowBlinkingCriterias.SecondCondition.Unit = cmbUnitsSlow.SelectedIndex < 0 ? resUnits[0] : resUnits[cmbUnitsSlow.SelectedIndex];
-            settings.SlowBlinkingCriterias.SecondCondition.Comparison = (LogicCompare)cmbCriteria2Slow.SelectedIndex;
-            settings.SlowBlinkingCriterias.SecondCondition.Value = Convert.ToDouble(txtCriteria2ValueSlow.Text);
-            settings.SlowBlinkingCriterias.SecondCondition.DataItem = cmbCriteria2Slow.SelectedIndex < 0 ? ItemNone : cmbCriteria2Slow.SelectedItem.ToString();
+            settings.SlowBlinkSettings.Operator = (LogicOperatorRelayController)cmbLogicOpSlow.SelectedIndex;
+            settings.SlowBlinkSettings.Unit = cmbUnitsSlow.SelectedIndex < 0 ? resUnits[0] : resUnits[cmbUnitsSlow.SelectedIndex];
+            settings.SlowBlinkSettings.Criteria2 = (CriteriaRelayController)cmbCriteria2Slow.SelectedIndex;
+            settings.SlowBlinkSettings.CriteriaValue2 = Convert.ToDouble(txtCriteria2ValueSlow.Text);
+            if (cmbCriteria2Slow.SelectedIndex <= 0)
+                settings.SlowBlinkSettings.Criteria2 = CriteriaRelayController.None;
         }
     }
 }

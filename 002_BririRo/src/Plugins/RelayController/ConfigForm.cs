@@ -125,7 +125,7 @@ namespace BririRo.Plugins.RelayController
 
             var label = controllerSetting.Label;
             if (controllerConfig.RelayControllerPlugin.Devices.Length > 1 && string.IsNullOrEmpty(label))
-                label = device.DeviceProperties.ProductName;
+                label = UsbDevice.GetProductName(device.SerialNumber);
 
             // Only a null label falls back to the serial. With a single device and an empty label,
             // the caption stays empty.

@@ -65,7 +65,7 @@ namespace BririRo.Plugins.RelayController
 
         /// <summary>
         /// Copies each row's edits into the stored setting. Rows are found by name, which
-        /// LoadSettings sets to the relay's ControllerId. OutputState and RelayOutput are not taken
+        /// LoadSettings sets to the relay's number (Order). OutputState and RelayOutput are not taken
         /// from the rows and keep their stored values.
         /// </summary>
         public void Save(RelayControllerSetting controllerSetting)
@@ -74,18 +74,17 @@ namespace BririRo.Plugins.RelayController
             {
                 foreach (RelaySetting ls in controllerSetting.RelaySettings)
                 {
-                    RelaySettingControl ctrl = (RelaySettingControl)panelRelaySettings.Controls[ls.ControllerId.ToString()];
+                    RelaySettingControl ctrl = (RelaySettingControl)panelRelaySettings.Controls[ls.Order.ToString()];
                     ls.MonitorAcc = ctrl.Save().MonitorAcc;
-                    ls.RelayCriteria = ctrl.Save().RelayCriteria;
-                    ls.RelayUnit = ctrl.Save().RelayUnit;
-                    ls.DataItemName = ctrl.Save().DataItemName;
-                    ls.DataItemIndex = ctrl.Save().DataItemIndex;
-                    ls.RelayValue = ctrl.Save().RelayValue;
-                    ls.RelayLogicOperator = ctrl.Save().RelayLogicOperator;
-                    ls.RelayCriteria2 = ctrl.Save().RelayCriteria2;
-                    ls.RelayValue2 = ctrl.Save().RelayValue2;
+                    ls.Criteria = ctrl.Save().Criteria;
+                    ls.DisplayedUnit = ctrl.Save().DisplayedUnit;
+                    ls.Data = ctrl.Save().Data;
+                    ls.CriteriaValue = ctrl.Save().CriteriaValue;
+                    ls.Operator = ctrl.Save().Operator;
+                    ls.Criteria2 = ctrl.Save().Criteria2;
+                    ls.CriteriaValue2 = ctrl.Save().CriteriaValue2;
                     ls.RelayHoldHighMs = ctrl.Save().RelayHoldHighMs;
-                    ls.Label = ctrl.Save().Label;
+                    ls.Name = ctrl.Save().Name;
                     ls.TuneOptions = ctrl.Save().TuneOptions;
                     ls.AdjustOptions = ctrl.Save().AdjustOptions;
                     ls.Adjust2Options = ctrl.Save().Adjust2Options;
@@ -109,7 +108,7 @@ namespace BririRo.Plugins.RelayController
                 foreach (RelaySetting ls in configuration.RelaySettings)
                 {
                     RelaySettingControl settingControl = new RelaySettingControl();
-                    settingControl.Name = ls.ControllerId.ToString();
+                    settingControl.Name = ls.Order.ToString();
                     settingControl.RelayControllerPlugin = this.RelayControllerPlugin;
                     settingControl.SerialNumber = _SerialNumber;
                     settingControl.Initialize(ls);
@@ -180,19 +179,18 @@ namespace BririRo.Plugins.RelayController
                 var currentSetting = this.RelayControllerPlugin.ControllerSetting.First(cs => cs.SerialNumber == this.SerialNumber);
                 foreach (var importedRelaySetting in importedSettings.RelaySettings)
                 {
-                    // Every imported ControllerId must exist on this board. First throws
+                    // Every imported relay number (Order) must exist on this board. First throws
                     // otherwise.
-                    var current = currentSetting.RelaySettings.First(setting => setting.ControllerId == importedRelaySetting.ControllerId);
-                    current.RelayLogicOperator = importedRelaySetting.RelayLogicOperator;
-                    current.RelayCriteria = importedRelaySetting.RelayCriteria;
-                    current.RelayCriteria2 = importedRelaySetting.RelayCriteria2;
-                    current.DataItemName = importedRelaySetting.DataItemName;
-                    current.DataItemIndex = importedRelaySetting.DataItemIndex;
-                    current.RelayValue = importedRelaySetting.RelayValue;
-                    current.RelayValue2 = importedRelaySetting.RelayValue2;
+                    var current = currentSetting.RelaySettings.First(setting => setting.Order == importedRelaySetting.Order);
+                    current.Operator = importedRelaySetting.Operator;
+                    current.Criteria = importedRelaySetting.Criteria;
+                    current.Criteria2 = importedRelaySetting.Criteria2;
+                    current.Data = importedRelaySetting.Data;
+                    current.CriteriaValue = importedRelaySetting.CriteriaValue;
+                    current.CriteriaValue2 = importedRelaySetting.CriteriaValue2;
                     current.RelayHoldHighMs = importedRelaySetting.RelayHoldHighMs;
                     current.MonitorAcc = importedRelaySetting.MonitorAcc;
-                    current.Label = importedRelaySetting.Label;
+                    current.Name = importedRelaySetting.Name;
                     current.TuneOptions = importedRelaySetting.TuneOptions;
                     current.OutputState = importedRelaySetting.OutputState;
                     current.RelayOutput = importedRelaySetting.RelayOutput;

@@ -7,12 +7,11 @@ using System.Threading;
 using BririRo;
 using BririRo.Common;
 using BririRo.Common.Data;
-using BririRo.Common.DataProvider;
 using BririRo.ConfigurationSettings;
-using BririRo.Common.USB;
 using BririRo.Common.Framework.USB;
 using BririRo.Common.UsbLibrary;
 using BririRo.Common.Framework;
+using BririRo.Common.Logging;
 
 namespace BririRo.Plugins.RelayController
 {
@@ -27,8 +26,36 @@ namespace BririRo.Plugins.RelayController
         internal const byte REQUIRED_FIRMWARE_VERSION = 1;
 
         internal const int PRODUCT_ID = 0x77CC;   // Specify Device's Product ID (PID)
+
+        /// <summary>
+        /// The relay bytes a SetRelays report carries.
+        /// </summary>
+        internal const int PACKET_LENGTH = 3;
+
+        /// <summary>
+        /// Milliseconds between two ticks of timer_callback.
+        /// </summary>
+        private const int TIMER_PERIOD_MS = 250;
+
         private bool enabled;
         private Timer timer;
+        /// <summary>
+        /// Guards the device I/O, the packets and the caches.
+        /// </summary>
+        private readonly object mutex = new object();
+        private DongleDevice dongleDevice;
+        /// <summary>
+        /// Set when the board's identification report arrives.
+        /// </summary>
+        private readonly AutoResetEvent GetFirmwareVersionEvent = new AutoResetEvent(false);
+        /// <summary>
+        /// The relay bytes last worked out for each controller, by serial number.
+        /// </summary>
+        private readonly IDictionary<string, byte[]> packets = new Dictionary<string, byte[]>();
+        /// <summary>
+        /// For each relay that has been on, the Environment.TickCount until which it is held on.
+        /// </summary>
+        private readonly IDictionary<RelaySetting, int> holdUntil = new Dictionary<RelaySetting, int>();
         /// <summary>
         /// timer_callback returns at once while this event is set. While it is unset, each tick
         /// first waits the full 100 ms.
@@ -47,7 +74,31 @@ namespace BririRo.Plugins.RelayController
         public override void Init()
         {
             base.Init();
+            this.timer = new Timer(this.timer_callback, null, 0, TIMER_PERIOD_MS);
         }
+
+        /// <summary>
+        /// The settings of every relay board known, one per serial number.
+        /// </summary>
+        internal List<RelayControllerSetting> ControllerSetting
+        {
+            get { return Config.Settings.RelayControllerSettings; }
+        }
+
+        /// <summary>
+        /// The boards the plugin has now.
+        /// </summary>
+        internal SpecifiedDevice[] Devices
+        {
+            get { return this.SpecifiedDevices?.ToArray() ?? new SpecifiedDevice[0]; }
+        }
+
+        private bool IsRegisterForNotifications { get; set; }
+
+        /// <summary>
+        /// Set once the relay configuration has been applied to the boards now connected.
+        /// </summary>
+        private bool IsRequestedConfigData { get; set; }
 
         /// <summary>
         /// Starts true, so OnUpdateData builds and sends nothing until something clears it.
@@ -74,7 +125,7 @@ namespace BririRo.Plugins.RelayController
             {
                 // Devices are matched by Id, not by reference, so a device that is still connected
                 // stays cached even if the new list holds a different object for it.
-                if (!devices.Any(d => d.Id == device.Id))
+                if (!devices.Any(d => d.ID == device.ID))
                 {
                     // Removing inside the loop works only because the loop walks a ToList copy of
                     // the keys. Enumerating Keys directly would throw here.
@@ -84,6 +135,20 @@ namespace BririRo.Plugins.RelayController
 
             //catpure devices for local cache
             this.SpecifiedDevices = devices;
+
+            // A board seen for the first time gets the default settings, which the configuration
+            // form shows.
+            foreach (SpecifiedDevice device in devices)
+            {
+                if (!this.ControllerSetting.Any(cs => cs.SerialNumber == device.SerialNumber))
+                {
+                    this.ControllerSetting.Add(RelayControllerPluginSettings.CreateDefaultController(device.SerialNumber));
+                }
+            }
+
+            // The first board is asked who it is again, and the configuration is applied again.
+            this.dongleDevice = devices.Count == 0 ? null : new DongleDevice(devices[0]);
+            this.IsRequestedConfigData = false;
         }
 
         /// <summary>
@@ -131,29 +196,20 @@ namespace BririRo.Plugins.RelayController
 
             try
             {
-                // One lock covers the write, the wait of up to 500 ms for a reply and the stop of
-                // the reading threads, so other locked device I/O cannot interleave with the
-                // version request.
+                // One lock covers the write and the wait of up to 500 ms for a reply, so other
+                // locked device I/O cannot interleave with the version request.
                 lock (this.mutex)
                 {
-                    var reportSpec = new SixBitHidReportSpecification(REPORT_ID.GENERIC, false, FIRMWARE_VERSION, 63);
-
-                    this.USBManager
-                        .SetDevice(device.Device)
-                        .InititializeWriter(reportSpec, REPORT_IO.BRIRIRO_WRITER + 4)
-                        .WriteReport(REPORT_ID.GENERIC, false, FIRMWARE_VERSION);
+                    SendUsbValue(device, Command.ReadVersion, 0, 0, 0, false);
 
                     // The result of the wait is not checked, so a missing reply just costs 500 ms.
                     this.GetFirmwareVersionEvent.WaitOne(millisecondsTimeout: 500);//wait 500ms for a response
-
-                    this.StopReadingThreads();
                 }
             }
             catch (Exception ex)
             {
-                // Failures are logged and not rethrown. Nothing is logged when ExceptionHelper is
-                // null.
-                ExceptionHelper?.LogError("Error initializing device.", ex);
+                // Failures are logged and not rethrown.
+                TextFileLogger.LogMessage("Error initializing device. " + ex);
             }
         }
 
@@ -177,7 +233,58 @@ namespace BririRo.Plugins.RelayController
 
         private void InitDevice(object state)
         {
-            this.dongleDevice?.InitWriter(new SixBitHidReportSpecification(REPORT_ID.ALL_RPM, false), REPORT_IO.BRIRIRO_WRITER);
+            this.RestoreOutputStates();
+        }
+
+        /// <summary>
+        /// Asks the board for its identification report (nothing without a board).
+        /// </summary>
+        private static void RequestDeviceInfo(SpecifiedDevice device)
+        {
+            if (device != null)
+                SendUsbValue(device, Command.ReadVersion, 0, 0, 0, false);
+        }
+
+        /// <summary>
+        /// Takes the board's name from its identification report; the name is the product name
+        /// the configuration form shows.
+        /// </summary>
+        private void SetDataOutputName(byte[] data, SpecifiedDevice device)
+        {
+            this.dongleDevice.Info.Read(data);
+            UsbDevice.SetProductName(device.SerialNumber, this.dongleDevice.Info.Name);
+            this.GetFirmwareVersionEvent.Set();
+        }
+
+        /// <summary>
+        /// Has a saved configuration (any configuration form's OK) applied to the boards.
+        /// </summary>
+        private void RegisterNotificationMessage()
+        {
+            BaseConfigForm.ConfigurationSaved += this.Configuration_Saved;
+            this.IsRegisterForNotifications = true;
+        }
+
+        private void UnRegisterNotificationMessage()
+        {
+            BaseConfigForm.ConfigurationSaved -= this.Configuration_Saved;
+            this.IsRegisterForNotifications = false;
+        }
+
+        private void Configuration_Saved(object sender, EventArgs e)
+        {
+            this.ReloadSettings();
+        }
+
+        /// <summary>
+        /// Once the first board has identified itself: the boards get their relay states and the
+        /// data updates are sent from then on.
+        /// </summary>
+        private void RequestRelayConfiguration()
+        {
+            this.IsRequestedConfigData = true;
+            this.RestoreOutputStates();
+            this.SuspendDataSend = false;
         }
 
         public override void ReloadSettings()
@@ -194,7 +301,7 @@ namespace BririRo.Plugins.RelayController
         {
             lock (this.mutex)
             {
-                if (specifiedDevice == null || specifiedDevice.Device == null)
+                if (specifiedDevice == null)
                     return;
 
                 // The cache check comes before the ID check, so every changed report is cached,
@@ -243,10 +350,10 @@ namespace BririRo.Plugins.RelayController
 
             lock (this.mutex)
             {
-                // The packet is built and the writer reinitialized under one lock, so DataReceived
-                // cannot run between the two steps.
+                // The packet is built and sent under one lock, so DataReceived cannot run between
+                // the two steps.
                 this.WriteDataToPacket(cs);
-                this.dongleDevice.InitWriter(new SixBitHidReportSpecification(REPORT_ID.ALL_RPM, false), REPORT_IO.BRIRIRO_WRITER);
+                this.SendData();
             }
 
             System.Diagnostics.Debug.WriteLine("RelayControllerPlugin.UpdateConfigurationSettings() complete");
@@ -261,7 +368,7 @@ namespace BririRo.Plugins.RelayController
             {
                 if (this.SpecifiedDevices.Any())
                 {
-                    if (this.dataCache.All(d => !BinaryExtensions.SequenceEqual(d.Value, this.dataCache.First().Value)))
+                    if (this.dataCache.All(d => !d.Value.SequenceEqual(this.dataCache.First().Value)))
                         throw new Exception("At least one of the devices isn't sending the same data.  Please verify all devices of this type have a bririro firmware version of 2.2 or higher.");
 
                     System.Diagnostics.Debug.WriteLine("RelayControllerPlugin.UpdateHardwareStatus() complete");
@@ -328,48 +435,127 @@ namespace BririRo.Plugins.RelayController
 
         public override bool SupportsConfigurationScreen => true;
 
-        public override string PluginName => null;
+        public override string PluginName => "Relay Controller";
 
-        public override BaseConfigForm PluginConfigForm => null;
+        public override BaseConfigForm PluginConfigForm => new ConfigForm(this);
 
         /// <summary>
-        /// Only devices whose PluginCode equals PLUGIN_CODE get a report; any other device trips a
-        /// debug assertion and is skipped. An existing writer for the serial number is reused, and
-        /// a new one is created only when none is found.
+        /// Only devices of the relay board's product ID get a report; any other device trips a
+        /// debug assertion and is skipped. The report is the command followed by the three values.
         /// </summary>
         private static void SendUsbValue(SpecifiedDevice device, Command command, byte value1, byte value2, byte value3, bool checkFirmwareVersion)
         {
             //should not send to non-bririro or non-relay devices.
-            if (!device.PluginCode.Equals(PLUGIN_CODE))
+            if (device.ProductId != PRODUCT_ID)
             {
-                System.Diagnostics.Debug.Assert(device.PluginCode.Equals(PLUGIN_CODE));
+                System.Diagnostics.Debug.Assert(device.ProductId == PRODUCT_ID);
                 return;
             }
 
-            var reportSpec = new SixBitHidReportSpecification((int)command, false, value1, value2, value3);
-
-            DeviceIoStream writer = DeviceIoStreamFactory.GetWriter(device.SerialNumber);
-            if (writer == null)
-            {
-                writer = DeviceIoStreamFactory.CreateWriter(device.Device, reportSpec, REPORT_IO.BRIRIRO_WRITER);
-            }
-
-            var usbCmd = new BririRoUsbCommand(reportSpec, writer);
-
-            usbCmd.Execute();
+            device.SendData(new byte[] { (byte)command, value1, value2, value3 });
         }
 
         internal void ConfigSendCommand(string serialNumber, Command command, byte value1, byte value2, byte value3)
         {
+            SpecifiedDevice device = this.Devices.FirstOrDefault(d => d.SerialNumber == serialNumber);
+            if (device != null)
+                this.ConfigSendCommand(device, command, value1, value2, value3);
         }
 
         internal void ConfigSendCommand(SpecifiedDevice device, Command command, byte value1, byte value2, byte value3)
         {
+            lock (this.mutex)
+            {
+                SendUsbValue(device, command, value1, value2, value3, false);
+            }
+        }
+
+        /// <summary>
+        /// Works out the relay bytes of every board's settings from the last data.
+        /// </summary>
+        private void CreateDataPacket()
+        {
+            lock (this.mutex)
+            {
+                foreach (RelayControllerSetting cs in this.ControllerSetting)
+                    this.WriteDataToPacket(cs);
+            }
+        }
+
+        /// <summary>
+        /// Evaluates each relay of the board into its bit (all off before the first data). A relay
+        /// that has been on stays on until RelayHoldHighMs have passed since it was last on.
+        /// </summary>
+        private void WriteDataToPacket(RelayControllerSetting cs)
+        {
+            byte[] packet = new byte[PACKET_LENGTH];
+            int now = Environment.TickCount;
+            foreach (RelaySetting relay in cs.RelaySettings)
+            {
+                if (this.Data != null)
+                    relay.Evaluate(this.Data, packet);
+
+                if ((packet[relay.ByteIndex] & (1 << relay.BitIndex)) != 0)
+                    this.holdUntil[relay] = now + relay.RelayHoldHighMs;
+                else if (this.holdUntil.TryGetValue(relay, out int until) && until - now > 0)
+                    packet[relay.ByteIndex] = packet[relay.ByteIndex].SetBit(relay.BitIndex);
+            }
+            this.packets[cs.SerialNumber] = packet;
+        }
+
+        /// <summary>
+        /// Sends each board the relay bytes last worked out for it.
+        /// </summary>
+        private void SendData()
+        {
+            lock (this.mutex)
+            {
+                foreach (SpecifiedDevice device in this.Devices)
+                {
+                    if (this.packets.TryGetValue(device.SerialNumber, out byte[] packet))
+                        SendUsbValue(device, Command.SetRelays, packet[0], packet[1], packet[2], false);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Puts the boards' relays back to the states the settings give them now (after a test
+        /// or an import).
+        /// </summary>
+        internal void RestoreOutputStates()
+        {
+            this.CreateDataPacket();
+            this.SendData();
+        }
+
+        /// <summary>
+        /// Shows which board is which: every relay of the board switches on until the message
+        /// that names it is closed.
+        /// </summary>
+        internal void StartId(string serialNumber, string label)
+        {
+            this.ConfigSendCommand(serialNumber, Command.SetRelays, 0xFF, 0xFF, 0xFF);
+            System.Windows.Forms.MessageBox.Show("All relays of " + label + " are on.", this.PluginName);
+            this.RestoreOutputStates();
+        }
+
+        /// <summary>
+        /// Tests a relay: the board gets the relay's adjust option with the test value.
+        /// </summary>
+        internal void SetAdjust(string serialNumber, RelaySetting setting, byte testValue)
+        {
+            this.ConfigSendCommand(serialNumber, Command.SetAdjust, setting.Order, (byte)setting.AdjustOptions, testValue);
+        }
+
+        internal void SetTuneAndAdjust2(string serialNumber, RelaySetting setting)
+        {
+            this.ConfigSendCommand(serialNumber, Command.SetTuneAndAdjust2, setting.Order, (byte)setting.TuneOptions, (byte)setting.Adjust2Options);
         }
 
         public override void OnUpdateData(IBririRoData data)
         {
             System.Diagnostics.Debug.WriteLine("RelayControllerPlugin.OnUpdateData() called");
+            base.OnUpdateData(data);
 
             // While suspended, neither the packet is built nor anything sent.
             if (this.SuspendDataSend)

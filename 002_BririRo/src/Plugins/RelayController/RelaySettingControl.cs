@@ -70,58 +70,31 @@ namespace BririRo.Plugins.RelayController
         }
 
         /// <summary>
-        /// RelayControllerPlugin must be set before this call. An item's display name is its
-        /// session string when the current car data holds it.
+        /// RelayControllerPlugin must be set before this call. Every relay data item is listed;
+        /// those that carry a value (HasValue) get criteria and a unit.
         /// </summary>
         public void Initialize(RelaySetting relaySetting)
         {
             settings = relaySetting;
 
-            lblName.Text = relaySetting.Label ?? string.Format("Relay {0} Settings", relaySetting.ControllerId);
+            lblName.Text = relaySetting.Name ?? string.Format("Relay {0} Settings", relaySetting.Order);
 
-            var dataItems = this.RelayControllerPlugin.DataItemProvider.DataItems;
-            var data = this.RelayControllerPlugin.CarDataManager.Data;
+            var dataItems = (DataItemsRelayController[])Enum.GetValues(typeof(DataItemsRelayController));
 
             foreach (var d in dataItems)
             {
                 cmbData.Items.Add(new DataItemCombo()
                                   {
                                       DataItem = d,
-                                      DisplayName = data.ContainsKey(d.DataItemName) ? data[d.DataItemName].SessionString : d.Display,
-                                      ShowCriteria = data.ContainsKey(d.DataItemName),
+                                      DisplayName = d.ToString(),
+                                      ShowCriteria = HasValue(d),
                                       Units = new[] { UnitsRelayController.None.ToString() },
-                                      ShowUnit = data.ContainsKey(d.DataItemName)
+                                      ShowUnit = HasValue(d)
                                   });
             }
 
             DataItemCombo selectedItem = cmbData.Items.Cast<DataItemCombo>().FirstOrDefault(dataItemCombo =>
-                dataItemCombo.DataItem.DataItemName == relaySetting.DataItemName);
-
-            // A stored item that the provider no longer lists still gets an entry, so the saved
-            // choice survives. A null DataItemName leaves nothing selected.
-            if (selectedItem == null && relaySetting.DataItemName != null)
-            {
-                var dataItem = new DataItemsRelayController()
-                               {
-                                   DataItemName = relaySetting.DataItemName,
-                                   HideCriteria = relaySetting.DataItemName == DataId.ShiftLightState ||
-                                                  relaySetting.DataItemName == DataId.EnableShiftPattern ||
-                                                  relaySetting.DataItemName == DataId.EnableShiftLightMonitorAlert ||
-                                                  relaySetting.DataItemName == DataId.EnableShiftLightLed
-                               };
-
-                selectedItem = new DataItemCombo()
-                    {
-                        DataItem = dataItem,
-                        DisplayName = data.ContainsKey(dataItem.DataItemName)
-                            ? data[dataItem.DataItemName].SessionString
-                            : dataItem.Display,
-                        ShowCriteria = data.ContainsKey(dataItem.DataItemName),
-                        Units = new[] { UnitsRelayController.None.ToString() },
-                        ShowUnit = data.ContainsKey(dataItem.DataItemName)
-                    };
-                cmbData.Items.Add(selectedItem);
-            }
+                dataItemCombo.DataItem == relaySetting.Data);
 
             if (selectedItem != null)
             {
@@ -130,38 +103,61 @@ namespace BririRo.Plugins.RelayController
                 cmbData.SelectedItem = selectedItem;
                 LoadUnitCombo(selectedItem, relaySetting);
             }
+
+            // The row shows the stored criteria, so saving it unchanged keeps them.
+            cmbCriteria.SelectedItem = relaySetting.Criteria;
+            cmbLogicOp.SelectedItem = relaySetting.Operator;
+            cmbCriteria2.SelectedItem = relaySetting.Criteria2;
+            SetValue(txtCriteriaValue, relaySetting.CriteriaValue);
+            SetValue(txtCriteriaValue2, relaySetting.CriteriaValue2);
         }
 
         /// <summary>
-        /// Builds a new RelaySetting from the row. MonitorAcc, Label and the tune and adjust
-        /// options are copied unchanged from the loaded settings. A data item must be selected.
+        /// Items whose value the data carries as a number; the others are on/off.
+        /// </summary>
+        private static bool HasValue(DataItemsRelayController item)
+        {
+            return item.DbcType == DbcMetrics.DbcMetricKind.Byte || item.DbcType == DbcMetrics.DbcMetricKind.Int || item.DbcType == DbcMetrics.DbcMetricKind.Real;
+        }
+
+        /// <summary>
+        /// Shows a stored value, widening the box's range when the value lies outside it.
+        /// </summary>
+        private static void SetValue(NumericUpDown box, double value)
+        {
+            box.Maximum = Math.Max(box.Maximum, (decimal)value);
+            box.Minimum = Math.Min(box.Minimum, (decimal)value);
+            box.Value = (decimal)value;
+        }
+
+        /// <summary>
+        /// Builds a new RelaySetting from the row. MonitorAcc, the name, the hold time and the
+        /// tune and adjust options are copied unchanged from the loaded settings. A data item must
+        /// be selected.
         /// </summary>
         public RelaySetting Save()
         {
             RelaySetting retVal = new RelaySetting();
 
-            var data = this.RelayControllerPlugin.CarDataManager.Data;
-
             retVal.MonitorAcc = settings.MonitorAcc;
-            retVal.RelayLogicOperator = GetOperator().ToString();
-            retVal.RelayCriteria = GetCriteria(cmbCriteria).ToString();
+            retVal.Operator = GetOperator();
+            retVal.Criteria = GetCriteria(cmbCriteria);
 
             var item = (DataItemCombo)cmbData.SelectedItem;
-            retVal.DataItemName = item.DataItem.DataItemName;
-            retVal.DataItemIndex = item.DataItem.Key;
-            // The unit is kept only when the car data holds the item and a unit is selected.
+            retVal.Data = item.DataItem;
+            // The unit is kept only when the item carries a value and a unit is selected.
             // Otherwise it is "None".
-            retVal.RelayUnit = data.ContainsKey(retVal.DataItemName) && cmbUnits.SelectedItem != null ? cmbUnits.SelectedItem.ToString() : "None";
-            // Only items present in the car data are converted. For example, 90 with "KPH" is
+            retVal.DisplayedUnit = HasValue(retVal.Data) && cmbUnits.SelectedItem != null ? cmbUnits.SelectedItem.ToString() : "None";
+            // Only items that carry a value are converted. For example, 90 with "KPH" is
             // stored as 25.
-            retVal.RelayValue = data.ContainsKey(retVal.DataItemName) ? ConvertCriteriaValue((double)txtCriteriaValue.Value, retVal.RelayUnit.ToString()) : (double)txtCriteriaValue.Value;
+            retVal.CriteriaValue = HasValue(retVal.Data) ? ConvertCriteriaValue((double)txtCriteriaValue.Value, retVal.DisplayedUnit) : (double)txtCriteriaValue.Value;
 
-            // With no second condition, an empty string is stored.
-            retVal.RelayCriteria2 = (cmbCriteria2.SelectedItem == null) ? "" : ((CriteriaRelayController)cmbCriteria2.SelectedItem).ToString();
-            retVal.RelayValue2 = (double)(txtCriteriaValue2.Value);
-            retVal.RelayHoldHighMs = 0;
+            // With no second condition, None is stored.
+            retVal.Criteria2 = GetCriteria(cmbCriteria2);
+            retVal.CriteriaValue2 = (double)(txtCriteriaValue2.Value);
+            retVal.RelayHoldHighMs = settings.RelayHoldHighMs;
 
-            retVal.Label = settings.Label;
+            retVal.Name = settings.Name;
 
             retVal.TuneOptions = settings.TuneOptions;
             retVal.AdjustOptions = settings.AdjustOptions;
@@ -172,7 +168,7 @@ namespace BririRo.Plugins.RelayController
 
         /// <summary>
         /// Converts the entered value to the stored unit. For example, 75 "Percent" gives 0.75, 36
-        /// "KPH" gives 10 and 22.37 "MPS" gives 10. Any other unit, including "None", gives 0.
+        /// "KPH" gives 10 and 22.37 "MPS" gives 10. "None" keeps the value; any other unit gives 0.
         /// </summary>
         internal static double ConvertCriteriaValue(double value, string unit)
         {
@@ -188,7 +184,7 @@ namespace BririRo.Plugins.RelayController
                 retVal = value / 2.237;
             else if (unit == "G")
                 retVal = value;
-            else if (unit == "Bit" || unit == "BitTest" || unit == "RPM")
+            else if (unit == "Bit" || unit == "BitTest" || unit == "RPM" || unit == "None")
                 retVal = value;
             else
                 retVal = 0;
@@ -219,7 +215,7 @@ namespace BririRo.Plugins.RelayController
             // The saved unit is restored only while the combo is visible and the saved name
             // matches a UnitsRelayController member exactly. Otherwise nothing is selected.
             if (cmbUnits.Visible)
-                cmbUnits.SelectedItem = relaySetting.RelayUnit != null && Enum.IsDefined(typeof(UnitsRelayController), relaySetting.RelayUnit) ? relaySetting.RelayUnit : null;
+                cmbUnits.SelectedItem = relaySetting.DisplayedUnit != null && Enum.IsDefined(typeof(UnitsRelayController), relaySetting.DisplayedUnit) ? relaySetting.DisplayedUnit : null;
         }
 
         private void LoadDataComboboxes()
@@ -230,11 +226,11 @@ namespace BririRo.Plugins.RelayController
             cmbLogicOp.Items.Add(LogicOperatorRelayController.Xor);
 
             cmbCriteria.Items.Add(CriteriaRelayController.None);
-            cmbCriteria.Items.Add(CriteriaRelayController.GreaterOrEqualTo);
-            cmbCriteria.Items.Add(CriteriaRelayController.LessOrEqualTo);
+            cmbCriteria.Items.Add(CriteriaRelayController.GreaterThanEqual);
+            cmbCriteria.Items.Add(CriteriaRelayController.SmallerThanEqual);
             cmbCriteria.Items.Add(CriteriaRelayController.GreaterThan);
-            cmbCriteria.Items.Add(CriteriaRelayController.LessThan);
-            cmbCriteria.Items.Add(CriteriaRelayController.Equal);
+            cmbCriteria.Items.Add(CriteriaRelayController.SmallerThan);
+            cmbCriteria.Items.Add(CriteriaRelayController.Equals);
             cmbCriteria.Items.Add(CriteriaRelayController.NotEqual);
             cmbCriteria.Items.Add(CriteriaRelayController.BitTest);
 
@@ -286,7 +282,7 @@ namespace BririRo.Plugins.RelayController
                 btnBlinking.Text = "";
                 var dataItem = (DataItemCombo)cmbData.SelectedItem;
                 {
-                    if (dataItem.DataItem.DataItemName == DataId.ShiftLightState)
+                    if (dataItem.DataItem == DataItemsRelayController.ShiftLight)
                     {
                         txtCriteriaValue.Enabled = true;
                         lblLine.Visible = true;
@@ -384,7 +380,7 @@ namespace BririRo.Plugins.RelayController
             settings.AdjustOptions = saveAdjust;
             settings.Adjust2Options = saveAdjust2;
 
-            var setting = controllerSetting.RelaySettings.First(s=>s.ControllerId == settings.ControllerId);
+            var setting = controllerSetting.RelaySettings.First(s=>s.Order == settings.Order);
             setting.TuneOptions = saveTune;
             setting.AdjustOptions = saveAdjust;
             setting.Adjust2Options = saveAdjust2;
@@ -577,7 +573,7 @@ namespace BririRo.Plugins.RelayController
 
         /// <summary>
         /// Entry in the data combo, shown through DisplayMember "DisplayName". ShowCriteria and
-        /// ShowUnit are true only when the car data holds the item.
+        /// ShowUnit are true only when the item carries a value.
         /// </summary>
         private class DataItemCombo
         {
