@@ -24,7 +24,15 @@ namespace BririRo.ConfigurationSettings
         GreaterThan,
         SmallerThan,
         GreaterThanEqual,
-        SmallerThanEqual
+        SmallerThanEqual,
+        /// <summary>
+        /// Between the low and the high value, both included.
+        /// </summary>
+        In,
+        /// <summary>
+        /// Below the low or above the high value.
+        /// </summary>
+        OutSide
     }
 
     /// <summary>

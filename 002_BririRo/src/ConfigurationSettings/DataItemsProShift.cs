@@ -3,8 +3,10 @@ using System;
 namespace BririRo.ConfigurationSettings
 {
     /// <summary>
-    /// Values run 0 to 90 in declaration order. They match DataItemsRelayController only up to
-    /// IsInPitLane (66), because that list inserts KersCharge and KersInput after it.
+    /// Values run 0 to 107 in declaration order. They match DataItemsRelayController only up to
+    /// IsInPitLane (66), because that list inserts KersCharge and KersInput after it. A LED reads
+    /// the value of the relay data item of the same name, else the IBririRoData member of that
+    /// name; the items from SteeringAngle on have neither and read 0, except BrakeBias.
     /// </summary>
     [Serializable]
     public enum DataItemsProShift
@@ -114,6 +116,23 @@ namespace BririRo.ConfigurationSettings
         /// </summary>
         SpotterCarLeftAndRight,
         PitSpeedHigh,
-        PitSpeedLow
+        PitSpeedLow,
+        SteeringAngle,
+        PitSpeed,
+        PitSpeedLimit,
+        FuelLevelRequired,
+        PitLftWarning,
+        PitRfWarning,
+        PitLrWarning,
+        PitRrWarning,
+        PitrpwarningAny,
+        BrakeBias,
+        StarterStatus,
+        ShiftLight1,
+        ShiftLight2,
+        ShiftLight3,
+        ShiftLight4,
+        DemoLight,
+        BlinkLight
     }
 }

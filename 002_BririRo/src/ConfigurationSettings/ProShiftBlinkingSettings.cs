@@ -18,6 +18,8 @@ public class ProShiftBlinkingSettings
   private double displayedValue2;
   private LogicOperatorProShift @operator;
   private string unit;
+  private DataItemsProShift var1;
+  private DataItemsProShift var2;
 
   public bool BlinkAlways
   {
@@ -86,5 +88,23 @@ public class ProShiftBlinkingSettings
   {
       get => unit;
       set => unit = value;
+  }
+
+  /// <summary>
+  /// The data item the first criterion tests.
+  /// </summary>
+  public DataItemsProShift Var1
+  {
+      get => var1;
+      set => var1 = value;
+  }
+
+  /// <summary>
+  /// The data item the second criterion tests.
+  /// </summary>
+  public DataItemsProShift Var2
+  {
+      get => var2;
+      set => var2 = value;
   }
 }

@@ -22,24 +22,59 @@ namespace BririRo.ConfigurationSettings {
 		};
 
 		/// <summary>
-		/// Adds twelve LEDs, 0 to 11, each lit from its RPM percentage up, at brightness 60.
+		/// Twelve LEDs, 0 to 11, each lit from its RPM percentage up, at brightness 60, blinking on
+		/// the redline.
 		/// </summary>
 		internal static ProShiftControllerSetting CreateDefaultController( string serialNumber, bool isSmdVersion ) {
 			var result = new ProShiftControllerSetting();
-			result.LedSettings = new List<LedSetting>();
+			result.LedCount = 12;
+			result.LedSettingList = new ProShiftLedSettingList( result.LedCount, isSmdVersion );
 
 			result.SerialNumber = serialNumber;
 			result.Brightness = 60;
-			for ( byte i = 0; i < 12; i++ ) {
-				double rpmPercentage = isSmdVersion ? ((double)( i + 8 ) * 100 / 18.0) : (double)((i + 1) * 100 / 12);
-				result.LedSettings.Add(
-					new LedSetting( "Led " + ( i + 1 ), i, (byte)( i / 8 ), (byte)( i % 8 ), DataItemsProShift.RpmPercentage,
-						CriteriaProShift.GreaterThanEqual, rpmPercentage, rpmPercentage, "%" )
-				);
-			}
+			result.IsSmdVersion = isSmdVersion;
+			result.ShiftLightBlinkOnRedline = true;
 
 			return result;
 		}
+	}
+
+	/// <summary>
+	/// The LEDs of a bar in their order: LED n is bit n % 8 of byte n / 8 of the SetLed report.
+	/// </summary>
+	[Serializable]
+	public class ProShiftLedSettingList : List<LedSetting> {
+		public ProShiftLedSettingList() { }
+
+		/// <summary>
+		/// ledCount LEDs lit one after another as the RPM percentage rises (an SMD bar's first LED
+		/// at 8/18 of the range for twelve LEDs, another bar's at 1/12).
+		/// </summary>
+		public ProShiftLedSettingList( int ledCount, bool isSmdVersion ) {
+			var leds = new List<LedSetting>();
+			for ( int i = 0; i < ledCount; i++ ) {
+				double rpmPercentage = isSmdVersion ? ((double)( i + 8 ) * 100 / ( ledCount + 6.0 )) : (double)((i + 1) * 100 / ledCount);
+				leds.Add( new LedSetting( null, 0, 0, 0, DataItemsProShift.RpmPercentage, CriteriaProShift.GreaterThan, rpmPercentage, rpmPercentage, "%" ) );
+			}
+			SetLeds( leds );
+		}
+
+		/// <summary>
+		/// The given LEDs replace the bar's, each taking its place's name and bit.
+		/// </summary>
+		public void SetLeds( IEnumerable<LedSetting> leds ) {
+			var list = new List<LedSetting>( leds );
+			Clear();
+			for ( int i = 0; i < list.Count; i++ ) {
+				list[i].Name = "Led " + ( i + 1 );
+				list[i].Order = (byte)i;
+				list[i].ByteIndex = (byte)( i / 8 );
+				list[i].BitIndex = (byte)( i % 8 );
+				Add( list[i] );
+			}
+		}
+
+		public IEnumerable<LedSetting> GetAllLeds() => this;
 	}
 
 	/// <summary>
@@ -51,7 +86,13 @@ namespace BririRo.ConfigurationSettings {
 	public class ProShiftControllerSetting {
 		private string serialNumber;
 		private byte brightness;
-		private List<LedSetting> ledSettings;
+		private ProShiftLedSettingList ledSettingList;
+		private bool isSmdVersion;
+		private bool shiftLightBlinkOnRedline;
+		private int ledCount;
+		private List<LedSetting> shiftLights;
+		private LedSetting blinkLightOnerev;
+		private LedSetting demoLight;
 
 		public ProShiftControllerSetting() { }
 
@@ -59,6 +100,27 @@ namespace BririRo.ConfigurationSettings {
 
 		public byte Brightness { get => brightness; set => brightness = value; }
 
-		public List<LedSetting> LedSettings { get => ledSettings; set => ledSettings = value; }
+		public ProShiftLedSettingList LedSettingList { get => ledSettingList; set => ledSettingList = value; }
+
+		public bool IsSmdVersion { get => isSmdVersion; set => isSmdVersion = value; }
+
+		/// <summary>
+		/// The whole bar blinks while the RPM is at the simulator's blink RPM (RpmShiftLightBlink).
+		/// </summary>
+		public bool ShiftLightBlinkOnRedline { get => shiftLightBlinkOnRedline; set => shiftLightBlinkOnRedline = value; }
+
+		/// <summary>
+		/// 0 in settings of the old format, whose Brightness held the LED count.
+		/// </summary>
+		public int LedCount { get => ledCount; set => ledCount = value; }
+
+		/// <summary>
+		/// The old format's LEDs, which ControllerConfig moves into LedSettingList.
+		/// </summary>
+		public List<LedSetting> ShiftLights { get => shiftLights; set => shiftLights = value; }
+
+		public LedSetting BlinkLightOnerev { get => blinkLightOnerev; set => blinkLightOnerev = value; }
+
+		public LedSetting DemoLight { get => demoLight; set => demoLight = value; }
 	}
 }

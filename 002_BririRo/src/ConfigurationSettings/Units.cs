@@ -24,5 +24,10 @@ namespace BririRo.ConfigurationSettings
 		public const string Km = @"Km";
 		public const string Miles = @"Miles";
 
+		public static class SteeringWheelAngle
+		{
+			public const string NameDegrees = @"°";
+		}
+
 	}
 }

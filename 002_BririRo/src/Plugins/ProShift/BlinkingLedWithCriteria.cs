@@ -34,8 +34,8 @@ namespace BririRo.Plugins.ProShift
         }
 
         /// <summary>
-        /// SetSettings looks items up by the criterion combo's index and stores element [0] of the
-        /// item found.
+        /// SetSettings stores, for a criterion combo's index, the data item one above it (the
+        /// loaders select Var - 1).
         /// </summary>
         public DataItemsProShift Data
         {
@@ -105,15 +105,15 @@ namespace BririRo.Plugins.ProShift
 
             //set some object to default values
             this.cmbCriteria1Fast.SelectedIndex = (int)this.settings.Condition[0].Var1 - 1;
-            this.txtCriteria1ValueFast.Text = this.settings.Condition[0].Value1.ToString();
-            this.chkNeverFastSpeed.Checked = this.settings.Condition[0].NeverFlag;
+            this.txtCriteria1ValueFast.Text = this.settings.Condition[0].CriteriaValue1.ToString();
+            this.chkNeverFastSpeed.Checked = this.settings.Condition[0].BlinkNever;
             //set the units value for criteria 1 if there are enough unit choices
             this.cmbUnitsFast.SelectedIndex = 1;
 
             // The unit box index is not read from the setting. It is 1 for a single criterion and
             // 2 when a logic operation is present. With no operation, the logic combo keeps
             // whatever selection it already has.
-            if (this.settings.Condition[0].Operation == VarOp.NONE)
+            if (this.settings.Condition[0].Operator == LogicOperatorProShift.None)
             {
                 //if there is no selected logic operation then move on, nothing more to do
                 this.txtCriteria2ValueFast.Enabled = false;
@@ -124,9 +124,9 @@ namespace BririRo.Plugins.ProShift
             else
             {
                 //a logic operation was found so multi-criteria may be selected
-                this.cmbLogicOpFast.SelectedIndex = (int)this.settings.Condition[0].Operation;
+                this.cmbLogicOpFast.SelectedIndex = (int)this.settings.Condition[0].Operator;
                 this.cmbCriteria2Fast.SelectedIndex = (int)this.settings.Condition[0].Var2 - 1;
-                this.txtCriteria2ValueFast.Text = this.settings.Condition[0].Value2.ToString();
+                this.txtCriteria2ValueFast.Text = this.settings.Condition[0].CriteriaValue2.ToString();
                 this.cmbUnitsFast.SelectedIndex = 2;
             }
         }
@@ -153,12 +153,12 @@ namespace BririRo.Plugins.ProShift
 
             //set some object to default values
             this.cmbCriteria1Norm.SelectedIndex = (int)this.settings.Condition[1].Var1 - 1;
-            this.txtCriteria1ValueNorm.Text = this.settings.Condition[1].Value1.ToString();
-            this.chkNeverNormSpeed.Checked = this.settings.Condition[1].NeverFlag;
+            this.txtCriteria1ValueNorm.Text = this.settings.Condition[1].CriteriaValue1.ToString();
+            this.chkNeverNormSpeed.Checked = this.settings.Condition[1].BlinkNever;
             //set the units value for criteria 1 if there are enough unit choices
             this.cmbUnitsNorm.SelectedIndex = 1;
 
-            if (this.settings.Condition[1].Operation == VarOp.NONE)
+            if (this.settings.Condition[1].Operator == LogicOperatorProShift.None)
             {
                 //if there is no selected logic operation then move on, nothing more to do
                 this.txtCriteria2ValueNorm.Enabled = false;
@@ -169,9 +169,9 @@ namespace BririRo.Plugins.ProShift
             else
             {
                 //a logic operation was found so multi-criteria may be selected
-                this.cmbLogicOpNorm.SelectedIndex = (int)this.settings.Condition[1].Operation;
+                this.cmbLogicOpNorm.SelectedIndex = (int)this.settings.Condition[1].Operator;
                 this.cmbCriteria2Norm.SelectedIndex = (int)this.settings.Condition[1].Var2 - 1;
-                this.txtCriteria2ValueNorm.Text = this.settings.Condition[1].Value2.ToString();
+                this.txtCriteria2ValueNorm.Text = this.settings.Condition[1].CriteriaValue2.ToString();
                 this.cmbUnitsNorm.SelectedIndex = 2;
             }
         }
@@ -196,12 +196,12 @@ namespace BririRo.Plugins.ProShift
             }
             //set some object to default values
             this.cmbCriteria1Slow.SelectedIndex = (int)this.settings.Condition[2].Var1 - 1;
-            this.txtCriteria1ValueSlow.Text = this.settings.Condition[2].Value1.ToString();
-            this.chkNeverSlowSpeed.Checked = this.settings.Condition[2].NeverFlag;
+            this.txtCriteria1ValueSlow.Text = this.settings.Condition[2].CriteriaValue1.ToString();
+            this.chkNeverSlowSpeed.Checked = this.settings.Condition[2].BlinkNever;
             //set the units value for criteria 1 if there are enough unit choices
             this.cmbUnitsSlow.SelectedIndex = 1;
 
-            if (this.settings.Condition[2].Operation == VarOp.NONE)
+            if (this.settings.Condition[2].Operator == LogicOperatorProShift.None)
             {
                 //if there is no selected logic operation then move on, nothing more to do
                 this.txtCriteria2ValueSlow.Enabled = false;
@@ -212,9 +212,9 @@ namespace BririRo.Plugins.ProShift
             else
             {
                 //a logic operation was found so multi-criteria may be selected
-                this.cmbLogicOpSlow.SelectedIndex = (int)this.settings.Condition[2].Operation;
+                this.cmbLogicOpSlow.SelectedIndex = (int)this.settings.Condition[2].Operator;
                 this.cmbCriteria2Slow.SelectedIndex = (int)this.settings.Condition[2].Var2 - 1;
-                this.txtCriteria2ValueSlow.Text = this.settings.Condition[2].Value2.ToString();
+                this.txtCriteria2ValueSlow.Text = this.settings.Condition[2].CriteriaValue2.ToString();
                 this.cmbUnitsSlow.SelectedIndex = 2;
             }
         }
@@ -455,7 +455,7 @@ namespace BririRo.Plugins.ProShift
                     this.errorProvider.SetError(this.cmbCriteria1Fast, "Fast must be a value on the left numeric box.");
                     retVal = false;
                 }
-                if (this.cmbLogicOpFast.SelectedIndex != (int)VarOp.NONE) //if not disabled
+                if (this.cmbLogicOpFast.SelectedIndex != (int)LogicOperatorProShift.None) //if not disabled
                 {
                     if (!Regex.IsMatch(txtCriteria2ValueFast.Text, @"\d+"))
                     {
@@ -474,7 +474,7 @@ namespace BririRo.Plugins.ProShift
                     this.errorProvider.SetError(this.cmbCriteria1Norm, "Norm must be a value on the left numeric box.");
                     retVal = false;
                 }
-                if (this.cmbLogicOpNorm.SelectedIndex != (int)VarOp.NONE) //if not disabled
+                if (this.cmbLogicOpNorm.SelectedIndex != (int)LogicOperatorProShift.None) //if not disabled
                 {
                     if (!Regex.IsMatch(txtCriteria2ValueNorm.Text, @"\d+"))
                     {
@@ -493,7 +493,7 @@ namespace BririRo.Plugins.ProShift
                     this.errorProvider.SetError(this.cmbCriteria1Slow, "Slow must be a value on the left numeric box.");
                     retVal = false;
                 }
-                if (this.cmbLogicOpSlow.SelectedIndex != (int)VarOp.NONE) //if not disabled
+                if (this.cmbLogicOpSlow.SelectedIndex != (int)LogicOperatorProShift.None) //if not disabled
                 {
                     if (!Regex.IsMatch(txtCriteria2ValueSlow.Text, @"\d+"))
                     {
@@ -537,9 +537,9 @@ namespace BririRo.Plugins.ProShift
             }
 
             //save the "Never" check settings. And, force a 0 blink rate if checkbox.
-            this.settings.Condition[0].NeverFlag = this.chkNeverFastSpeed.Checked;
-            this.settings.Condition[1].NeverFlag = this.chkNeverNormSpeed.Checked;
-            this.settings.Condition[2].NeverFlag = this.chkNeverSlowSpeed.Checked;
+            this.settings.Condition[0].BlinkNever = this.chkNeverFastSpeed.Checked;
+            this.settings.Condition[1].BlinkNever = this.chkNeverNormSpeed.Checked;
+            this.settings.Condition[2].BlinkNever = this.chkNeverSlowSpeed.Checked;
             // A ticked Never box in any group then forces the rate to 0, whatever radio is chosen.
             // Worked: Conditions with only Slow's Never ticked saves 0, not -1.
             if (this.chkNeverFastSpeed.Checked == true)
@@ -556,65 +556,65 @@ namespace BririRo.Plugins.ProShift
             }
 
             //Save the Fast Criteria
-            this.settings.Condition[0].Var1 = this.Data[this.cmbCriteria1Fast.SelectedIndex][0];
-            this.settings.Condition[0].Value1 = Convert.ToSingle(this.txtCriteria1ValueFast.Text);
-            this.settings.Condition[0].Op1 = RelOp.GREATER_THAN;
+            this.settings.Condition[0].Var1 = (DataItemsProShift)(this.cmbCriteria1Fast.SelectedIndex + 1);
+            this.settings.Condition[0].CriteriaValue1 = Convert.ToSingle(this.txtCriteria1ValueFast.Text);
+            this.settings.Condition[0].Criteria1 = CriteriaProShift.GreaterThan;
             // Index 0 (None) zeroes the second criterion. Any other index is cast straight to
             // VarOp, which relies on None, And, Or following the enum's order.
             if (this.cmbLogicOpFast.SelectedIndex == 0)
             {
                 //no logic op, then no second criteria set
-                this.settings.Condition[0].Operation = VarOp.NONE;
+                this.settings.Condition[0].Operator = LogicOperatorProShift.None;
                 this.settings.Condition[0].Var2 = 0; //OTHER variable index
-                this.settings.Condition[0].Op2 = 0; //OTHER variable operator
-                this.settings.Condition[0].Value2 = 0;
+                this.settings.Condition[0].Criteria2 = 0; //OTHER variable operator
+                this.settings.Condition[0].CriteriaValue2 = 0;
             }
             else
             {
-                this.settings.Condition[0].Operation = (VarOp)this.cmbLogicOpFast.SelectedIndex;
-                this.settings.Condition[0].Var2 = this.Data[this.cmbCriteria2Fast.SelectedIndex][0];
-                this.settings.Condition[0].Value2 = Convert.ToSingle(this.txtCriteria2ValueFast.Text);
-                this.settings.Condition[0].Op2 = RelOp.GREATER_THAN;
+                this.settings.Condition[0].Operator = (LogicOperatorProShift)this.cmbLogicOpFast.SelectedIndex;
+                this.settings.Condition[0].Var2 = (DataItemsProShift)(this.cmbCriteria2Fast.SelectedIndex + 1);
+                this.settings.Condition[0].CriteriaValue2 = Convert.ToSingle(this.txtCriteria2ValueFast.Text);
+                this.settings.Condition[0].Criteria2 = CriteriaProShift.GreaterThan;
             }
 
             //Save the Norm Criteria
-            this.settings.Condition[1].Var1 = this.Data[this.cmbCriteria1Norm.SelectedIndex][0];
-            this.settings.Condition[1].Value1 = Convert.ToSingle(this.txtCriteria1ValueNorm.Text);
-            this.settings.Condition[1].Op1 = RelOp.GREATER_THAN;
+            this.settings.Condition[1].Var1 = (DataItemsProShift)(this.cmbCriteria1Norm.SelectedIndex + 1);
+            this.settings.Condition[1].CriteriaValue1 = Convert.ToSingle(this.txtCriteria1ValueNorm.Text);
+            this.settings.Condition[1].Criteria1 = CriteriaProShift.GreaterThan;
             if (this.cmbLogicOpNorm.SelectedIndex == 0)
             {
                 //no logic op, then no second criteria set
-                this.settings.Condition[1].Operation = VarOp.NONE;
+                this.settings.Condition[1].Operator = LogicOperatorProShift.None;
                 this.settings.Condition[1].Var2 = 0; //OTHER variable index
-                this.settings.Condition[1].Op2 = 0; //OTHER variable operator
-                this.settings.Condition[1].Value2 = 0;
+                this.settings.Condition[1].Criteria2 = 0; //OTHER variable operator
+                this.settings.Condition[1].CriteriaValue2 = 0;
             }
             else
             {
-                this.settings.Condition[1].Operation = (VarOp)this.cmbLogicOpNorm.SelectedIndex;
-                this.settings.Condition[1].Var2 = this.Data[this.cmbCriteria2Norm.SelectedIndex][0];
-                this.settings.Condition[1].Value2 = Convert.ToSingle(this.txtCriteria2ValueNorm.Text);
-                this.settings.Condition[1].Op2 = RelOp.GREATER_THAN;
+                this.settings.Condition[1].Operator = (LogicOperatorProShift)this.cmbLogicOpNorm.SelectedIndex;
+                this.settings.Condition[1].Var2 = (DataItemsProShift)(this.cmbCriteria2Norm.SelectedIndex + 1);
+                this.settings.Condition[1].CriteriaValue2 = Convert.ToSingle(this.txtCriteria2ValueNorm.Text);
+                this.settings.Condition[1].Criteria2 = CriteriaProShift.GreaterThan;
             }
 
             //Save the Slow Criteria
-            this.settings.Condition[2].Var1 = this.Data[this.cmbCriteria1Slow.SelectedIndex][0];
-            this.settings.Condition[2].Value1 = Convert.ToSingle(this.txtCriteria1ValueSlow.Text);
-            this.settings.Condition[2].Op1 = RelOp.GREATER_THAN;
+            this.settings.Condition[2].Var1 = (DataItemsProShift)(this.cmbCriteria1Slow.SelectedIndex + 1);
+            this.settings.Condition[2].CriteriaValue1 = Convert.ToSingle(this.txtCriteria1ValueSlow.Text);
+            this.settings.Condition[2].Criteria1 = CriteriaProShift.GreaterThan;
             if (this.cmbLogicOpSlow.SelectedIndex == 0)
             {
                 //no logic op, then no second criteria set
-                this.settings.Condition[2].Operation = VarOp.NONE;
+                this.settings.Condition[2].Operator = LogicOperatorProShift.None;
                 this.settings.Condition[2].Var2 = 0; //OTHER variable index
-                this.settings.Condition[2].Op2 = 0; //OTHER variable operator
-                this.settings.Condition[2].Value2 = 0;
+                this.settings.Condition[2].Criteria2 = 0; //OTHER variable operator
+                this.settings.Condition[2].CriteriaValue2 = 0;
             }
             else
             {
-                this.settings.Condition[2].Operation = (VarOp)this.cmbLogicOpSlow.SelectedIndex;
-                this.settings.Condition[2].Var2 = this.Data[this.cmbCriteria2Slow.SelectedIndex][0];
-                this.settings.Condition[2].Value2 = Convert.ToSingle(this.txtCriteria2ValueSlow.Text);
-                this.settings.Condition[2].Op2 = RelOp.GREATER_THAN;
+                this.settings.Condition[2].Operator = (LogicOperatorProShift)this.cmbLogicOpSlow.SelectedIndex;
+                this.settings.Condition[2].Var2 = (DataItemsProShift)(this.cmbCriteria2Slow.SelectedIndex + 1);
+                this.settings.Condition[2].CriteriaValue2 = Convert.ToSingle(this.txtCriteria2ValueSlow.Text);
+                this.settings.Condition[2].Criteria2 = CriteriaProShift.GreaterThan;
             }
         }
     }

@@ -75,7 +75,7 @@ namespace BririRo.Plugins.ProShift
                 var controllerConfig = tabPage.Controls[0] as ControllerConfig;
                 // Tabs with no matching setting are skipped; SingleOrDefault throws if two
                 // settings share a serial.
-                var controllerSetting = ProShiftPlugin.Configuration.ProShiftControllerSettingsList.SettingsList.SingleOrDefault(cs => cs.SerialNumber == controllerConfig.SerialNumber);
+                var controllerSetting = ProShiftPlugin.Configuration.Controllers.SingleOrDefault(cs => cs.SerialNumber == controllerConfig.SerialNumber);
                 if (controllerSetting != null)
                 {
                     controllerConfig.Save(controllerSetting);
@@ -109,14 +109,14 @@ namespace BririRo.Plugins.ProShift
         private void AddConfigurationControl(string serialNumber)
         {
             var device = ProShiftPlugin.ProShiftDevices.Single(d => d.SerialNumber == serialNumber);
-            var csList = ProShiftPlugin.Configuration.ProShiftControllerSettingsList;
-            var cs = csList.SettingsList.SingleOrDefault(pc => pc.SerialNumber == serialNumber);
+            var csList = ProShiftPlugin.Configuration.Controllers;
+            var cs = csList.SingleOrDefault(pc => pc.SerialNumber == serialNumber);
             if (cs == null)
             {
                 // A serial seen for the first time gets a new setting added to the shared list,
                 // with blink on redline enabled.
                 cs = new ProShiftControllerSetting {SerialNumber = serialNumber, IsSmdVersion = device.SmdVersion, ShiftLightBlinkOnRedline = true};
-                csList.SettingsList.Add(cs);
+                csList.Add(cs);
             }
 
             var controllerControl = new ControllerConfig();

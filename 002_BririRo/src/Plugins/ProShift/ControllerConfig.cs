@@ -51,7 +51,7 @@ namespace BririRo.Plugins.ProShift
             controllerSetting.LedSettingList.SetLeds(panelLedSettings.Controls.OfType<LedSettingControl>().Select(lsc => lsc.Save()));
             if (trackBrightness.Value < 0) trackBrightness.Value = 0;
             if (trackBrightness.Value > 100) trackBrightness.Value = 100;
-            controllerSetting.Brightness = trackBrightness.Value;
+            controllerSetting.Brightness = (byte)trackBrightness.Value;
         }
 
         private void LoadSettings(ProShiftControllerSetting configuration)

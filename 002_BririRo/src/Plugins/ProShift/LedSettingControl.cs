@@ -62,8 +62,9 @@ namespace BririRo.Plugins.ProShift
 
             // Setting SelectedItem fires cmbData_SelectedIndexChanged, which resets criteria, unit
             // and blink colour, so those are restored after this. Several entries share a DataItem
-            // and FirstOrDefault takes the first listed. A saved FuelLevel rule always reopens as
-            // "Fuel Level (dl)", a saved Rpm rule as "RPM".
+            // and FirstOrDefault takes the first listed. A saved Fuel rule always reopens as
+            // "Fuel Level (dl)"; the percentage entries have their own items (RpmPercentage,
+            // FuelPerc).
             var selectedItem = ledSetting.Data == null ? null : (cmbData.Items.OfType<DataItemCombo>().FirstOrDefault(i => i.DataItem == ledSetting.Data.Value));
             cmbData.SelectedItem = selectedItem;
             // Initialize flips the alternate field without repainting, and the Alternate setter
@@ -162,7 +163,7 @@ namespace BririRo.Plugins.ProShift
                         led.MinCriteriaValue2 = ConvertCriteriaValue((double)txtCriteriaValue.Value, unitDecoded);
                         led.MaxCriteriaValue2 = ConvertCriteriaValue((double)txtCriteriaValue2.Value, unitDecoded);
                         break;
-                    case CriteriaProShift.LessThan:
+                    case CriteriaProShift.SmallerThan:
                     case CriteriaProShift.OutSide:
                         led.MinCriteriaValue2 = ConvertCriteriaValue((double)txtCriteriaValue.Value, unitDecoded);
                         break;
@@ -238,17 +239,17 @@ namespace BririRo.Plugins.ProShift
             var items = new[]
             {
                 new DataItemCombo {DataItem = DataItemsProShift.None, DisplayName = "None", ShowCriteria = false, ShowUnit = false},
-                new DataItemCombo {DataItem = DataItemsProShift.CurrentGear, DisplayName = "Current Gear", ShowCriteria = true, ShowUnit = false},
+                new DataItemCombo {DataItem = DataItemsProShift.Gear, DisplayName = "Current Gear", ShowCriteria = true, ShowUnit = false},
                 new DataItemCombo {DataItem = DataItemsProShift.Rpm, DisplayName = "RPM", ShowCriteria = true, ShowUnit = false},
-                new DataItemCombo {DataItem = DataItemsProShift.Rpm, DisplayName = "RPM (%)", ShowCriteria = true, ShowUnit = false, Units = new [] { "%" }},
+                new DataItemCombo {DataItem = DataItemsProShift.RpmPercentage, DisplayName = "RPM (%)", ShowCriteria = true, ShowUnit = false, Units = new [] { "%" }},
                 new DataItemCombo {DataItem = DataItemsProShift.SteeringAngle, DisplayName = "Steering Angle", ShowCriteria = true, ShowUnit = true, Units = new [] { Units.SteeringWheelAngle.NameDegrees }},
-                new DataItemCombo {DataItem = DataItemsProShift.ABS, DisplayName = "ABS", ShowCriteria = true, ShowUnit = true, Units = new [] { "Normal", "Strict" }},
-                new DataItemCombo {DataItem = DataItemsProShift.TractionControl, DisplayName = "Traction Control", ShowCriteria = true, ShowUnit = true, Units = new [] { "Normal", "Strict" }},
-                new DataItemCombo {DataItem = DataItemsProShift.FuelLevel, DisplayName = "Fuel Level (dl)", ShowCriteria = true, ShowUnit = false},
-                new DataItemCombo {DataItem = DataItemsProShift.FuelLevel, DisplayName = "Fuel Level (%)", ShowCriteria = true, ShowUnit = false, Units = new [] { "%" }},
-                new DataItemCombo {DataItem = DataItemsProShift.FuelLevel, DisplayName = "Fuel Level", ShowCriteria = true, ShowUnit = true, Units = UnitSets.Fuel },
-                new DataItemCombo {DataItem = DataItemsProShift.InPits, DisplayName = "Pit Active", ShowCriteria = false, ShowUnit = false},
-                new DataItemCombo {DataItem = DataItemsProShift.PITmode, DisplayName = "Pit Mode", ShowCriteria = false, ShowUnit = false},
+                new DataItemCombo {DataItem = DataItemsProShift.Abs, DisplayName = "ABS", ShowCriteria = true, ShowUnit = true, Units = new [] { "Normal", "Strict" }},
+                new DataItemCombo {DataItem = DataItemsProShift.TC, DisplayName = "Traction Control", ShowCriteria = true, ShowUnit = true, Units = new [] { "Normal", "Strict" }},
+                new DataItemCombo {DataItem = DataItemsProShift.Fuel, DisplayName = "Fuel Level (dl)", ShowCriteria = true, ShowUnit = false},
+                new DataItemCombo {DataItem = DataItemsProShift.FuelPerc, DisplayName = "Fuel Level (%)", ShowCriteria = true, ShowUnit = false, Units = new [] { "%" }},
+                new DataItemCombo {DataItem = DataItemsProShift.Fuel, DisplayName = "Fuel Level", ShowCriteria = true, ShowUnit = true, Units = UnitSets.Fuel },
+                new DataItemCombo {DataItem = DataItemsProShift.Pit, DisplayName = "Pit Active", ShowCriteria = false, ShowUnit = false},
+                new DataItemCombo {DataItem = DataItemsProShift.IsInPitLane, DisplayName = "Pit Mode", ShowCriteria = false, ShowUnit = false},
                 new DataItemCombo {DataItem = DataItemsProShift.PitSpeed, DisplayName = "Pit Speed", ShowCriteria = true, ShowUnit = true, Units = UnitSets.Speed},
                 new DataItemCombo {DataItem = DataItemsProShift.PitSpeedLimit, DisplayName = "Pit Speed Limit", ShowCriteria = false, ShowUnit = false},
                 new DataItemCombo {DataItem = DataItemsProShift.FuelLevelRequired, DisplayName = "Pit Fuel Required", ShowCriteria = true, ShowUnit = true, Units = UnitSets.Fuel},
@@ -258,9 +259,9 @@ namespace BririRo.Plugins.ProShift
                 new DataItemCombo {DataItem = DataItemsProShift.PitRrWarning, DisplayName = "Pit Rr Tire Warning", ShowCriteria = false, ShowUnit = false},
                 new DataItemCombo {DataItem = DataItemsProShift.PitrpwarningAny, DisplayName = "Pit Hi Pressure Any Warning", ShowCriteria = false, ShowUnit = false},
                 new DataItemCombo {DataItem = DataItemsProShift.BrakeBias, DisplayName = "Brake Bias", ShowCriteria = true, ShowUnit = false, Units = new []{"%"}},
-                new DataItemCombo {DataItem = DataItemsProShift.TurnIndicatorStatesLeft, DisplayName = "Left Turn Indicator", ShowCriteria = false, ShowUnit = false},
-                new DataItemCombo {DataItem = DataItemsProShift.TurnIndicatorStatesRight, DisplayName = "Right Turn Indicator", ShowCriteria = false, ShowUnit = false},
-                new DataItemCombo {DataItem = DataItemsProShift.TurnIndicatorStatesBoth, DisplayName = "Both Turn Indicators", ShowCriteria = false, ShowUnit = false},
+                new DataItemCombo {DataItem = DataItemsProShift.TurnLightLeft, DisplayName = "Left Turn Indicator", ShowCriteria = false, ShowUnit = false},
+                new DataItemCombo {DataItem = DataItemsProShift.TurnLightRight, DisplayName = "Right Turn Indicator", ShowCriteria = false, ShowUnit = false},
+                new DataItemCombo {DataItem = DataItemsProShift.TurnLightBoth, DisplayName = "Both Turn Indicators", ShowCriteria = false, ShowUnit = false},
                 new DataItemCombo {DataItem = DataItemsProShift.StarterStatus, DisplayName = "Starter", ShowCriteria = false, ShowUnit = false},
                 new DataItemCombo {DataItem = DataItemsProShift.ShiftLight1, DisplayName = "Shift Light 1", ShowCriteria = false, ShowUnit = false},
                 new DataItemCombo {DataItem = DataItemsProShift.ShiftLight2, DisplayName = "Shift Light 2", ShowCriteria = false, ShowUnit = false},
@@ -280,7 +281,7 @@ namespace BririRo.Plugins.ProShift
 
             if (cmbLogicOp.Visible)
             {
-                var itemsForAnd = new[] { CriteriaProShift.GreaterThan, CriteriaProShift.In, CriteriaProShift.LessThan };
+                var itemsForAnd = new[] { CriteriaProShift.GreaterThan, CriteriaProShift.In, CriteriaProShift.SmallerThan };
                 cmbCriteria2.Items.Clear();
                 cmbCriteria2.Items.AddRange(itemsForAnd.Cast<object>().ToArray());
                 // Copies the first criterion into the second; the unbox throws if cmbCriteria has
@@ -312,7 +313,7 @@ namespace BririRo.Plugins.ProShift
             {
                 // Index 1 is LessThan in the designer order, so all three Fuel Level entries
                 // default to LessThan and everything else to GreaterThan.
-                cmbCriteria.SelectedIndex = ((DataItemCombo)cmbData.SelectedItem).DataItem == DataItemsProShift.FuelLevel ? 1 : 0;
+                cmbCriteria.SelectedIndex = ((DataItemCombo)cmbData.SelectedItem).DataItem == DataItemsProShift.Fuel || ((DataItemCombo)cmbData.SelectedItem).DataItem == DataItemsProShift.FuelPerc ? 1 : 0;
             }
 
             if (cmbData.SelectedItem != null)
@@ -320,9 +321,9 @@ namespace BririRo.Plugins.ProShift
                 // Turn indicators default to blinking; picking any other item turns blink off,
                 // overriding a manual toggle.
                 if (
-                    ((DataItemCombo)cmbData.SelectedItem).DataItem == DataItemsProShift.TurnIndicatorStatesBoth ||
-                    ((DataItemCombo)cmbData.SelectedItem).DataItem == DataItemsProShift.TurnIndicatorStatesLeft ||
-                    ((DataItemCombo)cmbData.SelectedItem).DataItem == DataItemsProShift.TurnIndicatorStatesRight)
+                    ((DataItemCombo)cmbData.SelectedItem).DataItem == DataItemsProShift.TurnLightBoth ||
+                    ((DataItemCombo)cmbData.SelectedItem).DataItem == DataItemsProShift.TurnLightLeft ||
+                    ((DataItemCombo)cmbData.SelectedItem).DataItem == DataItemsProShift.TurnLightRight)
                 {
                     btnBlinking.BackColor = System.Drawing.Color.PowderBlue;
                 }
@@ -337,14 +338,14 @@ namespace BririRo.Plugins.ProShift
         private void cmbLogicOp_SelectedIndexChanged(object sender, EventArgs e)
         {
             var op = GetOperator();
-            cmbData.Enabled = cmbUnits.Enabled = op == LogicOperatorProShift.Ignore;
+            cmbData.Enabled = cmbUnits.Enabled = op == LogicOperatorProShift.None;
 
-            cmbCriteria.Enabled = txtCriteriaValue.Enabled = op == LogicOperatorProShift.Ignore || op == LogicOperatorProShift.And;
+            cmbCriteria.Enabled = txtCriteriaValue.Enabled = op == LogicOperatorProShift.None || op == LogicOperatorProShift.And;
             cmbCriteria2.Enabled = txtCriteriaValue2.Enabled = op == LogicOperatorProShift.And;
 
             // Any operator other than Ignore clears the data item and resets the first value to 0
             // with a 0–1,000,000 range, so negatives are no longer accepted.
-            if (op != LogicOperatorProShift.Ignore)
+            if (op != LogicOperatorProShift.None)
             {
                 cmbData.SelectedItem = null;
                 txtCriteriaValue.Minimum = 0;
@@ -411,7 +412,7 @@ namespace BririRo.Plugins.ProShift
             this.cmbLogicOp.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbLogicOp.FormattingEnabled = true;
             this.cmbLogicOp.Items.AddRange(new object[] {
-            LogicOperatorProShift.Ignore,
+            LogicOperatorProShift.None,
             LogicOperatorProShift.And});
             this.cmbLogicOp.Location = new System.Drawing.Point(37, 3);
             this.cmbLogicOp.Name = "cmbLogicOp";
@@ -436,7 +437,7 @@ namespace BririRo.Plugins.ProShift
             this.cmbCriteria.FormattingEnabled = true;
             this.cmbCriteria.Items.AddRange(new object[] {
             CriteriaProShift.GreaterThan,
-            CriteriaProShift.LessThan,
+            CriteriaProShift.SmallerThan,
             CriteriaProShift.In,
             CriteriaProShift.OutSide});
             this.cmbCriteria.Location = new System.Drawing.Point(269, 3);
@@ -477,7 +478,7 @@ namespace BririRo.Plugins.ProShift
             this.cmbCriteria2.Items.AddRange(new object[] {
             CriteriaProShift.GreaterThan,
             CriteriaProShift.In,
-            CriteriaProShift.LessThan});
+            CriteriaProShift.SmallerThan});
             this.cmbCriteria2.Location = new System.Drawing.Point(446, 3);
             this.cmbCriteria2.Name = "cmbCriteria2";
             this.cmbCriteria2.Size = new System.Drawing.Size(0, 21);
