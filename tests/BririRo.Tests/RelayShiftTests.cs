@@ -1,6 +1,7 @@
 using BririRo.Common.Data;
 using BririRo.Common.UsbLibrary;
 using BririRo.ConfigurationSettings;
+using BririRo.Plugins.ProShift;
 using BririRo.Plugins.RelayController;
 using BririRo.Stubs;
 using System;
@@ -172,7 +173,7 @@ namespace BririRo.Tests
                 var plugin = ConnectRelayBoard(usb, board);
                 Relay(plugin, "RL-4", 2).Data = DataItemsRelayController.Speed;
                 Relay(plugin, "RL-4", 2).CriteriaValue = 250;
-                using (var form = (ConfigForm)plugin.PluginConfigForm)
+                using (var form = (Plugins.RelayController.ConfigForm)plugin.PluginConfigForm)
                 {
                     form.Show();
                     var tab = Assert.Single(form.Controls.OfType<System.Windows.Forms.TabControl>().Single().TabPages.Cast<System.Windows.Forms.TabPage>());
@@ -187,6 +188,152 @@ namespace BririRo.Tests
                 Assert.Equal(new object[] { DataItemsRelayController.Rpm, CriteriaRelayController.GreaterThan, 80.0 }, new object[] { saved.Data, saved.Criteria, saved.CriteriaValue });
                 Assert.Equal(250, Relay(plugin, "RL-4", 2).CriteriaValue);
                 plugin.OnUnload();
+            }
+        }
+
+        /// <summary>
+        /// Plugs a ProShift unit in, has the program hand it to the plugin and answers the
+        /// plugin's firmware request with the given version.
+        /// </summary>
+        private static ProShiftPlugin ConnectProShift(UsbDevices usb, UsbStandIn unit, byte firmware)
+        {
+            var plugin = new ProShiftPlugin();
+            plugin.Init();
+            usb.Register(plugin, UsbDevices.ProductIdsOf(plugin));
+            usb.Start(IntPtr.Zero);
+            WaitFor(() => unit.OutputReports.Contains(Report(2), new ReportComparer()));
+            unit.SendInput(0, 2, firmware);
+            SpecifiedDevice device = plugin.SpecifiedDevices.Single();
+            WaitFor(() => device.FirmwareIsCorrect != null);
+            return plugin;
+        }
+
+        private static ProShiftControllerSetting Bar(ProShiftPlugin plugin, string serialNumber) => plugin.Configuration.Controllers.Single(cs => cs.SerialNumber == serialNumber);
+
+        [Theory]
+        [InlineData(ProShiftPlugin.PRODUCT_ID_SMD_NO_BUTTONS, 1)]
+        [InlineData(ProShiftPlugin.PRODUCT_ID_SMD_WITH_BUTTONS, 2)]
+        [InlineData(ProShiftPlugin.PRODUCT_ID_SMD_WITH_BUTTONS, 3)]
+        public void ProShiftBarFollowsTheRpmRampOfItsLeds(int productId, byte firmware)
+        {
+            using (var unit = UsbStandIn.Plug(0x1234, productId, "PS-1"))
+            using (var usb = new UsbDevices())
+            {
+                var plugin = ConnectProShift(usb, unit, firmware);
+                WaitFor(() => unit.OutputReports.Last().SequenceEqual(Report(0, 60)));
+                LedSetting pit = Bar(plugin, "PS-1").LedSettingList.Last();
+                pit.Data = DataItemsProShift.Speed;
+                pit.Criteria = CriteriaProShift.In;
+                pit.MinCriteriaValue = 10;
+                pit.MaxCriteriaValue = 20;
+                pit.Operator = LogicOperatorProShift.And;
+                pit.Data2 = DataItemsProShift.Pit;
+                pit.Criteria2 = CriteriaProShift.GreaterThan;
+                pit.MinCriteriaValue2 = 0;
+
+                var ramp = new[] { (0.0, 0.0, false), (50, 0, false), (70, 15, true), (95, 15, false), (100.5, 20, true) };
+                var expected = new[] { Report(1), Report(1, 0x01), Report(1, 0x1F, 0x08), Report(1, 0xFF, 0x03), Report(1, 0xFF, 0x0F) };
+                for (int i = 0; i < ramp.Length; i++)
+                {
+                    int count = unit.OutputReports.Count;
+                    plugin.OnUpdateData(new BririRoData { RpmPerc = ramp[i].Item1, Speed = ramp[i].Item2, Pit = ramp[i].Item3 });
+                    WaitFor(() => unit.OutputReports.Count > count);
+                    Assert.Equal(expected[i], unit.OutputReports.Last());
+                }
+                // An unchanged bar is not sent again.
+                int sent = unit.OutputReports.Count;
+                plugin.OnUpdateData(new BririRoData { RpmPerc = 100.5, Speed = 20, Pit = true });
+                Thread.Sleep(100);
+                Assert.Equal(sent, unit.OutputReports.Count);
+                plugin.OnUnload();
+            }
+        }
+
+        [Theory]
+        [InlineData(ProShiftPlugin.PRODUCT_ID_SMD_NO_BUTTONS, 2)]
+        [InlineData(ProShiftPlugin.PRODUCT_ID_SMD_WITH_BUTTONS, 1)]
+        public void ProShiftUnitWithOtherFirmwareGetsNothing(int productId, byte firmware)
+        {
+            using (var unit = UsbStandIn.Plug(0x1234, productId, "PS-2"))
+            using (var usb = new UsbDevices())
+            {
+                var plugin = ConnectProShift(usb, unit, firmware);
+                plugin.OnUpdateData(new BririRoData { RpmPerc = 100 });
+                plugin.UpdateProShiftBrightness("PS-2", 20);
+                Thread.Sleep(100);
+                Assert.All(unit.OutputReports, report => Assert.Equal(Report(2), report));
+                plugin.OnUnload();
+            }
+        }
+
+        [Fact]
+        public void ProShiftBlinkingLedAlternatesAndTheBarTakesBrightnessAndANewId()
+        {
+            using (var unit = UsbStandIn.Plug(0x1234, ProShiftPlugin.PRODUCT_ID_SMD_NO_BUTTONS, "PS-3"))
+            using (var usb = new UsbDevices())
+            {
+                var plugin = ConnectProShift(usb, unit, 1);
+                Bar(plugin, "PS-3").LedSettingList[0].ProShiftLight = new ProShiftLight { Blink = true };
+                int count = unit.OutputReports.Count;
+                var watch = Stopwatch.StartNew();
+                while (watch.ElapsedMilliseconds < 1200)
+                {
+                    plugin.OnUpdateData(new BririRoData { RpmPerc = 50 });
+                    Thread.Sleep(10);
+                }
+                var frames = unit.OutputReports.Skip(count).Where(r => r[1] == 1).ToList();
+                Assert.Contains(Report(1, 0x01), frames, new ReportComparer());
+                Assert.Contains(Report(1), frames, new ReportComparer());
+                Assert.All(frames.Zip(frames.Skip(1), (a, b) => a[2] != b[2]), Assert.True);
+
+                plugin.UpdateProShiftBrightness("PS-3", 35);
+                WaitFor(() => unit.OutputReports.Last().SequenceEqual(Report(0, 35)));
+
+                plugin.SetProShiftDeviceId("PS-3", plugin.path);
+                byte[] setId = unit.OutputReports.Last();
+                Assert.Equal(3, setId[1]);
+                string id = Encoding.ASCII.GetString(setId, 2, 8);
+                Assert.Matches("^[0-9A-F]{8}$", id);
+                Assert.Equal(Report(new byte[] { 3 }.Concat(Encoding.ASCII.GetBytes(id)).ToArray()), setId);
+                Configuration.Instance.Load();
+                Assert.Single(Configuration.Instance.ConfigurationSettings.ProShiftSettings.Controllers, cs => cs.SerialNumber == id);
+                plugin.OnUnload();
+            }
+        }
+
+        [Fact]
+        public void ProShiftConfigFormSavesBrightnessAndARowAndLedsGoThroughCsv()
+        {
+            using (var unit = UsbStandIn.Plug(0x1234, ProShiftPlugin.PRODUCT_ID_SMD_WITH_BUTTONS, "PS-4"))
+            using (var usb = new UsbDevices())
+            {
+                var plugin = ConnectProShift(usb, unit, 2);
+                using (var form = (Plugins.ProShift.ConfigForm)plugin.PluginConfigForm)
+                {
+                    form.Show();
+                    var tab = Assert.Single(form.Controls.OfType<System.Windows.Forms.TabControl>().Single().TabPages.Cast<System.Windows.Forms.TabPage>());
+                    var config = (Plugins.ProShift.ControllerConfig)tab.Controls[0];
+                    Field<System.Windows.Forms.TrackBar>(config, "trackBrightness").Value = 40;
+                    var rows = Field<System.Windows.Forms.Panel>(config, "panelLedSettings").Controls.OfType<LedSettingControl>().ToList();
+                    Assert.Equal(12, rows.Count);
+                    Field<System.Windows.Forms.NumericUpDown>(rows[2], "txtCriteriaValue").Value = 65;
+                    Assert.True(form.OK());
+                }
+                Configuration.Instance.Load();
+                ProShiftControllerSetting saved = Bar(plugin, "PS-4");
+                Assert.Equal(40, saved.Brightness);
+                Assert.Equal(new double?[] { 50, 65 }, saved.LedSettingList.Skip(1).Take(2).Select(l => l.MinCriteriaValue));
+                Assert.Equal(DataItemsProShift.RpmPercentage, Assert.Single(saved.LedSettingList.Select(l => l.Data).Distinct()));
+                plugin.OnUnload();
+
+                LedSetting led = saved.LedSettingList[2];
+                led.MaxCriteriaValue = 80.5;
+                led.Operator = LogicOperatorProShift.And;
+                led.Data2 = DataItemsProShift.Gear;
+                led.ProShiftLight = new ProShiftLight { Blink = true };
+                string line = led.ToCsv();
+                Assert.EndsWith(Environment.NewLine, line);
+                Assert.Equal(line, LedSetting.FromCsv(line.TrimEnd()).ToCsv());
             }
         }
 

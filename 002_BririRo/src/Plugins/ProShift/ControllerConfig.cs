@@ -66,6 +66,8 @@ namespace BririRo.Plugins.ProShift
             {
                 var ledSettingControl = new LedSettingControl();
                 ledSettingControl.Initialize(selectedItems[i]);
+                // One row under the other.
+                ledSettingControl.Top = i * ledSettingControl.Height;
                 panelLedSettings.Controls.Add(ledSettingControl);
                 ledSettingControl.Alternate = (i % 2 == 1);
             }
@@ -141,6 +143,7 @@ namespace BririRo.Plugins.ProShift
                 {
                     var ledSettingControl = new LedSettingControl();
                     ledSettingControl.Initialize(ledSettings[i]);
+                    ledSettingControl.Top = i * ledSettingControl.Height;
                     panelLedSettings.Controls.Add(ledSettingControl);
 
                     ledSettingControl.Alternate = (i % 2 == 1);

@@ -284,9 +284,9 @@ namespace BririRo.Plugins.ProShift
                 var itemsForAnd = new[] { CriteriaProShift.GreaterThan, CriteriaProShift.In, CriteriaProShift.SmallerThan };
                 cmbCriteria2.Items.Clear();
                 cmbCriteria2.Items.AddRange(itemsForAnd.Cast<object>().ToArray());
-                // Copies the first criterion into the second; the unbox throws if cmbCriteria has
-                // nothing selected.
-                cmbCriteria2.SelectedItem = (CriteriaProShift)cmbCriteria.SelectedItem;
+                // Copies the first criterion into the second (none while the first has none, as
+                // when Initialize selects the data item).
+                cmbCriteria2.SelectedItem = cmbCriteria.SelectedItem;
             }
 
             cmbCriteria.Enabled = txtCriteriaValue.Enabled = txtCriteriaValue2.Enabled = cmbCriteria2.Enabled = items?.ShowCriteria == true;
