@@ -20,6 +20,11 @@ namespace BririRo.Common
         public virtual string PluginCode => PluginName;
 
         /// <summary>
+        /// The data comes from this plugin's simulator.
+        /// </summary>
+        public virtual string GameName => PluginName;
+
+        /// <summary>
         /// The plugin's key/value settings, shared with its configuration form.
         /// </summary>
         public PluginConfiguration Configuration => configuration ?? (configuration = new PluginConfiguration(this));
@@ -1276,6 +1281,49 @@ namespace BririRo.Common
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
                 return default(Simulator);
+            }
+        }
+
+        /// <summary>
+        /// True while this plugin is the active source, unless a plugin knows better.
+        /// </summary>
+        public virtual bool IsActive
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get {
+                return Active;
+            }
+        }
+
+        public virtual bool UseBlinkForClosePitLane
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get {
+                return false;
+            }
+        }
+
+        public virtual bool IsSpeedLimiterBlinkActive
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get {
+                return false;
+            }
+        }
+
+        public virtual bool IsTractionControl2Active
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get {
+                return false;
+            }
+        }
+
+        public virtual double SessionElapsedTimeAsPercentage
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get {
+                return 0;
             }
         }
     }
