@@ -7,7 +7,6 @@ using BririRo.Stubs;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
-using System.IO;
 using System.Linq;
 using System.Text;
 using System.Threading;
@@ -18,21 +17,8 @@ namespace BririRo.Tests
     /// <summary>
     /// The relay controller and ProShift plugins with stand-in devices.
     /// </summary>
-    public class RelayShiftTests : IDisposable
+    public class RelayShiftTests
     {
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "BririRoRelayShift" + Guid.NewGuid().ToString("N"));
-
-        public RelayShiftTests()
-        {
-            Configuration.FilePath = Path.Combine(folder, "PluginsSettings.json");
-            Configuration.Instance.Load();
-        }
-
-        public void Dispose()
-        {
-            if (Directory.Exists(folder)) Directory.Delete(folder, true);
-        }
-
         /// <summary>
         /// A whole output report: report ID 0, the bytes, zeros up to the stand-in's 65 bytes.
         /// </summary>
