@@ -71,9 +71,56 @@ namespace BririRo.ConfigurationSettings
 
         public Boolean UnitKmh { get => unitKmh; set => unitKmh = value; }
 
-        internal void ResetAdjustedMaxSpeedInMs() { }
+        /// <summary>
+        /// The highest speed seen counts no more: 100 % is MaxSpeedInMs again.
+        /// </summary>
+        internal void ResetAdjustedMaxSpeedInMs() => adjustedMaxSpeedInMs = maxSpeedInMs;
 
-        internal void Evaluate(Common.Data.IBririRoData data, byte[] buffer) { }
+        /// <summary>
+        /// Puts the PWM for the speed in buffer[1] (buffer[0] is left for the command): the speed
+        /// in percent of the maximum speed, read along the curve of SpeedSettings (straight between
+        /// its points, flat before the first and after the last; no points give 0).
+        /// </summary>
+        internal void Evaluate(Common.Data.IBririRoData data, byte[] buffer)
+        {
+            double speedPerc = FanSpeed.Percent(data, maxSpeedInMs, autoAdjustMaxSpeed, ref adjustedMaxSpeedInMs);
+            var points = new List<FanControllerSpeedSettings>(speedSettings ?? new List<FanControllerSpeedSettings>());
+            points.Sort();
+            double pwm = 0;
+            for (int index = 0; index < points.Count; index++)
+            {
+                var point = points[index];
+                if (speedPerc <= point.SpeedPerc)
+                {
+                    var previous = index == 0 ? point : points[index - 1];
+                    pwm = point.SpeedPerc == previous.SpeedPerc ? point.Pwm
+                        : previous.Pwm + (point.Pwm - previous.Pwm) * (speedPerc - previous.SpeedPerc) / (point.SpeedPerc - previous.SpeedPerc);
+                    break;
+                }
+                pwm = point.Pwm;
+            }
+            buffer[1] = (byte)Math.Round(pwm);
+        }
+    }
+
+    /// <summary>
+    /// The speed of the data (km/h) in percent of a maximum speed in m/s. With auto adjust the
+    /// maximum grows to the highest speed seen.
+    /// </summary>
+    internal static class FanSpeed
+    {
+        internal static double Percent(Common.Data.IBririRoData data, ushort maxSpeedInMs, bool autoAdjustMaxSpeed, ref ushort adjustedMaxSpeedInMs)
+        {
+            double speedInMs = data.Speed / 3.6;
+            double maxSpeed = maxSpeedInMs;
+            if (autoAdjustMaxSpeed)
+            {
+                if (speedInMs > Math.Max(maxSpeedInMs, adjustedMaxSpeedInMs))
+                    adjustedMaxSpeedInMs = (ushort)Math.Min(ushort.MaxValue, Math.Ceiling(speedInMs));
+                maxSpeed = Math.Max(maxSpeedInMs, adjustedMaxSpeedInMs);
+            }
+            return maxSpeed <= 0 ? 0 : Math.Max(0, Math.Min(100, speedInMs * 100 / maxSpeed));
+        }
     }
 
     #endregion
@@ -151,9 +198,27 @@ namespace BririRo.ConfigurationSettings
 
         public bool RunFanBelow5Kmh { get => runFanBelow5Kmh; set => runFanBelow5Kmh = value; }
 
-        internal void ResetAdjustedMaxSpeedInMs() { }
+        /// <summary>
+        /// The highest speed seen counts no more: 100 % is MaxSpeedInMs again.
+        /// </summary>
+        internal void ResetAdjustedMaxSpeedInMs() => adjustedMaxSpeedInMs = maxSpeedInMs;
 
-        internal void Evaluate(Common.Data.IBririRoData data, byte[] buffer) { }
+        /// <summary>
+        /// Puts the PWM for the speed in buffer[1] (buffer[0] is left for the command): the fixed
+        /// PWM when the fan runs at a fixed speed; else 0 below 5 km/h unless the fan runs there
+        /// too, and otherwise from the minimum to the maximum PWM along the speed in percent of
+        /// the maximum speed.
+        /// </summary>
+        internal void Evaluate(Common.Data.IBririRoData data, byte[] buffer)
+        {
+            double speedPerc = FanSpeed.Percent(data, maxSpeedInMs, autoAdjustMaxSpeed, ref adjustedMaxSpeedInMs);
+            if (runAtFixedSpeed)
+                buffer[1] = fixedSpeedPwm;
+            else if (data.Speed < 5 && !runFanBelow5Kmh)
+                buffer[1] = 0;
+            else
+                buffer[1] = (byte)Math.Round(minimumSpeedPwm + (maximumSpeedPwm - minimumSpeedPwm) * speedPerc / 100);
+        }
     }
 
     #endregion

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using BririRo.Common.UsbLibrary;
 using BririRo.ConfigurationSettings.GearIndicators;
 
 namespace BririRo.ConfigurationSettings
@@ -32,6 +34,28 @@ namespace BririRo.ConfigurationSettings
             if (controller != null)
                 controller.SerialNumber = serialNumber;
             return controller;
+        }
+
+        internal IEnumerable<AbstractGearIndicatorsControllerSettings> AvailableControllerSettings => Controllers;
+
+        internal AbstractGearIndicatorsControllerSettings FindControllerSettings(String serialNumber) => Controllers.FirstOrDefault(c => c.SerialNumber == serialNumber);
+
+        /// <summary>
+        /// The devices of a known gear indicator kind; each one seen for the first time gets its settings.
+        /// </summary>
+        internal IEnumerable<SpecifiedDevice> AvailableCompatibleDevices(IEnumerable<SpecifiedDevice> devices)
+        {
+            foreach (var device in devices)
+            {
+                if (FindControllerSettings(device.SerialNumber) == null)
+                {
+                    var controller = CreateController(device.SerialNumber, device.ProductId);
+                    if (controller == null)
+                        continue;
+                    Controllers.Add(controller);
+                }
+                yield return device;
+            }
         }
     }
 

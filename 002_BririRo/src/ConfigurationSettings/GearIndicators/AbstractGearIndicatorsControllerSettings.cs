@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Xml.Serialization;
 using BririRo.Plugins.GearIndicators;
 
@@ -16,6 +17,9 @@ namespace BririRo.ConfigurationSettings.GearIndicators
         private string serialNumber;
 
         internal abstract AbstractEvaluator GetEvaluator();
+
+        internal AbstractEvaluator Evaluator => GetEvaluator();
+
         public int ProductId
         {
             get => productId;
@@ -30,10 +34,25 @@ namespace BririRo.ConfigurationSettings.GearIndicators
 
         /// <summary>
         /// The GI160 (GearIndicatorsPlugin.GEARUP_PRODUCT_ID, 0xDECA) is the one gear indicator; any other id gives null.
+        /// Its six shift lights start with no conditions and its gear digit red.
         /// </summary>
         public static AbstractGearIndicatorsControllerSettings CreateInstance(int productId)
         {
-            return productId == 0xDECA ? new GI160Settings { ProductId = productId } : null;
+            if (productId != GearIndicatorsPlugin.GEARUP_PRODUCT_ID)
+                return null;
+            var shiftLights = new GILedSettings[6];
+            for (byte index = 0; index < shiftLights.Length; index++)
+            {
+                shiftLights[index] = new GILedSettings { LedIndex = index, ShiftLightIndex = index, IsShiftLight = true, Conditions = new List<GILedConditionSettings>() };
+            }
+            return new GI160Settings
+            {
+                ProductId = productId,
+                ShiftArrayLedSettings = shiftLights,
+                GearIndicator = new GearIndicatorSettingSettings { MainColor = new GearIndicatorColor { Red = 255 }, SecondaryColor = new GearIndicatorColor { Red = 255 } },
+                SpeedLimiterAlternatePatternSettings = new SpeedLimiterAlternatePatternSettingsGI(),
+                WizardSettings = new WizardSettingsGI160 { PitStopLightsStates = new PitStopLightsColors[0] }
+            };
         }
 
         protected AbstractGearIndicatorsControllerSettings() { }

@@ -47,7 +47,36 @@ namespace BririRo.ConfigurationSettings.GearIndicators
         SpeedLimiterAlternatePattern,
         [Description("Speed Limiter Light")]
         [IsFlag(true)]
-        SpeedLimiter
+        SpeedLimiter,
+        // The items the GI160 evaluator reads besides the ones above.
+        [Description("Ignition On")]
+        [IsFlag(true)]
+        IgnitionOn,
+        [Description("Left Blinker")]
+        [IsFlag(true)]
+        LeftBlinker,
+        [Description("Right Blinker")]
+        [IsFlag(true)]
+        RightBlinker,
+        [Description("Low Beam")]
+        [IsFlag(true)]
+        LowBeam,
+        [Description("High Beam")]
+        [IsFlag(true)]
+        HighBeam,
+        [Description("Warning Lights")]
+        [IsFlag(true)]
+        WarningLights,
+        [IsFlag(true)]
+        Retarder,
+        Speed,
+        Throttle,
+        Brake,
+        Clutch,
+        Coolant,
+        [Description("In Pit Lane")]
+        [IsFlag(true)]
+        IsInPitLane
     } 
     
     /// <summary>

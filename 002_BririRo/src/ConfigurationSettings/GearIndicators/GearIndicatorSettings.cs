@@ -112,7 +112,12 @@ namespace BririRo.ConfigurationSettings.GearIndicators
         public GearIndicatorSettingSettings GearIndicator { get => gearIndicator; set => gearIndicator = value; }
         public WizardSettingsGI160 WizardSettings { get => wizardSettings; set => wizardSettings = value; }
 
-        internal override AbstractEvaluator GetEvaluator() => null;
+        public GI160Settings()
+        {
+            evaluator = new Plugins.GearIndicators.GI160.GI160Evaluator(this);
+        }
+
+        internal override AbstractEvaluator GetEvaluator() => evaluator;
     }
     [Serializable]
     public class WizardSettingsGI160
@@ -166,6 +171,14 @@ namespace BririRo.ConfigurationSettings.GearIndicators
     [Serializable]
     public class LedColorGI
     {
+        /// <summary>
+        /// The colours a GI160 LED can show; the evaluator and the serializer compare with them.
+        /// </summary>
+        internal static readonly LedColorGI OFF = new LedColorGI();
+        internal static readonly LedColorGI RED = new LedColorGI { Red = 255 };
+        internal static readonly LedColorGI GREEN = new LedColorGI { Green = 255 };
+        internal static readonly LedColorGI BLUE = new LedColorGI { Blue = 255 };
+
         private byte red;
         private byte green;
         private byte blue;
@@ -173,6 +186,27 @@ namespace BririRo.ConfigurationSettings.GearIndicators
         public byte Red { get => red; set => red = value; }
         public byte Green { get => green; set => green = value; }
         public byte Blue { get => blue; set => blue = value; }
+
+        /// <summary>
+        /// The LED colour nearest to an RGB colour: off when black, else its strongest channel
+        /// (red before green before blue).
+        /// </summary>
+        internal static LedColorGI Nearest(byte red, byte green, byte blue)
+        {
+            if (red == 0 && green == 0 && blue == 0)
+                return OFF;
+            if (red >= green && red >= blue)
+                return RED;
+            return green >= blue ? GREEN : BLUE;
+        }
+
+        public override bool Equals(object obj) => obj is LedColorGI other && other.red == red && other.green == green && other.blue == blue;
+
+        public override int GetHashCode() => (red << 16) | (green << 8) | blue;
+
+        public static bool operator ==(LedColorGI left, LedColorGI right) => Equals(left, right);
+
+        public static bool operator !=(LedColorGI left, LedColorGI right) => !Equals(left, right);
     }
 
     [Serializable]

@@ -18,10 +18,21 @@ namespace BririRo.Plugins.GearIndicators
 
     internal abstract class AbstractEvaluatorResult
     {
+        /// <summary>
+        /// How many of its values show something; 0 is a result that only clears the display.
+        /// </summary>
+        public abstract int Length { get; }
     }
 
     internal abstract class AbstractDataSerializer
     {
         public abstract IEnumerable<byte[]> SerializeForUsbTransmission(AbstractEvaluatorResult result);
+
+        /// <summary>
+        /// Sends the controller's configuration to its device; a controller with none has nothing to send.
+        /// </summary>
+        public virtual void UpdateDeviceConfigData()
+        {
+        }
     }
 }

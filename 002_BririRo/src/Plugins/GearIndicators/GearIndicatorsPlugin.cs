@@ -37,6 +37,15 @@ namespace BririRo.Plugins.GearIndicators
         private bool clearSpecifiedDevices;
         private Timer timer;
         private bool enabled;
+        /// <summary>
+        /// The timer's first run (start) and the runs that have queried the hardware (count).
+        /// </summary>
+        private bool start = true;
+        private int count;
+        /// <summary>
+        /// Milliseconds between the hardware queries, and the longest wait for an update to finish.
+        /// </summary>
+        private const int DataUpdateIntervalMs = 10;
         private readonly object specifiedDevicesLock;
         /// <summary>
         /// This list is replaced whole and never changed in place here, so a reference copied under
@@ -77,6 +86,8 @@ namespace BririRo.Plugins.GearIndicators
         public override void Init()
         {
             // The first callback fires at once, and timer_callback then sets the real schedule.
+            timer?.Dispose();
+            start = true;
             timer = new Timer(timer_callback, null, 0, DataUpdateIntervalMs);
         }
 
@@ -89,20 +100,24 @@ namespace BririRo.Plugins.GearIndicators
         {
             get
             {
-                return Configuration.Instance.Strings["PluginNameGearIndicators"];
+                return "Gear Indicators";
             }
         }
 
         public override bool Enabled
         {
-            get { return enabled; }
-            // Enabled follows the configuration and changes only through ReloadSettings.
-            set { throw new NotSupportedException(); }
+            get { return Configuration.Instance.ConfigurationSettings.GearIndicatorsSettings.Enabled; }
+            // Enabled follows the configuration: it is stored there and applied through ReloadSettings.
+            set
+            {
+                Configuration.Instance.ConfigurationSettings.GearIndicatorsSettings.Enabled = value;
+                ReloadSettings();
+            }
         }
 
         public override BaseConfigForm PluginConfigForm
         {
-            get { return null; }
+            get { return new ConfigForm(this); }
         }
 
         private void ClearDisplay()
@@ -116,11 +131,11 @@ namespace BririRo.Plugins.GearIndicators
                     // go out.
                     EnumerateUsbDevices();
                 }
-                foreach (var specifiedDevice in specifiedDevices.Where(d => d.IsConnected))
+                foreach (var specifiedDevice in specifiedDevices)
                 {
                     // Clear commands go through ConfigSendCommand, so they bypass the result
                     // cache.
-                    ConfigSendCommand(specifiedDevice, Configuration.Instance.ConfigurationSettings.GearIndicatorsSettings.FindControllerSettings(specifiedDevice.ControllerUID).Evaluator.ClearDisplayEvaluationResult);
+                    ConfigSendCommand(specifiedDevice, Configuration.Instance.ConfigurationSettings.GearIndicatorsSettings.FindControllerSettings(specifiedDevice.SerialNumber).Evaluator.ClearDisplayEvaluationResult);
                 }
             }
         }
@@ -128,7 +143,7 @@ namespace BririRo.Plugins.GearIndicators
         //  Called just before BririRo resets and reconnects the device.
         public override void UsbDeviceChanging()
         {
-            Common.Logging.WriteMessage("GearIndicatorsPlugin.UsbDeviceChanging:");
+            Common.Logging.TextFileLogger.LogMessage("GearIndicatorsPlugin.UsbDeviceChanging:");
 
             updating.WaitOne(DataUpdateIntervalMs);
 
@@ -139,9 +154,9 @@ namespace BririRo.Plugins.GearIndicators
             {
                 //  Send the "clear device" command and nullify this device so that we do not
                 //  accidently try and update it anymore.
-                foreach (var specifiedDevice in specifiedDevices.Where(d => d.IsConnected))
+                foreach (var specifiedDevice in specifiedDevices)
                 {
-                    ConfigSendCommand(specifiedDevice, Configuration.Instance.ConfigurationSettings.GearIndicatorsSettings.FindControllerSettings(specifiedDevice.ControllerUID).Evaluator.ClearDisplayEvaluationResult);
+                    ConfigSendCommand(specifiedDevice, Configuration.Instance.ConfigurationSettings.GearIndicatorsSettings.FindControllerSettings(specifiedDevice.SerialNumber).Evaluator.ClearDisplayEvaluationResult);
                 }
                 // A new list replaces the old one instead of Clear(), so a snapshot held by
                 // OnUpdateData keeps iterating the old list. No device is updated again until
@@ -152,7 +167,7 @@ namespace BririRo.Plugins.GearIndicators
 
         public override void DataReceived(SpecifiedDevice specifiedDevice, byte[] data)
         {
-            Common.Logging.WriteMessage("GearIndicatorsPlugin.UsbReceiveThreadContolDataReceived: {0}", specifiedDevice.ProductName);
+            Common.Logging.TextFileLogger.LogMessage(string.Format("GearIndicatorsPlugin.UsbReceiveThreadContolDataReceived: {0}", specifiedDevice.SerialNumber));
 
             // Multi-byte reports are passed back to the device with firmware capture on.
             // Single-byte reports are status replies.
@@ -202,7 +217,7 @@ namespace BririRo.Plugins.GearIndicators
         private AbstractGearIndicatorsControllerSettings FindSettings(SpecifiedDevice device)
         {
             var controllerSettings = Configuration.Instance.ConfigurationSettings.GearIndicatorsSettings;
-            return controllerSettings.FindControllerSettings(device.ControllerUID);
+            return controllerSettings.FindControllerSettings(device.SerialNumber);
         }
 
         private void Evaluate(SpecifiedDevice device, IBririRoData data)
@@ -210,7 +225,7 @@ namespace BririRo.Plugins.GearIndicators
             var controllerSettings = FindSettings(device);
 
             // The evaluator type comes from the controller settings, found by the device's
-            // ControllerUID.
+            // serial number.
             var result = controllerSettings.Evaluator.Evaluate(controllerSettings, data);
 
             //  Cache Test:
@@ -247,14 +262,14 @@ namespace BririRo.Plugins.GearIndicators
         /// <param name="devices"></param>
         public override void UpdateDevices(IList<SpecifiedDevice> devices)
         {
-            Common.Logging.WriteMessage("GearIndicatorsPlugin.UpdateDevices: {0}", devices);
+            Common.Logging.TextFileLogger.LogMessage(string.Format("GearIndicatorsPlugin.UpdateDevices: {0}", devices));
 
             updating.WaitOne();
             try
             {
                 updating.Reset();
 
-                Common.Logging.WriteMessage("GearIndicatorsPlugin.UpdateDevices: {0}", devices);
+                Common.Logging.TextFileLogger.LogMessage(string.Format("GearIndicatorsPlugin.UpdateDevices: {0}", devices));
 
                 // Only devices that match configured controllers are kept.
                 var effectiveDevices = Configuration.Instance.ConfigurationSettings.GearIndicatorsSettings.AvailableCompatibleDevices(devices);
@@ -265,7 +280,7 @@ namespace BririRo.Plugins.GearIndicators
                 }
 
                 //  Notify interested parties that the device list has changed.
-                DeviceChanged(this, EventArgs.Empty);
+                DeviceChanged?.Invoke(this, EventArgs.Empty);
             }
             finally
             {
@@ -334,7 +349,7 @@ namespace BririRo.Plugins.GearIndicators
 
         public override void OnUnload()
         {
-            Common.Logging.WriteMessage("GearIndicatorsPlugin: Unloading...");
+            Common.Logging.TextFileLogger.LogMessage("GearIndicatorsPlugin: Unloading...");
 
             // clear devices
             clearSpecifiedDevices = true;
@@ -366,7 +381,7 @@ namespace BririRo.Plugins.GearIndicators
                     {
                         // Firmware query per connected device. A reply comes back through
                         // DataReceived.
-                        foreach (var specifiedDevice in specifiedDevices.Where(d => d.IsConnected))
+                        foreach (var specifiedDevice in specifiedDevices)
                         {
                             CheckFirmwareVersion(specifiedDevice);
                         }
@@ -377,19 +392,19 @@ namespace BririRo.Plugins.GearIndicators
             {
                 // The error is logged and swallowed so a failed query does not escape the timer
                 // callback.
-                Common.Logging.WriteException(ex);
+                Common.Logging.TextFileLogger.LogMessage(ex.ToString());
             }
         }
 
         private void Plugin_FirmwareVersionReceived(object sender, FirmwareVersionReceivedEventArgs e)
         {
-            Common.Logging.WriteMessage("GearIndicatorsPlugin.Plugin_FirmwareVersionReceived: {0}", e.Value);
+            Common.Logging.TextFileLogger.LogMessage(string.Format("GearIndicatorsPlugin.Plugin_FirmwareVersionReceived: {0}", e.Value));
 
             lock (specifiedDevicesLock)
             {
                 foreach (
                     var device in
-                        specifiedDevices.Where(d => d.IsConnected)) // can't use device.Acquire in this thread :(
+                        specifiedDevices) // can't use device.Acquire in this thread :(
                 {
                     // The status is reported only for the connected device that sent the reply.
                     if (device.Equals(e.Device))
@@ -429,11 +444,12 @@ namespace BririRo.Plugins.GearIndicators
             // Captured only from the first 0x50 reply while SupportedOutputFirmware is still 0,
             // and later replies do not overwrite it.
             if (checkFirmwareVersion)
-                if (data[0] == 0x50 && device.SupportedOutputFirmware == 0x00)
+                if (data[0] == 0x50 && device.FirmwareVersion == 0x00)
                 {
-                    device.SupportedOutputFirmware = data[1];
+                    device.FirmwareVersion = data[1];
                 }
-            device.SendData(Common.FillArray(data, (int) device.OutReportEffectiveValueLength));
+            // The output report fills the rest of the device's report length with zeros.
+            device.SendData(data);
         }
 
         private void timer_callback(object state)
@@ -453,10 +469,18 @@ namespace BririRo.Plugins.GearIndicators
 
             if (Configuration.Instance.EnableFirmwareVersionCheck)
             {
-                Common.Logging.WriteMessage("GearIndicatorsPlugin.TimerCallback: Run {0}", count);
+                Common.Logging.TextFileLogger.LogMessage(string.Format("GearIndicatorsPlugin.TimerCallback: Run {0}", count));
                 UpdateHardwareStatus();
                 count += 1;
             }
+        }
+
+        /// <summary>
+        /// Takes the current devices through the settings again, so each has its controller settings.
+        /// </summary>
+        private void EnumerateUsbDevices()
+        {
+            specifiedDevices = Configuration.Instance.ConfigurationSettings.GearIndicatorsSettings.AvailableCompatibleDevices(specifiedDevices).ToList();
         }
 
         private void CheckFirmwareVersion(BririRo.Common.UsbLibrary.SpecifiedDevice device)

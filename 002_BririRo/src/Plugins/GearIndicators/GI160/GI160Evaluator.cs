@@ -1,6 +1,6 @@
 using BririRo.Common.Data;
-using BririRo.Common.Data.Property;
 using BririRo.ConfigurationSettings.GearIndicators;
+using System;
 using System.Linq;
 
 namespace BririRo.Plugins.GearIndicators.GI160
@@ -46,111 +46,102 @@ namespace BririRo.Plugins.GearIndicators.GI160
         public override AbstractEvaluatorResult Evaluate(AbstractGearIndicatorsControllerSettings displaySettings, IBririRoData data)
         {
             // The initializer replaces the constructor's six default lights with six nulls. A
-            // disabled light stays null and gets no packet.
+            // light the settings lack stays null and gets no packet.
             var evaluationResult = new GI160EvaluatorResult
             {
                 GearIndicator = new GearIndicatorState(),
                 ShiftLights = new ShiftLightState[6]
             };
 
-            //  Process the GI
-            ProcessGearIndicator(data, evaluationResult);
-
             //  Process each Shift Light Item
-            if (settings.ShiftLight1Settings.Enabled)
+            if (ShiftLightSettings(0) != null)
             {
-                // Indices 0 to 5 map to ShiftLight1 to ShiftLight6 settings.
+                // Indices 0 to 5 are the shift lights of ShiftLightIndex 0 to 5.
                 ProcessShiftLightLed(0, data, evaluationResult);
             }
-            if (settings.ShiftLight2Settings.Enabled)
+            if (ShiftLightSettings(1) != null)
             {
                 ProcessShiftLightLed(1, data, evaluationResult);
             }
-            if (settings.ShiftLight3Settings.Enabled)
+            if (ShiftLightSettings(2) != null)
             {
                 ProcessShiftLightLed(2, data, evaluationResult);
             }
-            if (settings.ShiftLight4Settings.Enabled)
+            if (ShiftLightSettings(3) != null)
             {
                 ProcessShiftLightLed(3, data, evaluationResult);
             }
-            if (settings.ShiftLight5Settings.Enabled)
+            if (ShiftLightSettings(4) != null)
             {
                 ProcessShiftLightLed(4, data, evaluationResult);
             }
-            if (settings.ShiftLight6Settings.Enabled)
+            if (ShiftLightSettings(5) != null)
             {
                 ProcessShiftLightLed(5, data, evaluationResult);
             }
+
+            //  Process the GI (after the shift lights, whose blinking it may follow)
+            ProcessGearIndicator(data, evaluationResult);
 
             return evaluationResult;
         }
 
         private void ProcessGearIndicator(IBririRoData data, GI160EvaluatorResult evaluationResult)
         {
-            // process driver gears
-            evaluationResult.GearIndicator.GearValue = (byte)data.GearDisplay.Value;
+            // process driver gears: the GI160 counts neutral as 1, so a forward gear is one higher
+            evaluationResult.GearIndicator.GearValue = (byte)(data.Gear + 1);
             // process when in N and R gears
-            if (data.IsNeutral.Value) evaluationResult.GearIndicator.GearValue = 1;
-            // Reverse is checked after neutral, so 9 wins if both flags are set.
-            if (data.IsInReverse.Value) evaluationResult.GearIndicator.GearValue = 9;
+            if (data.Gear == 0) evaluationResult.GearIndicator.GearValue = 1;
+            if (data.Gear < 0) evaluationResult.GearIndicator.GearValue = 9;
 
-            // Every matching condition is applied in list order, so the last match wins. If none
-            // matches, Color keeps its default and Blinking stays false.
-            foreach (var condition in settings.GearIndicatorSettings.Enabled.Conditions.Where(c => CheckCondition(data, c)))
-            {
-                switch (condition.Result)
-                {
-                    case GIColorGearIndicatorResult.Off:
-                        evaluationResult.GearIndicator.Color = LedColorGI.OFF;
-                        evaluationResult.GearIndicator.Blinking = false;
-                        break;
-                    case GIColorGearIndicatorResult.Red:
-                        evaluationResult.GearIndicator.Color = LedColorGI.RED;
-                        evaluationResult.GearIndicator.Blinking = false;
-                        break;
-                    case GIColorGearIndicatorResult.RedBlinking:
-                        evaluationResult.GearIndicator.Color = LedColorGI.RED;
-                        evaluationResult.GearIndicator.Blinking = true;
-                        break;
-                    case GIColorGearIndicatorResult.Green:
-                        evaluationResult.GearIndicator.Color = LedColorGI.GREEN;
-                        evaluationResult.GearIndicator.Blinking = false;
-                        break;
-                    case GIColorGearIndicatorResult.GreenBlinking:
-                        evaluationResult.GearIndicator.Color = LedColorGI.GREEN;
-                        evaluationResult.GearIndicator.Blinking = true;
-                        break;
-                    case GIColorGearIndicatorResult.Blue:
-                        evaluationResult.GearIndicator.Color = LedColorGI.BLUE;
-                        evaluationResult.GearIndicator.Blinking = false;
-                        break;
-                    case GIColorGearIndicatorResult.BlueBlinking:
-                        evaluationResult.GearIndicator.Color = LedColorGI.BLUE;
-                        evaluationResult.GearIndicator.Blinking = true;
-                        break;
-                }
-            }
+            // The secondary colour (and the blink, when it also blinks) shows from an RPM, an RPM
+            // percentage or while a shift light blinks, except above the gear set for it.
+            var gearSettings = settings.GearIndicator;
+            var secondary = (gearSettings.UseSecondaryColorRPM && data.RPM >= gearSettings.SecondaryColorRpm)
+                || (gearSettings.UseSecondaryColorRpmPerc && data.RpmPerc >= gearSettings.SecondaryColorRpmPerc)
+                || (gearSettings.UseSecondaryColorWhenShiftLightsBlink && evaluationResult.ShiftLights.Any(l => l != null && l.Blinking));
+            if (gearSettings.DontUseSecondaryColorOrBlinkWhenGearAbove && data.Gear > gearSettings.ValueDontUseSecondaryColorOrBlinkWhenGearAbove)
+                secondary = false;
+            var color = secondary ? gearSettings.SecondaryColor : gearSettings.MainColor;
+            evaluationResult.GearIndicator.Color = color == null ? LedColorGI.OFF : LedColorGI.Nearest(color.Red, color.Green, color.Blue);
+            evaluationResult.GearIndicator.Blinking = secondary && gearSettings.AlsoBlink;
+        }
+
+        /// <summary>
+        /// The settings of the shift light of that index, or null when the controller has none.
+        /// </summary>
+        private GILedSettings ShiftLightSettings(int shiftLightIndex)
+        {
+            return settings.ShiftArrayLedSettings?.FirstOrDefault(l => l != null && l.IsShiftLight && l.ShiftLightIndex == shiftLightIndex);
+        }
+
+        /// <summary>
+        /// The LED colour a condition turns its light.
+        /// </summary>
+        private static LedColorGI ColorOf(GILedConditionSettings condition)
+        {
+            return LedColorGI.Nearest(condition.Red, condition.Green, condition.Blue);
         }
 
 
         private void ProcessShiftLightLed(int shiftLightIndex, IBririRoData data, GI160EvaluatorResult evaluationResult)
         {
-            var ledSettings = settings[shiftLightIndex];
+            var ledSettings = ShiftLightSettings(shiftLightIndex);
 
             //  Evaluate Red conditions
             ShiftLightState ledStateToSend;
-            if (ledSettings.Enabled)
+            if (ledSettings.Conditions != null)
             {
                 // Red conditions take priority over all others, whatever their position in the
                 // list.
-                var redConditions = ledSettings.Conditions.Where(c => c.Color == LedColorGI.RED).ToList();
-                var nonRedConditions = ledSettings.Conditions.Where(c => c.Color != LedColorGI.RED).ToList();
+                var redConditions = ledSettings.Conditions.Where(c => ColorOf(c) == LedColorGI.RED).ToList();
+                var nonRedConditions = ledSettings.Conditions.Where(c => ColorOf(c) != LedColorGI.RED).ToList();
 
                 //  Evaluate Red conditions.  If there is a match here, the shift light will flash one of its states.
-                if (redConditions.FirstOrDefault(c => CheckCondition(data, c)) != null)
+                var redCondition = redConditions.FirstOrDefault(c => CheckCondition(data, c.Condition));
+                if (redCondition != null)
                 {
-                    if (ledSettings.AlertType == LedAlertTypeGI.STEADY)
+                    if (!redCondition.Blinking)
                     {
                         ledStateToSend = new ShiftLightState
                         {
@@ -162,10 +153,10 @@ namespace BririRo.Plugins.GearIndicators.GI160
                     }
                     else
                     {
-                        // Software flash on a 3 s cycle, on while the fraction is below .5. At 4 s
-                        // the fraction is 0.33, so the light is on. At 5 s it is 0.67, so it is
-                        // off. Red is always sent with Blinking false.
-                        var i = data.AbsEllapsedTimeInSeconds/3;
+                        // Software flash on a 3 s cycle of the clock, on while the fraction is below
+                        // .5. At 4 s the fraction is 0.33, so the light is on. At 5 s it is 0.67, so
+                        // it is off. Red is always sent with Blinking false.
+                        var i = Environment.TickCount / 1000.0 / 3;
                         
                         var compare = i - (int)i;
                         if (compare < .5)
@@ -192,14 +183,14 @@ namespace BririRo.Plugins.GearIndicators.GI160
                 }
 
                 //  Evaluate none-red conditions
-                if (nonRedConditions.FirstOrDefault(c => CheckCondition(data, c)) != null)
+                var nonRedCondition = nonRedConditions.FirstOrDefault(c => CheckCondition(data, c.Condition));
+                if (nonRedCondition != null)
                 {
-                    // The first matching non-red condition sets the colour. Blinking follows only
-                    // AlertType BLINKING.
+                    // The first matching non-red condition sets the colour and the blinking.
                     ledStateToSend = new ShiftLightState
                     {
-                        Color = nonRedConditions.FirstOrDefault(c => CheckCondition(data, c)).Color,
-                        Blinking = ledSettings.AlertType == LedAlertTypeGI.BLINKING,
+                        Color = ColorOf(nonRedCondition),
+                        Blinking = nonRedCondition.Blinking,
                     };
                 }
                 else
@@ -214,7 +205,7 @@ namespace BririRo.Plugins.GearIndicators.GI160
             }
             else
             {
-                //  Disabled, shut light off.
+                //  No conditions, shut light off.
                 ledStateToSend = new ShiftLightState
                 {
                     Color = LedColorGI.OFF,
@@ -248,14 +239,22 @@ namespace BririRo.Plugins.GearIndicators.GI160
             }
         }
 
-        private static bool CheckCondition(IBririRoData data, ConditionGI condition)
+        internal static bool CheckCondition(IBririRoData data, ConditionGI condition)
         {
-            // Both sides must hold, and the right side is skipped when the left fails. Flag items
-            // ignore the criteria, so a flag condition is true exactly when the flag is.
-            var cond1 = CheckCondition(data, condition.DataItemGI, condition.LeftSideCriteria, condition.Value1);
-            if (cond1 == false) return false;
-            var cond2 = CheckCondition(data, condition.DataItemGI, condition.RightSideCriteria, condition.Value2);
-            return cond2;
+            // With And both sides must hold, and the right side is skipped when the left fails;
+            // with Or either side. Flag items ignore the criteria, so a flag condition is true
+            // exactly when the flag is.
+            if (condition == null) return false;
+            var cond1 = CheckCondition(data, condition.DataItem, condition.Criteria1, condition.CriteriaValue1);
+            switch (condition.LogicOperator)
+            {
+                case LogicOperatorGI.And:
+                    return cond1 && CheckCondition(data, condition.DataItem2, condition.Criteria2, condition.CriteriaValue2);
+                case LogicOperatorGI.Or:
+                    return cond1 || CheckCondition(data, condition.DataItem2, condition.Criteria2, condition.CriteriaValue2);
+                default:
+                    return cond1;
+            }
         }
 
         private static bool CheckCondition(IBririRoData data, DataItemGI dataItem, CriteriaGI criteria, double criteriaValue)
@@ -263,40 +262,42 @@ namespace BririRo.Plugins.GearIndicators.GI160
             switch (dataItem)
             {
                 case DataItemGI.IgnitionOn:
-                    return EvaluateFlagValue(data.IsEngineRunning.Value);
+                    return EvaluateFlagValue(data.Ignition);
                 case DataItemGI.LeftBlinker:
-                    return EvaluateFlagValue(data.LeftBlinker.Value);
+                    return EvaluateFlagValue(data.TurnLightLeft);
                 case DataItemGI.RightBlinker:
-                    return EvaluateFlagValue(data.RightBlinker.Value);
+                    return EvaluateFlagValue(data.TurnLightRight);
                 case DataItemGI.LowBeam:
-                    return EvaluateFlagValue(data.HeadlightsLow.Value);
+                    return EvaluateFlagValue(data.HeadLights);
                 case DataItemGI.HighBeam:
-                    return EvaluateFlagValue(data.HeadlightsHigh.Value);
+                    return EvaluateFlagValue(data.LightsFullBeam);
                 case DataItemGI.WarningLights:
-                    return EvaluateFlagValue(data.HazardLights.Value);
+                    // The warning lights are both blinkers at once.
+                    return EvaluateFlagValue(data.TurnLightLeft && data.TurnLightRight);
                 case DataItemGI.Retarder:
-                    return EvaluateFlagValue(data.IsRetarderActive.Value);
-                case DataItemGI.RetarderMax:
-                    // RetarderMax matches only at exactly 100 percent.
-                    return EvaluateFlagValue(data.IsRetarderActive.Value) && data.RetarderPercentage.Value == 100;
+                    return EvaluateFlagValue(data.RetarderLevel > 0);
+                case DataItemGI.SpeedLimiter:
+                    return EvaluateFlagValue(data.SpeedLimiter);
+                case DataItemGI.SpeedLimiterAlternatePattern:
+                    return EvaluateFlagValue(data.IsSpeedLimiterBlinkActive);
+                case DataItemGI.IsInPitLane:
+                    return EvaluateFlagValue(data.IsInPitLane);
 
                 case DataItemGI.Rpm:
-                    return EvaluateNumericValue(data.Rpm.Value, criteria, criteriaValue);
+                    return EvaluateNumericValue(data.RPM, criteria, criteriaValue);
+                case DataItemGI.RpmPerc:
+                    return EvaluateNumericValue(data.RpmPerc, criteria, criteriaValue);
                 case DataItemGI.Speed:
-                    return EvaluateNumericValue(data.Speed.Value, criteria, criteriaValue);
+                    return EvaluateNumericValue(data.Speed, criteria, criteriaValue);
                 case DataItemGI.Throttle:
-                    return EvaluateNumericValue(data.ThrottlePercentage.Value, criteria, criteriaValue);
+                    return EvaluateNumericValue(data.Throttle, criteria, criteriaValue);
                 case DataItemGI.Brake:
-                    return EvaluateNumericValue(data.BrakePercentage.Value, criteria, criteriaValue);
+                    return EvaluateNumericValue(data.Brake, criteria, criteriaValue);
                 case DataItemGI.Clutch:
-                    return EvaluateNumericValue(data.ClutchPercentage.Value, criteria, criteriaValue);
-                case DataItemGI.BoostPower:
-                    return EvaluateNumericValue(data.Power.Value, criteria, criteriaValue);
+                    return EvaluateNumericValue(data.Clutch, criteria, criteriaValue);
                 case DataItemGI.Coolant:
-                    return EvaluateNumericValue(data.CoolantTemp.Value, criteria, criteriaValue);
-                case DataItemGI.Temp:
-                    return EvaluateNumericValue(data.Temp.Value, criteria, criteriaValue);
-                // An unknown data item never matches.
+                    return EvaluateNumericValue(data.WaterTemp, criteria, criteriaValue);
+                // An unknown data item, and None ("Never"), never matches.
                 default:
                     return false;
             }
@@ -311,16 +312,16 @@ namespace BririRo.Plugins.GearIndicators.GI160
         {
             switch (criteria)
             {
-                case CriteriaGI.LESSTHAN:
+                case CriteriaGI.SmallerThan:
                     return value < criteriaValue;
-                case CriteriaGI.LESSTHANOREQUALTO:
+                case CriteriaGI.SmallerThanEqual:
                     return value <= criteriaValue;
-                case CriteriaGI.EQUALTO:
+                case CriteriaGI.Equals:
                     // Exact double comparison with no tolerance.
                     return value == criteriaValue;
-                case CriteriaGI.GREATERTHANOREQUALTO:
+                case CriteriaGI.GreaterThanEqual:
                     return value >= criteriaValue;
-                case CriteriaGI.GREATERTHAN:
+                case CriteriaGI.GreaterThan:
                     return value > criteriaValue;
                 default:
                     return false;

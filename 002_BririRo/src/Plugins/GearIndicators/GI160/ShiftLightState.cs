@@ -7,8 +7,12 @@ namespace BririRo.Plugins.GearIndicators.GI160
     /// </summary>
     internal class ShiftLightState
     {
-        public LedColorGI Color { get; set; }
+        public LedColorGI Color { get; set; } = LedColorGI.OFF;
 
         public bool Blinking { get; set; }
+
+        public override bool Equals(object obj) => obj is ShiftLightState other && other.Color == Color && other.Blinking == Blinking;
+
+        public override int GetHashCode() => Color.GetHashCode();
     }
 }

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using BririRo.ConfigurationSettings.GearIndicators;
-using BririRo.DataProvider;
 
 namespace BririRo.Plugins.GearIndicatorsPlugin.GI160
 {
