@@ -271,7 +271,7 @@ namespace BririRo.Plugins.GearIndicators
 
                 Common.Logging.TextFileLogger.LogMessage(string.Format("GearIndicatorsPlugin.UpdateDevices: {0}", devices));
 
-                // Only devices that match configured controllers are kept.
+                // Only devices of a known controller kind are kept, each with its controller settings.
                 var effectiveDevices = Configuration.Instance.ConfigurationSettings.GearIndicatorsSettings.AvailableCompatibleDevices(devices);
 
                 lock (specifiedDevicesLock)
@@ -441,7 +441,7 @@ namespace BririRo.Plugins.GearIndicators
 
         private static void SendUsbValue(SpecifiedDevice device, byte[] data, bool checkFirmwareVersion)
         {
-            // Captured only from the first 0x50 reply while SupportedOutputFirmware is still 0,
+            // Captured only from the first 0x50 reply while FirmwareVersion is still 0,
             // and later replies do not overwrite it.
             if (checkFirmwareVersion)
                 if (data[0] == 0x50 && device.FirmwareVersion == 0x00)

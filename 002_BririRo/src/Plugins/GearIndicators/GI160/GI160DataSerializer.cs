@@ -100,7 +100,7 @@ namespace BririRo.Plugins.GearIndicators.GI160
             {
                 var blink = indicator.Blinking;
                 // Gear values are stored one higher than sent. Neutral 1 becomes 0 and is sent as
-                // 0x3B, reverse 9 becomes 8 and is sent as 0x43, and gear 3 is sent as 0x3D.
+                // 0x3B, reverse 9 becomes 8 and is sent as 0x43, and second gear (3) is sent as 0x3D.
                 var gearValue = indicator.GearValue - 1;
 
                 /* Build start frame to enter passthrough: */
