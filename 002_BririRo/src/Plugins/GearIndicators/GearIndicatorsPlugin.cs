@@ -188,6 +188,7 @@ namespace BririRo.Plugins.GearIndicators
 
         public override void OnUpdateData(IBririRoData data)
         {
+            base.OnUpdateData(data);
             updating.WaitOne(DataUpdateIntervalMs);
 
             try
