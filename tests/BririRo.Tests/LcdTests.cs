@@ -1,5 +1,7 @@
 using BririRo.Common.Data;
-using BririRo.Common.UsbLibrary;
+using BririRo.Common;
+using BririRo.Common.Framework.USB;
+using BririRo.Stubs;
 using BririRo.ConfigurationSettings;
 using BririRo.Plugins.LcdPlugin;
 using BririRo.Plugins.Hardware.LcdDisplay.VirtualSimscreen;
@@ -8,13 +10,11 @@ using BririRo.Plugins.LcdPlugin.Widgets;
 using BririRo.Plugins.NextionDisplays;
 using BririRo.Public.Display;
 using System;
-using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -57,7 +57,34 @@ namespace BririRo.Tests
             return path;
         }
 
-        private static byte[] Frame(NDD display) => (byte[])typeof(NDD).GetField("lastFrame", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(display);
+        internal static void DeviceChange(UsbDevices usb, int change) => usb.ProcessMessage(IntPtr.Zero, Win32Usb.WM_DEVICECHANGE, (IntPtr)change, IntPtr.Zero);
+
+        /// <summary>
+        /// Plugs a device and hands it to the plugin through the program's USB wiring.
+        /// </summary>
+        internal static UsbDevices Connect(IDataOutputPlugin plugin)
+        {
+            var usb = new UsbDevices();
+            usb.Register(plugin, UsbDevices.ProductIdsOf(plugin));
+            usb.Start(IntPtr.Zero);
+            return usb;
+        }
+
+        /// <summary>
+        /// A report as the device records it: report ID 0, then the command and its data, zero-padded to 65 bytes.
+        /// </summary>
+        internal static byte[] Report(byte command, params byte[] data) => new[] { (byte)0, command }.Concat(data).Concat(new byte[63 - data.Length]).ToArray();
+
+        /// <summary>
+        /// The last whole frame the device got: the data of the last 32 SetData reports [0, SetData, chunk, 32 bytes],
+        /// when they are chunks 0 to 31 in turn; null while none is whole.
+        /// </summary>
+        private static byte[] Frame(UsbStandIn device)
+        {
+            byte[][] chunks = device.OutputReports.Where(r => r[1] == (byte)BririRo.Plugins.LcdPlugin.Command.SetData).Reverse().Take(32).Reverse().ToArray();
+            Assert.All(chunks, chunk => Assert.Equal(Report(0, chunk.Skip(2).Take(33).ToArray()), chunk));
+            return chunks.Select(chunk => (int)chunk[2]).SequenceEqual(Enumerable.Range(0, 32)) ? chunks.SelectMany(chunk => chunk.Skip(3).Take(32)).ToArray() : null;
+        }
 
         [Fact]
         public void TelemetryDrawsTheDesignOnTheSimScreenAndItsButtonShowsTheNextDesign()
@@ -72,28 +99,32 @@ namespace BririRo.Tests
 
             var plugin = new LcdDisplayPlugin();
             plugin.Init();
-            var device = new SpecifiedDevice { ProductId = LcdDisplayPlugin.SIMSCREEN1_PID, SerialNumber = "LCD-J2" };
-            plugin.UpdateDevices(new[] { device, new SpecifiedDevice { ProductId = 0x1234, SerialNumber = "OTHER" } });
-            NDD display = (NDD)Assert.Single(plugin.GetOwnDisplays()).Display;
+            using (var device = UsbStandIn.Plug(0x04D8, LcdDisplayPlugin.SIMSCREEN1_PID, "LCD-J2"))
+            using (var usb = Connect(plugin))
+            {
+                NDD display = (NDD)Assert.Single(plugin.GetOwnDisplays()).Display;
+                Assert.Contains(Report((byte)BririRo.Plugins.LcdPlugin.Command.ReadVersion), device.OutputReports);
 
-            var data = new BririRoData { RPM = 4000, Gear = 3 };
-            plugin.OnUpdateData(data);
-            WaitFor(() => Frame(display)?[63] == 0xFF && Frame(display)[64] == 0, "a half bar");
-            byte[] gear3 = Frame(display).Skip(256).ToArray();
-            Assert.Contains(gear3, b => b != 0);
+                var data = new BririRoData { RPM = 4000, Gear = 3 };
+                plugin.OnUpdateData(data);
+                WaitFor(() => Frame(device)?[63] == 0xFF && Frame(device)[64] == 0, "a half bar");
+                byte[] gear3 = Frame(device).Skip(256).ToArray();
+                Assert.Contains(gear3, b => b != 0);
 
-            data.RPM = 8000;
-            data.Gear = 4;
-            plugin.OnUpdateData(data);
-            WaitFor(() => Frame(display).Take(128).All(b => b == 0xFF), "a full bar");
-            Assert.NotEqual(gear3, Frame(display).Skip(256).ToArray());
+                data.RPM = 8000;
+                data.Gear = 4;
+                plugin.OnUpdateData(data);
+                WaitFor(() => Frame(device)?.Take(128).All(b => b == 0xFF) == true, "a full bar");
+                Assert.NotEqual(gear3, Frame(device).Skip(256).ToArray());
 
-            plugin.DataReceived(device, new byte[] { (byte)BririRo.Plugins.LcdPlugin.Command.ButtonPressed_SetId, 1 });
-            WaitFor(() => Frame(display).All(b => b == 0xFF), "the second design");
+                device.SendInput(0, (byte)BririRo.Plugins.LcdPlugin.Command.ButtonPressed_SetId, 1);
+                WaitFor(() => Frame(device)?.All(b => b == 0xFF) == true, "the second design");
 
-            plugin.UpdateDevices(new SpecifiedDevice[0]);
-            Assert.Empty(plugin.GetOwnDisplays());
-            Assert.True(display.Unloaded);
+                device.Unplug();
+                DeviceChange(usb, Win32Usb.DEVICE_REMOVECOMPLETE);
+                Assert.Empty(plugin.GetOwnDisplays());
+                Assert.True(display.Unloaded);
+            }
         }
 
         [Fact]
@@ -158,23 +189,28 @@ namespace BririRo.Tests
         {
             var plugin = new LcdDisplayPlugin();
             plugin.Init();
-            var device = new SpecifiedDevice { ProductId = LcdDisplayPlugin.SIMSCREEN1_NEW_PID, SerialNumber = "LCD-J3" };
             LcdDisplayPlugin.GetDisplaySettings("LCD-J3").Brightness = 40;
-            plugin.UpdateDevices(new[] { device });
-            using (var form = (ConfigForm)plugin.PluginConfigForm)
+            using (var device = UsbStandIn.Plug(0x04D8, LcdDisplayPlugin.SIMSCREEN1_NEW_PID, "LCD-J3"))
+            using (var usb = Connect(plugin))
             {
-                TabControl tabs = (TabControl)form.Controls.Find("tabControl", false).Single();
-                Assert.Equal("LCD-J3", Assert.Single(tabs.TabPages.Cast<TabPage>()).Name);
-                NumericUpDown brightness = (NumericUpDown)form.Controls.Find("brightness", true).Single();
-                Assert.Equal(40, brightness.Value);
-                brightness.Value = 90;
-                ((ComboBox)form.Controls.Find("buttonAction2", true).Single()).SelectedItem = LcdStudioKeys.PreviousDesign;
-                Assert.True(form.OK());
+                using (var form = (ConfigForm)plugin.PluginConfigForm)
+                {
+                    TabControl tabs = (TabControl)form.Controls.Find("tabControl", false).Single();
+                    Assert.Equal("LCD-J3", Assert.Single(tabs.TabPages.Cast<TabPage>()).Name);
+                    NumericUpDown brightness = (NumericUpDown)form.Controls.Find("brightness", true).Single();
+                    Assert.Equal(40, brightness.Value);
+                    brightness.Value = 90;
+                    ((ComboBox)form.Controls.Find("buttonAction2", true).Single()).SelectedItem = LcdStudioKeys.PreviousDesign;
+                    Assert.True(form.OK());
+                }
+                Assert.Equal(Report((byte)BririRo.Plugins.LcdPlugin.Command.SetBrightness, 90), device.OutputReports.Last(r => r[1] == (byte)BririRo.Plugins.LcdPlugin.Command.SetBrightness));
+                device.Unplug();
+                DeviceChange(usb, Win32Usb.DEVICE_REMOVECOMPLETE);
             }
+            Configuration.Instance.Load();
             SimScreenSettings2 settings = LcdDisplayPlugin.GetDisplaySettings("LCD-J3");
             Assert.Equal(90, settings.Brightness);
             Assert.Equal((byte)LcdStudioKeys.PreviousDesign, settings.ButtonAction2);
-            plugin.UsbDeviceChanging();
         }
     }
 
@@ -182,47 +218,53 @@ namespace BririRo.Tests
     public class NextionTests
     {
         /// <summary>
-        /// Takes what the plugin queued for its writer (not started here) as (device, instruction).
+        /// The instructions the device got, as [0, WriteCommand, ASCII text] reports.
         /// </summary>
-        private static List<Tuple<SpecifiedDevice, string>> Queued(NextionDisplaysPlugin plugin)
-        {
-            var queue = (BlockingCollection<WriteMessage>)typeof(NextionDisplaysPlugin).GetField("outputMessagesQueue", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(plugin);
-            var messages = new List<Tuple<SpecifiedDevice, string>>();
-            while (queue.TryTake(out WriteMessage message))
-            {
-                Assert.Equal((byte)NextionCommand.WriteCommand, message.Buffer[0]);
-                messages.Add(Tuple.Create(message.Device, Encoding.ASCII.GetString(message.Buffer, 1, message.Buffer.Length - 1)));
-            }
-            return messages;
-        }
+        private static List<byte[]> Written(UsbStandIn device) => device.OutputReports.Where(r => r[1] == (byte)NextionCommand.WriteCommand).ToList();
+
+        private static byte[] Report(string instruction) => LcdTests.Report((byte)NextionCommand.WriteCommand, Encoding.ASCII.GetBytes(instruction));
 
         [Fact]
         public void TelemetryBecomesCommandStringsForTheDisplayWithTheExpectedFirmwareOnly()
         {
             var plugin = new NextionDisplaysPlugin();
-            var right = new SpecifiedDevice { ProductId = NextionDisplaysPlugin.PRODUCT_ID, SerialNumber = "NX-1" };
-            var wrong = new SpecifiedDevice { ProductId = NextionDisplaysPlugin.PRODUCT_ID, SerialNumber = "NX-2" };
-            plugin.UpdateDevices(new[] { right, wrong, new SpecifiedDevice { ProductId = 0x1234, SerialNumber = "X" } });
-            Assert.Equal(2, plugin.SpecifiedDevices.Count);
-            Assert.Contains(NextionDisplaysPlugin.Settings.Displays, d => d.SerialNumber == "NX-2");
+            using (var right = UsbStandIn.Plug(0x04D8, NextionDisplaysPlugin.PRODUCT_ID, "NX-1"))
+            using (var wrong = UsbStandIn.Plug(0x04D8, NextionDisplaysPlugin.PRODUCT_ID, "NX-2"))
+            using (var usb = LcdTests.Connect(plugin))
+            {
+                plugin.Init();
+                try
+                {
+                    Assert.Equal(2, plugin.SpecifiedDevices.Count);
+                    Assert.Contains(NextionDisplaysPlugin.Settings.Displays, d => d.SerialNumber == "NX-2");
+                    Assert.Equal(LcdTests.Report((byte)NextionCommand.ReturnVersion), right.OutputReports[0]);
 
-            var data = new BririRoData { RPM = 5000, Gear = 3, Speed = 123.6, Pit = true };
-            plugin.OnUpdateData(data);
-            Assert.Empty(Queued(plugin));
+                    var data = new BririRoData { RPM = 1000, Gear = 3, Speed = 123.6, Pit = true };
+                    plugin.OnUpdateData(data);
+                    right.SendInput(0, (byte)NextionCommand.ReturnVersion, 1);
+                    wrong.SendInput(0, (byte)NextionCommand.ReturnVersion, 2);
+                    LcdTests.WaitFor(() => plugin.SpecifiedDevices.All(d => d.FirmwareIsCorrect != null), "the version replies");
+                    Assert.True(plugin.SpecifiedDevices.Single(d => d.SerialNumber == "NX-1").FirmwareIsCorrect);
+                    Assert.False(plugin.SpecifiedDevices.Single(d => d.SerialNumber == "NX-2").FirmwareIsCorrect);
 
-            plugin.DataReceived(right, new byte[] { (byte)NextionCommand.ReturnVersion, 1 });
-            plugin.DataReceived(wrong, new byte[] { (byte)NextionCommand.ReturnVersion, 2 });
-            Assert.True(right.FirmwareIsCorrect);
-            Assert.False(wrong.FirmwareIsCorrect);
+                    data.RPM = 5000;
+                    plugin.OnUpdateData(data);
+                    new NextionDisplayEvaluator(null).Evaluate(data, out string[] all);
+                    Assert.Subset(new HashSet<string>(all), new HashSet<string> { "RPM.val=5000", "Gear.val=3", "Speed.val=124", "Pit.val=1" });
+                    LcdTests.WaitFor(() => Written(right).Count >= all.Length, "the instructions");
+                    Assert.Equal(all.Select(Report), Written(right));
 
-            plugin.OnUpdateData(data);
-            var first = Queued(plugin);
-            Assert.All(first, m => Assert.Same(right, m.Item1));
-            Assert.Subset(new HashSet<string>(first.Select(m => m.Item2)), new HashSet<string> { "RPM.val=5000", "Gear.val=3", "Speed.val=124", "Pit.val=1" });
-
-            data.RPM = 5100;
-            plugin.OnUpdateData(data);
-            Assert.Equal(new[] { "RPM.val=5100" }, Queued(plugin).Select(m => m.Item2));
+                    data.RPM = 5100;
+                    plugin.OnUpdateData(data);
+                    LcdTests.WaitFor(() => Written(right).Count > all.Length, "the changed value");
+                    Assert.Equal(new[] { Report("RPM.val=5100") }, Written(right).Skip(all.Length));
+                    Assert.Empty(Written(wrong));
+                }
+                finally
+                {
+                    plugin.OnUnload();
+                }
+            }
         }
     }
 
