@@ -24,7 +24,15 @@ namespace BririRo.ConfigurationSettings
         GreaterThan,
         SmallerThan,
         GreaterThanEqual,
-        SmallerThanEqual
+        SmallerThanEqual,
+        /// <summary>
+        /// Between the low and the high value, both included.
+        /// </summary>
+        In,
+        /// <summary>
+        /// Below the low or above the high value.
+        /// </summary>
+        OutSide
     }
 
     /// <summary>
@@ -37,7 +45,16 @@ namespace BririRo.ConfigurationSettings
         GreaterThan,
         SmallerThan,
         GreaterThanEqual,
-        SmallerThanEqual
+        SmallerThanEqual,
+        /// <summary>
+        /// No criterion: never met.
+        /// </summary>
+        None,
+        NotEqual,
+        /// <summary>
+        /// Offered by no relay row (they remove it), so never met.
+        /// </summary>
+        BitTest
     }
 
     /// <summary>
