@@ -43,10 +43,12 @@ namespace BririRo.ConfigurationSettings.X27MotorsPluginSettings
             // displayed range of 20 to 180.
             if (ScaleSteps != null && ScaleSteps.Length == 2 && ScaleSteps[0].Percentage == 0 && ScaleSteps[1].Percentage == 100)
             {
-                // The native values need a displayed-to-native unit conversion (the X27 plugin's
-                // DataItems), which the project does not hold yet.
                 MinValueDisplayedValue = ScaleSteps[0].StepsValue;
                 MaxValueDisplayedValue = ScaleSteps[1].StepsValue;
+
+                // The native values are the displayed ones turned from Unit into the data item's own unit.
+                MinValueNativeValue = Data.FromDisplayedToNative(MinValueDisplayedValue, Unit);
+                MaxValueNativeValue = Data.FromDisplayedToNative(MaxValueDisplayedValue, Unit);
 
                 UpdatedToV2Format = true;
             }

@@ -47,11 +47,12 @@ namespace BririRo.Plugins.OtherGauges
         }
 
         /// <summary>
-        /// A value in unitFrom given in unitTo, two units of one family (a unit of no family stays as it is).
+        /// A value in unitFrom given in unitTo, two units of one family (a unit of no family stays as it is,
+        /// and a value of no unit is taken as given in unitTo).
         /// </summary>
         internal static double Convert(double value, string unitFrom, string unitTo)
         {
-            if (unitFrom == unitTo)
+            if (unitFrom == unitTo || string.IsNullOrEmpty(unitFrom))
                 return value;
 
             // To the family's first unit, then to unitTo
