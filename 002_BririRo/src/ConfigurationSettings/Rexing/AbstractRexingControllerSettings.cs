@@ -1,4 +1,7 @@
+using System.Collections.Generic;
+using System.Linq;
 using System.Xml.Serialization;
+using BririRo.Plugins.RexingWheels;
 
 namespace BririRo.ConfigurationSettings.Rexing
 {
@@ -31,10 +34,27 @@ namespace BririRo.ConfigurationSettings.Rexing
 
         /// <summary>
         /// The Rexing wheel (RexingPlugin.PRODUCT_ID, 0xF43B) is the one controller; any other id gives null.
+        /// Its LEDs start without conditions, so dark.
         /// </summary>
         public static AbstractRexingControllerSettings CreateInstance(int productId)
         {
-            return productId == 0xF43B ? new RexingWheelSettings { ProductId = productId } : null;
+            if (productId != 0xF43B)
+            {
+                return null;
+            }
+            return new RexingWheelSettings
+            {
+                ProductId = productId,
+                SingleColorLedsBrightness = 50,
+                SingleColorLedSettings = Enumerable.Range(1, RexingWheel.RgbStripLedCount)
+                    .Select(index => new RexingLedSettings { LedIndex = (byte)index, Conditions = new List<RexingLedConditionSettings>() }).ToArray(),
+                ShiftArrayLedSettings = Enumerable.Range(1, RexingWheel.ShiftLightCount)
+                    .Select(index => new RexingRgbLedSettings { ShiftLightIndex = (byte)index, IsShiftLight = true, Conditions = new List<RexingLedConditionSettings>() }).ToArray(),
+                FunctionLedSettings = Enumerable.Range(1, RexingWheel.FunctionLedCount)
+                    .Select(index => new RexingRgbLedSettings { FunctionalLightIndex = (byte)index, Conditions = new List<RexingLedConditionSettings>() }).ToArray(),
+                SpeedLimiterAlternatePatternSettings = new SpeedLimiterAlternatePatternSettingsRexing(),
+                WizardSettings = new WizardSettingsRexing()
+            };
         }
     }
 }

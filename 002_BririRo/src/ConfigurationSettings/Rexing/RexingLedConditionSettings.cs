@@ -15,6 +15,7 @@ namespace BririRo.ConfigurationSettings.Rexing
         private int order;
         private ConditionRexing condition;
 		private BlinkingRexing blinking;
+		private byte color;
 		#endregion
 
 		#region Public properties
@@ -51,6 +52,21 @@ namespace BririRo.ConfigurationSettings.Rexing
 			set
 			{
 				blinking = value;
+			}
+		}
+
+		/// <summary>
+		/// The value a single-colour LED gets while the condition holds (0 off, 255 full).
+		/// </summary>
+		public byte Color
+		{
+			get
+			{
+				return color;
+			}
+			set
+			{
+				color = value;
 			}
 		}
 		#endregion

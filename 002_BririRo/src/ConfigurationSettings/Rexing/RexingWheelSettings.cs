@@ -17,7 +17,7 @@ namespace BririRo.ConfigurationSettings.Rexing
 		/// default, because no constructor runs.
 		/// </summary>
 		[NonSerialized]
-        private readonly AbstractEvaluator evaluator;
+        private readonly RexingWheelEvaluator evaluator;
 
         /// <summary>
         /// Backs RgbLedsBrightness. That property is [XmlIgnore], so an instance loaded from XML
@@ -104,6 +104,7 @@ namespace BririRo.ConfigurationSettings.Rexing
         /// </summary>
         public RexingWheelSettings() : base() {
 	        this.brightness = 50;
+	        this.evaluator = new RexingWheelEvaluator(this);
         }        
 		#endregion
 

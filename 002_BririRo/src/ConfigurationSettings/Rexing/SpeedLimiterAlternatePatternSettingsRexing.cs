@@ -1,4 +1,7 @@
 using System;
+using System.Drawing;
+using System.Xml.Serialization;
+using Newtonsoft.Json;
 
 namespace BririRo.ConfigurationSettings.Rexing
 {
@@ -68,6 +71,46 @@ namespace BririRo.ConfigurationSettings.Rexing
 			get { return this.blue2; }
 			set { this.blue2 = value; }
 		}
+
+		/// <summary>
+		/// Colour 1 as an HTML colour ("#RRGGBB"); the same value as Red1, Green1 and Blue1.
+		/// </summary>
+		[XmlIgnore, JsonIgnore]
+		public string Color1RGB
+		{
+			get { return ColorTranslator.ToHtml(Color.FromArgb(this.red1, this.green1, this.blue1)); }
+			set
+			{
+				Color color = ColorTranslator.FromHtml(value);
+				this.red1 = color.R;
+				this.green1 = color.G;
+				this.blue1 = color.B;
+			}
+		}
+
+		/// <summary>
+		/// Colour 2 as an HTML colour; the same value as Red2, Green2 and Blue2.
+		/// </summary>
+		[XmlIgnore, JsonIgnore]
+		public string Color2RGB
+		{
+			get { return ColorTranslator.ToHtml(Color.FromArgb(this.red2, this.green2, this.blue2)); }
+			set
+			{
+				Color color = ColorTranslator.FromHtml(value);
+				this.red2 = color.R;
+				this.green2 = color.G;
+				this.blue2 = color.B;
+			}
+		}
 		#endregion
+
+		/// <summary>
+		/// A copy of the pattern to try out without changing these settings.
+		/// </summary>
+		public SpeedLimiterAlternatePatternSettingsRexing GetPattern()
+		{
+			return (SpeedLimiterAlternatePatternSettingsRexing)this.MemberwiseClone();
+		}
 	}
 }

@@ -1,3 +1,6 @@
+using System;
+using System.Linq;
+
 namespace BririRo.Plugins.Rexing
 {
     /// <summary>
@@ -19,15 +22,17 @@ namespace BririRo.Plugins.Rexing
 
         public RexingSingleColorLedCachedItem()
         {
+            buffer = new byte[RexingWheels.RexingWheel.RgbStripLedCount];
         }
 
         public override bool CacheHit(byte[] data)
         {
-            return true;
+            return data.SequenceEqual(buffer);
         }
 
         public override void UpdateCache(byte[] data)
         {
+            Array.Copy(data, buffer, Math.Min(data.Length, buffer.Length));
         }
     }
 
@@ -37,16 +42,20 @@ namespace BririRo.Plugins.Rexing
 
         public RexingRgbLedCachedItem()
         {
-        
+            buffer = new byte[(RexingWheels.RexingWheel.ShiftLightCount + RexingWheels.RexingWheel.FunctionLedCount) * 3];
         }
 
+        /// <summary>
+        /// A frame of another length than the buffer never hits.
+        /// </summary>
         public override bool CacheHit(byte[] data)
         {
-            return true;
+            return data.SequenceEqual(buffer);
         }
 
         public override void UpdateCache(byte[] data)
         {
-      }
+            Array.Copy(data, buffer, Math.Min(data.Length, buffer.Length));
+        }
     }
 }

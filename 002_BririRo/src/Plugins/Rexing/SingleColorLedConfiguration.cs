@@ -1,11 +1,9 @@
-using iRacingSdkWrapper;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using BririRo.ConfigurationSettings.Dash;
 using static System.Net.Mime.MediaTypeNames;
 using static BririRo.Plugins.Rexing.UnitConverter;
 using BririRo.ConfigurationSettings.Rexing;
@@ -19,7 +17,7 @@ namespace BririRo.Plugins.Rexing
     /// </summary>
     internal class SingleColorLedConfiguration : Form
     {
-        private RexingLedSettings ledSettings;
+        private RexingAbstractLedSettings ledSettings;
         private RexingConfig configScreen;
 
         private IContainer components= null;
@@ -29,7 +27,7 @@ namespace BririRo.Plugins.Rexing
         private Button btnCancel;
         private Button btnPaste;
 
-        public RexingLedSettings LedSettings
+        public RexingAbstractLedSettings LedSettings
         {
             get { return this.ledSettings; }
             set { this.ledSettings = value; }
@@ -95,9 +93,9 @@ namespace BririRo.Plugins.Rexing
         {
             RexingLedsConditionControl control = (RexingLedsConditionControl)sender;
             SingleColorLedsConditionConfiguration ledConditionConfiguration = new SingleColorLedsConditionConfiguration();
-            // The clicked condition is handed to the editor only when both LedSettings.Condition
-            // and its Conditions are non-null.
-            if (this.LedSettings.Condition != null && ledSettings.Condition.Conditions != null)
+            // The clicked condition is handed to the editor only when both LedSettings and its
+            // Conditions are non-null.
+            if (this.LedSettings != null && ledSettings.Conditions != null)
                 ledConditionConfiguration.Settings = control.Condition;
             ledConditionConfiguration.ConfigScreen = ConfigScreen;
             if (ledConditionConfiguration.ShowDialog(this) != DialogResult.OK)
@@ -150,11 +148,14 @@ namespace BririRo.Plugins.Rexing
         private void btnNew_Click(object sender, EventArgs e)
         {
             SingleColorLedsConditionConfiguration ledConditionConfiguration = new SingleColorLedsConditionConfiguration();
+            // An RGB LED takes RGB conditions.
+            ledConditionConfiguration.Settings = this.ledSettings is RexingRgbLedSettings ? new RexingRgbLedConditionSettings() : new RexingLedConditionSettings();
             ledConditionConfiguration.ConfigScreen = ConfigScreen;
             if (ledConditionConfiguration.ShowDialog(this) != DialogResult.OK)
                 return;
-            // This handler adds nothing to ledSettings.Conditions itself; it only rebuilds the
-            // rows after OK.
+            // The new condition comes last; the rows are rebuilt after OK.
+            ledConditionConfiguration.Settings.Order = this.ledSettings.Conditions.Count;
+            this.ledSettings.Conditions.Add(ledConditionConfiguration.Settings);
             this.LoadLedSettings();
         }
 

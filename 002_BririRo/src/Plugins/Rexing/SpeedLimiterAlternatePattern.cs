@@ -1,4 +1,3 @@
-using iRacingSdkWrapper;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -6,16 +5,14 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using BririRo.ConfigurationSettings.Rexing;
-using BririRo.GameAdapter;
-using BririRo.Serial;
 using static System.Net.Mime.MediaTypeNames;
 using System.Threading;
 
 namespace BririRo.Plugins.Rexing
 {
     /// <summary>
-    /// Picks two colours and a spacing and plays the pattern live on the wheel from a thread-pool
-    /// worker. Nothing reaches Settings until Save.
+    /// Picks two colours and the alternating speed and plays the pattern live on the wheel's shift
+    /// lights from a thread-pool worker. Nothing reaches Settings until Save.
     /// </summary>
     internal class SpeedLimiterAlternatePattern : Form
     {
@@ -40,6 +37,7 @@ namespace BririRo.Plugins.Rexing
         {
             this.InitializeComponent();
             this.Load += new EventHandler(this.SpeedLimiterAlternatePattern_Load);
+            this.FormClosed += (sender, e) => StopSpeedLimiterAlternatedPattern();
         }
         public RexingConfig Config
         {
@@ -55,13 +53,14 @@ namespace BririRo.Plugins.Rexing
         private void SpeedLimiterAlternatePattern_Load(object sender, EventArgs e)
         {
             StartSpeedLimiterAlternatedPattern();
+            BlinkingRexing speed = testSpeedLimiterAlternatedPatternSettings.AlternatingSpeed;
+            this.cmbSpeed.SelectedItem = speed == BlinkingRexing.None ? BlinkingRexing.Normal : speed;
         }
         internal void StartSpeedLimiterAlternatedPattern()
         {
-            // The current colours are passed back so that a restart after a speed change keeps the
-            // user's picks. On the first start, the transparent colour is passed for both.
-            testSpeedLimiterAlternatedPatternSettings = Settings.SpeedLimiterAlternatePatternConditions.GetPattern(Config.Data.SpeedLimiter.SpeedLimiterCars,
-                "Speed Limiter", testSpeedLimiterAlternatedPatternSettings == null ? RexingColors.transparentColorHTML : testSpeedLimiterAlternatedPatternSettings.Color1RGB, testSpeedLimiterAlternatedPatternSettings == null ? RexingColors.transparentColorHTML : testSpeedLimiterAlternatedPatternSettings.Color2RGB);
+            // A restart after a speed change keeps the user's picks. On the first start, the saved
+            // pattern is copied.
+            testSpeedLimiterAlternatedPatternSettings = testSpeedLimiterAlternatedPatternSettings ?? Settings.SpeedLimiterAlternatePatternSettings.GetPattern();
 
             Color c = testSpeedLimiterAlternatedPatternSettings.Color1RGB.ColorFromRGBString();
             this.pnlColor1.BackColor = c;
@@ -72,6 +71,8 @@ namespace BririRo.Plugins.Rexing
             if (cts != null)
                 StopSpeedLimiterAlternatedPattern();
             cts = new CancellationTokenSource();
+            // The live LEDs wait while the pattern plays.
+            Config.Plugin.SuspendDataSend = true;
             // The token travels as the state object and is unboxed in the worker.
             ThreadPool.QueueUserWorkItem(SpeedLimiterAlternatedPatterThread, cts.Token);
         }
@@ -81,48 +82,32 @@ namespace BririRo.Plugins.Rexing
             {
                 cts.Cancel();
                 cts = null;
+                Config.Plugin.SuspendDataSend = false;
             }
         }
         internal void SpeedLimiterAlternatedPatterThread(object obj)
         {
             CancellationToken token = (CancellationToken)obj;
-            // With no selection the worker exits at once. Nothing shown sets a selection, so no
-            // preview runs until a speed is chosen.
+            // With no selection the worker exits at once, so no preview runs until a speed is
+            // chosen.
             object selectedItem = cmbSpeed.SelectedItem;
             if (selectedItem == null)
                 return;
-            // An item "N/M" gives numerator N and denominator M; a lone "x" is read as "1/x". For
-            // "1/4", one LED gets Color1 and three get Color2 per block.
-            string[] array = selectedItem.ToString().ToLower().Replace(" ", string.Empty).Split("/".ToCharArray());
-            if (array.Length == 1)
-            {
-                array = new[] { "1", array[0] };
-            }
-            int numerator = int.Parse(array[0]),
-                denominator = int.Parse(array[1]);
-            // When numerator ≥ denominator, difference is zero or negative and the Color2 loop
-            // sets nothing.
-            int difference = denominator - numerator;
+            testSpeedLimiterAlternatedPatternSettings.AlternatingSpeed = (BlinkingRexing)selectedItem;
 
-            // The running LED index wraps only after a whole block. With "12/1" the fifth pass
-            // sets 48 to 59 before the index resets.
-            int value = 0;
-            while (!token.IsCancellationRequested)
+            // The shift lights take colour 1 for half the period, then colour 2.
+            for (bool first = true; !token.IsCancellationRequested; first = !first)
             {
-                for (int i = 0; i < numerator; ++i)
+                Color color = (first ? testSpeedLimiterAlternatedPatternSettings.Color1RGB : testSpeedLimiterAlternatedPatternSettings.Color2RGB).ColorFromRGBString();
+                byte[] frame = new byte[Config.RgbFrameLength];
+                for (int index = 9; index + 2 < frame.Length; index += 3)
                 {
-                    testSpeedLimiterAlternatedPatternSettings.Pattern.SetLed(value++, testSpeedLimiterAlternatedPatternSettings.Color1);
+                    frame[index] = color.R;
+                    frame[index + 1] = color.G;
+                    frame[index + 2] = color.B;
                 }
-                for (int i = 0; i < difference; ++i)
-                {
-                    testSpeedLimiterAlternatedPatternSettings.Pattern.SetLed(value++, testSpeedLimiterAlternatedPatternSettings.Color2);
-                }
-                if (value >= 50)
-                    value = 0;
-                Settings.SpeedLimiterAlternatePatternConditions.Apply(testSpeedLimiterAlternatedPatternSettings.Pattern);
-                // 150 ms between frames sets both the animation speed and how quickly a cancel is
-                // noticed.
-                Thread.Sleep(150);
+                Config.PluginSendCommand(Command.SetRgbLeds, frame);
+                token.WaitHandle.WaitOne(RexingWheelEvaluator.PeriodMs((BlinkingRexing)selectedItem) / 2);
             }
         }
 
@@ -156,9 +141,9 @@ namespace BririRo.Plugins.Rexing
                 StopSpeedLimiterAlternatedPattern();
             // The stored speed value is left unchanged when nothing is selected.
             if (cmbSpeed.SelectedItem != null)
-                Settings.SpeedLimiterAlternatePatternConditions.SpeedLimiterDiffConditionValue = cmbSpeed.SelectedItem.ToString().ToLower();
-            Settings.SpeedLimiterAlternatePatternConditions.SpeedLimiterPatternColor1 = testSpeedLimiterAlternatedPatternSettings.Color1RGB;
-            Settings.SpeedLimiterAlternatePatternConditions.SpeedLimiterPatternColor2 = testSpeedLimiterAlternatedPatternSettings.Color2RGB;
+                Settings.SpeedLimiterAlternatePatternSettings.AlternatingSpeed = (BlinkingRexing)cmbSpeed.SelectedItem;
+            Settings.SpeedLimiterAlternatePatternSettings.Color1RGB = testSpeedLimiterAlternatedPatternSettings.Color1RGB;
+            Settings.SpeedLimiterAlternatePatternSettings.Color2RGB = testSpeedLimiterAlternatedPatternSettings.Color2RGB;
             DialogResult = DialogResult.OK;
             Close();
         }
@@ -173,7 +158,7 @@ namespace BririRo.Plugins.Rexing
 
         private void cmbSpeed_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // The worker reads the spacing only once, so a new selection needs a restart.
+            // The worker reads the speed only once, so a new selection needs a restart.
             StopSpeedLimiterAlternatedPattern();
             StartSpeedLimiterAlternatedPattern();
         }
@@ -227,15 +212,11 @@ namespace BririRo.Plugins.Rexing
             this.cmbSpeed.Cursor = Cursors.Hand;
             this.cmbSpeed.DropDownStyle = ComboBoxStyle.DropDownList;
             this.cmbSpeed.FormattingEnabled = true;
-            this.cmbSpeed.Items.AddRange(new object[7]
+            this.cmbSpeed.Items.AddRange(new object[3]
             {
-        "3/1",
-        "5/1",
-        "7/1",
-        "9/1",
-        "12/1",
-        "16/1",
-        "50/1"
+        BlinkingRexing.Fast,
+        BlinkingRexing.Normal,
+        BlinkingRexing.Slow
             });
             this.cmbSpeed.Location = new Point(197, 122);
             this.cmbSpeed.Name = "cmbSpeed";
@@ -247,7 +228,7 @@ namespace BririRo.Plugins.Rexing
             this.lblSpeed.Name = "lblSpeed";
             this.lblSpeed.Size = new Size(132, 13);
             this.lblSpeed.TabIndex = 8;
-            this.lblSpeed.Text = "Speed difference (0=0%)";
+            this.lblSpeed.Text = "Alternating speed";
             this.pnlColor2.BackColor = Color.Transparent;
             this.pnlColor2.Cursor = Cursors.Hand;
             this.pnlColor2.Location = new Point(197, 69);
@@ -260,13 +241,13 @@ namespace BririRo.Plugins.Rexing
             this.lblColor2.Name = "lblColor2";
             this.lblColor2.Size = new Size(125, 13);
             this.lblColor2.TabIndex = 3;
-            this.lblColor2.Text = "Color 2 (above speed)";
+            this.lblColor2.Text = "Color 2";
             this.lblColor1.AutoSize = true;
             this.lblColor1.Location = new Point(10, 37);
             this.lblColor1.Name = "lblColor1";
             this.lblColor1.Size = new Size(128, 13);
             this.lblColor1.TabIndex = 2;
-            this.lblColor1.Text = "Color 1 (below speed)";
+            this.lblColor1.Text = "Color 1";
             this.pnlColor1.BackColor = Color.Transparent;
             this.pnlColor1.Cursor = Cursors.Hand;
             this.pnlColor1.Location = new Point(197, 37);
