@@ -20,6 +20,11 @@ namespace BririRo.Common
         public virtual string PluginCode => PluginName;
 
         /// <summary>
+        /// The data comes from this plugin's simulator.
+        /// </summary>
+        public virtual string GameName => PluginName;
+
+        /// <summary>
         /// The plugin's key/value settings, shared with its configuration form.
         /// </summary>
         public PluginConfiguration Configuration => configuration ?? (configuration = new PluginConfiguration(this));

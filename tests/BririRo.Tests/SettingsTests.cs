@@ -7,27 +7,44 @@ using BririRo.Common;
 using BririRo.ConfigurationSettings;
 using BririRo.ConfigurationSettings.PrecisionSimEngineering;
 using Xunit;
+using Xunit.Sdk;
 
-// Every configuration form that saves writes the one settings file, so tests do not run side by side.
+// Every configuration form that saves writes the one settings file, so tests do not run side by side,
+// and each test starts from a settings file of its own in a temporary folder, never the user's.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
+[assembly: BririRo.Tests.TemporarySettings]
 
 namespace BririRo.Tests
 {
-    public class SettingsTests : IDisposable
+    /// <summary>
+    /// Gives the first test, and each next one once the last has run, a settings file of its own in a new temporary
+    /// folder and the defaults in memory. Both happen before the test class is made, so a class may still choose a
+    /// file of its own in its constructor.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Assembly)]
+    internal class TemporarySettingsAttribute : BeforeAfterTestAttribute
     {
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "BririRoSettings" + Guid.NewGuid().ToString("N"));
+        private static string folder;
 
-        public SettingsTests()
+        public TemporarySettingsAttribute()
         {
+            if (folder == null)
+                Fresh();
+        }
+
+        private static void Fresh()
+        {
+            if (Directory.Exists(folder)) Directory.Delete(folder, true);
+            folder = Path.Combine(Path.GetTempPath(), "BririRoSettings" + Guid.NewGuid().ToString("N"));
             Configuration.FilePath = Path.Combine(folder, "PluginsSettings.json");
             Configuration.Instance.Load();
         }
 
-        public void Dispose()
-        {
-            if (Directory.Exists(folder)) Directory.Delete(folder, true);
-        }
+        public override void After(MethodInfo methodUnderTest) => Fresh();
+    }
 
+    public class SettingsTests
+    {
         private static PluginsSettings Current => Configuration.Instance.ConfigurationSettings;
 
         private static void SaveThroughAFormAndReload()
@@ -90,6 +107,12 @@ namespace BririRo.Tests
                 },
                 () => ((GapTimeSettings)Current.DLC247PluginsSettings.Controllers.Single().DisplayGroups.Single(g => g.DataItem == DataItemsDLC.GapFromLeader).AdvanceSettings).DisplayDashesWhenNoTime);
             yield return Row(() => new Dirt3Plugin().Configuration.SetValue("Port", "20999"), () => new Dirt3Plugin().Configuration.GetIntValue("Port", 0) == 20999);
+            // The port Furidashi's and Wreckfest 2's forms set is kept in their game sections.
+            yield return Row(() => Plugins.Simulators.Furidashi.GameSetting.UdpPort = 20999, () => Current.FuridashiSettings.Port == 20999);
+            yield return Row(() => Plugins.Simulators.WreckFest2.GameSetting.UdpPort = 20998, () => Current.WreckFest2Settings.Port == 20998);
+            // SimHub's and Remote BririRo's settings, which the window reads at start, are kept too.
+            yield return Row(() => new Plugins.SimHub.SimHubPlugin().Settings.AutoStart = true, () => new Plugins.SimHub.SimHubPlugin().Settings.AutoStart);
+            yield return Row(() => new Plugins.RemoteBririRo.RemoteBririRoPlugin().Settings.port = 20997, () => new Plugins.RemoteBririRo.RemoteBririRoPlugin().Settings.port == 20997);
         }
 
         // An input plugin's own key/value store keeps its values in the game section of its name.

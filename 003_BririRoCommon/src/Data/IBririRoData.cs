@@ -330,5 +330,10 @@ namespace BririRo.Common.Data
 		/// Session time elapsed, in percent of the session length.
 		/// </summary>
 		double SessionElapsedTimeAsPercentage { get; }
+
+		/// <summary>
+		/// The name of the simulator the data comes from (its input plugin's name).
+		/// </summary>
+		string GameName { get; }
 	}
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Xml.Serialization;
 using BririRo.Plugins.NordaNorControllerPlugin;
 
@@ -142,6 +143,27 @@ namespace BririRo.ConfigurationSettings.NordaNorControllerPlugin
             set => invertLed = value;
         }
 
+        /// <summary>
+        /// Items that are flags although the data may hold them as numbers: any value from 1 up is on.
+        /// </summary>
+        internal static readonly DataItemsNordaNor[] FlagItems =
+        {
+            DataItemsNordaNor.WhiteFlag, DataItemsNordaNor.BlackFlag, DataItemsNordaNor.RedFlag,
+            DataItemsNordaNor.YellowFlag, DataItemsNordaNor.BlueFlag, DataItemsNordaNor.GreenFlag
+        };
+
+        /// <summary>
+        /// Where the LED sits in the board's frame: byte Order (1-based), bit BitIndex.
+        /// </summary>
+        internal LedPosition Led => new LedPosition { MatrixPositions = new int[] { order }, MixingByte = (byte)(1 << bitIndex) };
+
+        /// <summary>
+        /// The blink rule in force: the first of fast, normal and slow whose mode blinks; none blinks
+        /// without one.
+        /// </summary>
+        internal BlinkingSettings Blinking => new[] { fastBlinkSettings, normBlinkSettings, slowBlinkSettings }
+            .FirstOrDefault(blinking => blinking != null && blinking.BlinkMode != BlinkMode.DontBlink) ?? new BlinkingSettings();
+
         #region Constructors
         /// <summary>
         /// XmlSerializer uses this parameterless constructor on load. The other constructor is
@@ -173,5 +195,14 @@ namespace BririRo.ConfigurationSettings.NordaNorControllerPlugin
         {
             return Order.CompareTo(other.Order);
         }
+    }
+
+    /// <summary>
+    /// The frame bytes (1-based) an LED lights and the bits it takes in each.
+    /// </summary>
+    internal class LedPosition
+    {
+        public int[] MatrixPositions { get; set; }
+        public byte MixingByte { get; set; }
     }
 }
