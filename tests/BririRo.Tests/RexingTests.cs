@@ -171,13 +171,16 @@ namespace BririRo.Tests
         }
 
         [Fact]
-        public void ConfigPageShowsTheWheelAndSavesItsSingleColourBrightness()
+        public void ConfigPageShowsTheWheelsButtonsAndSavesItsSingleColourBrightness()
         {
             var plugin = new RexingPlugin();
-            Connect(plugin, "RX-4");
+            var device = Connect(plugin, "RX-4");
             using (var form = plugin.PluginConfigForm)
             {
                 form.Show();
+                var log = (TextBox)form.Controls.Find("txtButtonsLog", true).Single();
+                device.SendInput(0, 3, 5, 1);
+                WaitFor(() => { Application.DoEvents(); return log.Text.Contains("1: button 5 pressed"); });
                 var brightness = (TrackBar)form.Controls.Find("trcBrightness", true).Single();
                 Assert.Equal(50, brightness.Value);
                 brightness.Value = 80;
