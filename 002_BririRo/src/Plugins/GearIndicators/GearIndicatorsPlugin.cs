@@ -131,7 +131,7 @@ namespace BririRo.Plugins.GearIndicators
                     // go out.
                     EnumerateUsbDevices();
                 }
-                foreach (var specifiedDevice in specifiedDevices)
+                foreach (var specifiedDevice in specifiedDevices.Where(d => d.Online))
                 {
                     // Clear commands go through ConfigSendCommand, so they bypass the result
                     // cache.
@@ -154,7 +154,7 @@ namespace BririRo.Plugins.GearIndicators
             {
                 //  Send the "clear device" command and nullify this device so that we do not
                 //  accidently try and update it anymore.
-                foreach (var specifiedDevice in specifiedDevices)
+                foreach (var specifiedDevice in specifiedDevices.Where(d => d.Online))
                 {
                     ConfigSendCommand(specifiedDevice, Configuration.Instance.ConfigurationSettings.GearIndicatorsSettings.FindControllerSettings(specifiedDevice.SerialNumber).Evaluator.ClearDisplayEvaluationResult);
                 }
@@ -382,7 +382,7 @@ namespace BririRo.Plugins.GearIndicators
                     {
                         // Firmware query per connected device. A reply comes back through
                         // DataReceived.
-                        foreach (var specifiedDevice in specifiedDevices)
+                        foreach (var specifiedDevice in specifiedDevices.Where(d => d.Online))
                         {
                             CheckFirmwareVersion(specifiedDevice);
                         }
@@ -405,7 +405,7 @@ namespace BririRo.Plugins.GearIndicators
             {
                 foreach (
                     var device in
-                        specifiedDevices) // can't use device.Acquire in this thread :(
+                        specifiedDevices.Where(d => d.Online)) // can't use device.Acquire in this thread :(
                 {
                     // The status is reported only for the connected device that sent the reply.
                     if (device.Equals(e.Device))
