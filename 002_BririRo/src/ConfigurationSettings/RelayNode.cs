@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 
 using BririRo.Common.Data;
 
@@ -160,6 +161,20 @@ namespace BririRo.ConfigurationSettings
         {
             get
             {
+#if DEBUG
+#else
+                // only one relay can be set to switch with bririro at a time
+                foreach (RelaySetting relaySetting in BririRo.Configuration.Instance.ConfigurationSettings.RelayControllerSettings.Controllers.SelectMany(controller => controller.RelaySettings))
+                {
+                    if (relaySetting != this)
+                    {
+                        if (relaySetting.relayOnOffWithBririRo)
+                        {
+                            relayOnOffWithBririRo = false;
+                        }
+                    }
+                }
+#endif
                 return relayOnOffWithBririRo;
             }
             set
