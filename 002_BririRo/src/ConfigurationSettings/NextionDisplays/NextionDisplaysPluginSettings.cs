@@ -1,5 +1,7 @@
 using System.Collections.Generic;
 
+using BririRo.Common.Framework.USB;
+using BririRo.Common.UsbLibrary;
 using System.Xml.Serialization;
 using BririRo.Plugins.NextionDisplays;
 
@@ -31,9 +33,16 @@ namespace BririRo.ConfigurationSettings.NextionDisplays
 		/// <returns>New instance with default settings.</returns>
 		internal static NextionDisplaysPluginSettings CreateDefault()
 		{
-			// Defaults start disabled with an empty, non-null list; a display gets its entry from
-			// CreateDefaultController when its device is seen.
+			// Defaults start disabled, with one display entry for each Nextion adapter plugged in
+			// at the time of the call. With no devices attached the list is empty but not null.
 			var newSettings = new NextionDisplaysPluginSettings {Enabled = false, Displays = new List<NextionDisplaySettings>()};
+
+			foreach (var item in SpecifiedDevice.FindDevices(0, new[] { new UsbSettings { ProductId = NextionDisplaysPlugin.PRODUCT_ID } }))
+			{
+				newSettings.Displays.Add(CreateDefaultController(item.SerialNumber));
+				// Only listed here: the USB stack opens the device for the plugin.
+				item.Dispose();
+			}
 
 			return newSettings;
 		}
