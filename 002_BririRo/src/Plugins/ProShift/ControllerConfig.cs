@@ -51,7 +51,7 @@ namespace BririRo.Plugins.ProShift
             controllerSetting.LedSettingList.SetLeds(panelLedSettings.Controls.OfType<LedSettingControl>().Select(lsc => lsc.Save()));
             if (trackBrightness.Value < 0) trackBrightness.Value = 0;
             if (trackBrightness.Value > 100) trackBrightness.Value = 100;
-            controllerSetting.Brightness = trackBrightness.Value;
+            controllerSetting.Brightness = (byte)trackBrightness.Value;
         }
 
         private void LoadSettings(ProShiftControllerSetting configuration)
@@ -66,6 +66,8 @@ namespace BririRo.Plugins.ProShift
             {
                 var ledSettingControl = new LedSettingControl();
                 ledSettingControl.Initialize(selectedItems[i]);
+                // One row under the other.
+                ledSettingControl.Top = i * ledSettingControl.Height;
                 panelLedSettings.Controls.Add(ledSettingControl);
                 ledSettingControl.Alternate = (i % 2 == 1);
             }
@@ -141,6 +143,7 @@ namespace BririRo.Plugins.ProShift
                 {
                     var ledSettingControl = new LedSettingControl();
                     ledSettingControl.Initialize(ledSettings[i]);
+                    ledSettingControl.Top = i * ledSettingControl.Height;
                     panelLedSettings.Controls.Add(ledSettingControl);
 
                     ledSettingControl.Alternate = (i % 2 == 1);
