@@ -7,7 +7,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Threading;
 using Xunit;
 
@@ -59,8 +58,7 @@ namespace BririRo.Tests
                 foreach (Type type in types.Where(t => t != null))
                 {
                     bool plugin;
-                    // A class with a WPF member cannot be set up under Mono (RunClassConstructor throws).
-                    try { plugin = !type.IsAbstract && (typeof(DataInputPluginBase).IsAssignableFrom(type) || typeof(DataOutputPluginBase).IsAssignableFrom(type)); if (plugin) RuntimeHelpers.RunClassConstructor(type.TypeHandle); }
+                    try { plugin = !type.IsAbstract && (typeof(DataInputPluginBase).IsAssignableFrom(type) || typeof(DataOutputPluginBase).IsAssignableFrom(type)); }
                     catch (TypeLoadException) { plugin = false; }
                     if (plugin)
                         yield return type;

@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 
 namespace BririRo.Dll
 {
@@ -90,20 +89,15 @@ namespace BririRo.Dll
         }
 
         /// <summary>
-        /// A type nested in a WPF class can be listed yet fail to load; it is no plugin. So is a
-        /// plugin class with a WPF member (IWpfConfigSupport) under Mono: it fails when its class
-        /// is set up.
+        /// A type nested in a WPF class can be listed yet fail to load; it is no plugin.
         /// </summary>
         private static bool IsPluginClass(Type type)
         {
             try
             {
-                bool plugin = type.IsClass && !type.IsAbstract && !type.ContainsGenericParameters
+                return type.IsClass && !type.IsAbstract && !type.ContainsGenericParameters
                     && (typeof(IDataInputPlugin).IsAssignableFrom(type) || typeof(IDataOutputPlugin).IsAssignableFrom(type))
                     && type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null;
-                if (plugin)
-                    RuntimeHelpers.RunClassConstructor(type.TypeHandle);
-                return plugin;
             }
             catch (TypeLoadException)
             {

@@ -774,10 +774,16 @@ namespace QuaviZa
                 control.EnableChanged = this.hardwareControl_EnableChanged;
             }
 
-            // The plugin's own configuration: its WPF window where it has one, else its form.
-            if (selectedPlugin is IWpfConfigSupport wpfConfigSupport)
+            // The plugin's own configuration: its WPF window where it has one, else its form. The
+            // window is created here, not by the plugin, so the plugin class holds no WPF member
+            // (Mono, which runs the tests, cannot load such a class).
+            Window settingsWindow = null;
+            if (selectedPlugin is GIMaxPlugin giMaxPlugin)
+                settingsWindow = new GIMaxConfigWindow(giMaxPlugin);
+            else if (selectedPlugin is TachometerPlugin tachometerPlugin)
+                settingsWindow = new RevBurnerConfigWindow(tachometerPlugin);
+            if (settingsWindow != null)
             {
-                Window settingsWindow = wpfConfigSupport.CreateWpfConfigWindow();
                 settingsWindow.Owner = this;
                 settingsWindow.ShowDialog();
             }

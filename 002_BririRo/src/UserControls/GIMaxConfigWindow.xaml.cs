@@ -209,17 +209,3 @@ namespace BririRo.UserControls
         }
     }
 }
-
-namespace BririRo.Plugins.GIMax
-{
-    /// <summary>
-    /// The main window opens the GI-Max's configuration through this window.
-    /// </summary>
-    internal partial class GIMaxPlugin : IWpfConfigSupport
-    {
-        public Window CreateWpfConfigWindow()
-        {
-            return new UserControls.GIMaxConfigWindow(this);
-        }
-    }
-}

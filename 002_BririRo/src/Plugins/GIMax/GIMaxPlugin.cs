@@ -11,7 +11,7 @@ namespace BririRo.Plugins.GIMax
     /// Drives the CircuitsGear GI-Max: its gear digit, which blinks as the shift light (by RPM,
     /// RPM percentage or the game's shift light, or below an RPM), at the brightness of its
     /// settings. Each report is [command, value]; an unchanged frame is not sent again. Its
-    /// configuration window (IWpfConfigSupport) is in UserControls/GIMaxConfigWindow.xaml.cs.
+    /// configuration window, which the main window opens, is UserControls/GIMaxConfigWindow.xaml.
     /// </summary>
     internal partial class GIMaxPlugin : DataOutputPluginBase
     {
