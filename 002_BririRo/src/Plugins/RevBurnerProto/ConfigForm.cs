@@ -1,7 +1,10 @@
 using Newtonsoft.Json;
 using BririRo.Common;
+using BririRo.Common.UsbLibrary;
 using BririRo.ConfigurationSettings;
+using BririRo.Extensions;
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -15,6 +18,11 @@ namespace BririRo.Plugins.RevBurnerProto
         private const ushort MAX_SPEED_MPH = 250;
 
         private TachometerPluginProto TachometerPlugin => Plugin as TachometerPluginProto;
+
+        /// <summary>
+        /// The devices the plugin has.
+        /// </summary>
+        internal IList<SpecifiedDevice> USBDevices { get; set; }
 
         public ConfigForm()
         {
@@ -44,8 +52,8 @@ namespace BririRo.Plugins.RevBurnerProto
             plugin.DeviceRemoved += plugin_DeviceRemoved;
             plugin.SuspendDataSend = true;
             led1.On = plugin.SpecifiedDevice != null;
-
-            ReadConfiguration();
+            // BaseConfigForm has read the configuration on Load already (a second fill of the
+            // grid leaves Mono's DataGridView unable to clear its rows).
         }
 
         /// <summary>
@@ -96,7 +104,7 @@ namespace BririRo.Plugins.RevBurnerProto
 
         protected override bool SaveConfiguration()
         {
-            // ApplySettings uses Convert.ToUInt16, which throws on bad cells, so it only runs
+            // ApplySettings uses Convert.ToByte/ToUInt16, which throw on bad cells, so it only runs
             // after validation.
             if (!ValidateData())
                 return false;
@@ -120,8 +128,8 @@ namespace BririRo.Plugins.RevBurnerProto
             var items = dtgValues.Rows.Cast<DataGridViewRow>()
                 .Select(row => new SettingsItemProto
                 {
-                    Percent = Convert.ToUInt16(row.Cells[Percent.Index].Value),
-                    Value = Convert.ToUInt16(row.Cells[Value.Index].Value)
+                    Value = Convert.ToByte(row.Cells[Percent.Index].Value),
+                    TimerValue = Convert.ToUInt16(row.Cells[Value.Index].Value)
                 })
                 .ToArray();
 
@@ -130,8 +138,8 @@ namespace BririRo.Plugins.RevBurnerProto
             return new TachometerSettingsProto
             {
                 MaxRpm = (ushort)txtMaxRpm.Value,
-                PercentValues = items.Select(x => x.Percent).ToArray(),
-                TimerValues = items.Select(x => x.Value).ToArray()
+                PercentValues = items.Select(x => (ushort)x.Value).ToArray(),
+                TimerValues = items.Select(x => x.TimerValue).ToArray()
             };
         }
 

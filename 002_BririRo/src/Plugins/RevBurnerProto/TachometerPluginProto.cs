@@ -13,11 +13,13 @@ namespace BririRo.Plugins.RevBurnerProto
 {
     /// <summary>
     /// Converts engine revs, as a fraction of MaxRpm, into a gauge timer value through the
-    /// percent-to-timer table and writes it to the USB device.
+    /// percent-to-timer table and writes it to the USB device. Its WPF configuration window
+    /// (IWpfConfigSupport) is in UserControls/RevBurnerConfigWindow.xaml.cs.
     /// </summary>
-    internal class TachometerPluginProto : DataOutputPluginBase
+    internal partial class TachometerPluginProto : DataOutputPluginBase
     {
         internal const string PLUGIN_CODE = "RevBurner";
+        internal const int PRODUCT_ID = 0x5108;
         /// <summary>
         /// The configuration form rejects table values above this limit.
         /// </summary>
@@ -34,6 +36,16 @@ namespace BririRo.Plugins.RevBurnerProto
         private readonly object myLock;
 
         internal SpecifiedDevice SpecifiedDevice;
+
+        /// <summary>
+        /// The devices the USB stack handed over last.
+        /// </summary>
+        internal IList<SpecifiedDevice> USBDevices { get; private set; } = new List<SpecifiedDevice>();
+
+        /// <summary>
+        /// Cleared whenever the stored settings are loaded.
+        /// </summary>
+        internal bool IsModified { get; set; }
 
         public TachometerPluginProto()
         {
@@ -180,9 +192,10 @@ namespace BririRo.Plugins.RevBurnerProto
         public override void UpdateDevices(IList<SpecifiedDevice> devices)
         {
             Shared.WriteLine($"START: Tachometer Plugin.UpdateDevices");
+            USBDevices = devices;
 
             // Only the first device with this PID is used.
-            var myDevice = devices.Where(x => x.Pid == 0x5108).FirstOrDefault();
+            var myDevice = devices.Where(x => x.Pid == PRODUCT_ID).FirstOrDefault();
 
             if (myDevice is null)
             {
@@ -223,13 +236,13 @@ namespace BririRo.Plugins.RevBurnerProto
             Shared.WriteLine($"START: TachometerPluginProto.CalculateValueToSend");
             ushort val;
             // A MaxRpm of 0 would divide by zero, and zero display speed sends 0.
-            if (TachometerSettings.MaxRpm == 0 || data.DisplaySpeed == 0)
+            if (TachometerSettings.MaxRpm == 0 || data.Speed == 0)
                 val = 0;
             else
             {
                 // Thousandths of MaxRpm, clamped to 0 to 1000. For example, 6000 rpm with MaxRpm
                 // 8000 gives 750.
-                var milles = (int)(1000f * data.Engine.Rpm / TachometerSettings.MaxRpm);
+                var milles = (int)(1000f * data.RPM / TachometerSettings.MaxRpm);
                 if (milles < 0)
                     milles = 0;
                 if (milles > 1000)

@@ -12,9 +12,9 @@ namespace BririRo.Plugins.iFlag
         public int Brightness
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return _Brightness; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _Brightness = value; }
         }
     }
 }

@@ -15,19 +15,34 @@ namespace BririRo.Plugins.iFlag {
     internal class iFlagCachedItems : CachedItem {
         private byte[] lastData;
 
+        /// <summary>
+        /// A hit when every byte equals the stored one.
+        /// </summary>
         public override bool CacheHit(byte[] buff)
         {
+            if (lastData == null || buff == null || lastData.Length != buff.Length)
+            {
+                return false;
+            }
+            for (int i = 0; i < buff.Length; i++)
+            {
+                if (!FlagUnchanged(buff[i], i))
+                {
+                    return false;
+                }
+            }
             return true;
         }
 
         public override void UpdateCache(byte[] buff)
         {
+            lastData = (byte[])buff?.Clone();
         }
 
         // i is 0 based index of byte where first flag is index 0
         private bool FlagUnchanged(byte t, int i)
         {
-            return true;
+            return lastData[i] == t;
         }
     }
 }

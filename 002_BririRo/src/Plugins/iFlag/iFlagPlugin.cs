@@ -11,6 +11,12 @@ using BririRo.ConfigurationSettings;
 
 namespace BririRo.Plugins.iFlag
 {
+    /// <summary>
+    /// Drives the iFlag flag panel: each update the flag and overlay the input plugin reports and
+    /// the gear (IFlagEvaluator) become two pages, of which the one due at the flag's blink speed
+    /// is sent when it differs from the last one. The panel is driven only once it has reported
+    /// the expected firmware version; its buttons step the brightness.
+    /// </summary>
     class iFlagPlugin : DataOutputPluginBase
     {
         #region Constants and class-level declarations
@@ -29,6 +35,15 @@ namespace BririRo.Plugins.iFlag
         /// </summary>
         internal const int SLOW_SPEED_INTERVAL = 500;
         internal const int FAST_SPEED_INTERVAL = 250;
+        /// <summary>
+        /// How long the brightness pattern stays on the panel after a button press.
+        /// </summary>
+        internal const int BRIGHTNESS_PATTERN_INTERVAL = 2000;
+        /// <summary>
+        /// How long a panel has, once asked, to report its firmware version.
+        /// </summary>
+        internal const int FIRMWARE_VERSION_TIMEOUT = 3000;
+        internal const int BRIGHTNESS_STEP = 8;
 
         #endregion
 
@@ -71,6 +86,16 @@ namespace BririRo.Plugins.iFlag
         /// </summary>
         internal bool SuspendDataSend { get; set; } = true;
 
+        public iFlagPlugin()
+        {
+            updating = new ManualResetEvent(true);
+            SpecifiedDevices = new List<SpecifiedDevice>();
+            dataCache = new Dictionary<SpecifiedDevice, CachedItem>();
+            FirmwareVersionReceived += Plugin_FirmwareVersionReceived;
+        }
+
+        private static iFlagPluginSettings Settings => Configuration.Instance.ConfigurationSettings.iFlagPluginSettings;
+
         #region Events and Event Declarations
 
         #region Device Changed
@@ -79,8 +104,8 @@ namespace BririRo.Plugins.iFlag
         private EventHandler _DeviceChangedEvent;
         internal event EventHandler DeviceChanged
         {
-            add { }
-            remove { }
+            add { lock (myLock) { _DeviceChangedEvent += value; } }
+            remove { lock (myLock) { _DeviceChangedEvent -= value; } }
         }
 
         #endregion
@@ -90,8 +115,8 @@ namespace BririRo.Plugins.iFlag
         private EventHandler<FirmwareVersionReceivedEventArgs> _FirmwareVersionReceived;
         internal event EventHandler<FirmwareVersionReceivedEventArgs> FirmwareVersionReceived
         {
-            add { }
-            remove { }
+            add { lock (myLock) { _FirmwareVersionReceived += value; } }
+            remove { lock (myLock) { _FirmwareVersionReceived -= value; } }
         }
 
         #endregion
@@ -101,8 +126,8 @@ namespace BririRo.Plugins.iFlag
         private EventHandler<BrightnessChangedEventArgs> _BrightnessChanged;
         internal event EventHandler<BrightnessChangedEventArgs> BrightnessChanged
         {
-            add { }
-            remove { }
+            add { lock (myLock) { _BrightnessChanged += value; } }
+            remove { lock (myLock) { _BrightnessChanged -= value; } }
         }
 
         #endregion
@@ -115,6 +140,7 @@ namespace BririRo.Plugins.iFlag
 
         public override void Init()
         {
+            ReloadSettings();
         }
 
         #endregion
@@ -123,14 +149,32 @@ namespace BririRo.Plugins.iFlag
 
         public override void OnUnload()
         {
+            firmwareVersionTimer?.Dispose();
+            brightnessPatternTimer?.Dispose();
+            updating.WaitOne();
         }
 
         #endregion
 
         #region Method UpdateDevices
 
+        /// <summary>
+        /// Takes the panels the USB stack found and asks each for its firmware version.
+        /// </summary>
         public override void UpdateDevices(IList<SpecifiedDevice> devices)
         {
+            IList<SpecifiedDevice> panels = devices.Where(device => device.ProductId == CONTROLLER_PRODUCT_ID).ToList();
+            lock (myLock)
+            {
+                SpecifiedDevices = panels;
+                _DeviceChanged = true;
+            }
+            ClearCache();
+            foreach (SpecifiedDevice device in panels)
+            {
+                ThreadPool.QueueUserWorkItem(InitDevice, device);
+            }
+            UpdateHardwareStatus();
         }
 
         #endregion
@@ -143,22 +187,68 @@ namespace BririRo.Plugins.iFlag
         /// </summary>
         internal bool displayingBrightnessPattern = false;
 
+        /// <summary>
+        /// Shows the brightness as every LED white at it; hiding it lets the next update send the
+        /// flag again.
+        /// </summary>
         private void DisplayBrightnessChangedPattern(int brightness, bool visible)
         {
+            displayingBrightnessPattern = visible;
+            if (!visible)
+            {
+                ClearCache();
+                return;
+            }
+            byte[] page = Enumerable.Repeat((byte)brightness, 1 + IFlagEvaluator.ROWS * IFlagEvaluator.COLUMNS * 3).ToArray();
+            page[0] = (byte)Command.SetLeds;
+            ConfigSendPage(page);
         }
 
+        /// <summary>
+        /// Byte 0 of a report from the panel is its command: the firmware version (byte 1), or a
+        /// brightness button, which steps the brightness (0 to MAX_BRIGHTNESS), keeps it in the
+        /// settings and shows it for a while.
+        /// </summary>
         public override void DataReceived(SpecifiedDevice specifiedDevice, byte[] data)
         {
+            if (data == null || data.Length < 2)
+            {
+                return;
+            }
+            switch ((Command)data[0])
+            {
+                case Command.ReadVersion:
+                    _FirmwareVersionReceived?.Invoke(this, new FirmwareVersionReceivedEventArgs(specifiedDevice, data[1]));
+                    break;
+                case Command.BrightnessUp:
+                case Command.BrightnessDown:
+                    var settings = Settings;
+                    int step = (Command)data[0] == Command.BrightnessUp ? BRIGHTNESS_STEP : -BRIGHTNESS_STEP;
+                    settings.Brightness = Math.Max(0, Math.Min(MAX_BRIGHTNESS, settings.Brightness + step));
+                    PluginSettings.Save();
+                    DisplayBrightnessChangedPattern(settings.Brightness, true);
+                    brightnessPatternTimer?.Dispose();
+                    brightnessPatternTimer = new System.Threading.Timer(brightnessPatternTimer_callback, null, BRIGHTNESS_PATTERN_INTERVAL, Timeout.Infinite);
+                    _BrightnessChanged?.Invoke(this, new BrightnessChangedEventArgs { Brightness = settings.Brightness });
+                    break;
+            }
         }
 
         #endregion
 
         #region Method Enabled
 
+        /// <summary>
+        /// Kept in the settings; switching sends the current page again.
+        /// </summary>
         public override bool Enabled
         {
-            get { return true; }
-            set { }
+            get { return Settings.Enabled; }
+            set
+            {
+                Settings.Enabled = value;
+                ClearCache();
+            }
         }
 
         #endregion
@@ -167,6 +257,21 @@ namespace BririRo.Plugins.iFlag
 
         public override void OnUpdateData(IBririRoData data)
         {
+            base.OnUpdateData(data);
+            if (data == null || !Enabled || SuspendDataSend || displayingBrightnessPattern)
+            {
+                return;
+            }
+            updating.Reset();
+            try
+            {
+                IFlagEvaluator.Evaluate(Settings, data, out byte[] page1, out byte[] page2, out BlinkSpeedIFlag speed);
+                CalculateWhichPageToSendAndSend(page1, page2, speed);
+            }
+            finally
+            {
+                updating.Set();
+            }
         }
 
         #endregion
@@ -179,7 +284,21 @@ namespace BririRo.Plugins.iFlag
         /// </summary>
         private bool CacheHit(SpecifiedDevice device, byte[] buff)
         {
-            return true;
+            lock (dataCache)
+            {
+                CachedItem cacheItem;
+                if (dataCache.TryGetValue(device, out cacheItem) && cacheItem.CacheHit(buff))
+                {
+                    return true;
+                }
+                if (cacheItem == null)
+                {
+                    cacheItem = new iFlagCachedItems();
+                    dataCache[device] = cacheItem;
+                }
+                cacheItem.UpdateCache(buff);
+                return false;
+            }
         }
 
         #endregion
@@ -188,6 +307,7 @@ namespace BririRo.Plugins.iFlag
 
         public override void ReloadSettings()
         {
+            ClearCache();
         }
 
         #endregion
@@ -199,6 +319,10 @@ namespace BririRo.Plugins.iFlag
         /// </summary>
         internal void ClearCache()
         {
+            lock (dataCache)
+            {
+                dataCache.Clear();
+            }
         }
 
         #endregion
@@ -214,14 +338,39 @@ namespace BririRo.Plugins.iFlag
         private System.Threading.Timer brightnessPatternTimer;
         private void brightnessPatternTimer_callback(object state)
         {
+            DisplayBrightnessChangedPattern(Settings.Brightness, false);
         }
 
+        /// <summary>
+        /// No panel has reported the expected firmware in time: sending stops.
+        /// </summary>
         private void firmwareVersionTimer_callback(object state)
         {
+            IList<SpecifiedDevice> devices;
+            lock (myLock)
+            {
+                devices = SpecifiedDevices;
+            }
+            if (!devices.Any(device => device.FirmwareIsCorrect == true))
+            {
+                SuspendDataSend = true;
+            }
         }
 
         private void SendLedsDataToUseDevice(byte[] currentPage)
         {
+            IList<SpecifiedDevice> devices;
+            lock (myLock)
+            {
+                devices = SpecifiedDevices;
+            }
+            foreach (SpecifiedDevice device in devices)
+            {
+                if (!CacheHit(device, currentPage))
+                {
+                    SendUsbValue(device, currentPage, true);
+                }
+            }
         }
 
         /// <summary>
@@ -230,6 +379,8 @@ namespace BririRo.Plugins.iFlag
         /// </summary>
         private void CalculateWhichPageToSendAndSend(byte[] page1, byte[] page2, BlinkSpeedIFlag speed)
         {
+            int interval = speed == BlinkSpeedIFlag.FAST ? FAST_SPEED_INTERVAL : SLOW_SPEED_INTERVAL;
+            SendLedsDataToUseDevice((Environment.TickCount & int.MaxValue) / interval % 2 == 0 ? page1 : page2);
         }
 
         /// <summary>
@@ -238,6 +389,12 @@ namespace BririRo.Plugins.iFlag
         /// <param name="state"></param>
         private void InitDevice(object state)
         {
+            lock (myLock)
+            {
+                CheckFirmwareVersion((SpecifiedDevice)state);
+                firmwareVersionTimer?.Dispose();
+                firmwareVersionTimer = new System.Threading.Timer(firmwareVersionTimer_callback, null, FIRMWARE_VERSION_TIMEOUT, Timeout.Infinite);
+            }
         }
 
         /// <summary>
@@ -248,6 +405,18 @@ namespace BririRo.Plugins.iFlag
         /// <param name="e"></param>
         private void Plugin_FirmwareVersionReceived(object sender, FirmwareVersionReceivedEventArgs e)
         {
+            e.Device.FirmwareVersion = e.Value;
+            e.Device.FirmwareIsCorrect = e.Value == EXPECTED_FIRMWARE_VERSION;
+            if (e.Device.FirmwareIsCorrect == true)
+            {
+                SuspendDataSend = false;
+                ClearCache();
+            }
+            lock (myLock)
+            {
+                _DeviceChanged = true;
+            }
+            UpdateHardwareStatus();
         }
 
         #endregion
@@ -257,26 +426,67 @@ namespace BririRo.Plugins.iFlag
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static void SendUsbValue(SpecifiedDevice device, byte[] data, Boolean checkFirmwareVersion)
         {
+            if (checkFirmwareVersion && device.FirmwareIsCorrect != true)
+            {
+                return;
+            }
+            device.SendData(data);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void CheckFirmwareVersion(SpecifiedDevice device)
         {
+            SendUsbValue(device, new byte[] { (byte)Command.ReadVersion }, false);
         }
 
+        /// <summary>
+        /// Sends a page to every panel as it is, whatever the live data.
+        /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal void ConfigSendPage(byte[] page)
         {
+            IList<SpecifiedDevice> devices;
+            lock (myLock)
+            {
+                devices = SpecifiedDevices;
+            }
+            foreach (SpecifiedDevice device in devices)
+            {
+                SendUsbValue(device, page, false);
+            }
         }
 
+        /// <summary>
+        /// Tells the subscribers once that the panels or their firmware changed.
+        /// </summary>
         private void UpdateHardwareStatus()
         {
+            EventHandler handler;
+            lock (myLock)
+            {
+                if (!_DeviceChanged)
+                {
+                    return;
+                }
+                _DeviceChanged = false;
+                handler = _DeviceChangedEvent;
+            }
+            handler?.Invoke(this, EventArgs.Empty);
         }
 
         #endregion
 
+        /// <summary>
+        /// Nothing is sent until UpdateDevices hands the panels over again.
+        /// </summary>
         public override void UsbDeviceChanging()
         {
+            lock (myLock)
+            {
+                SpecifiedDevices = new List<SpecifiedDevice>();
+                _DeviceChanged = true;
+            }
+            ClearCache();
         }
 
         #endregion
@@ -290,17 +500,17 @@ namespace BririRo.Plugins.iFlag
 
         public override string PluginName
         {
-            get { return null; }
+            get { return "iFlag"; }
         }
 
         public override BaseConfigForm PluginConfigForm
         {
-            get { return null; }
+            get { return new ConfigForm(this, Settings); }
         }
 
         public override string PluginCode
         {
-            get { return null; }
+            get { return PLUGIN_CODE; }
         }
 
         #endregion
