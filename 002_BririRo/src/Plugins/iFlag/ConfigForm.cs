@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Threading;
 using BririRo.ConfigurationSettings;
+using BririRo.Common.Framework.USB;
 
 namespace BririRo.Plugins.iFlag
 {
