@@ -780,7 +780,7 @@ namespace QuaviZa
             Window settingsWindow = null;
             if (selectedPlugin is GIMaxPlugin giMaxPlugin)
                 settingsWindow = new GIMaxConfigWindow(giMaxPlugin);
-            else if (selectedPlugin is TachometerPlugin tachometerPlugin)
+            else if (selectedPlugin is TachometerPluginProto tachometerPlugin)
                 settingsWindow = new RevBurnerConfigWindow(tachometerPlugin);
             if (settingsWindow != null)
             {

@@ -305,17 +305,3 @@ namespace BririRo.UserControls
         }
     }
 }
-
-namespace BririRo.Plugins.RevBurnerProto
-{
-    /// <summary>
-    /// The main window opens the RevBurner's configuration through this window.
-    /// </summary>
-    internal partial class TachometerPluginProto : IWpfConfigSupport
-    {
-        public Window CreateWpfConfigWindow()
-        {
-            return new UserControls.RevBurnerConfigWindow(this);
-        }
-    }
-}

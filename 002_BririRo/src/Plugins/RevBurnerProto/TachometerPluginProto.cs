@@ -13,8 +13,8 @@ namespace BririRo.Plugins.RevBurnerProto
 {
     /// <summary>
     /// Converts engine revs, as a fraction of MaxRpm, into a gauge timer value through the
-    /// percent-to-timer table and writes it to the USB device. Its WPF configuration window
-    /// (IWpfConfigSupport) is in UserControls/RevBurnerConfigWindow.xaml.cs.
+    /// percent-to-timer table and writes it to the USB device. Its WPF configuration window,
+    /// which the main window opens, is UserControls/RevBurnerConfigWindow.xaml.
     /// </summary>
     internal partial class TachometerPluginProto : DataOutputPluginBase
     {
