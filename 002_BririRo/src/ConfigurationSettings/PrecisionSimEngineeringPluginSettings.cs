@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using BririRo.ConfigurationSettings.PrecisionSimEngineering;
-using VoCore;
 
 namespace BririRo.ConfigurationSettings {
 	[Serializable]
@@ -25,20 +24,16 @@ namespace BririRo.ConfigurationSettings {
 			};
 
 		/// <summary>
-		/// Two product ids map to each board type. Any other id returns null, so callers must check
+		/// The product id picks the board type. Any other id returns null, so callers must check
 		/// the result before using it.
 		/// </summary>
 		internal static AbstractPseControllerSettings CreateController( string serialNumber, int productId ) {
-			switch ( productId ) {
-			case JoystickBoard.ProductID:
-			case JoystickBoard.ProductID3:
-				return new PseJoyControllerSettings( serialNumber );
-			case RpmController.ProductID:
-			case RpmController.ProductID2:
-				return new PseRpmControllerSettings( serialNumber );
+			var result = AbstractPseControllerSettings.CreateInstance( productId );
+			if ( result != null ) {
+				result.SerialNumber = serialNumber;
 			}
 
-			return default( AbstractPseControllerSettings );
+			return result;
 		}
 	}
 }

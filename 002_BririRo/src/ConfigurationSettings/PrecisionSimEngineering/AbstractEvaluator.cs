@@ -9,9 +9,13 @@ namespace BririRo.ConfigurationSettings.PrecisionSimEngineering
     abstract internal class AbstractEvaluator
     {
 
+        /// <summary>
+        /// The global brightness is the configuration page's 1 to 10: 10 (or more) keeps the colour,
+        /// 5 halves it, 0 turns it off.
+        /// </summary>
         public static byte AdjustBrightness(byte color, byte globalBrightness)
         {
-            return 0;
+            return (byte)(color * Math.Min((int)globalBrightness, 10) / 10);
         }
 
         /// <summary>
@@ -40,9 +44,78 @@ namespace BririRo.ConfigurationSettings.PrecisionSimEngineering
         /// </summary>
         internal abstract AbstractEvaluator GetEvaluator();
 
+        /// <summary>
+        /// The product ids are PrecisionSimEngineeringPlugin's: DDU 19380/19381, DDU MAX 44234, DDU R 40431,
+        /// GPX 61898. LMX has no settings class, so it and any other id give null.
+        /// </summary>
         public static AbstractPseControllerSettings CreateInstance(int productId)
         {
+            switch (productId)
+            {
+                case 19380:
+                case 19381:
+                    return CreateLeds(new DduSettings { ProductId = productId, WizardSettings = new WizardSettings() }, 10);
+                case 44234:
+                    return CreateLeds(new DduMaxSettings { ProductId = productId, WizardSettings = new WizardSettingsDduMax() }, 10);
+                case 40431:
+                    return CreateLeds(new DduRSettings { ProductId = productId, WizardSettings = new WizardSettingsDduR() }, 13);
+                case 61898:
+                    return CreateLeds(new GpxSettings { ProductId = productId, WizardSettings = new WizardSettingsGpx() }, 10);
+            }
             return null;
+        }
+
+        /// <summary>
+        /// The number of function LEDs (the pit-stop lights) every unit has after its shift-light
+        /// array. The counts of both are chosen, as nothing in the tree states them: the wizards
+        /// draw 10 shift lights on a DDU, 13 on a DDU R, and 4 pit-stop lights.
+        /// </summary>
+        internal const int FUNCTION_LEDS = 4;
+
+        /// <summary>
+        /// Full brightness, no conditions (every LED dark) and the speed limiter pattern alternating
+        /// red and blue at normal speed.
+        /// </summary>
+        private static AbstractPseControllerSettings CreateLeds(AbstractPseControllerSettings settings, int shiftLeds)
+        {
+            settings.GlobalBrightness = 10;
+            settings.DduShiftArrayLedSettings = new DduLedSettings[shiftLeds];
+            for (int index = 0; index < shiftLeds; index++)
+            {
+                settings.DduShiftArrayLedSettings[index] = new DduLedSettings { LedIndex = (byte)index, ShiftLightIndex = (byte)index, IsShiftLight = true, Conditions = new System.Collections.Generic.List<DduLedConditionSettings>() };
+            }
+            settings.DduFunctionLedSettings = new DduLedSettings[FUNCTION_LEDS];
+            for (int index = 0; index < FUNCTION_LEDS; index++)
+            {
+                settings.DduFunctionLedSettings[index] = new DduLedSettings { LedIndex = (byte)(shiftLeds + index), FunctionalLightIndex = (byte)index, Conditions = new System.Collections.Generic.List<DduLedConditionSettings>() };
+            }
+            settings.SpeedLimiterAlternatePatternSettings = new SpeedLimiterAlternatePatternSettings { AlternatingSpeed = BlinkingPSE.Normal, Red1 = 255, Blue2 = 255 };
+            return settings;
+        }
+
+        /// <summary>
+        /// A byte, as the configuration page's trackbar (1 to 10) sets it.
+        /// </summary>
+        public byte GlobalBrightness { get; set; }
+
+        public DduLedSettings[] DduShiftArrayLedSettings { get; set; }
+
+        public DduLedSettings[] DduFunctionLedSettings { get; set; }
+
+        public SpeedLimiterAlternatePatternSettings SpeedLimiterAlternatePatternSettings { get; set; }
+
+        /// <summary>
+        /// A deep copy, made by writing and reading the settings as XML.
+        /// </summary>
+        public AbstractPseControllerSettings Clone()
+        {
+            var serializer = new System.Xml.Serialization.XmlSerializer(typeof(AbstractPseControllerSettings));
+            using (var stream = new System.IO.MemoryStream())
+            {
+                serializer.Serialize(stream, this);
+                stream.Position = 0;
+                return (AbstractPseControllerSettings)serializer.Deserialize(stream);
+            }
         }
 
         public int ProductId

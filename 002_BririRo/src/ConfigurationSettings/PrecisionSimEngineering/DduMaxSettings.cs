@@ -1,4 +1,3 @@
-using BririRo.ConfigurationSettings.PrecisionSimEngineering.DDUMAX;
 using System;
 
 namespace BririRo.ConfigurationSettings.PrecisionSimEngineering
@@ -15,47 +14,15 @@ namespace BririRo.ConfigurationSettings.PrecisionSimEngineering
 		/// value.
 		/// </summary>
 		[NonSerialized]
-		private readonly DduEvaluatorDduMax evaluator;
-
-		/// <summary>
-		/// A byte, so brightness is limited to 0 to 255.
-		/// </summary>
-		private byte globalBrightness;
-
-		private DduLedSettings[] dduShiftArrayLedSettings;
-
-		private DduLedSettings[] dduFunctionLedSettings;
-
-		private SpeedLimiterAlternatePatternSettings speedLimiterAlternatePatternSettings;
+		private AbstractEvaluator evaluator;
 
 		private WizardSettingsDduMax wizardSettings;
-
-		public byte GlobalBrightness
-		{
-			get { return globalBrightness; }
-			set { globalBrightness = value; }
-		}
-
-		public DduLedSettings[] DduShiftArrayLedSettings
-		{
-			get { return dduShiftArrayLedSettings; }
-			set { dduShiftArrayLedSettings = value; }
-		}
-
-		public DduLedSettings[] DduFunctionLedSettings
-		{
-			get { return dduFunctionLedSettings; }
-			set { dduFunctionLedSettings = value; }
-		}
-
-		public SpeedLimiterAlternatePatternSettings SpeedLimiterAlternatePatternSettings { get { return speedLimiterAlternatePatternSettings; }
-			set { speedLimiterAlternatePatternSettings = value; } }
 
 		public WizardSettingsDduMax WizardSettings { get { return wizardSettings; } set { wizardSettings = value; } }
 
 		internal override AbstractEvaluator GetEvaluator()
 		{
-			return evaluator;
+			return evaluator ?? (evaluator = new Gpx.GpxEvaluator(this));
 		}
 	}
 }

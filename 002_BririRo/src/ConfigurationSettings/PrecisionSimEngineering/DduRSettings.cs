@@ -1,4 +1,3 @@
-using BririRo.ConfigurationSettings.PrecisionSimEngineering.DDU_R;
 using System;
 
 namespace BririRo.ConfigurationSettings.PrecisionSimEngineering
@@ -15,50 +14,15 @@ namespace BririRo.ConfigurationSettings.PrecisionSimEngineering
 		/// earlier value.
 		/// </summary>
 		[NonSerialized]
-		private readonly DduEvaluatorDduR evaluator;
-
-		/// <summary>
-		/// The byte type limits brightness to 0 to 255.
-		/// </summary>
-		private byte globalBrightness;
-
-		private DduLedSettings[] dduShiftArrayLedSettings;
-
-		private DduLedSettings[] dduFunctionLedSettings;
-
-		private SpeedLimiterAlternatePatternSettings speedLimiterAlternatePatternSettings;
+		private AbstractEvaluator evaluator;
 
 		private WizardSettingsDduR wizardSettings;
-
-		public byte GlobalBrightness
-		{
-			get { return globalBrightness; }
-			set { globalBrightness = value; }
-		}
-
-		public DduLedSettings[] DduShiftArrayLedSettings
-		{
-			get { return dduShiftArrayLedSettings; }
-			set { dduShiftArrayLedSettings = value; }
-		}
-
-		public DduLedSettings[] DduFunctionLedSettings
-		{
-			get { return dduFunctionLedSettings; }
-			set { dduFunctionLedSettings = value; }
-		}
-
-		public SpeedLimiterAlternatePatternSettings SpeedLimiterAlternatePatternSettings
-		{
-			get { return speedLimiterAlternatePatternSettings; }
-			set { speedLimiterAlternatePatternSettings = value; }
-		}
 
 		public WizardSettingsDduR WizardSettings { get { return wizardSettings; } set { wizardSettings = value; } }
 
 		internal override AbstractEvaluator GetEvaluator()
 		{
-			return evaluator;
+			return evaluator ?? (evaluator = new Gpx.GpxEvaluator(this));
 		}
 	}
 }

@@ -1,4 +1,3 @@
-using BririRo.ConfigurationSettings.PrecisionSimEngineering.DDU;
 using System;
 
 namespace BririRo.ConfigurationSettings.PrecisionSimEngineering
@@ -13,46 +12,15 @@ namespace BririRo.ConfigurationSettings.PrecisionSimEngineering
 		/// Never written to the saved form, so a restored instance holds the default here.
 		/// </summary>
 		[NonSerialized]
-		private readonly DduEvaluatorDdu evaluator;
-
-		/// <summary>
-		/// The byte type limits this to 0 to 255.
-		/// </summary>
-		private byte globalBrightness;
-
-		private DduLedSettings[] dduShiftArrayLedSettings;
-
-		private DduLedSettings[] dduFunctionLedSettings;
-
-		private SpeedLimiterAlternatePatternSettings speedLimiterAlternatePatternSettings;
+		private AbstractEvaluator evaluator;
 
 		private WizardSettings wizardSettings;
-
-		public byte GlobalBrightness
-		{
-			get { return globalBrightness; }
-			set { globalBrightness = value; }
-		}
-
-		public DduLedSettings[] DduShiftArrayLedSettings
-		{
-			get { return dduShiftArrayLedSettings; }
-			set { dduShiftArrayLedSettings = value; }
-		}
-
-		public DduLedSettings[] DduFunctionLedSettings
-		{
-			get { return dduFunctionLedSettings; }
-			set { dduFunctionLedSettings = value; }
-		}
-
-		public SpeedLimiterAlternatePatternSettings SpeedLimiterAlternatePatternSettings { get { return speedLimiterAlternatePatternSettings; } set { speedLimiterAlternatePatternSettings = value; } }
 
 		public WizardSettings WizardSettings { get { return wizardSettings; } set { wizardSettings = value; } }
 
 		internal override AbstractEvaluator GetEvaluator()
 		{
-			return evaluator;
+			return evaluator ?? (evaluator = new Gpx.GpxEvaluator(this));
 		}
 	}
 }

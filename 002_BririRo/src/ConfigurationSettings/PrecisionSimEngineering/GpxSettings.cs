@@ -10,10 +10,6 @@ namespace BririRo.ConfigurationSettings.PrecisionSimEngineering
         /// Left out of serialization, so it is never written with the settings.
         /// </summary>
         [NonSerialized] private readonly GpxEvaluator evaluator;
-        public byte GlobalBrightness { get ; set ; }
-        public DduLedSettings[] DduShiftArrayLedSettings { get; set; }
-        public DduLedSettings[] DduFunctionLedSettings { get; set; }
-        public SpeedLimiterAlternatePatternSettings SpeedLimiterAlternatePatternSettings { get ; set ; }
         public WizardSettingsGpx WizardSettings { get ; set ; }
 
         public GpxSettings()

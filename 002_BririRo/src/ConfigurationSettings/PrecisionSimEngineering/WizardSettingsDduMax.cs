@@ -1,5 +1,4 @@
 using System;
-using BririRo.ConfigurationSettings.PrecisionSimEngineering.DDUMAX;
 
 namespace BririRo.ConfigurationSettings.PrecisionSimEngineering
 {

@@ -1,5 +1,4 @@
 using System;
-using BririRo.ConfigurationSettings.PrecisionSimEngineering.DDU_R;
 
 namespace BririRo.ConfigurationSettings.PrecisionSimEngineering
 {

@@ -9,7 +9,7 @@ namespace BririRo.Plugins.ZenteVel
             InitializeComponent();
         }
 
-        public ConfigForm(ZenteVelPlugin plugin) : this() {
+        public ConfigForm(PrecisionSimEngineeringPlugin plugin) : this() {
         }
 
         protected override void ReadConfiguration() {

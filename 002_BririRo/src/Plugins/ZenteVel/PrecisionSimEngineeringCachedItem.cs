@@ -1,11 +1,11 @@
-using static BririRo.ConfigurationSettings.PrecisionSimEngineering.AbstractPseControllerSettings;
+using System.Linq;
 
 
 namespace BririRo.Plugins.ZenteVel
 {
     /// <summary>
-    /// Remembers the bytes last sent to one device so identical data can be skipped. Data must be
-    /// at least as long as the bytes compared, or indexing throws.
+    /// Remembers the frame last sent to one device so an identical frame can be skipped. A frame
+    /// hits only when it has the same length and the same bytes.
     /// </summary>
     internal abstract class PrecisionSimEngineeringCachedItem
     {
@@ -17,90 +17,72 @@ namespace BririRo.Plugins.ZenteVel
     internal class DduCachedItem : PrecisionSimEngineeringCachedItem
     {
         /// <summary>
-        /// A new item starts zeroed, so data whose compared bytes are all zero hits before the
-        /// first UpdateCache.
+        /// Empty until the first UpdateCache, so the first frame is always a miss.
         /// </summary>
-        private readonly byte[] buffer = new byte[3];
+        private byte[] buffer = new byte[0];
 
         public override bool CacheHit(byte[] data)
         {
-            return buffer[0] == data[0]
-                && buffer[1] == data[1]
-                && buffer[2] == data[2];
+            return buffer.SequenceEqual(data);
         }
 
         public override void UpdateCache(byte[] data)
         {
-            buffer[0] = data[0];
-            buffer[1] = data[1];
-            buffer[2] = data[2];
+            buffer = (byte[])data.Clone();
         }
     }
 
     internal class DduMaxCachedItem : PrecisionSimEngineeringCachedItem
     {
-        private readonly byte[] buffer = new byte[11];
+        /// <summary>
+        /// Empty until the first UpdateCache, so the first frame is always a miss.
+        /// </summary>
+        private byte[] buffer = new byte[0];
 
         public override bool CacheHit(byte[] data)
         {
-            return buffer[0] == data[0]
-                && buffer[1] == data[1]
-                && buffer[2] == data[2];
+            return buffer.SequenceEqual(data);
         }
 
         public override void UpdateCache(byte[] data)
         {
-            buffer[0] = data[0];
-            buffer[1] = data[1];
-            buffer[2] = data[2];
+            buffer = (byte[])data.Clone();
         }
     }
 
     internal class DduRCachedItem : PrecisionSimEngineeringCachedItem
     {
-        private readonly byte[] buffer = new byte[40];
+        /// <summary>
+        /// Empty until the first UpdateCache, so the first frame is always a miss.
+        /// </summary>
+        private byte[] buffer = new byte[0];
 
         public override bool CacheHit(byte[] data)
         {
-            // Only bytes 1 to 3 are compared. Byte 0 is stored, but a change in byte 0 alone still
-            // counts as a hit.
-            return buffer[1] == data[1]
-                && buffer[2] == data[2]
-                && buffer[3] == data[3];
+            return buffer.SequenceEqual(data);
         }
 
         public override void UpdateCache(byte[] data)
         {
-            buffer[0] = data[0];
-            buffer[1] = data[1];
-            buffer[2] = data[2];
-            buffer[3] = data[3];
+            buffer = (byte[])data.Clone();
         }
     }
 
     internal class DduGpxCachedItem : PrecisionSimEngineeringCachedItem
     {
-        private readonly byte[] buffer = new byte[5];
-
         /// <summary>
-        /// All five bytes must match for a hit.
+        /// Empty until the first UpdateCache, so the first frame is always a miss.
         /// </summary>
+        private byte[] buffer = new byte[0];
+
         public override bool CacheHit(byte[] data)
         {
-            return buffer[0] == data[0]
-                && buffer[1] == data[1]
-                && buffer[2] == data[2]
-                && buffer[3] == data[3]
-                && buffer[4] == data[4];
+            return buffer.SequenceEqual(data);
         }
 
         public override void UpdateCache(byte[] data)
         {
-            buffer[0] = data[0];
-            buffer[1] = data[1];
-            buffer[2] = data[2];
-            buffer[3] = data[3];
-            buffer[4] = data[4];
+            buffer = (byte[])data.Clone();
         }
     }
 }

@@ -1,8 +1,7 @@
 using BririRo.Common;
 using BririRo.Common.Data;
 using BririRo.Common.Framework.USB;
-using BririRo.Common.InputPlugin;
-using BririRo.Common.Util;
+using BririRo.ConfigurationSettings;
 using BririRo.ConfigurationSettings.PrecisionSimEngineering;
 
 using BririRo.Common.UsbLibrary;
@@ -79,7 +78,13 @@ namespace BririRo.Plugins.ZenteVel
             specifiedDevices = new List<SpecifiedDevice>();
             dataCache = new Dictionary<SpecifiedDevice, PrecisionSimEngineeringCachedItem>();
             dduWithButtonsLeds_1_to_8_Data = new Dictionary<string, byte[]>();
+            FirmwareVersionReceived += Plugin_FirmwareVersionReceived;
         }
+
+        /// <summary>
+        /// The plugin's section of the program's settings: one controller settings per unit.
+        /// </summary>
+        internal PrecisionSimEngineeringPluginSettings Settings { get; set; } = PrecisionSimEngineeringPluginSettings.CreateDefault();
 
         public override void Init()
         {
@@ -106,42 +111,47 @@ namespace BririRo.Plugins.ZenteVel
          }
 
         /// <summary>
-        /// Only devices that are currently open are reset. Each one is closed after its commands,
-        /// so it needs reopening before it can take data again.
+        /// Every unit is reset. Each one is closed after its commands, so it needs reopening before
+        /// it can take data again.
         /// </summary>
         private void ClearDisplay()
         {
-            List<SpecifiedDevice> devices = specifiedDevices.Where(d => d.CurrentDevice != null && d.CurrentDevice.IsOpen).ToList();
+            List<SpecifiedDevice> devices = specifiedDevices.ToList();
             devices.ForEach(device =>
             {
-                if (device.CurrentDevice != null)
-                {
-                    // All commands for a device go out before Close, because sending needs the
-                    // device open. The last brightness value sent is 0.
-                    SendUsbValue(device, Command.Command_Display_Recovery, new byte[] { 0 }, false);
-                    SendUsbValue(device, Command.Command_Display_SetBrightness, new byte[] { 1 }, false);
-                    SendUsbValue(device, Command.Command_Display_SetBrightness, new byte[] { 2 }, false);
-                    SendUsbValue(device, Command.Command_Display_SetBrightness, new byte[] { 3 }, false);
-                    SendUsbValue(device, Command.Command_Display_SetBrightness, new byte[] { 0 }, false);
+                // All commands for a device go out before Close, because sending needs the
+                // device open. The last brightness value sent is 0.
+                SendUsbValue(device, Command.Command_Display_Recovery, new byte[] { 0 }, false);
+                SendUsbValue(device, Command.Command_Display_SetBrightness, new byte[] { 1 }, false);
+                SendUsbValue(device, Command.Command_Display_SetBrightness, new byte[] { 2 }, false);
+                SendUsbValue(device, Command.Command_Display_SetBrightness, new byte[] { 3 }, false);
+                SendUsbValue(device, Command.Command_Display_SetBrightness, new byte[] { 0 }, false);
 
-                    SendUsbValue(device, Command.Command_SetAllLeds, new byte[] { 0x00 }, false);
+                SendUsbValue(device, Command.Command_SetAllLeds, new byte[] { 0x00 }, false);
 
-                    SendUsbValue(device, Command.Command_DDU_SpeedPSE, SpeedPSEDataTypeHelper.EmptyData(), false);
-                    SendUsbValue(device, Command.Command_DDU_SpeedPSE_LongWord, new byte[] { 0, 0, 0, 0 }, false);
+                SendUsbValue(device, Command.Command_DDU_SpeedPSE, SpeedPSEDataTypeHelper.EmptyData(), false);
+                SendUsbValue(device, Command.Command_DDU_SpeedPSE_LongWord, new byte[] { 0, 0, 0, 0 }, false);
 
-                    SendUsbValue(device, Command.Command_ResetFamilyCode, new byte[] { 0x00 }, false);
-                    SendUsbValue(device, Command.Command_ResetFamilyCodeMax, new byte[] { 0x00 }, false);
-                    SendUsbValue(device, Command.Command_ResetFamilyCodeR, new byte[] { 0x00 }, false);
-                    SendUsbValue(device, Command.Command_ResetFamilyCodeGpx, new byte[] { 0x00 }, false);
+                SendUsbValue(device, Command.Command_ResetFamilyCode, new byte[] { 0x00 }, false);
+                SendUsbValue(device, Command.Command_ResetFamilyCodeMax, new byte[] { 0x00 }, false);
+                SendUsbValue(device, Command.Command_ResetFamilyCodeR, new byte[] { 0x00 }, false);
+                SendUsbValue(device, Command.Command_ResetFamilyCodeGpx, new byte[] { 0x00 }, false);
 
-                    device.CurrentDevice.Close();
-                }
+                device.Dispose();
             });
         }
 
+        /// <summary>
+        /// Called before the devices are looked for again: no frame goes out until UpdateDevices
+        /// hands over the devices plugged in now.
+        /// </summary>
         public override void UsbDeviceChanging()
         {
-            return;
+            lock (specifiedDevicesLock)
+            {
+                specifiedDevices = new List<SpecifiedDevice>();
+                dataCache.Clear();
+            }
         }
 
         public override void DataReceived(SpecifiedDevice specifiedDevice, byte[] data)
@@ -149,16 +159,82 @@ namespace BririRo.Plugins.ZenteVel
             ProcessDduDataReceived(specifiedDevice, data);
         }
 
+        /// <summary>
+        /// A unit answers VersionNumber with the command byte, then major, minor and patch.
+        /// </summary>
         private void ProcessDduDataReceived(SpecifiedDevice specifiedDevice, byte[] data)
         {
+            if (data.Length >= 4 && data[0] == (byte)Command.VersionNumber)
+            {
+                FirmwareVersionReceived?.Invoke(this, new FirmwareVersionReceivedEventArgs(specifiedDevice, FirmwareVersion.FromBytes(data[1], data[2], data[3])));
+            }
         }
 
         public override void OnUpdateData(IBririRoData data)
         {
+            base.OnUpdateData(data);
+            if (suspend_data_send)
+            {
+                return;
+            }
+
+            updating.Reset();
+            try
+            {
+                IList<SpecifiedDevice> devices;
+                lock (specifiedDevicesLock)
+                {
+                    devices = specifiedDevices;
+                }
+                foreach (SpecifiedDevice device in devices)
+                {
+                    EvaluateDDU(device, data);
+                }
+            }
+            finally
+            {
+                updating.Set();
+            }
         }
 
+        /// <summary>
+        /// The unit's settings give the frame; it goes out only when it differs from the last one
+        /// sent to the unit. A unit without settings (LMX) gets nothing.
+        /// </summary>
         private void EvaluateDDU(SpecifiedDevice device, IBririRoData data)
         {
+            AbstractPseControllerSettings settings = FindControllerSettings(device);
+            if (settings == null)
+            {
+                return;
+            }
+
+            byte[] ledsData;
+            settings.GetEvaluator().Evaluate(settings, data, out ledsData);
+            if (CacheHitDDU(device, ledsData))
+            {
+                return;
+            }
+
+            PrecisionSimEngineeringCachedItem cacheItem;
+            if (!dataCache.TryGetValue(device, out cacheItem) || cacheItem == null)
+            {
+                cacheItem = settings is DduMaxSettings ? new DduMaxCachedItem()
+                    : settings is DduRSettings ? new DduRCachedItem()
+                    : settings is GpxSettings ? (PrecisionSimEngineeringCachedItem)new DduGpxCachedItem()
+                    : new DduCachedItem();
+                dataCache[device] = cacheItem;
+            }
+            cacheItem.UpdateCache(ledsData);
+            SendUsbValue(device, Command.Command_SetAllLeds, ledsData, false);
+        }
+
+        /// <summary>
+        /// The settings of the unit with the device's product id and serial number, or null.
+        /// </summary>
+        internal AbstractPseControllerSettings FindControllerSettings(SpecifiedDevice device)
+        {
+            return Settings.Controllers?.FirstOrDefault(c => c.ProductId == device.ProductId && c.SerialNumber == device.SerialNumber);
         }
 
         /// <summary>
@@ -181,11 +257,15 @@ namespace BririRo.Plugins.ZenteVel
                 specifiedDevices = devices;
                 clearSpecifiedDevices = true;
                 dataCache.Clear();
-                if (devices == null)
+                UpdateConfigurationSettings();
+                if (devices != null)
                 {
+                    // Reads each unit's firmware, every 500 ms until all have answered.
+                    timer?.Dispose();
                     timer = new System.Threading.Timer(new TimerCallback(timer_callback), devices, 0, 500);
                 }
             }
+            DeviceChanged?.Invoke(this, EventArgs.Empty);
         }
 
         public override bool SupportsConfigurationScreen => true;
@@ -210,10 +290,20 @@ namespace BririRo.Plugins.ZenteVel
 
         public override void ReloadSettings()
         {
+            enabled = Settings.Enabled;
+            lock (specifiedDevicesLock)
+            {
+                UpdateConfigurationSettings();
+                dataCache.Clear();
+            }
         }
 
+        /// <summary>
+        /// The next game's first frame goes out whatever was sent last.
+        /// </summary>
         public override void InputPluginStopped()
         {
+            ClearCache();
         }
 
         internal void ClearCache()
@@ -268,8 +358,26 @@ namespace BririRo.Plugins.ZenteVel
            ClearDisplay();
         }
 
+        /// <summary>
+        /// Gives every connected unit its settings, new ones with the defaults of its family.
+        /// </summary>
         private void UpdateConfigurationSettings()
         {
+            if (Settings.Controllers == null)
+            {
+                Settings.Controllers = new List<AbstractPseControllerSettings>();
+            }
+            foreach (SpecifiedDevice device in specifiedDevices ?? new List<SpecifiedDevice>())
+            {
+                if (FindControllerSettings(device) == null)
+                {
+                    AbstractPseControllerSettings settings = PrecisionSimEngineeringPluginSettings.CreateController(device.SerialNumber, device.ProductId);
+                    if (settings != null)
+                    {
+                        Settings.Controllers.Add(settings);
+                    }
+                }
+            }
         }
 
         private void UpdateHardwareStatus()
@@ -336,8 +444,11 @@ namespace BririRo.Plugins.ZenteVel
 
             // With deviceVersion 1, firmware 1.3.2 warns because minor 3 is below 4. Versions
             // 1.4.0 and 2.0.0 do not warn. The "v1.4.0" in the message matches this threshold.
-            if (major_version < deviceVersion ||
-                (major_version == deviceVersion && minor_version < 4))
+            bool warn = major_version < deviceVersion ||
+                (major_version == deviceVersion && minor_version < 4);
+            device.FirmwareVersion = e.Firmwarerev;
+            device.FirmwareIsCorrect = !warn;
+            if (warn)
             {
                 String version = "v" + major_version + "." + minor_version + "." + patch_version;
                 String msg = "Firmware update for the " + productType + " to v1.4.0 or higher is recommended as you are currently using " + version + ".";
@@ -348,6 +459,11 @@ namespace BririRo.Plugins.ZenteVel
 
         private void InitDevice(object state)
         {
+            SpecifiedDevice device = state as SpecifiedDevice;
+            if (device != null)
+            {
+                CheckFirmwareVersion(device);
+            }
         }
 
         /// <summary>
@@ -356,14 +472,14 @@ namespace BririRo.Plugins.ZenteVel
         /// </summary>
         private static void SendUsbValue(SpecifiedDevice device, Command command, byte[] data, bool checkFirmwareVersion)
         {
-            device.CurrentDevice.SendData(new byte[] { (byte)command });
+            device.SendData(new byte[] { (byte)command });
 
             try
             {
                 // Null data sends the command byte alone.
                 if (data != null)
                 {
-                    device.CurrentDevice.SendData(data);
+                    device.SendData(data);
                 }
             }
             catch (Exception e)
@@ -376,15 +492,24 @@ namespace BririRo.Plugins.ZenteVel
             if (!checkFirmwareVersion)
                 return;
 
-            device.CurrentDevice.ReadFirmware();
+            device.SendData(new byte[] { (byte)Command.VersionNumber });
         }
 
+        /// <summary>
+        /// Asks every unit that has not answered yet for its firmware; stops once all have.
+        /// </summary>
         private void timer_callback(object state)
         {
+            List<SpecifiedDevice> waiting = ((IList<SpecifiedDevice>)state).Where(d => d.FirmwareIsCorrect == null).ToList();
+            if (waiting.Count == 0)
+            {
+                timer?.Change(Timeout.Infinite, Timeout.Infinite);
+            }
+            waiting.ForEach(InitDevice);
         }
         private void CheckFirmwareVersion(SpecifiedDevice device)
         {
-            device.CurrentDevice.ReadFirmware();
+            SendUsbValue(device, Command.VersionNumber, null, false);
         }
     }
 }

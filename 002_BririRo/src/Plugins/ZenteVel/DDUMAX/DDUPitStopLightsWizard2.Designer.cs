@@ -8,7 +8,7 @@ namespace BririRo.Plugins.ZenteVel.DDUMAX {
     internal partial class DDUPitStopLightsWizard2 {
         private static int SHIFT_LIGHT_RADIUS = 6;
         internal DDUConfig DduConfigurationScreen { get; set; }
-        internal ConfigurationSettings.ZenteVel.AbstractPseControllerSettings Settings { get; set; }
+        internal ConfigurationSettings.PrecisionSimEngineering.AbstractPseControllerSettings Settings { get; set; }
         private bool uploadLed;
         private List<LedData> shiftLightLedsData;
 

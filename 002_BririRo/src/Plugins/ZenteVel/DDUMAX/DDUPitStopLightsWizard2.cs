@@ -4,7 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using BririRo.ConfigurationSettings.ZenteVel;
+using BririRo.ConfigurationSettings.PrecisionSimEngineering;
 using VoCore;
 
 #endregion

@@ -11,7 +11,7 @@ namespace BririRo.Plugins.ZenteVel.DDUMAX {
         private bool uploadLed;
         private List<LedData> shiftLightLedsData;
         internal DDUConfig DduConfigurationScreen { get; set; }
-        internal ConfigurationSettings.ZenteVel.AbstractPseControllerSettings Settings { get; set; }
+        internal ConfigurationSettings.PrecisionSimEngineering.AbstractPseControllerSettings Settings { get; set; }
 
         /// <summary>
         /// Required designer variable.

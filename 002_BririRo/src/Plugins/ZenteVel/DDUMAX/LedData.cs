@@ -1,7 +1,7 @@
 #region
 
 using System.Drawing;
-using BririRo.ConfigurationSettings.ZenteVel;
+using BririRo.ConfigurationSettings.PrecisionSimEngineering;
 
 
 #endregion 

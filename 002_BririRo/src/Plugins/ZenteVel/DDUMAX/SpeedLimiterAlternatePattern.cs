@@ -2,7 +2,7 @@
 using System;
 using System.Threading;
 using System.Windows.Forms;
-using BririRo.ConfigurationSettings.ZenteVel;
+using BririRo.ConfigurationSettings.PrecisionSimEngineering;
 #endregion
 
 

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using BririRo.ConfigurationSettings.ZenteVel;
+using BririRo.ConfigurationSettings.PrecisionSimEngineering;
 
 namespace BririRo.Plugins.ZenteVel.DDU_R
 {

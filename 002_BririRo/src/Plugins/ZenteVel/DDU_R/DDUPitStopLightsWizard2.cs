@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using BririRo.ConfigurationSettings.ZenteVel;
+using BririRo.ConfigurationSettings.PrecisionSimEngineering;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;

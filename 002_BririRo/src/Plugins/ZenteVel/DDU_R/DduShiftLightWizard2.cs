@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using BririRo.ConfigurationSettings.ZenteVel;
+using BririRo.ConfigurationSettings.PrecisionSimEngineering;
 using System.IO;
 
 namespace BririRo.Plugins.ZenteVel.DDU_R

@@ -1,5 +1,5 @@
 using System.Drawing;
-using BririRo.ConfigurationSettings.ZenteVel;
+using BririRo.ConfigurationSettings.PrecisionSimEngineering;
 
 namespace BririRo.Plugins.ZenteVel.DDU_R
 {
