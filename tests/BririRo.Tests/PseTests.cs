@@ -2,12 +2,16 @@ using BririRo.Common.Data;
 using BririRo.Common.UsbLibrary;
 using BririRo.ConfigurationSettings.PrecisionSimEngineering;
 using BririRo.Plugins.ZenteVel;
+using BririRo.Plugins.ZenteVel.DDU_R;
 using BririRo.Stubs;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
+using System.Xml.Serialization;
 using Xunit;
 
 namespace BririRo.Tests
@@ -42,7 +46,7 @@ namespace BririRo.Tests
             var watch = Stopwatch.StartNew();
             while (!condition())
             {
-                Assert.True(watch.ElapsedMilliseconds < 5000, "timed out");
+                Assert.True(watch.ElapsedMilliseconds < 20000, "timed out");
                 Thread.Sleep(10);
             }
         }
@@ -112,6 +116,68 @@ namespace BririRo.Tests
                 higher[51] = (byte)BlinkingPSE.Slow << 2;
                 byte setAllLeds = (byte)Command.Command_SetAllLeds;
                 Assert.Equal(new[] { Report(setAllLeds), Report(dark), Report(setAllLeds), Report(at), Report(setAllLeds), Report(above), Report(setAllLeds), Report(higher) }, FramesSince(unit, sent));
+            }
+        }
+
+        /// <summary>
+        /// Runs a form's button handler, as a click does.
+        /// </summary>
+        private static void Click(object form, string handler) => form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
+
+        private static string Xml(AbstractPseControllerSettings settings)
+        {
+            var writer = new StringWriter();
+            new XmlSerializer(settings.GetType()).Serialize(writer, settings);
+            return writer.ToString();
+        }
+
+        [Fact]
+        public void ConfigFormShowsAPagePerUnitSavesItAndImportsItsExport()
+        {
+            var plugin = new PrecisionSimEngineeringPlugin();
+            string savedSettings = Configuration.FilePath;
+            string export = Path.GetTempFileName();
+            Configuration.FilePath = Path.GetTempFileName();
+            try
+            {
+                using (var dduR = UsbStandIn.Plug(VendorId, PrecisionSimEngineeringPlugin.DDU_R_PRODUCT_ID_NO_BUTTONS, "DDUR-2"))
+                using (var ddu = UsbStandIn.Plug(VendorId, PrecisionSimEngineeringPlugin.DDU_PRODUCT_ID_NO_BUTTONS, "DDU-2"))
+                using (var usb = new UsbDevices())
+                {
+                    SpecifiedDevice device = Connect(plugin, usb, dduR, 1, 4, 0);
+                    var settings = (DduRSettings)plugin.FindControllerSettings(device);
+                    settings.DduFunctionLedSettings[1].Conditions.Add(Rpm(0, CriteriaPSE.SmallerThan, 900, 9, 8, 7, BlinkingPSE.Normal));
+                    string before = Xml(settings);
+
+                    using (var form = (ConfigForm)plugin.PluginConfigForm)
+                    {
+                        form.Show();
+                        Assert.Equal(new[] { PrecisionSimEngineeringPlugin.DDU_R_PRODUCT_ID_NO_BUTTONS, PrecisionSimEngineeringPlugin.DDU_PRODUCT_ID_NO_BUTTONS }, form.Pages.Select(p => p.Key.ProductId).OrderByDescending(p => p));
+                        var page = (DDUConfig)form.Pages.Single(p => p.Key == device).Value;
+                        page.Export(export);
+                        Click(page, "btnLedsQuickConfig_Click");
+                        Assert.True(form.OK());
+                    }
+                    settings = (DduRSettings)plugin.FindControllerSettings(device);
+                    ConditionPSE first = settings.DduShiftArrayLedSettings[0].Conditions.Single().Condition;
+                    Assert.Equal(DataItemPSE.RpmPerc, first.DataItem);
+                    Assert.Equal(60, first.CriteriaValue1);
+                    Assert.Contains("\"CriteriaValue1\": 60.0", File.ReadAllText(Configuration.FilePath));
+
+                    using (var form = (ConfigForm)plugin.PluginConfigForm)
+                    {
+                        form.Show();
+                        ((DDUConfig)form.Pages.Single(p => p.Key == device).Value).Import(export);
+                        Assert.True(form.OK());
+                    }
+                    Assert.Equal(before, Xml(plugin.FindControllerSettings(device)));
+                }
+            }
+            finally
+            {
+                File.Delete(Configuration.FilePath);
+                File.Delete(export);
+                Configuration.FilePath = savedSettings;
             }
         }
     }

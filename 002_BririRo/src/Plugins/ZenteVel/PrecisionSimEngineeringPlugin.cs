@@ -84,7 +84,7 @@ namespace BririRo.Plugins.ZenteVel
         /// <summary>
         /// The plugin's section of the program's settings: one controller settings per unit.
         /// </summary>
-        internal PrecisionSimEngineeringPluginSettings Settings { get; set; } = PrecisionSimEngineeringPluginSettings.CreateDefault();
+        internal PrecisionSimEngineeringPluginSettings Settings => Configuration.Instance.ConfigurationSettings.PrecisionSimEngineeringPluginSettings;
 
         public override void Init()
         {
@@ -107,7 +107,7 @@ namespace BririRo.Plugins.ZenteVel
         }
         public override BaseConfigForm PluginConfigForm
         {
-            get => null;
+            get => new ConfigForm(this);
          }
 
         /// <summary>

@@ -2,10 +2,12 @@ using BririRo.Common.UsbLibrary;
 using BririRo.ConfigurationSettings.PrecisionSimEngineering;
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
@@ -15,19 +17,28 @@ using System.Xml.Serialization;
 namespace BririRo.Plugins.ZenteVel.DDU_R
 {
     /// <summary>
-    /// Settings screen for one DDU-R unit. tabLeds ends up holding nine DDULedConfiguration forms,
-    /// and the other handlers find them by position in tabLeds.Controls.
+    /// Settings screen for one PSE unit. pnlLeds holds one DDULedConfiguration form per LED of the
+    /// unit (the shift-light array first, then the function LEDs), in ledForms in the same order.
     /// </summary>
     internal class DDUConfig : UserControl, IBaseControllerConfig
     {
         #region Fields
-        private DduRSettings controllerSettings;
+        /// <summary>
+        /// The settings the page shows and edits; Save copies them into the settings it is given.
+        /// </summary>
+        private AbstractPseControllerSettings controllerSettings;
 
         /// <summary>
         /// Sends the periodic brightness frame. btnTest_Click pauses it during a test run and
         /// restarts it afterwards with a 1000 ms period.
         /// </summary>
-        private readonly System.Threading.Timer timer;
+        private System.Threading.Timer timer;
+
+        private readonly List<DDULedConfiguration> ledForms = new List<DDULedConfiguration>();
+
+        private readonly Panel pnlLeds = new Panel { Location = new Point(0, 260), Size = new Size(718, 259), Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right, AutoScroll = true };
+
+        private const int LED_SIZE = 10;
         #endregion
 
         #region Properties
@@ -36,8 +47,8 @@ namespace BririRo.Plugins.ZenteVel.DDU_R
         public string SerialNumber { get; private set; }
         public int ProductId { get; private set; }
         /// <summary>
-        /// Clipboard shared by every condition row on this screen. DDULedCondition's copy button
-        /// sets it when its LedIndex is 3, and reads it for LedIndex 0 to 2.
+        /// Clipboard shared by every condition row on this screen: a row's copy button sets it,
+        /// each LED's Paste adds a copy of it.
         /// </summary>
         internal DduLedConditionSettings CopiedLedCondition { get; set; } = null;
         /// <summary>
@@ -50,20 +61,28 @@ namespace BririRo.Plugins.ZenteVel.DDU_R
         #endregion
 
         #region Ctor
-        public DDUConfig() => this.InitializeComponent();
+        public DDUConfig()
+        {
+            this.InitializeComponent();
+            this.tabLeds.Controls.Add(this.pnlLeds);
+            this.panelShiftLight.Paint += this.panelShiftLight_Paint;
+        }
         #endregion
 
         #region Methods
 
         /// <summary>
-        /// The "as" casts give null when the arguments are of another type, and later members then
-        /// fail when they use these fields.
+        /// Shows the settings and starts the brightness frames to the unit.
         /// </summary>
         public void Initialize(SpecifiedDevice device, AbstractPseControllerSettings controllerSetting, PrecisionSimEngineeringPlugin plugin)
         {
-            this.controllerSettings = controllerSetting as DduRSettings;
+            this.controllerSettings = controllerSetting;
             this.Plugin = plugin;
             this.specifiedDevice = device as SpecifiedDevice;
+            this.SerialNumber = controllerSetting.SerialNumber;
+            this.ProductId = controllerSetting.ProductId;
+            this.LoadSettings(this.controllerSettings);
+            this.timer = new System.Threading.Timer(this.timer_callback, null, 1000, 1000);
         }
 
         /// <summary>
@@ -72,12 +91,13 @@ namespace BririRo.Plugins.ZenteVel.DDU_R
         internal byte CurrentBrightnessValue() => (byte)(this.trcBrightness.Value == 0 ? 0 : this.trcBrightness.Value);
 
         /// <summary>
-        /// The frame goes to the device before it is recorded. Only ShiftLeds1 to ShiftLeds3 are
-        /// recorded; other groups are sent and then dropped.
+        /// The frame goes to the device, after the plugin's configuration command and the group,
+        /// before it is recorded. Only ShiftLeds1 to ShiftLeds3 are recorded; other groups are sent
+        /// and then dropped.
         /// </summary>
         internal void PluginSendCommand(LedsGroups ledsGroup, byte[] data)
         {
-            this.specifiedDevice.SendData(data);
+            this.Plugin.ConfigSendCommand(this.specifiedDevice, ledsGroup, data);
             Debug.Print(BitConverter.ToString(data));
             switch (ledsGroup)
             {
@@ -100,6 +120,33 @@ namespace BririRo.Plugins.ZenteVel.DDU_R
         }
 
         /// <summary>
+        /// Lights one LED of the unit (the others dark) to preview a colour: an All frame laid out
+        /// as the evaluator's frames, at the page's brightness.
+        /// </summary>
+        internal void SetShiftLightLed(int ledIndex, Color color, BlinkingPSE? blinking)
+        {
+            int leds = this.ledForms.Count;
+            byte[] frame = new byte[leds * 3 + (leds + 3) / 4];
+            if (ledIndex >= 0 && ledIndex < leds)
+            {
+                frame[ledIndex * 3] = AbstractEvaluator.AdjustBrightness(color.R, this.CurrentBrightnessValue());
+                frame[ledIndex * 3 + 1] = AbstractEvaluator.AdjustBrightness(color.G, this.CurrentBrightnessValue());
+                frame[ledIndex * 3 + 2] = AbstractEvaluator.AdjustBrightness(color.B, this.CurrentBrightnessValue());
+                frame[leds * 3 + ledIndex / 4] = (byte)((int)(blinking ?? BlinkingPSE.None) << (ledIndex % 4 * 2));
+            }
+            this.PluginSendCommand(LedsGroups.All, frame);
+        }
+
+        /// <summary>
+        /// The text of an enum value: its Description, or its name.
+        /// </summary>
+        internal static string Describe(Enum value)
+        {
+            DescriptionAttribute description = value.GetType().GetField(value.ToString())?.GetCustomAttributes(typeof(DescriptionAttribute), false).OfType<DescriptionAttribute>().FirstOrDefault();
+            return description?.Description ?? value.ToString();
+        }
+
+        /// <summary>
         /// Four-byte brightness frame: 0xFF, 20, then the trackbar value (1 to 10), then 0. It is
         /// raised on a thread-pool thread, not the UI thread.
         /// </summary>
@@ -112,48 +159,63 @@ namespace BririRo.Plugins.ZenteVel.DDU_R
         });
 
         /// <summary>
-        /// Runs nine times: index 0, 3, ..., 24 gives index/3 = 0 to 8. So settings.Leds must hold
-        /// at least nine entries, or the indexer throws.
+        /// One form per LED: the shift-light array, then the function LEDs.
         /// </summary>
-        private void LoadSettings(DduRSettings settings)
+        private void LoadSettings(AbstractPseControllerSettings settings)
         {
-            this.trcBrightness.Value = (int)settings.Brightness;
-            // Clearing also removes the designer buttons and the preview panel. This leaves only
-            // the forms at Controls[0..8], which Save and the button handlers rely on.
-            this.tabLeds.Controls.Clear();
-            for (int index = 0; index < 27; index += 3)
+            this.trcBrightness.Value = Math.Max(this.trcBrightness.Minimum, Math.Min(this.trcBrightness.Maximum, (int)settings.GlobalBrightness));
+            foreach (DDULedConfiguration form in this.ledForms)
+            {
+                this.pnlLeds.Controls.Remove(form);
+                form.Dispose();
+            }
+            this.ledForms.Clear();
+            DduLedSettings[] leds = (settings.DduShiftArrayLedSettings ?? new DduLedSettings[0]).Concat(settings.DduFunctionLedSettings ?? new DduLedSettings[0]).ToArray();
+            for (int index = 0; index < leds.Length; index++)
             {
                 // A Form must have TopLevel false before it can be added to another control's
                 // Controls, or WinForms throws ArgumentException.
                 DDULedConfiguration control = new DDULedConfiguration()
                 {
-                    LedSettings = settings.Leds[index / 3],
+                    LedSettings = leds[index],
+                    LedIndex = (byte)index,
                     DduConfigScreen = this,
-                    Dock = DockStyle.Bottom,
+                    Text = (index < settings.DduShiftArrayLedSettings.Length ? "Shift light " + (index + 1) : "Function LED " + (index - settings.DduShiftArrayLedSettings.Length + 1)),
+                    Dock = DockStyle.Top,
                     TopLevel = false
                 };
-                this.tabLeds.Controls.Add((Control)control);
+                this.ledForms.Add(control);
             }
+            // Docked to the top, so the last added is shown first: add them from the last.
+            foreach (DDULedConfiguration control in Enumerable.Reverse(this.ledForms))
+            {
+                this.pnlLeds.Controls.Add((Control)control);
+                control.Show();
+            }
+            this.panelShiftLight.Invalidate();
         }
 
         #endregion
 
         #region File Methods
         /// <summary>
-        /// Salvar Alterações
+        /// Salvar Alterações: copies the page's settings into abstractControllerSettings (the
+        /// unit's product id and serial number stay), with the brightness and the LED lists of the
+        /// forms.
         /// </summary>
         public void Save(AbstractPseControllerSettings abstractControllerSettings)
         {
-            // A direct cast, so any other settings type throws InvalidCastException. Leds is
-            // rebuilt in tab order and shares the LedSettings objects held by the forms.
-            DduRSettings controllerSettings = (DduRSettings)abstractControllerSettings;
-            controllerSettings.Brightness = (byte)this.trcBrightness.Value;
-            controllerSettings.Leds.Clear();
-            for (int index = 0; index < 27; index += 3)
+            if (abstractControllerSettings != this.controllerSettings)
             {
-                DDULedConfiguration tabLed = (DDULedConfiguration)this.tabLeds.Controls[index / 3];
-                controllerSettings.Leds.Add(tabLed.LedSettings);
+                foreach (PropertyInfo property in abstractControllerSettings.GetType().GetProperties().Where(p => p.CanWrite && p.Name != nameof(ProductId) && p.Name != nameof(SerialNumber)))
+                {
+                    property.SetValue(abstractControllerSettings, property.GetValue(this.controllerSettings));
+                }
             }
+            abstractControllerSettings.GlobalBrightness = (byte)this.trcBrightness.Value;
+            int shiftLeds = this.controllerSettings.DduShiftArrayLedSettings.Length;
+            abstractControllerSettings.DduShiftArrayLedSettings = this.ledForms.Take(shiftLeds).Select(f => f.LedSettings).ToArray();
+            abstractControllerSettings.DduFunctionLedSettings = this.ledForms.Skip(shiftLeds).Select(f => f.LedSettings).ToArray();
         }
 
         #endregion
@@ -161,7 +223,8 @@ namespace BririRo.Plugins.ZenteVel.DDU_R
         #region Unload
         public void Unload()
         {
-
+            this.timer?.Dispose();
+            this.timer = null;
         }
         #endregion
 
@@ -188,80 +251,87 @@ namespace BririRo.Plugins.ZenteVel.DDU_R
 
         #region Eventos
         /// <summary>
-        /// Resends the stored commands of the first three forms only. No brightness frame is sent
-        /// from here.
+        /// Sends the new brightness to the unit at once.
         /// </summary>
         private void trcBrightness_Scroll(object sender, EventArgs e)
         {
-            DDULedConfiguration control = (DDULedConfiguration)this.tabLeds.Controls[0];
-            this.PluginSendCommand(LedsGroups.ShiftLeds1, control.LedSettings.GetCommand());
-            control = (DDULedConfiguration)this.tabLeds.Controls[1];
-            this.PluginSendCommand(LedsGroups.ShiftLeds2, control.LedSettings.GetCommand());
-            control = (DDULedConfiguration)this.tabLeds.Controls[2];
-            this.PluginSendCommand(LedsGroups.ShiftLeds3, control.LedSettings.GetCommand());
+            this.timer_callback(null);
         }
         /// <summary>
-        /// Hit box is x 320 to 394. Rows are 75 px tall with 10 px gaps, starting at y=35: 35..109
-        /// gives 10, 120..194 gives 20, 205..279 gives 0, 290..364 gives 30, 375..449 gives 40,
-        /// 460..534 gives 50, 545..619 gives 7. Anything else gives -1.
+        /// Where the preview draws LED index: the shift lights in a row, the function LEDs in a
+        /// row below.
         /// </summary>
-        private static int GetLedHit(int x, int y)
+        private Rectangle LedBounds(int index)
         {
-            int num1 = 300;
-            int num2 = 10;
-            int num3 = 35;
-            int num4 = 75;
-            if (x >= num1 + num2 * 2 + num4 || x < num1 + num2 * 2)
-                return -1;
-            if (y >= num3 && y < num3 + num4)
-                return 10;
-            if (y >= num3 + num4 + num2 && y < num3 + num4 * 2 + num2)
-                return 20;
-            if (y >= num3 + num4 * 2 + num2 * 2 && y < num3 + num4 * 3 + num2 * 2)
-                return 0;
-            if (y >= num3 + num4 * 3 + num2 * 3 && y < num3 + num4 * 4 + num2 * 3)
-                return 30;
-            if (y >= num3 + num4 * 4 + num2 * 4 && y < num3 + num4 * 5 + num2 * 4)
-                return 40;
-            if (y >= num3 + num4 * 5 + num2 * 5 && y < num3 + num4 * 6 + num2 * 5)
-                return 50;
-            return y >= num3 + num4 * 6 + num2 * 6 && y < num3 + num4 * 7 + num2 * 6 ? 7 : -1;
+            int shiftLeds = this.controllerSettings?.DduShiftArrayLedSettings.Length ?? 0;
+            return index < shiftLeds
+                ? new Rectangle(4 + index * (LED_SIZE + 2), 20, LED_SIZE, LED_SIZE)
+                : new Rectangle(4 + (index - shiftLeds) * (LED_SIZE * 2), 60, LED_SIZE, LED_SIZE);
         }
         /// <summary>
-        /// A miss selects every form in turn. Every click ends with a repaint of the preview.
+        /// The LED drawn at x, y on the preview, or -1.
+        /// </summary>
+        private int GetLedHit(int x, int y)
+        {
+            for (int index = 0; index < this.ledForms.Count; index++)
+            {
+                if (this.LedBounds(index).Contains(x, y))
+                    return index;
+            }
+            return -1;
+        }
+        /// <summary>
+        /// Each LED in the colour of its first condition, dark without one.
+        /// </summary>
+        private void panelShiftLight_Paint(object sender, PaintEventArgs e)
+        {
+            e.Graphics.Clear(Color.Black);
+            for (int index = 0; index < this.ledForms.Count; index++)
+            {
+                DduLedConditionSettings first = this.ledForms[index].LedSettings.Conditions.OrderBy(c => c.Order).FirstOrDefault();
+                using (Brush brush = new SolidBrush(first == null ? Color.DimGray : Color.FromArgb(first.Red, first.Green, first.Blue)))
+                {
+                    e.Graphics.FillEllipse(brush, this.LedBounds(index));
+                }
+            }
+        }
+        /// <summary>
+        /// Click-a-LED: shows and selects the clicked LED's conditions. Every click ends with a
+        /// repaint of the preview.
         /// </summary>
         private void panelShiftLight_MouseClick(object sender, MouseEventArgs e)
         {
-            int indexClickedLed = DDUConfig.GetLedHit(e.X, e.Y);
-            if (indexClickedLed == -1)
+            int indexClickedLed = this.GetLedHit(e.X, e.Y);
+            if (indexClickedLed != -1)
             {
-                foreach (Control tabPage in this.tabLeds.Controls)
-                    ((DDULedConfiguration)tabPage).Select();
-            }
-            else
-            {
-                foreach (Control tabPage in this.tabLeds.Controls)
-                    ((DDULedConfiguration)tabPage).LedSettings.Conditions.FindIndex((Predicate<DduLedConditionSettings>)(ls => ls.LedIndex == indexClickedLed));
+                this.pnlLeds.ScrollControlIntoView(this.ledForms[indexClickedLed]);
+                this.ledForms[indexClickedLed].Select();
             }
             this.panelShiftLight.Invalidate();
         }
         private void panelShiftLight_MouseLeave(object sender, EventArgs e) => this.panelShiftLight.Invalidate();
-        private void panelShiftLight_MouseMove(object sender, MouseEventArgs e) => this.panelShiftLight.Cursor = DDUConfig.GetLedHit(e.X, e.Y) != -1 ? Cursors.Hand : Cursors.Default;
+        private void panelShiftLight_MouseMove(object sender, MouseEventArgs e) => this.panelShiftLight.Cursor = this.GetLedHit(e.X, e.Y) != -1 ? Cursors.Hand : Cursors.Default;
         /// <summary>
         /// The StreamReader detects the encoding from the byte order mark. The reader rejects a DTD
         /// and resolves no external resources. Any failure or a null result leaves the current
-        /// settings in place, and no message is shown.
+        /// settings in place, and no message is shown. The imported settings keep this unit's
+        /// product id and serial number.
         /// </summary>
         private void btnInport_Click(object sender, EventArgs e)
         {
             if (this.ofd.ShowDialog((IWin32Window)this) != DialogResult.OK)
                 return;
-            DduRSettings settings = (DduRSettings)null;
-            using (StreamReader streamReader = new StreamReader(this.ofd.FileName, true))
+            this.Import(this.ofd.FileName);
+        }
+
+        internal void Import(string fileName)
+        {
+            AbstractPseControllerSettings settings = (AbstractPseControllerSettings)null;
+            using (StreamReader streamReader = new StreamReader(fileName, true))
             {
                 try
                 {
-                    settings = (DduRSettings)new XmlSerializer(typeof(DduRSettings)).Deserialize(XmlReader.Create((TextReader)streamReader, new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null }));
+                    settings = (AbstractPseControllerSettings)new XmlSerializer(this.controllerSettings.GetType()).Deserialize(XmlReader.Create((TextReader)streamReader, new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null }));
                 }
                 catch (Exception ex)
                 {
@@ -274,25 +344,32 @@ namespace BririRo.Plugins.ZenteVel.DDU_R
             }
             if (settings == null)
                 return;
+            settings.ProductId = this.ProductId;
+            settings.SerialNumber = this.SerialNumber;
             this.controllerSettings = settings;
             this.LoadSettings(this.controllerSettings);
         }
 
         /// <summary>
-        /// Works on a clone, because Save clears and refills Leds and must not touch the live
+        /// Works on a clone, because Save replaces the LED lists and must not touch the live
         /// controllerSettings. FileMode.Create overwrites an existing file.
         /// </summary>
         private void btnExportSettings_Click(object sender, EventArgs e)
         {
             if (this.sfd.ShowDialog((IWin32Window)this) != DialogResult.OK)
                 return;
-            DduRSettings controllerSettings = (DduRSettings)this.controllerSettings.Clone();
-            this.Save((AbstractPseControllerSettings)controllerSettings);
+            this.Export(this.sfd.FileName);
+        }
+
+        internal void Export(string fileName)
+        {
+            AbstractPseControllerSettings controllerSettings = this.controllerSettings.Clone();
+            this.Save(controllerSettings);
             try
             {
-                using (FileStream fileStream = new FileStream(this.sfd.FileName, FileMode.Create))
+                using (FileStream fileStream = new FileStream(fileName, FileMode.Create))
                 {
-                    new XmlSerializer(typeof(DduRSettings)).Serialize((Stream)fileStream, (object)controllerSettings);
+                    new XmlSerializer(controllerSettings.GetType()).Serialize((Stream)fileStream, (object)controllerSettings);
                 }
             }
             catch (Exception ex)
@@ -300,154 +377,76 @@ namespace BririRo.Plugins.ZenteVel.DDU_R
                 int num = (int)MessageBox.Show("File save failed!");
             }
         }
-        private void TestDisplay(object obj) => this.PluginSendCommand(LedsGroups.All, (byte[])obj);
         /// <summary>
         /// Stops the timer (-1 is Timeout.Infinite) so brightness frames do not mix with the test
-        /// frames. Runs on the UI thread and sleeps 500 ms per condition, so 9 conditions block the
-        /// screen for 4.5 s.
+        /// frames. Runs on the UI thread and lights each condition of each LED for 500 ms in turn,
+        /// so the screen is blocked meanwhile.
         /// </summary>
         private void btnTest_Click(object sender, EventArgs e)
         {
             this.timer.Change(-1, -1);
-            for (int index = 0; index < 27; index += 3)
+            foreach (DDULedConfiguration tabLed in this.ledForms)
             {
-                DDULedConfiguration tabLed = (DDULedConfiguration)this.tabLeds.Controls[index / 3];
-                foreach (DduLedConditionSettings condition in tabLed.LedSettings.Conditions)
+                foreach (DduLedConditionSettings condition in tabLed.LedSettings.Conditions.OrderBy(c => c.Order))
                 {
-                    TestDisplay((object)condition.GetCommand(tabLed.LedSettings.DefaultColor));
+                    this.SetShiftLightLed(tabLed.LedIndex, Color.FromArgb(condition.Red, condition.Green, condition.Blue), condition.Blinking);
                     Thread.Sleep(500);
                 }
             }
+            this.SetShiftLightLed(-1, Color.Black, null);
             this.timer.Change(1000, 1000);
         }
         private void btnDeleteAllLedsSettings_Click(object sender, EventArgs e)
         {
-            for (int index = 0; index < 27; index += 3)
+            foreach (DDULedConfiguration tabLed in this.ledForms)
             {
-                DDULedConfiguration tabLed = (DDULedConfiguration)this.tabLeds.Controls[index / 3];
                 // ToList takes a snapshot; removing from the list while enumerating it would throw
                 // InvalidOperationException.
                 foreach (DduLedConditionSettings condition in tabLed.LedSettings.Conditions.ToList())
                     tabLed.LedSettings.Conditions.Remove(condition);
             }
+            this.LoadSettings(this.controllerSettings);
         }
 
         /// <summary>
-        /// Preset of three groups. The LedIndex values 0/10/20, 30/40/50 and 7 are the same ones
-        /// GetLedHit returns. Each condition gets its own pair of trigger values.
+        /// Shift-light preset: shift light i of n lights from Rpm % 60 + 35 * i / n, green in the
+        /// first third, yellow in the second, blue in the last. Replaces their conditions.
         /// </summary>
         private void btnLedsQuickConfig_Click(object sender, EventArgs e)
         {
-            this.LoadSettings(new DduRSettings()
+            DduLedSettings[] shiftLights = this.controllerSettings.DduShiftArrayLedSettings;
+            Color[] colors = { Color.FromArgb(0, byte.MaxValue, 0), Color.FromArgb(byte.MaxValue, byte.MaxValue, 0), Color.FromArgb(0, 128, byte.MaxValue) };
+            for (int index = 0; index < shiftLights.Length; index++)
             {
-                Brightness = (byte)this.trcBrightness.Value,
-                Leds = new List<DduLedSettings>()
-        {
-          new DduLedSettings(Color.FromArgb((int) byte.MaxValue, (int) byte.MaxValue, 0))
-          {
-            Conditions = {
-              new DduLedConditionSettings(0)
-              {
-                TriggerValue1 = 0.0f,
-                TriggerValue2 = 0.0f
-              },
-              new DduLedConditionSettings(10)
-              {
-                TriggerValue1 = new float?(4f),
-                TriggerValue2 = new float?(5f)
-              },
-              new DduLedConditionSettings(20)
-              {
-                TriggerValue1 = new float?(28f),
-                TriggerValue2 = new float?(29f)
-              }
+                Color color = colors[index * 3 / shiftLights.Length];
+                shiftLights[index].Conditions.Clear();
+                shiftLights[index].Conditions.Add(new DduLedConditionSettings
+                {
+                    Condition = new ConditionPSE { DataItem = DataItemPSE.RpmPerc, Criteria1 = CriteriaPSE.GreaterThanEqual, CriteriaValue1 = 60 + 35 * index / shiftLights.Length, Unit = UnitConverter.UnitsPSE.Perc },
+                    Red = color.R,
+                    Green = color.G,
+                    Blue = color.B
+                });
             }
-          },
-          new DduLedSettings(Color.FromArgb(0, (int) byte.MaxValue, 0))
-          {
-            Conditions = {
-              new DduLedConditionSettings(30)
-              {
-                TriggerValue1 = new float?(8f),
-                TriggerValue2 = new float?(9f)
-              },
-              new DduLedConditionSettings(40)
-              {
-                TriggerValue1 = new float?(12f),
-                TriggerValue2 = new float?(13f)
-              },
-              new DduLedConditionSettings(50)
-              {
-                TriggerValue1 = new float?(16f),
-                TriggerValue2 = new float?(17f)
-              }
-            }
-          },
-          new DduLedSettings(Color.FromArgb(0, 128, byte.MaxValue))
-          {
-            Conditions = {
-              new DduLedConditionSettings(7)
-              {
-                TriggerValue1 = new float?(21f),
-                TriggerValue2 = new float?(27f)
-              }
-            }
-          }
-        }
-            });
+            this.LoadSettings(this.controllerSettings);
         }
         /// <summary>
-        /// Preset of alternating patterns on the first group only; the other two groups have no
-        /// conditions.
+        /// Speed limiter preset: every shift light shows the speed limiter's alternate pattern
+        /// first, before its other conditions.
         /// </summary>
         private void btnSpeedLimiterAlternatePattern_Click(object sender, EventArgs e)
         {
-            DduRSettings settings = new DduRSettings()
+            foreach (DduLedSettings shiftLight in this.controllerSettings.DduShiftArrayLedSettings)
             {
-                Brightness = (byte)this.trcBrightness.Value,
-                Leds = new List<DduLedSettings>()
+                shiftLight.Conditions.RemoveAll(c => c.Condition?.DataItem == DataItemPSE.SpeedLimiterAlternatePattern);
+                shiftLight.Conditions.Insert(0, new DduLedConditionSettings
                 {
-          new DduLedSettings(Color.FromArgb((int) byte.MaxValue, (int) byte.MaxValue, (int) byte.MaxValue))
-          {
-            Conditions = {
-              new DduLedConditionSettings(7)
-              {
-                Alternate = true,
-                FlashingRate = (byte) 4,
-                TriggerValue1 = new float?(21f),
-                TriggerValue2 = new float?(27f),
-                Red = (byte) 200,
-                Green = (byte) 200,
-                Blue = (byte) 200
-              },
-              new DduLedConditionSettings(15)
-              {
-                Alternate = true,
-                FlashingRate = (byte) 10,
-                TriggerValue1 = new float?(26f),
-                TriggerValue2 = new float?(27f)
-              }
+                    Condition = new ConditionPSE { DataItem = DataItemPSE.SpeedLimiterAlternatePattern }
+                });
+                for (int index = 0; index < shiftLight.Conditions.Count; index++)
+                    shiftLight.Conditions[index].Order = index;
             }
-          },
-          new DduLedSettings(Color.FromArgb(0, (int) byte.MaxValue, 0)),
-          new DduLedSettings(Color.FromArgb(0, 128, byte.MaxValue))
-                }
-            };
-
-            // Same steps as LoadSettings, so the same nine-entry rule on Leds applies.
-            this.trcBrightness.Value = (int)settings.Brightness;
-            this.tabLeds.Controls.Clear();
-            for (int index = 0; index < 27; index += 3)
-            {
-                DDULedConfiguration control = new DDULedConfiguration()
-                {
-                    LedSettings = settings.Leds[index / 3],
-                    DduConfigScreen = this,
-                    Dock = DockStyle.Bottom,
-                    TopLevel = false
-                };
-                this.tabLeds.Controls.Add((Control)control);
-            }
+            this.LoadSettings(this.controllerSettings);
         }
         #endregion
         #region Components

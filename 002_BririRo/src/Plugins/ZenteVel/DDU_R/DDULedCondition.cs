@@ -2,7 +2,6 @@ using BririRo.ConfigurationSettings.PrecisionSimEngineering;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using System.Linq;
 namespace BririRo.Plugins.ZenteVel.DDU_R
 {
     /// <summary>
@@ -26,15 +25,9 @@ namespace BririRo.Plugins.ZenteVel.DDU_R
         public DduLedConditionSettings LedCondition { get; set; }
         public DDUConfig DduConfigScreen { get; set; }
         /// <summary>
-        /// Picks what btnCopy does: 0 to 2 send the copied condition to ShiftLeds1 to ShiftLeds3, 3
-        /// stores this condition, any other value does nothing.
+        /// The position of the row's LED on the unit, for its Test button.
         /// </summary>
         public byte LedIndex { get; set; }
-        /// <summary>
-        /// When set, the test frame goes to ShiftLeds2 instead of ShiftLeds1. LoadSettings sets it
-        /// from SendOrderIndex == 1.
-        /// </summary>
-        public bool Alternate { get; set; }
         #endregion
 
 
@@ -72,58 +65,21 @@ namespace BririRo.Plugins.ZenteVel.DDU_R
         #region initializes
 
         /// <summary>
-        /// The (int) cast truncates before rounding, so a trigger of 4.7 shows as "4". A null
-        /// trigger value throws InvalidOperationException. With EnableRpm, both values appear
-        /// together in lblValue2.
+        /// Shows the condition: its data item and comparison, the second one when joined by And or
+        /// Or, its colour and blink mode. A condition without comparison (null) always holds.
         /// </summary>
         public void Initialize(DduLedConditionSettings ledConfiguration)
         {
             this.LedCondition = ledConfiguration;
-            if (!ledConfiguration.EnableRpm)
-            {
-                this.lblValue1.Text = Math.Round((Decimal)(int)ledConfiguration.TriggerValue1, 1).ToString();
-                this.lblValue2.Text = Math.Round((Decimal)(int)ledConfiguration.TriggerValue2, 1).ToString() + " BH";
-            }
-            else
-            {
-                this.lblValue1.Text = "RPM";
-                this.lblValue2.Text = Math.Round((Decimal)(int)ledConfiguration.TriggerValue1, 0).ToString() + " - " + Math.Round((Decimal)(int)ledConfiguration.TriggerValue2, 0).ToString();
-            }
-            
-            // str becomes the mode text in lblBlinking; lblData2 gets the pattern timings.
-            string str = "";
-            this.lblData2.Text = "";
-            if (ledConfiguration.HasPatternConfiguration)
-            {
-                if (ledConfiguration.IsOverrideSend)
-                {
-                    str += "Override";
-                    Label lblData2 = this.lblData2;
-                    lblData2.Text = lblData2.Text + "Sox " + ledConfiguration.OverrideOnDataPeriod.ToString() + "ms - " + ledConfiguration.OverrideOffDataPeriod.ToString() + "ms" + (ledConfiguration.OverrideFlashCount == (byte)0 ? "" : " " + ledConfiguration.OverrideFlashCount.ToString() + "x") + (ledConfiguration.OverrideFlashCount == (byte)0 ? "" : " w/" + ledConfiguration.OverrideOffDataPeriod.ToString() + "ms");
-                }
-                else
-                {
-                    str += "Disclaimer";
-                    Label lblData2 = this.lblData2;
-                    lblData2.Text = lblData2.Text + "Sox " + ledConfiguration.DisclaimerOnDataPeriod.ToString() + "ms - " + ledConfiguration.DisclaimerOffDataPeriod.ToString() + "ms" + (ledConfiguration.DisclaimerFlashesCount == (byte)0 ? "" : " " + ledConfiguration.DisclaimerFlashesCount.ToString() + "x") + (ledConfiguration.DisclaimerFlashesCount == (byte)0 ? "" : " w/" + ledConfiguration.DisclaimerOffDataPeriod.ToString() + "ms");
-                }
-                // The second-pattern text is added only when SecondPatternTime is above zero.
-                if ((int)ledConfiguration.SecondPatternTime > 0)
-                {
-                    str = str + " / Alternate" + ledConfiguration.SecondPatternTime.ToString() + "ms";
-                    Label lblData2 = this.lblData2;
-                    lblData2.Text = lblData2.Text + " / Alternate " + ledConfiguration.SecondPatternPatternPeriod.ToString() + "ms" + (ledConfiguration.SecondPatternFlashesCount == (byte)0 ? "" : " " + ledConfiguration.SecondPatternFlashesCount.ToString() + "x") + (ledConfiguration.SecondPatternFlashesCount == (byte)0 ? "" : " w/" + ledConfiguration.SecondPatternOffDataPeriod.ToString() + "ms");
-                }
-            }
-            else
-            {
-                // In the false branch str is still empty, so a steady condition reads "Normal" and
-                // a blinking one reads "Blinking 4" for FlashingRate 4. pnlColor is set only here;
-                // pattern conditions keep the panel's previous colour.
-                str = str + (ledConfiguration.Blinking ? "Blinking" : "Normal") + (ledConfiguration.Blinking ? " " + ledConfiguration.FlashingRate.ToString() : str);
-                this.pnlColor.BackColor = Color.FromArgb((int)ledConfiguration.Red, (int)ledConfiguration.Green, (int)ledConfiguration.Blue);
-            }
-            this.lblBlinking.Text = str;
+            ConditionPSE condition = ledConfiguration.Condition;
+            this.lblData.Text = condition == null ? "Always" : DDUConfig.Describe(condition.DataItem);
+            this.lblValue1.Text = condition == null ? "" : DDUConfig.Describe(condition.Criteria1) + " " + condition.CriteriaValue1 + " " + condition.Unit;
+            bool second = condition != null && condition.LogicOperator != LogicOperatorPSE.None;
+            this.lblLogicOp.Text = second ? condition.LogicOperator.ToString().ToUpper() : "";
+            this.lblData2.Text = second ? DDUConfig.Describe(condition.DataItem2) : "";
+            this.lblValue2.Text = second ? DDUConfig.Describe(condition.Criteria2) + " " + condition.CriteriaValue2 + " " + condition.Unit2 : "";
+            this.pnlColor.BackColor = Color.FromArgb(ledConfiguration.Red, ledConfiguration.Green, ledConfiguration.Blue);
+            this.lblBlinking.Text = ledConfiguration.Blinking == BlinkingPSE.None ? "Normal" : "Blinking " + ledConfiguration.Blinking;
         }
         #endregion
 
@@ -159,65 +115,22 @@ namespace BririRo.Plugins.ZenteVel.DDU_R
 
         private void btnTest_Click(object sender, EventArgs e) => this.UpdateLed();
         /// <summary>
-        /// The base colour is black for pattern conditions and for steady ones that are not fixed
-        /// glow; otherwise it is the condition's own colour. The frame is built from a
-        /// one-condition copy holding the colour, mode and pattern fields, without trigger values.
+        /// Lights the row's LED on the unit in the condition's colour and blink mode.
         /// </summary>
         private void UpdateLed()
         {
-            Color color = this.LedCondition.HasPatternConfiguration || !this.LedCondition.Blinking && !this.LedCondition.IsFixedGlow ? Color.FromArgb(0, 0, 0) : Color.FromArgb((int)this.LedCondition.Red, (int)this.LedCondition.Green, (int)this.LedCondition.Blue);
-            this.DduConfigScreen.PluginSendCommand(this.Alternate ? LedsGroups.ShiftLeds2 : LedsGroups.ShiftLeds1, new DduLedSettings(color)
-            {
-                Conditions = (new DduLedConditionSettings[] { new DduLedConditionSettings(this.LedCondition.LedIndex) { Red = this.LedCondition.Red, Green = this.LedCondition.Green, Blue = this.LedCondition.Blue, Blinking = this.LedCondition.Blinking, FlashingRate = this.LedCondition.FlashingRate, IsFixedGlow = this.LedCondition.IsFixedGlow, HasPatternConfiguration = this.LedCondition.HasPatternConfiguration, IsOverrideSend = this.LedCondition.IsOverrideSend, OverrideOnDataPeriod = this.LedCondition.OverrideOnDataPeriod, OverrideOffDataPeriod = this.LedCondition.OverrideOffDataPeriod, OverrideFlashCount = this.LedCondition.OverrideFlashCount, SecondPatternPatternPeriod = this.LedCondition.SecondPatternPatternPeriod, SecondPatternOffDataPeriod = this.LedCondition.SecondPatternOffDataPeriod, SecondPatternFlashesCount = this.LedCondition.SecondPatternFlashesCount, SecondPatternTime = this.LedCondition.SecondPatternTime, DisclaimerOnDataPeriod = this.LedCondition.DisclaimerOnDataPeriod, DisclaimerOffDataPeriod = this.LedCondition.DisclaimerOffDataPeriod, DisclaimerFlashesCount = this.LedCondition.DisclaimerFlashesCount } }).ToList()
-            }.GetCommand());
+            this.DduConfigScreen.SetShiftLightLed(this.LedIndex, Color.FromArgb(this.LedCondition.Red, this.LedCondition.Green, this.LedCondition.Blue), this.LedCondition.Blinking);
         }
 
         private void DDULedCondition_Load(object sender, EventArgs e)
         {
         }
         /// <summary>
-        /// Nothing is sent when no condition has been copied yet.
+        /// Keeps this condition for the Paste of any LED on the page.
         /// </summary>
         private void btnCopy_Click(object sender, EventArgs e)
         {
-            switch (this.LedIndex)
-            {
-                case 0:
-                    {
-                        if (DduConfigScreen.CopiedLedCondition != null)
-                        {
-                            DduLedSettings settings = new DduLedSettings(Color.FromArgb(DduConfigScreen.CopiedLedCondition.Red, DduConfigScreen.CopiedLedCondition.Green, DduConfigScreen.CopiedLedCondition.Blue));
-                            settings.Conditions.Add(DduConfigScreen.CopiedLedCondition);
-                            DduConfigScreen.PluginSendCommand(LedsGroups.ShiftLeds1, settings.GetCommand());
-                        }
-                        break;
-                    }
-                case 1:
-                    {
-                        if (DduConfigScreen.CopiedLedCondition != null)
-                        {
-                            DduLedSettings settings = new DduLedSettings(Color.FromArgb(DduConfigScreen.CopiedLedCondition.Red, DduConfigScreen.CopiedLedCondition.Green, DduConfigScreen.CopiedLedCondition.Blue));
-                            settings.Conditions.Add(DduConfigScreen.CopiedLedCondition);
-                            DduConfigScreen.PluginSendCommand(LedsGroups.ShiftLeds2, settings.GetCommand());
-                        }
-                        break;
-                    }
-                case 2:
-                    {
-                        if (DduConfigScreen.CopiedLedCondition != null)
-                        {
-                            DduLedSettings settings = new DduLedSettings(Color.FromArgb(DduConfigScreen.CopiedLedCondition.Red, DduConfigScreen.CopiedLedCondition.Green, DduConfigScreen.CopiedLedCondition.Blue));
-                            settings.Conditions.Add(DduConfigScreen.CopiedLedCondition);
-                            DduConfigScreen.PluginSendCommand(LedsGroups.ShiftLeds3, settings.GetCommand());
-                        }
-                        break;
-                    }
-                case 3:
-                    {
-                        this.DduConfigScreen.CopiedLedCondition = this.LedCondition;
-                        break;
-                    }
-            }
+            this.DduConfigScreen.CopiedLedCondition = this.LedCondition;
         }
         #endregion
 

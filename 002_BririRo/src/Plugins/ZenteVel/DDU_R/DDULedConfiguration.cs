@@ -1,8 +1,9 @@
 using BririRo.ConfigurationSettings.PrecisionSimEngineering;
 using System;
-using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using System.Xml.Serialization;
 
 namespace BririRo.Plugins.ZenteVel.DDU_R
 {
@@ -20,6 +21,11 @@ namespace BririRo.Plugins.ZenteVel.DDU_R
         public DduLedSettings LedSettings { get; set; }
 
         public DDUConfig DduConfigScreen { get; set; }
+
+        /// <summary>
+        /// The position of the LED on the unit (shift lights first, then function LEDs).
+        /// </summary>
+        public byte LedIndex { get; set; }
         #endregion
 
         #region Ctor
@@ -34,25 +40,24 @@ namespace BririRo.Plugins.ZenteVel.DDU_R
 
         #region Settings
         /// <summary>
-        /// Rebuilds every row. The display order is a sort, not the list order that the move and
-        /// delete handlers use through Order.
+        /// Rebuilds every row, in Order: the order in which the conditions are tried, which the
+        /// move and delete handlers keep equal to the list index.
         /// </summary>
         private void LoadSettings()
         {
             this.pnlConditions.Controls.Clear();
-            // Fixed glow first, then steady, then blinking; within each group the higher R+G+B sum
-            // comes first. Example: 255,255,0 (sum 510) comes before 0,0,255 (sum 255).
-            foreach (DduLedConditionSettings condition in this.LedSettings.Conditions.OrderBy(c => c.Blinking ? 2 : (!c.IsFixedGlow ? 1 : 0)).ThenByDescending(c => c.Red + c.Green + c.Blue))
+            // Docked to the top, so the last row added is shown first: add them from the last.
+            foreach (DduLedConditionSettings condition in this.LedSettings.Conditions.OrderByDescending(c => c.Order))
             {
                 DDULedCondition panel = new DDULedCondition()
                 {
                     Dock = DockStyle.Top,
-                    LedCondition = condition
+                    LedCondition = condition,
+                    LedIndex = this.LedIndex
                 };
                 
                 ((DDULedCondition)panel).DduConfigScreen = this.DduConfigScreen;
                 ((DDULedCondition)panel).Initialize(condition);
-                ((DDULedCondition)panel).Alternate = LedSettings.SendOrderIndex == 1;
                 // Handlers go on the new rows only; the old rows leave with the Clear above.
                 panel.EditClicked += this.ledConfiguration_EditClicked;
                 panel.MoveUpClicked += this.ledConfiguration_MoveUpClicked;
@@ -66,17 +71,18 @@ namespace BririRo.Plugins.ZenteVel.DDU_R
 
         #region Eventos
         /// <summary>
-        /// The dialog edits the condition object itself, so the list is reloaded whatever the
-        /// dialog result.
+        /// The dialog edits the condition object itself on OK, so the list is reloaded whatever
+        /// the dialog result.
         /// </summary>
         private void ledConfiguration_EditClicked(object sender, EventArgs e)
         {
             if (this.pnlConditions.Controls.Count == 0)
                 return;
             DduLedConditionSettings ledCondition = ((DDULedCondition)sender).LedCondition;
-            using (DDULedConditionConfiguration conditionConfiguration = new DDULedConditionConfiguration())
+            using (DDULedConfigurationEdit conditionConfiguration = new DDULedConfigurationEdit())
             {
                 conditionConfiguration.LedCondition = ledCondition;
+                conditionConfiguration.LedIndex = this.LedIndex;
                 conditionConfiguration.DduConfigScreen = this.DduConfigScreen;
                 int num1 = (int)conditionConfiguration.ShowDialog();
 
@@ -142,32 +148,48 @@ namespace BririRo.Plugins.ZenteVel.DDU_R
                 this.LedSettings.Conditions[index].Order = (byte)index;
             this.LoadSettings();
         }
+        /// <summary>
+        /// A new condition (Rpm above 0, white) is edited in the dialog and added last on OK.
+        /// </summary>
         private void btnNew_Click(object sender, EventArgs e)
         {
-            using (DDULedConditionConfiguration conditionConfiguration = new DDULedConditionConfiguration())
+            DduLedConditionSettings condition = new DduLedConditionSettings
             {
-                // A null LedCondition is passed to the dialog; the list is reloaded after it
-                // closes.
-                conditionConfiguration.LedCondition = (DduLedConditionSettings)null;
+                Order = this.LedSettings.Conditions.Count,
+                Condition = new ConditionPSE { DataItem = DataItemPSE.Rpm, Criteria1 = CriteriaPSE.GreaterThan, Unit = UnitConverter.UnitsPSE.Rpm },
+                Red = 255,
+                Green = 255,
+                Blue = 255
+            };
+            using (DDULedConfigurationEdit conditionConfiguration = new DDULedConfigurationEdit())
+            {
+                conditionConfiguration.LedCondition = condition;
+                conditionConfiguration.LedIndex = this.LedIndex;
                 conditionConfiguration.DduConfigScreen = this.DduConfigScreen;
-                int num1 = (int)conditionConfiguration.ShowDialog();
-
+                if (conditionConfiguration.ShowDialog() == DialogResult.OK)
+                    this.LedSettings.Conditions.Add(condition);
             }
             this.LoadSettings();
         }
 
         private void btnOk_Click(object sender, EventArgs e) => this.Close();
+        /// <summary>
+        /// Adds a copy of the condition last copied on the page as this LED's last condition.
+        /// </summary>
         private void btnPaste_Click(object sender, EventArgs e)
         {
             // Does nothing when no condition has been copied.
             if (DduConfigScreen.CopiedLedCondition == null)
                 return;
-            new DduLedSettings(Color.FromArgb(DduConfigScreen.CopiedLedCondition.Red, DduConfigScreen.CopiedLedCondition.Green, DduConfigScreen.CopiedLedCondition.Blue))
+            XmlSerializer serializer = new XmlSerializer(typeof(DduLedConditionSettings));
+            using (StringWriter writer = new StringWriter())
             {
-                Conditions = {
-          DduConfigScreen.CopiedLedCondition
-        }
-            };
+                serializer.Serialize(writer, DduConfigScreen.CopiedLedCondition);
+                DduLedConditionSettings copy = (DduLedConditionSettings)serializer.Deserialize(new StringReader(writer.ToString()));
+                copy.Order = this.LedSettings.Conditions.Count;
+                this.LedSettings.Conditions.Add(copy);
+            }
+            this.LoadSettings();
         }
         #endregion
 
@@ -247,7 +269,7 @@ namespace BririRo.Plugins.ZenteVel.DDU_R
             this.btnPaste.Name = "btnPaste";
             this.btnPaste.Size = new System.Drawing.Size(88, 38);
             this.btnPaste.TabIndex = 3;
-            this.btnPaste.Text = "New";
+            this.btnPaste.Text = "Paste";
             this.btnPaste.UseVisualStyleBackColor = false;
             this.btnPaste.Click += new System.EventHandler(this.btnPaste_Click);
 

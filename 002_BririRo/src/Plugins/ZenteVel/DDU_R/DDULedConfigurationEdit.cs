@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using BririRo.ConfigurationSettings.PrecisionSimEngineering;
-
 namespace BririRo.Plugins.ZenteVel.DDU_R
 {
     /// <summary>
@@ -19,138 +18,122 @@ namespace BririRo.Plugins.ZenteVel.DDU_R
         private byte ledIndex;
         private DDUConfig dduConfigurationScreen;
         /// <summary>
-        /// When true, every colour or blink change is written into ledCondition and pushed to the
-        /// display LED straight away. When false, changes reach ledCondition only through OK.
+        /// Set once the controls show the condition: from then on every colour or blink change is
+        /// previewed on the unit's LED. The condition itself changes only through OK.
         /// </summary>
         private bool updateLed;
-
         public DduLedConditionSettings LedCondition
         {
             get { return ledCondition; }
             set { ledCondition = value; }
         }
-
         public byte LedIndex
         {
             get { return ledIndex; }
             set { ledIndex = value; }
         }
-
         public DDUConfig DduConfigScreen
         {
             get { return dduConfigurationScreen; }
             set { dduConfigurationScreen = value; }
         }
-
         public DDULedConfigurationEdit()
         {
             InitializeComponent();
         }
-
         private DataItemPSE SelectedDataItem(ComboBox cmb)
         {
             return (DataItemPSE)cmb.SelectedItem;
         }
-
         /// <summary>
-        /// Picks the Conv.getData table that feeds the units list: SHIFT_REL uses 2, GEAR 3, VDO 4,
-        /// QLO 5, and every other item 0.
+        /// The units the data item can be compared in (UnitConverter), its own first.
         /// </summary>
         private static IEnumerable<string> GetDataItemUnits(DataItemPSE dataItem)
         {
-            string itemName = dataItem.name;
-            int conversionType = itemName == DataItemPSE.SHIFT_REL.ToString()
-                ? 2
-                : itemName == DataItemPSE.GEAR.ToString()
-                    ? 3
-                    : itemName == DataItemPSE.VDO.ToString()
-                        ? 4
-                        : itemName == DataItemPSE.QLO.ToString()
-                            ? 5
-                            : 0;
-            return BririRo.Conv.getData(conversionType);
+            return UnitConverter.Units(dataItem);
         }
-
         /// <summary>
-        /// Matches by name, not by reference, so an item rebuilt by Conv.getData still finds its
-        /// list entry. Returns -1 when nothing matches, and assigning -1 to SelectedIndex clears
-        /// the selection. Two items with the same name make SingleOrDefault throw
-        /// InvalidOperationException.
+        /// The index of the unit in the list, or 0 (the data item's own unit) when it is not there.
         /// </summary>
-        private int SelectedDataItemIndex(ComboBox comboBox, DataItemPSE data)
+        private static int SelectedUnitIndex(ComboBox comboBox, string unit)
         {
-            IDataItem dataItem = comboBox.Items.OfType<IDataItem>()
-                .SingleOrDefault(ci => data.name == ci.name);
-            return dataItem == null ? -1 : comboBox.Items.IndexOf(dataItem);
+            return Math.Max(0, comboBox.Items.IndexOf(unit ?? ""));
         }
-
+        private static decimal Limited(NumericUpDown number, double value)
+        {
+            return Math.Min(number.Maximum, Math.Max(number.Minimum, (decimal)value));
+        }
         /// <summary>
-        /// The operator and blink lists are filled before any stored index is assigned, because a
-        /// SelectedIndex at or beyond Items.Count throws ArgumentOutOfRangeException.
+        /// The lists are filled before any stored index is assigned, because a SelectedIndex at or
+        /// beyond Items.Count throws ArgumentOutOfRangeException. A condition without comparison
+        /// shows as Rpm.
         /// </summary>
         private void DDULedConfigurationEdit_Load(object sender, EventArgs e)
         {
-            cmbCriteria1.SelectedIndex = 0;
-            cmbCriteria2.SelectedIndex = 0;
-            cmbLogicOp.Items.AddRange(LedConditionPSE.LOGICAL_OPERATORS);
-            cmbBlinking.Items.AddRange(LedConditionPSE.BLINKING_STATUS);
-            // The stored BlinkingPSE value is used directly as a list index, so BLINKING_STATUS
-            // must stay in enum order.
-            cmbBlinking.SelectedIndex = (int)ledCondition.BlinkingStatus;
-            string[] criterias = LedConditionPSE.COMPARISON_OPERATORS.Select(x => x.Name).ToArray();
+            ConditionPSE condition = ledCondition.Condition ?? new ConditionPSE { DataItem = DataItemPSE.Rpm };
+            object[] dataItems = Enum.GetValues(typeof(DataItemPSE)).Cast<object>().ToArray();
+            object[] criterias = Enum.GetValues(typeof(CriteriaPSE)).Cast<CriteriaPSE>().Select(c => (object)DDUConfig.Describe(c)).ToArray();
+            foreach (ComboBox comboBox in new[] { cmbData, cmbData2, cmbCriteria1, cmbCriteria2, cmbLogicOp, cmbBlinking })
+            {
+                comboBox.Items.Clear();
+            }
+            cmbData.Format += (s, a) => a.Value = DDUConfig.Describe((DataItemPSE)a.ListItem);
+            cmbData2.Format += (s, a) => a.Value = DDUConfig.Describe((DataItemPSE)a.ListItem);
+            cmbData.Items.AddRange(dataItems);
+            cmbData2.Items.AddRange(dataItems);
             cmbCriteria1.Items.AddRange(criterias);
             cmbCriteria2.Items.AddRange(criterias);
-            DataItemPSE selectedDataItem = (DataItemPSE)BririRo.Conv.getData(ledCondition.Criteria1.DataItem);
-            int selectedDataItemIndex = SelectedDataItemIndex(cmbData, selectedDataItem);
-            // Setting this fires cmbData_SelectedIndexChanged, which rebuilds cmbUnits. The units
+            cmbLogicOp.Items.AddRange(Enum.GetNames(typeof(LogicOperatorPSE)));
+            cmbBlinking.Items.AddRange(Enum.GetNames(typeof(BlinkingPSE)));
+            // The enums' values are the list indexes.
+            cmbBlinking.SelectedIndex = (int)ledCondition.Blinking;
+            // Setting these fires cmbData_SelectedIndexChanged, which rebuilds cmbUnits. The units
             // index is therefore restored only after the data items are set.
-            cmbData.SelectedIndex = selectedDataItemIndex;
-            cmbData2.SelectedIndex = SelectedDataItemIndex(cmbData2, (DataItemPSE)BririRo.Conv.getData(ledCondition.Criteria2.DataItem));
-            cmbLogicOp.SelectedIndex = ledCondition.LogicalOperatorType;
-            cmbCriteria1.SelectedIndex = ledCondition.Criteria1.ComparisonOperatorType;
-            cmbCriteria2.SelectedIndex = ledCondition.Criteria2.ComparisonOperatorType;
-            cmbUnits.SelectedIndex = ledCondition.Criteria1.SelectedUnits;
-            if (!updateLed)
-            {
-                cmbUnits2.SelectedIndex = ledCondition.Criteria2.SelectedUnits;
-            }
-            numCriteriaValue1.Value = ledCondition.Criteria1.Value;
-            numCriteriaValue2.Value = ledCondition.Criteria2.Value;
-            pnlColor.BackColor = ledCondition.ConditionColor;
+            cmbData.SelectedItem = condition.DataItem;
+            cmbData2.SelectedItem = condition.DataItem2;
+            cmbLogicOp.SelectedIndex = (int)condition.LogicOperator;
+            cmbCriteria1.SelectedIndex = (int)condition.Criteria1;
+            cmbCriteria2.SelectedIndex = (int)condition.Criteria2;
+            cmbUnits.SelectedIndex = SelectedUnitIndex(cmbUnits, condition.Unit);
+            cmbUnits2.SelectedIndex = SelectedUnitIndex(cmbUnits2, condition.Unit2);
+            numCriteriaValue1.Value = Limited(numCriteriaValue1, condition.CriteriaValue1);
+            numCriteriaValue2.Value = Limited(numCriteriaValue2, condition.CriteriaValue2);
+            pnlColor.BackColor = Color.FromArgb(ledCondition.Red, ledCondition.Green, ledCondition.Blue);
+            ShowOrHideControls();
+            updateLed = true;
         }
-
         /// <summary>
-        /// Copies the controls into settings. SelectedDataItem casts the selected item, so both
-        /// data lists must hold DataItemPSE items with a selection. An empty combo is stored as
-        /// index -1.
+        /// Copies the controls into settings. Both data lists hold DataItemPSE items with a
+        /// selection once the dialog has loaded.
         /// </summary>
         public void SaveSettings(DduLedConditionSettings settings)
         {
-            settings.BlinkingStatus = (BlinkingPSE)cmbBlinking.SelectedIndex;
-            settings.LogicalOperatorType = cmbLogicOp.SelectedIndex;
-            settings.Criteria1.ComparisonOperatorType = cmbCriteria1.SelectedIndex;
-            settings.Criteria1.DataItem = SelectedDataItem(cmbData).name;
-            settings.Criteria1.Value = Convert.ToInt32(numCriteriaValue1.Value);
-            settings.Criteria1.SelectedUnits = cmbUnits.SelectedIndex;
-
-            settings.Criteria2.ComparisonOperatorType = cmbCriteria2.SelectedIndex;
-            settings.Criteria2.DataItem = SelectedDataItem(cmbData2).name;
-            settings.Criteria2.Value = Convert.ToInt32(numCriteriaValue2.Value);
-            settings.Criteria2.SelectedUnits = cmbUnits2.SelectedIndex;
-            settings.ConditionColor = pnlColor.BackColor;
+            settings.Blinking = (BlinkingPSE)cmbBlinking.SelectedIndex;
+            settings.Condition = new ConditionPSE
+            {
+                DataItem = SelectedDataItem(cmbData),
+                Criteria1 = (CriteriaPSE)cmbCriteria1.SelectedIndex,
+                CriteriaValue1 = (double)numCriteriaValue1.Value,
+                Unit = (string)cmbUnits.SelectedItem,
+                LogicOperator = (LogicOperatorPSE)cmbLogicOp.SelectedIndex,
+                DataItem2 = SelectedDataItem(cmbData2),
+                Criteria2 = (CriteriaPSE)cmbCriteria2.SelectedIndex,
+                CriteriaValue2 = (double)numCriteriaValue2.Value,
+                Unit2 = (string)cmbUnits2.SelectedItem
+            };
+            settings.Red = pnlColor.BackColor.R;
+            settings.Green = pnlColor.BackColor.G;
+            settings.Blue = pnlColor.BackColor.B;
         }
-
         private void cmbLogicOp_SelectedIndexChanged(object sender, EventArgs e)
         {
             ShowOrHideControls();
         }
-
         private void btnOk_Click(object sender, EventArgs e)
         {
             SaveSettings(ledCondition);
             DialogResult = DialogResult.OK;
         }
-
         /// <summary>
         /// Mouse cursor enters in color panel area. Change the cursor to indicate that this panel is a button.
         /// </summary>
@@ -161,7 +144,6 @@ namespace BririRo.Plugins.ZenteVel.DDU_R
             // Change cursor
             Cursor = Cursors.Hand;
         }
-
         /// <summary>
         /// Mouse cursor left color panel area. Change the cursor to its default operation.
         /// </summary>
@@ -172,7 +154,6 @@ namespace BririRo.Plugins.ZenteVel.DDU_R
             // Change cursor
             Cursor = Cursors.Default;
         }
-
         /// <summary>
         /// Open color selection dialog.
         /// </summary>
@@ -185,12 +166,7 @@ namespace BririRo.Plugins.ZenteVel.DDU_R
             {
                 using (ColorDialog colorDialog = new ColorDialog())
                 {
-                    // The picker starts from Tag's colour only when the caller stored a
-                    // DduLedConditionSettings there; otherwise it opens with its default colour.
-                    if (Tag is DduLedConditionSettings config)
-                    {
-                        colorDialog.Color = config.ConditionColor;
-                    }
+                    colorDialog.Color = pnlColor.BackColor;
                     if (colorDialog.ShowDialog() == DialogResult.OK)
                     {
                         pnlColor.BackColor = colorDialog.Color;
@@ -204,24 +180,16 @@ namespace BririRo.Plugins.ZenteVel.DDU_R
                 UpdateLed();
             }
         }
-
-
         /// <summary>
         /// Actively refreshes the shiftlight led chain based on current settings.
         /// </summary>
         private void UpdateLed()
         {
-            // Writes the current controls into ledCondition before computing the colour, so the
-            // preview shows unsaved edits. Those edits stay in ledCondition even if the dialog is
-            // then cancelled.
-            if (updateLed)
+            if (updateLed && dduConfigurationScreen != null)
             {
-                SaveSettings(ledCondition);
-                dduConfigurationScreen.SetShiftLightLed(ledIndex, ledCondition.GetColor(dduConfigurationScreen.dduXC), (BlinkingPSE)cmbBlinking.SelectedIndex);
+                dduConfigurationScreen.SetShiftLightLed(ledIndex, pnlColor.BackColor, (BlinkingPSE)cmbBlinking.SelectedIndex);
             }
         }
-
-
         /// <summary>
         /// Logical operator index 0 turns the second criterion off; any non-zero index turns it on,
         /// because Convert.ToBoolean maps non-zero to true.
@@ -229,42 +197,34 @@ namespace BririRo.Plugins.ZenteVel.DDU_R
         private void ShowOrHideControls()
         {
             bool enableSecondGroup = Convert.ToBoolean(cmbLogicOp.SelectedIndex);
-
             lblIs2.Enabled = enableSecondGroup;
             cmbData2.Enabled = enableSecondGroup;
             cmbCriteria2.Enabled = enableSecondGroup;
             cmbUnits2.Enabled = enableSecondGroup;
             numCriteriaValue2.Enabled = enableSecondGroup;
             cmbData2.Enabled = enableSecondGroup;
-
             lblBlinking.Enabled = enableSecondGroup;
         }
-
         private void cmbBlinking_SelectedIndexChanged(object sender, EventArgs e)
         {
             UpdateLed();
         }
-
         private void cmbData_SelectedIndexChanged(object sender, EventArgs e)
         {
             DataItemPSE dataItem = SelectedDataItem(cmbData);
-
             // Clear also resets the units selection, so an index must be assigned again after the
             // refill.
             cmbUnits.Items.Clear();
             cmbUnits.Items.AddRange(GetDataItemUnits(dataItem).ToArray());
-            cmbUnits.SelectedIndex = SelectedDataItemIndex(cmbData, dataItem);
+            cmbUnits.SelectedIndex = 0;
         }
-
         private void cmbData2_SelectedIndexChanged(object sender, EventArgs e)
         {
             DataItemPSE dataItem = SelectedDataItem(cmbData2);
-
             cmbUnits2.Items.Clear();
             cmbUnits2.Items.AddRange(GetDataItemUnits(dataItem).ToArray());
-            cmbUnits2.SelectedIndex = SelectedDataItemIndex(cmbData, dataItem);
+            cmbUnits2.SelectedIndex = 0;
         }
-
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
