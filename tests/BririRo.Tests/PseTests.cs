@@ -79,7 +79,15 @@ namespace BririRo.Tests
             return device;
         }
 
-        private static IList<byte[]> FramesSince(UsbStandIn unit, int count) => unit.OutputReports.Skip(count).Where(r => !r.SequenceEqual(FirmwareRequest)).ToList();
+        /// <summary>
+        /// The payload reports of the LED frames the unit got after its first count reports: each
+        /// command report is followed by its payload, firmware requests have none.
+        /// </summary>
+        private static IList<byte[]> FramesSince(UsbStandIn unit, int count)
+        {
+            List<byte[]> reports = unit.OutputReports.Skip(count).Where(r => !r.SequenceEqual(FirmwareRequest)).ToList();
+            return Enumerable.Range(0, reports.Count / 2).Where(pair => reports[pair * 2][1] == (byte)Command.Command_SetAllLeds).Select(pair => reports[pair * 2 + 1]).ToList();
+        }
 
         [Fact]
         public void DduRGetsItsLedFrameFromTheRpmOnlyWhenItChanges()
@@ -114,8 +122,7 @@ namespace BririRo.Tests
                 byte[] higher = (byte[])at.Clone();
                 higher[5] = 50;
                 higher[51] = (byte)BlinkingPSE.Slow << 2;
-                byte setAllLeds = (byte)Command.Command_SetAllLeds;
-                Assert.Equal(new[] { Report(setAllLeds), Report(dark), Report(setAllLeds), Report(at), Report(setAllLeds), Report(above), Report(setAllLeds), Report(higher) }, FramesSince(unit, sent));
+                Assert.Equal(new[] { Report(dark), Report(at), Report(above), Report(higher) }, FramesSince(unit, sent));
             }
         }
 
@@ -129,6 +136,24 @@ namespace BririRo.Tests
             var writer = new StringWriter();
             new XmlSerializer(settings.GetType()).Serialize(writer, settings);
             return writer.ToString();
+        }
+
+        [Fact]
+        public void FirmwareBelow140IsWarnedAbout()
+        {
+            var plugin = new PrecisionSimEngineeringPlugin();
+            using (var unit = UsbStandIn.Plug(VendorId, PrecisionSimEngineeringPlugin.DDU_MAX_PRODUCT_ID_NO_BUTTONS, "MAX-1"))
+            using (var usb = new UsbDevices())
+            {
+                SpecifiedDevice device = Connect(plugin, usb, unit, 1, 3, 9);
+                Assert.False(device.FirmwareIsCorrect);
+                System.Windows.Forms.Form warning = null;
+                WaitFor(() => (warning = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().FirstOrDefault(f => f.Text == "WARNING")) != null);
+                warning.Invoke((Action)warning.Close);
+                // The read goes on once the warning is closed; the unit stays until it has.
+                WaitFor(() => !warning.Visible);
+                Thread.Sleep(200);
+            }
         }
 
         [Fact]
@@ -179,6 +204,271 @@ namespace BririRo.Tests
                 File.Delete(export);
                 Configuration.FilePath = savedSettings;
             }
+        }
+
+        private static T Field<T>(object form, string name) => (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+
+        /// <summary>
+        /// Runs step on the UI thread, from within the modal dialogs too, until it returns true.
+        /// A step must not open a dialog itself (Mono runs no tick while one runs): it posts it.
+        /// </summary>
+        private static System.Windows.Forms.Timer Drive(Func<bool> step)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (sender, e) =>
+            {
+                if (step())
+                    timer.Stop();
+            };
+            timer.Start();
+            return timer;
+        }
+
+        [Fact]
+        public void ShiftLightAndPitStopWizardsChangeTheFrameOnceSaved()
+        {
+            var plugin = new PrecisionSimEngineeringPlugin();
+            string savedSettings = Configuration.FilePath;
+            Configuration.FilePath = Path.GetTempFileName();
+            try
+            {
+                using (var unit = UsbStandIn.Plug(VendorId, PrecisionSimEngineeringPlugin.DDU_R_PRODUCT_ID_NO_BUTTONS, "DDUR-3"))
+                using (var usb = new UsbDevices())
+                {
+                    SpecifiedDevice device = Connect(plugin, usb, unit, 2, 0, 1);
+                    plugin.OnUpdateData(new BririRoData { RPM = 6000 });
+                    int sent = unit.OutputReports.Count;
+
+                    using (var form = (ConfigForm)plugin.PluginConfigForm)
+                    {
+                        form.Show();
+                        var page = (DDUConfig)form.Pages.Single().Value;
+                        int stage = 0;
+                        using (Drive(() =>
+                        {
+                            var shiftLights = System.Windows.Forms.Application.OpenForms.OfType<DduShiftLightWizard2>().FirstOrDefault();
+                            var pitStopLights = System.Windows.Forms.Application.OpenForms.OfType<DDUPitStopLightsWizard2>().FirstOrDefault();
+                            if (stage == 0 && shiftLights != null)
+                            {
+                                stage = 1;
+                                Field<System.Windows.Forms.CheckBox>(shiftLights, "chkShiftLights").Checked = true;
+                                Field<System.Windows.Forms.NumericUpDown>(shiftLights, "txtFrom").Value = 5000;
+                                Field<System.Windows.Forms.NumericUpDown>(shiftLights, "txtTo").Value = 7400;
+                                Field<System.Windows.Forms.CheckBox>(shiftLights, "chkShiftPoint").Checked = true;
+                                Field<System.Windows.Forms.NumericUpDown>(shiftLights, "txtBlinkValue").Value = 7500;
+                                shiftLights.BeginInvoke((Action)(() => Click(shiftLights, "btnNext_Click")));
+                            }
+                            else if (stage == 1 && pitStopLights != null)
+                            {
+                                stage = 2;
+                                Click(pitStopLights, "btnOk_Click");
+                            }
+                            return stage == 2;
+                        }))
+                        {
+                            Click(page, "btnShiftLightWizard_Click");
+                        }
+                        Assert.Equal(2, stage);
+                        Assert.True(form.OK());
+                    }
+
+                    foreach (var data in new[] { new BririRoData { RPM = 6000 }, new BririRoData { RPM = 7600, IsInPitLane = true } })
+                    {
+                        plugin.OnUpdateData(data);
+                    }
+
+                    // 13 shift lights from 5000 to 7400 rpm, 200 rpm apart, green; at 7500 all red
+                    // and fast blinking; in the pit lane the 4 function LEDs white.
+                    byte[] rising = new byte[56];
+                    for (int led = 0; led <= 5; led++)
+                        rising[led * 3 + 1] = 255;
+                    byte[] shift = new byte[56];
+                    for (int led = 0; led < 13; led++)
+                    {
+                        shift[led * 3] = 255;
+                        shift[51 + led / 4] |= (byte)((int)BlinkingPSE.Fast << (led % 4 * 2));
+                    }
+                    for (int led = 13; led < 17; led++)
+                        shift[led * 3] = shift[led * 3 + 1] = shift[led * 3 + 2] = 255;
+                    Assert.Equal(new[] { Report(rising), Report(shift) }, FramesSince(unit, sent));
+                }
+            }
+            finally
+            {
+                File.Delete(Configuration.FilePath);
+                Configuration.FilePath = savedSettings;
+            }
+        }
+
+        [Fact]
+        public void SpeedLimiterPatternAlternatesTheShiftLightsOnceSaved()
+        {
+            var plugin = new PrecisionSimEngineeringPlugin();
+            string savedSettings = Configuration.FilePath;
+            Configuration.FilePath = Path.GetTempFileName();
+            try
+            {
+                using (var unit = UsbStandIn.Plug(VendorId, PrecisionSimEngineeringPlugin.DDU_PRODUCT_ID_NO_BUTTONS_LICENSED, "DDU-4"))
+                using (var usb = new UsbDevices())
+                {
+                    Connect(plugin, usb, unit, 1, 9, 9);
+                    using (var form = (ConfigForm)plugin.PluginConfigForm)
+                    {
+                        form.Show();
+                        var page = (DDUConfig)form.Pages.Single().Value;
+                        bool saved = false;
+                        using (Drive(() =>
+                        {
+                            var pattern = System.Windows.Forms.Application.OpenForms.OfType<SpeedLimiterAlternatePattern>().FirstOrDefault();
+                            if (pattern != null)
+                            {
+                                Field<System.Windows.Forms.Panel>(pattern, "pnlColor1").BackColor = System.Drawing.Color.FromArgb(10, 20, 30);
+                                Field<System.Windows.Forms.Panel>(pattern, "pnlColor2").BackColor = System.Drawing.Color.FromArgb(40, 50, 60);
+                                Field<System.Windows.Forms.ComboBox>(pattern, "cmbSpeed").SelectedIndex = 0;
+                                Click(pattern, "btnSave_Click");
+                                saved = true;
+                            }
+                            return saved;
+                        }))
+                        {
+                            Click(page, "btnSpeedLimiterAlternatePattern_Click");
+                        }
+                        Assert.True(saved);
+                        Assert.True(form.OK());
+                    }
+
+                    int sent = unit.OutputReports.Count;
+                    var watch = Stopwatch.StartNew();
+                    while (watch.ElapsedMilliseconds < 600)
+                    {
+                        plugin.OnUpdateData(new BririRoData { SpeedLimiter = true });
+                        Thread.Sleep(10);
+                    }
+                    // A DDU: 10 shift lights and 4 function LEDs, the shift lights in the first
+                    // colour for 125 ms, then in the second (fast: a 250 ms period).
+                    IList<byte[]> frames = FramesSince(unit, sent);
+                    byte[] first = new byte[46], second = new byte[46];
+                    for (int led = 0; led < 10; led++)
+                    {
+                        Array.Copy(new byte[] { 10, 20, 30 }, 0, first, led * 3, 3);
+                        Array.Copy(new byte[] { 40, 50, 60 }, 0, second, led * 3, 3);
+                    }
+                    Assert.Equal(new[] { Report(first), Report(second) }.OrderBy(f => f[1]), frames.Distinct(new FrameComparer()).OrderBy(f => f[1]));
+                    Assert.All(frames.Zip(frames.Skip(1), (a, b) => a.SequenceEqual(b)), Assert.False);
+                }
+            }
+            finally
+            {
+                File.Delete(Configuration.FilePath);
+                Configuration.FilePath = savedSettings;
+            }
+        }
+
+        private class FrameComparer : IEqualityComparer<byte[]>
+        {
+            public bool Equals(byte[] x, byte[] y) => x.SequenceEqual(y);
+
+            public int GetHashCode(byte[] frame) => frame.Sum(b => b);
+        }
+    }
+
+    /// <summary>
+    /// The rules of the PSE evaluator, on a DDU R's settings (13 shift lights, 4 function LEDs).
+    /// </summary>
+    public class PseEvaluatorTests
+    {
+        private static byte[] Evaluate(AbstractPseControllerSettings settings, BririRoData data)
+        {
+            settings.GetEvaluator().Evaluate(settings, data, out byte[] frame);
+            return frame;
+        }
+
+        private static AbstractPseControllerSettings WithCondition(ConditionPSE condition)
+        {
+            var settings = AbstractPseControllerSettings.CreateInstance(PrecisionSimEngineeringPlugin.DDU_R_PRODUCT_ID_NO_BUTTONS);
+            settings.DduFunctionLedSettings[2].Conditions.Add(new DduLedConditionSettings { Condition = condition, Red = 255, Green = 100 });
+            return settings;
+        }
+
+        /// <summary>
+        /// Whether function LED 2 (LED 15) is lit.
+        /// </summary>
+        private static bool Lit(AbstractPseControllerSettings settings, BririRoData data) => Evaluate(settings, data)[15 * 3] == 255;
+
+        [Theory]
+        [InlineData(CriteriaPSE.Equals, 5999, false)]
+        [InlineData(CriteriaPSE.Equals, 6000, true)]
+        [InlineData(CriteriaPSE.SmallerThan, 5999, true)]
+        [InlineData(CriteriaPSE.SmallerThan, 6000, false)]
+        [InlineData(CriteriaPSE.SmallerThanEqual, 6000, true)]
+        [InlineData(CriteriaPSE.SmallerThanEqual, 6001, false)]
+        [InlineData(CriteriaPSE.GreaterThanEqual, 5999, false)]
+        [InlineData(CriteriaPSE.GreaterThanEqual, 6000, true)]
+        [InlineData(CriteriaPSE.GreaterThan, 6000, false)]
+        [InlineData(CriteriaPSE.GreaterThan, 6001, true)]
+        public void CriteriaCompareTheValueWithTheThreshold(CriteriaPSE criteria, int rpm, bool lit)
+        {
+            var settings = WithCondition(new ConditionPSE { DataItem = DataItemPSE.Rpm, Criteria1 = criteria, CriteriaValue1 = 6000, Unit = "Rpm" });
+            Assert.Equal(lit, Lit(settings, new BririRoData { RPM = rpm }));
+        }
+
+        [Theory]
+        [InlineData(LogicOperatorPSE.None, 7000, 1, true)]
+        [InlineData(LogicOperatorPSE.And, 7000, 1, false)]
+        [InlineData(LogicOperatorPSE.And, 7000, 3, true)]
+        [InlineData(LogicOperatorPSE.Or, 5000, 3, true)]
+        [InlineData(LogicOperatorPSE.Or, 5000, 1, false)]
+        public void TheSecondComparisonCountsWithAndOrOr(LogicOperatorPSE logic, int rpm, int gear, bool lit)
+        {
+            var settings = WithCondition(new ConditionPSE { DataItem = DataItemPSE.Rpm, Criteria1 = CriteriaPSE.GreaterThan, CriteriaValue1 = 6000, LogicOperator = logic, DataItem2 = DataItemPSE.Gear, Criteria2 = CriteriaPSE.GreaterThanEqual, CriteriaValue2 = 3 });
+            Assert.Equal(lit, Lit(settings, new BririRoData { RPM = rpm, Gear = gear }));
+        }
+
+        [Theory]
+        [InlineData(DataItemPSE.Speed, "Mph", 60, 97, true)]
+        [InlineData(DataItemPSE.Speed, "Mph", 60, 96, false)]
+        [InlineData(DataItemPSE.WaterTemp, "°F", 212, 101, true)]
+        [InlineData(DataItemPSE.WaterTemp, "°F", 212, 99, false)]
+        [InlineData(DataItemPSE.WheelFL_Pressure, "Psi", 30, 207, true)]
+        [InlineData(DataItemPSE.WheelFL_Pressure, "Psi", 30, 206, false)]
+        public void ThresholdsAreInTheirUnit(DataItemPSE dataItem, string unit, double threshold, double native, bool lit)
+        {
+            var settings = WithCondition(new ConditionPSE { DataItem = dataItem, Criteria1 = CriteriaPSE.GreaterThanEqual, CriteriaValue1 = threshold, Unit = unit });
+            var data = new BririRoData { Speed = native, WaterTemp = native, WheelFrontLeftPressure = native };
+            Assert.Equal(lit, Lit(settings, data));
+        }
+
+        [Theory]
+        [InlineData(DataItemPSE.IsInPitLane, false, false, true)]
+        [InlineData(DataItemPSE.IsInPitLane, true, true, false)]
+        [InlineData(DataItemPSE.TurnBoth, true, false, false)]
+        [InlineData(DataItemPSE.TurnBoth, true, true, true)]
+        [InlineData(DataItemPSE.None, true, true, false)]
+        public void OnOffItemsHoldWhenOnWhateverTheCriteria(DataItemPSE dataItem, bool left, bool right, bool pitLane)
+        {
+            var settings = WithCondition(new ConditionPSE { DataItem = dataItem, Criteria1 = CriteriaPSE.SmallerThan, CriteriaValue1 = -1 });
+            bool on = dataItem == DataItemPSE.IsInPitLane ? pitLane : dataItem == DataItemPSE.TurnBoth && left && right;
+            Assert.Equal(on, Lit(settings, new BririRoData { TurnLightLeft = left, TurnLightRight = right, IsInPitLane = pitLane }));
+        }
+
+        [Fact]
+        public void TheFirstConditionThatHoldsInOrderGivesColourBlinkingAndBrightness()
+        {
+            var settings = AbstractPseControllerSettings.CreateInstance(PrecisionSimEngineeringPlugin.DDU_R_PRODUCT_ID_NO_BUTTONS);
+            settings.GlobalBrightness = 5;
+            settings.DduShiftArrayLedSettings[5].Conditions.AddRange(new[]
+            {
+                new DduLedConditionSettings { Order = 2, Red = 200, Blinking = BlinkingPSE.Fast },
+                new DduLedConditionSettings { Order = 1, Condition = new ConditionPSE { DataItem = DataItemPSE.IsInPitLane }, Blue = 100, Blinking = BlinkingPSE.Slow },
+            });
+            byte[] frame = Evaluate(settings, new BririRoData { IsInPitLane = true });
+            Assert.Equal(new byte[] { 0, 0, 50 }, frame.Skip(15).Take(3));
+            Assert.Equal((int)BlinkingPSE.Slow << 2, frame[51 + 1]);
+            frame = Evaluate(settings, new BririRoData());
+            Assert.Equal(new byte[] { 100, 0, 0 }, frame.Skip(15).Take(3));
+            Assert.Equal((int)BlinkingPSE.Fast << 2, frame[51 + 1]);
+            Assert.Equal(56, frame.Length);
+            Assert.Equal(2, frame.Count(b => b != 0));
         }
     }
 }

@@ -41,7 +41,7 @@ namespace BririRo.Plugins.ZenteVel
                 if (settings == null) {
                     continue;
                 }
-                DDU_R.DDUConfig page = new DDU_R.DDUConfig { Dock = DockStyle.Fill };
+                DDUConfig page = new DDUConfig { Dock = DockStyle.Fill };
                 page.Initialize(device, settings.Clone(), plugin);
                 TabPage tab = new TabPage(UnitName(device.ProductId) + " " + device.SerialNumber);
                 tab.Controls.Add(page);

@@ -1,5 +1,6 @@
 using BririRo.Common.UsbLibrary;
 using BririRo.ConfigurationSettings.PrecisionSimEngineering;
+using BririRo.Plugins.ZenteVel.DDU_R;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -14,7 +15,7 @@ using System.Xml;
 using System.Xml.Serialization;
 
 
-namespace BririRo.Plugins.ZenteVel.DDU_R
+namespace BririRo.Plugins.ZenteVel
 {
     /// <summary>
     /// Settings screen for one PSE unit. pnlLeds holds one DDULedConfiguration form per LED of the
@@ -37,6 +38,8 @@ namespace BririRo.Plugins.ZenteVel.DDU_R
         private readonly List<DDULedConfiguration> ledForms = new List<DDULedConfiguration>();
 
         private readonly Panel pnlLeds = new Panel { Location = new Point(0, 260), Size = new Size(718, 259), Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right, AutoScroll = true };
+
+        private readonly Button btnShiftLightWizard = new Button { Text = "Shift Lights Wizard", Location = new Point(224, 56), Size = new Size(214, 34), BackColor = Color.White };
 
         private const int LED_SIZE = 10;
         #endregion
@@ -65,6 +68,8 @@ namespace BririRo.Plugins.ZenteVel.DDU_R
         {
             this.InitializeComponent();
             this.tabLeds.Controls.Add(this.pnlLeds);
+            this.tabLeds.Controls.Add(this.btnShiftLightWizard);
+            this.btnShiftLightWizard.Click += this.btnShiftLightWizard_Click;
             this.panelShiftLight.Paint += this.panelShiftLight_Paint;
         }
         #endregion
@@ -133,6 +138,31 @@ namespace BririRo.Plugins.ZenteVel.DDU_R
                 frame[ledIndex * 3 + 1] = AbstractEvaluator.AdjustBrightness(color.G, this.CurrentBrightnessValue());
                 frame[ledIndex * 3 + 2] = AbstractEvaluator.AdjustBrightness(color.B, this.CurrentBrightnessValue());
                 frame[leds * 3 + ledIndex / 4] = (byte)((int)(blinking ?? BlinkingPSE.None) << (ledIndex % 4 * 2));
+            }
+            this.PluginSendCommand(LedsGroups.All, frame);
+        }
+
+        /// <summary>
+        /// Lights every shift light of the unit in one colour (the function LEDs dark).
+        /// </summary>
+        internal void ShowShiftLights(Color color)
+        {
+            this.ShowShiftLights(Enumerable.Repeat(color, this.controllerSettings.DduShiftArrayLedSettings.Length).ToList());
+        }
+
+        /// <summary>
+        /// Lights the shift lights in the colours given, one per shift light in order (the
+        /// function LEDs dark).
+        /// </summary>
+        internal void ShowShiftLights(IList<Color> colors)
+        {
+            int leds = this.ledForms.Count;
+            byte[] frame = new byte[leds * 3 + (leds + 3) / 4];
+            for (int ledIndex = 0; ledIndex < Math.Min(colors.Count, leds); ledIndex++)
+            {
+                frame[ledIndex * 3] = AbstractEvaluator.AdjustBrightness(colors[ledIndex].R, this.CurrentBrightnessValue());
+                frame[ledIndex * 3 + 1] = AbstractEvaluator.AdjustBrightness(colors[ledIndex].G, this.CurrentBrightnessValue());
+                frame[ledIndex * 3 + 2] = AbstractEvaluator.AdjustBrightness(colors[ledIndex].B, this.CurrentBrightnessValue());
             }
             this.PluginSendCommand(LedsGroups.All, frame);
         }
@@ -431,8 +461,20 @@ namespace BririRo.Plugins.ZenteVel.DDU_R
             this.LoadSettings(this.controllerSettings);
         }
         /// <summary>
+        /// The shift-light wizard edits the page's settings; they are shown again when it closes.
+        /// </summary>
+        private void btnShiftLightWizard_Click(object sender, EventArgs e)
+        {
+            this.Save(this.controllerSettings);
+            using (DduShiftLightWizard2 wizard = new DduShiftLightWizard2 { DduConfigurationScreen = this, Settings = this.controllerSettings })
+            {
+                wizard.ShowDialog(this);
+            }
+            this.LoadSettings(this.controllerSettings);
+        }
+        /// <summary>
         /// Speed limiter preset: every shift light shows the speed limiter's alternate pattern
-        /// first, before its other conditions.
+        /// first, before its other conditions; then the pattern's colours and speed are chosen.
         /// </summary>
         private void btnSpeedLimiterAlternatePattern_Click(object sender, EventArgs e)
         {
@@ -447,6 +489,10 @@ namespace BririRo.Plugins.ZenteVel.DDU_R
                     shiftLight.Conditions[index].Order = index;
             }
             this.LoadSettings(this.controllerSettings);
+            using (SpeedLimiterAlternatePattern pattern = new SpeedLimiterAlternatePattern { Config = this, DduSettings = this.controllerSettings })
+            {
+                pattern.ShowDialog(this);
+            }
         }
         #endregion
         #region Components

@@ -1,17 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using BririRo.ConfigurationSettings.PrecisionSimEngineering;
-using System.ComponentModel;
-using System.IO;
-using System.Linq;
-
 namespace BririRo.Plugins.ZenteVel.DDU_R
 {
     /// <summary>
-    /// Pit-stop light wizard. It previews the LEDs on a panel, selects one by clicking it, sets its
-    /// colour and blinking, and on OK saves them to settings or to an XML file.
+    /// Pit-stop light wizard for the unit's function LEDs: off, each light in its own colour in
+    /// the pit lane, or two colours alternating (the speed limiter's pattern) at a speed. OK saves
+    /// the wizard settings and the lights' conditions made from them.
     /// </summary>
     internal class DDUPitStopLightsWizard2 : Form
     {
@@ -20,19 +18,24 @@ namespace BririRo.Plugins.ZenteVel.DDU_R
         /// and clicking stay aligned.
         /// </summary>
         private static int SHIFT_LIGHT_RADIUS = 6;
+
+        /// <summary>
+        /// The speeds cmbSpeed offers, in its order.
+        /// </summary>
+        private static readonly BlinkingPSE[] SPEEDS = { BlinkingPSE.Fast, BlinkingPSE.Normal, BlinkingPSE.Slow };
+
         /// <summary>
         /// When true, each edit is pushed to the display LEDs as it happens. OK and Cancel set it
         /// to false.
         /// </summary>
-        private bool uploadLed;
+        private bool uploadLed = true;
         /// <summary>
-        /// List order is the LED position. It is the index returned by the hit-test and the
-        /// Position written on save.
+        /// List order is the light's position among the function LEDs.
         /// </summary>
         private List<LedData> shiftLightLedsData = new List<LedData>();
         private DDUConfig dduConfigurationScreen;
         private AbstractPseControllerSettings settings;
-
+        private WizardSettingsDduR wizardSettings;
         /// <summary>
         /// Constructor.
         /// </summary>
@@ -40,40 +43,38 @@ namespace BririRo.Plugins.ZenteVel.DDU_R
         {
             InitializeComponent();
         }
-
         internal DDUConfig DduConfigurationScreen
         {
             get { return dduConfigurationScreen; }
             set { dduConfigurationScreen = value; }
         }
-
         internal AbstractPseControllerSettings Settings
         {
             get { return settings; }
             set { settings = value; }
         }
-
+        /// <summary>
+        /// One light per function LED, in a row, in the wizard settings' colours (white where none
+        /// is set).
+        /// </summary>
         private void PreLoadShiftLightLedIcons()
         {
+            shiftLightLedsData.Clear();
+            for (int index = 0; index < settings.DduFunctionLedSettings.Length; index++)
+            {
+                LedColor color = wizardSettings.PitStopLightsColors != null && index < wizardSettings.PitStopLightsColors.Length ? wizardSettings.PitStopLightsColors[index] : null;
+                shiftLightLedsData.Add(new LedData { X = 4 + index * (SHIFT_LIGHT_RADIUS * 2 + 8), Y = 4, Color = color == null ? Color.White : Color.FromArgb(color.Red, color.Green, color.Blue) });
+            }
         }
-
         private void pnlPitStopLights_MouseLeave(object sender, EventArgs e)
         {
             pnlPitStopLights.Refresh();
         }
-
         private void pnlPitStopLights_MouseMove(object sender, MouseEventArgs e)
         {
             int slIndex = GetShiftLightsIndex(e.X, e.Y);
-
-            pnlPitStopLights.Refresh();
             if (slIndex > -1)
             {
-                // A new ToolTip is created on every move over a light. The label is 1-based: index
-                // 0 shows "Led Shift Box 1".
-                ToolTip t = new ToolTip();
-                t.ShowAlways = true;
-                t.SetToolTip(pnlPitStopLights, "Led Shift Box " + (slIndex + 1));
                 Cursor = Cursors.Hand;
             }
             else if(Cursor == Cursors.Hand)
@@ -81,131 +82,40 @@ namespace BririRo.Plugins.ZenteVel.DDU_R
                 Cursor = Cursors.Default;                
             }
         }
-
         /// <summary>
-        /// Hit-test over 8 rows of 3 lights, returning i * 3 + point (0 to 23) or -1. Row centres
-        /// use integer i/2, so rows pair up: i 0 and 1 give y = 28, i 2 and 3 give 36, i 4 and 5
-        /// give 44, i 6 and 7 give 52. A point counts when the vertical offset is at most half of
-        /// (10 minus the horizontal offset). Example: (61, 28) gives row 0, point 0 and index 0.
-        /// The first match wins where zones overlap.
+        /// The light drawn at x, y, or -1.
         /// </summary>
         private int GetShiftLightsIndex(int x, int y)
         {
-            int yDistance;
-            int ydDistance;
-            int yMaxDistance = SHIFT_LIGHT_RADIUS*2 - 2;
-
-            for (int i = 0; i < 8; i++)
-            {
-                yDistance = 25 + (i/2*8) + SHIFT_LIGHT_RADIUS;
-                yDistance -= 3;
-                ydDistance = yDistance - y;
-                if (ydDistance < 0)
-                {
-                    ydDistance = ydDistance*-1;
-                }
-                if (ydDistance > yMaxDistance)
-                {
-                    continue;
-                }
-
-                // Left x of the three lights in odd rows. The centre is left + 6, so 48, 41 and
-                // 55.
-                int[] tmpPoint = { 42, 35, 49 };
-                if (i % 2 == 0)
-                {
-                    // Even rows are shifted 13 px to the right.
-                    tmpPoint = new[] { 55, 48, 62 };
-                }  
-
-                for (int point = 0; point < tmpPoint.Length; point++)
-                {
-                    int xPoint = tmpPoint[point];
-                    int xDistance = xPoint + SHIFT_LIGHT_RADIUS;
-                    int xdDistance = xDistance - x;
-                    if (xdDistance < 0)
-                    {
-                        xdDistance = xdDistance*-1;
-                    }
-                    int indexDistance = yMaxDistance - xdDistance;
-                    if (xdDistance > yMaxDistance || ydDistance > yMaxDistance || ydDistance > indexDistance * .5)
-                    {
-                        continue;
-                    }
-                    int index = i * 3 + point;
-                    return index;
-                }
-            }
-            return -1;
+            return shiftLightLedsData.FindIndex(l => new Rectangle(l.X, l.Y, SHIFT_LIGHT_RADIUS * 2, SHIFT_LIGHT_RADIUS * 2).Contains(x, y));
         }
-
         private void pnlPitStopLights_Paint(object sender, PaintEventArgs e)
         {
             DrawLights(e.Graphics);
         }
-
         /// <summary>
-        /// In box mode the preview is drawn from shiftLightLedsData. In file mode the XML is read
-        /// again on every paint, and mouse moves trigger repaints. Only the black background is
-        /// drawn until the config screen and its PitStopLightsControl exist.
+        /// The selected light is ringed.
         /// </summary>
         private void DrawLights(Graphics g)
         {
             g.Clear(Color.Black);
-            if (dduConfigurationScreen != null && dduConfigurationScreen.PitStopLightsControl != null)
+            foreach (LedData data in shiftLightLedsData)
             {
-                switch (settings.PitStopLightsLedsConfigType)
+                RectangleF rect = new RectangleF(data.X, data.Y, SHIFT_LIGHT_RADIUS * 2, SHIFT_LIGHT_RADIUS * 2);
+                using (SolidBrush brush = new SolidBrush(data.Color))
                 {
-                    case ConfigureLedType.USE_LED_CONFIGURATION_BOX:
-                        foreach (LedData data in shiftLightLedsData)
-                        {
-                            RectangleF rect = new RectangleF(data.X, data.Y, SHIFT_LIGHT_RADIUS * 2, SHIFT_LIGHT_RADIUS * 2);
-                            g.DrawEllipse(new Pen(Color.Black), rect);
-                            SolidBrush brush = new SolidBrush(data.Color);
-                            g.FillEllipse(brush, rect);
-                            SolidBrush br = new SolidBrush(Color.Transparent);
-                            g.FillEllipse(br, data.X + 2, data.Y + 2, SHIFT_LIGHT_RADIUS * 2 - 4, SHIFT_LIGHT_RADIUS * 2 - 4);
-                            // The blink number shows only while the cursor is the hand, which is
-                            // set when hovering a light or a colour panel.
-                            if(Cursor == Cursors.Hand && data.Blinking != null)
-                            {
-                                Font font = new Font(FontFamily.GenericSansSerif, SHIFT_LIGHT_RADIUS-2);
-                                g.DrawString(((int)data.Blinking).ToString(), font, new SolidBrush(Color.White), data.X + 3, data.Y + 3);
-                            }
-                        }
-                        break;
-                    case ConfigureLedType.USE_LED_CONFIGURATION_FILE:
-                        // This is the same ShiftLightLedConfiguration.xml that the shift-light
-                        // wizard reads and writes.
-                        string FileName = settings.AcquireDataFolder(DDUConfig.uniqueID) + "ShiftLightLedConfiguration.xml";
-
-                        if (File.Exists(FileName))
-                        {
-                            var result = BririRo.Serializer.LoadXML(FileName, typeof(List<DduLedSettings>));
-                            var settingsList = (List<DduLedSettings>)result;
-
-                            foreach (DduLedSettings set in settingsList)
-                            {
-                                // The config type is set to box while GetColor runs and restored
-                                // afterwards, so settings end unchanged.
-                                ConfigureLedType previews = settings.PitStopLightsLedsConfigType;
-                                settings.PitStopLightsLedsConfigType = ConfigureLedType.USE_LED_CONFIGURATION_BOX;
-                                g.DrawEllipse(new Pen(Color.Black), new RectangleF(set.X, set.Y, SHIFT_LIGHT_RADIUS * 2, SHIFT_LIGHT_RADIUS * 2));
-                                SolidBrush brush = new SolidBrush(set.GetColor(dduConfigurationScreen.dduXC));
-                                g.FillEllipse(brush, set.X, set.Y, SHIFT_LIGHT_RADIUS * 2, SHIFT_LIGHT_RADIUS * 2);
-                                settings.PitStopLightsLedsConfigType = previews;
-                            }
-                        }
-                        break;
-                }                
+                    g.FillEllipse(brush, rect);
+                }
+                if (Tag == data)
+                {
+                    g.DrawEllipse(Pens.White, rect);
+                }
             }
         }
-
         private void rdPitStopLightsAlternate_CheckedChanged(object sender, EventArgs e)
         {
             pnlPitStopLights.Refresh();
         }
-
         /// <summary>
         /// Mouse cursor enters in color panel area. Change the cursor to indicate that this panel is a button.
         /// </summary>
@@ -216,7 +126,6 @@ namespace BririRo.Plugins.ZenteVel.DDU_R
             // Change cursor
             Cursor = Cursors.Hand;
         }
-
         /// <summary>
         /// Mouse cursor left color panel area. Change the cursor to its default operation.
         /// </summary>
@@ -227,9 +136,9 @@ namespace BririRo.Plugins.ZenteVel.DDU_R
             // Change cursor
             Cursor = Cursors.Default;
         }
-
         /// <summary>
-        /// Open color selection dialog.
+        /// Open color selection dialog: the colour of the selected light and the pattern's first
+        /// colour. Any other button than the left turns them off (black).
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
@@ -237,7 +146,7 @@ namespace BririRo.Plugins.ZenteVel.DDU_R
         {
             if (e.Button == MouseButtons.Left)
             {
-                using (ColorDialog colorDialog = new ColorDialog())
+                using (ColorDialog colorDialog = new ColorDialog { Color = pnlColor1.BackColor })
                 {
                     if (colorDialog.ShowDialog() == DialogResult.OK)
                     {
@@ -250,30 +159,24 @@ namespace BririRo.Plugins.ZenteVel.DDU_R
                 chooseColorDialog_ColorChanged(this, new ColorChangedEventArgs(false));
             }
         }
-
         /// <summary>
-        /// Acts only on the LED that a panel click stored in Tag. Before any LED is selected,
-        /// colour changes do nothing.
+        /// The colour goes to the first pattern colour and to the light a panel click selected.
         /// </summary>
         private void chooseColorDialog_ColorChanged(object sender, ColorChangedEventArgs e)
         {
+            pnlColor1.BackColor = e.SelectedColor;
             if (Tag is LedData)
             {
                 LedData ledData = (LedData)Tag;
                 ledData.Color = e.SelectedColor;
-
                 UpdateShiftLight(shiftLightLedsData);
-
                 pnlPitStopLights.Refresh();
             }
         }
-
         private void pnlPitStopLights_MouseClick(object sender, MouseEventArgs e)
         {
             int index = GetShiftLightsIndex(e.X, e.Y);
-            // The hit-test can return positions up to 23, so the index is also checked against the
-            // list size.
-            if (index != -1 && index < shiftLightLedsData.Count)
+            if (index != -1)
             {
                 LedData ledData = shiftLightLedsData[index];
                 Tag = ledData;
@@ -285,120 +188,86 @@ namespace BririRo.Plugins.ZenteVel.DDU_R
                 pnlColor1.BackColor = ledData.Color;
                 UpdateShiftLight(shiftLightLedsData);
                 pnlPitStopLights.Refresh();
-                dduConfigurationScreen.UpdateDisplay();
             }
-
         }
-
+        /// <summary>
+        /// Previews the light selected in its colour on the unit.
+        /// </summary>
         private void UpdateShiftLight(List<LedData> ledsData)
         {
-            if (uploadLed)
+            if (uploadLed && Tag is LedData)
             {
-                foreach (LedData led in ledsData)
-                {
-                    // Pushes every LED, not only the changed one, each with its list position.
-                    dduConfigurationScreen.SetShiftLightLed(6, ledsData.IndexOf(led), led.Color, led.Blinking);
-                }
+                dduConfigurationScreen.SetShiftLightLed(settings.DduShiftArrayLedSettings.Length + ledsData.IndexOf((LedData)Tag), ((LedData)Tag).Color, null);
             }
         }
-
         private void DDUPitStopLightsWizard2_Load(object sender, EventArgs e)
         {
+            wizardSettings = DduShiftLightWizard2.WizardSettingsOf(settings);
+            PreLoadShiftLightLedIcons();
+            SpeedLimiterAlternatePatternSettings pattern = settings.SpeedLimiterAlternatePatternSettings ?? new SpeedLimiterAlternatePatternSettings { AlternatingSpeed = BlinkingPSE.Normal };
+            pnlColor1.BackColor = Color.FromArgb(pattern.Red1, pattern.Green1, pattern.Blue1);
+            pnlColor2.BackColor = Color.FromArgb(pattern.Red2, pattern.Green2, pattern.Blue2);
+            cmbSpeed.Items.AddRange(SPEEDS.Select(s => (object)s.ToString()).ToArray());
+            cmbSpeed.SelectedIndex = Math.Max(0, Array.IndexOf(SPEEDS, pattern.AlternatingSpeed));
+            rdPitStopLightsAlternate.Checked = wizardSettings.AlternatedPitStopLights;
+            rdDisablePitStopLights.Checked = wizardSettings.DisablePitStopLights;
+            rdConfigurePitStopLightsIndividually.Checked = !wizardSettings.DisablePitStopLights;
+            // The alternate radio stands alone in its group, so taking the focus first would
+            // check it.
+            ActiveControl = btnOk;
         }
-
         private void btnCancel_Click(object sender, EventArgs e)
         {
             uploadLed = false;
             DialogResult = DialogResult.Abort;
         }
-
         /// <summary>
-        /// IndexOf finds the LedData by reference, which gives its list position. A null Blinking
-        /// is saved as 0.
+        /// Stores the wizard settings, the pattern and the function LEDs' conditions made from them.
         /// </summary>
-        private void SaveLedSettings(LedData ledData, DduLedSettings ledSettings)
+        private void SaveWizardSettings(AbstractPseControllerSettings dduSettings)
         {
-            ledSettings.Position = shiftLightLedsData.IndexOf(ledData);
-            ledSettings.Color = PseColor.GetPseColor(ledData.Color);
-            ledSettings.BlinkingStatus = (BlinkingPSE)(ledData.Blinking ?? 0);
-            ledSettings.X = ledData.X;
-            ledSettings.Y = ledData.Y;
+            wizardSettings.DisablePitStopLights = rdDisablePitStopLights.Checked;
+            wizardSettings.ConfigurePitStopLightsIndividually = rdConfigurePitStopLightsIndividually.Checked && !rdPitStopLightsAlternate.Checked;
+            wizardSettings.AlternatedPitStopLights = rdConfigurePitStopLightsIndividually.Checked && rdPitStopLightsAlternate.Checked;
+            wizardSettings.PitStopLightsColors = shiftLightLedsData.Select(l => new LedColor { Red = l.Color.R, Green = l.Color.G, Blue = l.Color.B }).ToArray();
+            DduShiftLightWizard2.StoreWizardSettings(dduSettings, wizardSettings);
+            if (wizardSettings.AlternatedPitStopLights)
+            {
+                dduSettings.SpeedLimiterAlternatePatternSettings = new SpeedLimiterAlternatePatternSettings
+                {
+                    Red1 = pnlColor1.BackColor.R,
+                    Green1 = pnlColor1.BackColor.G,
+                    Blue1 = pnlColor1.BackColor.B,
+                    Red2 = pnlColor2.BackColor.R,
+                    Green2 = pnlColor2.BackColor.G,
+                    Blue2 = pnlColor2.BackColor.B,
+                    AlternatingSpeed = SPEEDS[Math.Max(0, cmbSpeed.SelectedIndex)]
+                };
+            }
+            ApplyPitStopLights(dduSettings, wizardSettings);
         }
-
-        private void SaveWizardSettings(DduRSettings dduSettings)
-        {
-        }
-
-        /// <summary>
-        /// The save branch follows the config type already in settings. Afterwards the type is
-        /// overwritten with the preferences combo's index, so that combo must stay in
-        /// ConfigureLedType order.
-        /// </summary>
         private void btnOk_Click(object sender, EventArgs e)
         {
             uploadLed = false;
-
-            // Save pit stop lights led settings
-            switch (settings.PitStopLightsLedsConfigType)
-            {
-                case ConfigureLedType.USE_LED_CONFIGURATION_BOX:
-                    {
-                        // Save Pit Stop Lights led settings using led configuration box.
-                        DduLedSettings[] DdLedSettings = new DduLedSettings[shiftLightLedsData.Count];
-                        for (int i = 0; i < shiftLightLedsData.Count; i++)
-                        {
-                            LedData ledData = shiftLightLedsData[i];
-
-                            DduLedSettings ledSettings = new DduLedSettings();
-                            
-                            SaveLedSettings(ledData, ledSettings);
-
-                            DdLedSettings[i] = ledSettings;
-                        }
-                    }
-                    break;
-                case ConfigureLedType.USE_LED_CONFIGURATION_FILE:
-                    {
-                        // Save pit stop lights led settings using led configuration file.
-                        string path = settings.AcquireDataFolder(DDUConfig.uniqueID);
-
-                        string FileName = path + "ShiftLightLedConfiguration.xml";
-
-                        List<DduLedSettings> ledSettingsList = new List<DduLedSettings>();
-                        foreach (LedData ledData in shiftLightLedsData)
-                        {
-                            DduLedSettings ledSettings = new DduLedSettings();
-                            
-                            SaveLedSettings(ledData, ledSettings);
-
-                            ledSettingsList.Add(ledSettings);                           
-                        }
-
-                        // Overwrites any existing file with the current list.
-                        BririRo.Serializer.SaveXML(FileName, ledSettingsList);
-                    }
-                    break;
-            }
-
-            DDUPreferences dduPreferences = dduConfigurationScreen.DduPreferences;
-
-            // Commit settings.
-            settings.PitStopLightsLedsConfigType = (ConfigureLedType)(dduPreferences.ledCMB.SelectedIndex);
-
+            SaveWizardSettings(settings);
             DialogResult = DialogResult.OK;
         }
-
+        /// <summary>
+        /// Right click turns the pattern's second colour off (black).
+        /// </summary>
         private void pnlColor2_MouseClick(object sender, MouseEventArgs e)
         {
-            // The colour is applied first, then blinking: a left click sets SLOW and any other
-            // button sets 0.
-            chooseColorDialog_ColorChanged(this, new ColorChangedEventArgs(e.Button == MouseButtons.Left));
-            if (Tag is LedData)
+            if (e.Button != MouseButtons.Left)
             {
-                LedData ledData = (LedData)Tag;
-                ledData.Blinking = (BlinkingPSE)(e.Button == MouseButtons.Left ? BlinkingPSE.SLOW : 0);
-
-                pnlPitStopLights.Refresh();
+                pnlColor2.BackColor = Color.Black;
+                return;
+            }
+            using (ColorDialog colorDialog = new ColorDialog { Color = pnlColor2.BackColor })
+            {
+                if (colorDialog.ShowDialog() == DialogResult.OK)
+                {
+                    pnlColor2.BackColor = colorDialog.Color;
+                }
             }
         }
 
@@ -433,6 +302,32 @@ namespace BririRo.Plugins.ZenteVel.DDU_R
 
         private void cmbSpeed_SelectedIndexChanged(object sender, EventArgs e)
         {
+        }
+
+        /// <summary>
+        /// Puts first on each function LED its pit lane condition (its own colour), or the speed
+        /// limiter's alternate pattern; disabled pit-stop lights get neither.
+        /// </summary>
+        internal static void ApplyPitStopLights(AbstractPseControllerSettings settings, WizardSettingsDduR wizardSettings)
+        {
+            DduLedSettings[] lights = settings.DduFunctionLedSettings;
+            for (int index = 0; index < lights.Length; index++)
+            {
+                lights[index].Conditions.RemoveAll(c => c.Condition?.DataItem == DataItemPSE.IsInPitLane || c.Condition?.DataItem == DataItemPSE.SpeedLimiterAlternatePattern);
+                if (wizardSettings.AlternatedPitStopLights)
+                {
+                    lights[index].Conditions.Insert(0, new DduLedConditionSettings { Condition = new ConditionPSE { DataItem = DataItemPSE.SpeedLimiterAlternatePattern } });
+                }
+                else if (wizardSettings.ConfigurePitStopLightsIndividually)
+                {
+                    LedColor color = wizardSettings.PitStopLightsColors[index];
+                    lights[index].Conditions.Insert(0, new DduLedConditionSettings { Condition = new ConditionPSE { DataItem = DataItemPSE.IsInPitLane }, Red = color.Red, Green = color.Green, Blue = color.Blue });
+                }
+                for (int order = 0; order < lights[index].Conditions.Count; order++)
+                {
+                    lights[index].Conditions[order].Order = order;
+                }
+            }
         }
 
         protected override void Dispose(bool disposing)

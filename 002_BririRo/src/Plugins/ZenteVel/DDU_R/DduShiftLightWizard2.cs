@@ -1,20 +1,31 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using BririRo.ConfigurationSettings.PrecisionSimEngineering;
-using System.IO;
 
 namespace BririRo.Plugins.ZenteVel.DDU_R
 {
     /// <summary>
-    /// Shift-light wizard for a single row of 13 LEDs. It previews them, applies colour and
-    /// blinking, validates, and saves to settings or the XML file.
+    /// Shift-light wizard for the unit's shift-light array. It previews the lights, applies their
+    /// colours and the shift point's blinking, validates, and saves the wizard settings and the
+    /// shift lights' conditions made from them; Next then opens the pit-stop lights wizard.
     /// </summary>
     internal class DduShiftLightWizard2 : Form
     {
         private static int SHIFT_LIGHT_RADIUS = 6;
-        private static int NUMBER_SHIFT_LIGHTS = 13;
+
+        /// <summary>
+        /// The units the RPM can be given in: Rpm, or % of the maximum.
+        /// </summary>
+        private static readonly string[] RPM_UNITS = { UnitConverter.UnitsPSE.Rpm, UnitConverter.UnitsPSE.Perc };
+
+        /// <summary>
+        /// The blink speeds cmbBlinking offers, in its order.
+        /// </summary>
+        private static readonly BlinkingPSE[] BLINKING = { BlinkingPSE.Fast, BlinkingPSE.Normal, BlinkingPSE.Slow };
 
         /// <summary>
         /// Starts true, so edits are previewed on the display at once until Next or Cancel sets it
@@ -24,6 +35,7 @@ namespace BririRo.Plugins.ZenteVel.DDU_R
         private List<LedData> shiftLightLedsData = new List<LedData>();
         private DDUConfig dduConfigurationScreen;
         private AbstractPseControllerSettings settings;
+        private WizardSettingsDduR wizardSettings;
 
         /// <summary>
         /// Constructor.
@@ -45,13 +57,41 @@ namespace BririRo.Plugins.ZenteVel.DDU_R
             set { settings = value; }
         }
 
+        /// <summary>
+        /// One light per shift light of the unit, in a row, in the wizard settings' colours (green
+        /// where none is set).
+        /// </summary>
         private void PreLoadShiftLightButtons()
         {
+            shiftLightLedsData.Clear();
+            for (int index = 0; index < settings.DduShiftArrayLedSettings.Length; index++)
+            {
+                LedColor color = wizardSettings.ShiftLightsColor != null && index < wizardSettings.ShiftLightsColor.Length ? wizardSettings.ShiftLightsColor[index] : null;
+                shiftLightLedsData.Add(new LedData { X = 4 + index * (SHIFT_LIGHT_RADIUS * 2 + 4), Y = 4, Color = color == null ? Color.Lime : Color.FromArgb(color.Red, color.Green, color.Blue) });
+            }
         }
 
         private void DduShiftLightWizard2_Load(object sender, EventArgs e)
         {
             errorProvider.Icon = SystemIcons.Error;
+            wizardSettings = WizardSettingsOf(settings);
+            PreLoadShiftLightButtons();
+            cmbUnits.Items.AddRange(RPM_UNITS);
+            cmbUnits2.Items.AddRange(RPM_UNITS);
+            cmbBlinking.Items.AddRange(BLINKING.Select(b => (object)b.ToString()).ToArray());
+            chkShiftLights.Checked = wizardSettings.ShiftLightsON;
+            chkSymmetric.Checked = wizardSettings.ShiftLightsSymmetric;
+            txtFrom.Value = Math.Min(txtFrom.Maximum, Math.Max(0, wizardSettings.ShiftLightsRpmFrom));
+            txtTo.Value = Math.Min(txtTo.Maximum, Math.Max(0, wizardSettings.ShiftLightsRpmTo));
+            cmbUnits.SelectedIndex = Math.Max(0, Array.IndexOf(RPM_UNITS, wizardSettings.ShiftLightsRpmUnit));
+            chkShiftPoint.Checked = wizardSettings.ShiftPointON;
+            txtBlinkValue.Value = Math.Min(txtBlinkValue.Maximum, Math.Max(0, wizardSettings.ShiftPointRPM));
+            cmbUnits2.SelectedIndex = Math.Max(0, Array.IndexOf(RPM_UNITS, wizardSettings.ShiftPointRpmUnit));
+            LedColor shiftPoint = wizardSettings.ShiftPointLedsColor ?? new LedColor { Red = 255, Blinking = BlinkingPSE.Fast };
+            pnlColorBlinking.BackColor = Color.FromArgb(shiftPoint.Red, shiftPoint.Green, shiftPoint.Blue);
+            cmbBlinking.SelectedIndex = Math.Max(0, Array.IndexOf(BLINKING, shiftPoint.Blinking));
+            pnlShiftLights.Enabled = chkShiftLights.Checked;
+            pnlColorBlinking.Enabled = chkShiftPoint.Checked;
         }
 
         #region Shift Lights
@@ -64,63 +104,18 @@ namespace BririRo.Plugins.ZenteVel.DDU_R
         private void DrawShiftLights(Graphics g)
         {
             g.Clear(Color.Black);
-            if (dduConfigurationScreen != null && dduConfigurationScreen.ShiftLightsControl != null)
+            foreach (LedData data in shiftLightLedsData)
             {
-                Pen pen = new Pen(Color.Black);
-                // The pen and font are created once per paint and shared by all lights.
-                Font font = new Font(FontFamily.GenericSansSerif, SHIFT_LIGHT_RADIUS - 2);
-                switch (settings.ShiftLightsLedsConfigType)
+                using (SolidBrush brush = new SolidBrush(data.Color))
                 {
-                    case ConfigureLedType.USE_LED_CONFIGURATION_BOX:
-                        foreach (LedData data in shiftLightLedsData)
-                        {
-                            RectangleF rect = new RectangleF(data.X, data.Y, SHIFT_LIGHT_RADIUS * 2, SHIFT_LIGHT_RADIUS * 2);
-                            g.DrawEllipse(pen, rect);
-                            SolidBrush brush = new SolidBrush(data.Color);
-                            g.FillEllipse(brush, rect);
-                            SolidBrush br = new SolidBrush(Color.Transparent);
-                            g.FillEllipse(br, data.X + 2, data.Y + 2, SHIFT_LIGHT_RADIUS * 2 - 4, SHIFT_LIGHT_RADIUS * 2 - 4);
-                            if(Cursor == Cursors.Hand && data.Blinking != null)
-                            {
-                                g.DrawString(((int)data.Blinking).ToString(), font, new SolidBrush(Color.White), data.X + 3, data.Y + 3);
-                            }
-                        }
-                        break;
-                    case ConfigureLedType.USE_LED_CONFIGURATION_FILE:
-                        string FileName = settings.AcquireDataFolder(DDUConfig.uniqueID) + "ShiftLightLedConfiguration.xml";
-                        if (File.Exists(FileName))
-                        {
-                            var result = Serializer.LoadXML(FileName, typeof(List<DduLedSettings>));
-                            List<DduLedSettings> settingsList = (List<DduLedSettings>)result;
-                            
-                            foreach (DduLedSettings set in settingsList)
-                            {
-                                g.DrawEllipse(new Pen(Color.Black), new RectangleF(set.X, set.Y, SHIFT_LIGHT_RADIUS * 2, SHIFT_LIGHT_RADIUS * 2));
-                                SolidBrush brush = new SolidBrush(set.GetColor(dduConfigurationScreen.dduXC));
-                                g.FillEllipse(brush, set.X, set.Y, SHIFT_LIGHT_RADIUS * 2, SHIFT_LIGHT_RADIUS * 2);
-
-                                // In file mode the blink number is drawn only for a non-zero
-                                // status.
-                                if(Cursor == Cursors.Hand)
-                                {
-                                    int blink = (int)set.BlinkingStatus;
-                                    if (blink != 0)
-                                        g.DrawString(blink.ToString(), font, new SolidBrush(Color.White), set.X + 3, set.Y + 3);
-                                }
-                            }
-                        }
-                        break;
+                    g.FillEllipse(brush, new RectangleF(data.X, data.Y, SHIFT_LIGHT_RADIUS * 2, SHIFT_LIGHT_RADIUS * 2));
                 }
-
             }
-
         }
 
         private void pnlShiftLights_MouseMove(object sender, MouseEventArgs e)
         {
             int slIndex = GetShiftLightsIndex(e.X, e.Y);
-
-            pnlShiftLights.Refresh();
             if (slIndex > -1)
             {
                 Cursor = Cursors.Hand;
@@ -132,66 +127,11 @@ namespace BririRo.Plugins.ZenteVel.DDU_R
         }
 
         /// <summary>
-        /// Hit-test for one row centred at y = 6 with a 10 px tolerance. It returns 13
-        /// (NUMBER_SHIFT_LIGHTS) for a hit on any light and -1 otherwise; callers only compare with
-        /// -1.
+        /// The light drawn at x, y, or -1.
         /// </summary>
         private int GetShiftLightsIndex(int x, int y)
         {
-            int yDistance;
-            int ydDistance;
-            int yMaxDistance = SHIFT_LIGHT_RADIUS * 2 - 2;
-
-            for (int i = 0; i < 1; i++)
-            {
-                yDistance = 0 + SHIFT_LIGHT_RADIUS;
-                ydDistance = yDistance - y;
-                if (ydDistance < 0)
-                {
-                    ydDistance = ydDistance * -1;
-                }
-                if (ydDistance > yMaxDistance)
-                {
-                    break;
-                }
-
-                // After the loop the left x values are 16 to 100 and 216 to 286, both in 14 px
-                // steps. Example: a = 3 gives 100 - 3 * 14 = 58. A value of 13 gives 216 + 5 * 14
-                // = 286 at index 12.
-                int[] tmpPoint = new int[13];
-                for (int a = 0; a < 14; a++)
-                {
-                    if (a < 7)
-                    {
-                        tmpPoint[a] = 100 - (6 - a) * 14;
-                    }
-                    else if (a == 7)
-                    {
-                        tmpPoint[a] = 204;
-                    }
-                    else if (a > 7)
-                    {
-                        tmpPoint[a - 1] = 216 + ((a % 7) - 1) * 14;
-                    }                    
-                }
-                for (int point = 0; point < NUMBER_SHIFT_LIGHTS; point++)
-                {
-                    int xPoint = tmpPoint[point];
-                    int xDistance = xPoint + SHIFT_LIGHT_RADIUS;
-                    int xdDistance = xDistance - x;
-                    if (xdDistance < 0)
-                    {
-                        xdDistance = xdDistance * -1;
-                    }
-                    int indexDistance = yMaxDistance - xdDistance;
-                    if (xdDistance > yMaxDistance || ydDistance > yMaxDistance || ydDistance > indexDistance * .5)
-                    {
-                        continue;
-                    }
-                    return NUMBER_SHIFT_LIGHTS;
-                }
-            }
-            return -1;
+            return shiftLightLedsData.FindIndex(l => new Rectangle(l.X, l.Y, SHIFT_LIGHT_RADIUS * 2, SHIFT_LIGHT_RADIUS * 2).Contains(x, y));
         }
 
         private void pnlShiftLights_MouseLeave(object sender, EventArgs e)
@@ -199,58 +139,72 @@ namespace BririRo.Plugins.ZenteVel.DDU_R
             pnlShiftLights.Refresh();
         }
 
+        /// <summary>
+        /// A left click chooses the colour of the light (and of its mirror when symmetric, and of
+        /// any other light checked in the dialog); any other click turns the light off.
+        /// </summary>
         private void pnlShiftLights_MouseClick(object sender, MouseEventArgs e)
         {
             int index = GetShiftLightsIndex(e.X, e.Y);
-            // Any hit selects the first LED. A null Blinking is set to NONE before the colour is
-            // applied.
-            if (index != -1 && shiftLightLedsData.Count > 0)
+            if (index == -1)
             {
-                if (shiftLightLedsData[0].Blinking == null)
-                    shiftLightLedsData[0].Blinking = BlinkingPSE.NONE;
-                Tag = shiftLightLedsData[0];
-                pnlShiftLights.Refresh();
-                dduConfigurationScreen.UpdateDisplay();
-                pnlShiftLights.Refresh();
-                chooseColorDialog_ColorChanged(this, new ColorChangedEventArgs(e.Button == MouseButtons.Left));
+                return;
             }
-
+            Tag = shiftLightLedsData[index];
+            if (e.Button != MouseButtons.Left)
+            {
+                chooseColorDialog_ColorChanged(this, new ColorChangedEventArgs(false));
+                return;
+            }
+            using (ColorChooseDialog chooseColorDialog = new ColorChooseDialog())
+            {
+                chooseColorDialog.NumberLeds = shiftLightLedsData.Count;
+                chooseColorDialog.SelectedColor = shiftLightLedsData[index].Color;
+                chooseColorDialog.SelectedLeds = new[] { index, shiftLightLedsData.Count - 1 - index }.Take(chkSymmetric.Checked ? 2 : 1);
+                chooseColorDialog.ColorChanged += chooseColorDialog_ColorChanged;
+                chooseColorDialog.ShowDialog(this);
+            }
         }
 
+        /// <summary>
+        /// Colours the lights the event names, or the one clicked when it names none; symmetric
+        /// lights get their mirror's colour too.
+        /// </summary>
         private void chooseColorDialog_ColorChanged(object sender, ColorChangedEventArgs e)
         {
-            if (Tag is LedData)
+            List<int> leds = e.LedsData.Select(l => l.X).ToList();
+            if (leds.Count == 0 && Tag is LedData)
             {
-                LedData ledData = (LedData)Tag;
-                ledData.Color = e.SelectedColor;
-
-                UpdateLedShiftLight(shiftLightLedsData);
-
-                pnlShiftLights.Refresh();
+                leds.Add(shiftLightLedsData.IndexOf((LedData)Tag));
             }
+            foreach (int led in leds)
+            {
+                shiftLightLedsData[led].Color = e.SelectedColor;
+                if (chkSymmetric.Checked)
+                {
+                    shiftLightLedsData[shiftLightLedsData.Count - 1 - led].Color = e.SelectedColor;
+                }
+            }
+            UpdateLedShiftLight(shiftLightLedsData);
+            pnlShiftLights.Refresh();
         }
 
         private void UpdateLedShiftLight(List<LedData> ledsData)
         {
             if (uploadLed)
             {
-                foreach (LedData led in ledsData)
-                {
-                    // Pushes every LED with its list position, not only the selected one.
-                    dduConfigurationScreen.SetShiftLightLed(0, ledsData.IndexOf(led), led.Color, led.Blinking);
-                }
+                dduConfigurationScreen.ShowShiftLights(ledsData.Select(l => l.Color).ToList());
             }
         }
 
         private void chkShiftLights_CheckedChanged(object sender, EventArgs e)
         {
             pnlShiftLights.Enabled = chkShiftLights.Checked;
-            dduConfigurationScreen.UpdateDisplay();
         }
 
         private void chkBlink_CheckedChanged(object sender, EventArgs e)
         {
-            pnlColorBlinking.Enabled = chkShiftLights.Checked;
+            pnlColorBlinking.Enabled = chkShiftPoint.Checked;
         }
 
         #endregion
@@ -258,20 +212,25 @@ namespace BririRo.Plugins.ZenteVel.DDU_R
         #region Shift Lights
 
         /// <summary>
-        /// A non-left click clears blinking to NONE. A left click leaves it unchanged.
+        /// A left click chooses the shift point's colour; any other click turns it off (black).
         /// </summary>
         private void pnlColorBlinking_MouseClick(object sender, MouseEventArgs e)
         {
-            if (Tag is LedData)
+            if (e.Button != MouseButtons.Left)
             {
-                LedData ledData = (LedData)Tag;
-                if (e.Button != MouseButtons.Left)
-                {
-                    ledData.Blinking = BlinkingPSE.NONE;
-                }
-
-                pnlShiftLights.Refresh();
+                pnlColorBlinking.BackColor = Color.Black;
             }
+            else
+            {
+                using (ColorDialog colorDialog = new ColorDialog { Color = pnlColorBlinking.BackColor })
+                {
+                    if (colorDialog.ShowDialog(this) == DialogResult.OK)
+                    {
+                        pnlColorBlinking.BackColor = colorDialog.Color;
+                    }
+                }
+            }
+            UpdateLedBlinking();
         }
 
         private void pnlColorBlinking_MouseEnter(object sender, EventArgs e)
@@ -286,102 +245,64 @@ namespace BririRo.Plugins.ZenteVel.DDU_R
 
         private void UpdateLedBlinking()
         {
-            if (uploadLed)
+            if (uploadLed && dduConfigurationScreen != null)
             {
-                // Previews the blinking panel's colour as SOLID.
-                dduConfigurationScreen.SetShiftLightLed(pnlColorBlinking.BackColor,BlinkingPSE.SOLID);
+                // Previews the shift point's colour on every shift light.
+                dduConfigurationScreen.ShowShiftLights(pnlColorBlinking.BackColor);
             }
         }
 
         #endregion
 
+        /// <summary>
+        /// Saves, then opens the pit-stop lights wizard on the same settings.
+        /// </summary>
         private void btnNext_Click(object sender, EventArgs e)
         {
-            // Nothing is saved or closed until validation passes. The error icon stays on
-            // cmbUnits.
+            // Nothing is saved or closed until validation passes.
             if (!DataIsValid())
             {
                 return;
             }
 
-            // Save shift light settings
-            SaveDduSettings();
+            SaveWizardSettings(settings);
 
             // Cleared after saving so no further edits reach the display.
             uploadLed = false;
+            using (DDUPitStopLightsWizard2 pitStopLights = new DDUPitStopLightsWizard2 { DduConfigurationScreen = dduConfigurationScreen, Settings = settings })
+            {
+                pitStopLights.ShowDialog(this);
+            }
             DialogResult = DialogResult.OK;
         }
 
         /// <summary>
-        /// Unlike the pit-stop wizard, the save branch here follows the preferences combo. That
-        /// combo's index is then committed as ShiftLightsLedsConfigType, so its order must match
-        /// ConfigureLedType.
+        /// Stores the wizard settings and makes the shift lights' conditions from them.
         /// </summary>
-        private void SaveDduSettings()
+        private void SaveWizardSettings(AbstractPseControllerSettings dduSettings)
         {
-            DDUPreferences dduPreferences = dduConfigurationScreen.DduPreferences;
-            // Save Shift Lights led settings
-            switch ((ConfigureLedType)(dduPreferences.ledCMB.SelectedIndex))
-            {
-                case ConfigureLedType.USE_LED_CONFIGURATION_BOX:
-                    {
-                        // Save Shift Lights led settings using led configuration box.
-                        DduLedSettings[] DduLedSettings = new DduLedSettings[shiftLightLedsData.Count];
-                        for (int i = 0; i < shiftLightLedsData.Count; i++)
-                        {
-                            LedData ledData = shiftLightLedsData[i];
-
-                            DduLedSettings ledSettings = new DduLedSettings();
-                            ledSettings.Position = i;
-                            ledSettings.Color = PseColor.GetPseColor(ledData.Color);
-                            ledSettings.BlinkingStatus = (BlinkingPSE)(ledData.Blinking ?? 0);
-                            ledSettings.X = ledData.X;
-                            ledSettings.Y = ledData.Y;
-
-                            DduLedSettings[i] = ledSettings;
-                        }
-                    }
-                    break;
-                case ConfigureLedType.USE_LED_CONFIGURATION_FILE:
-                    {
-                        // Save shift lights led settings using led configuration file.
-                        string path = settings.AcquireDataFolder(DDUConfig.uniqueID);
-
-                        string FileName = path + "ShiftLightLedConfiguration.xml";
-
-                        List<DduLedSettings> ledSettingsList = new List<DduLedSettings>();
-                        foreach (LedData ledData in shiftLightLedsData)
-                        {
-                            DduLedSettings ledSettings = new DduLedSettings();
-                            ledSettings.Position = shiftLightLedsData.IndexOf(ledData);
-                            ledSettings.Color = PseColor.GetPseColor(ledData.Color);
-                            ledSettings.BlinkingStatus = (BlinkingPSE)(ledData.Blinking ?? 0);
-                            ledSettings.X = ledData.X;
-                            ledSettings.Y = ledData.Y;
-
-                            ledSettingsList.Add(ledSettings);
-                        }
-
-                        // Overwrites the file that the pit-stop wizard also reads.
-                        BririRo.Serializer.SaveXML(FileName, ledSettingsList);
-                    }
-                    break;
-            }
-
-            // Commit settings.
-            settings.ShiftLightsLedsConfigType = (ConfigureLedType)(dduPreferences.ledCMB.SelectedIndex);
+            wizardSettings.ShiftLightsON = chkShiftLights.Checked;
+            wizardSettings.ShiftLightsSymmetric = chkSymmetric.Checked;
+            wizardSettings.ShiftLightsRpmFrom = (int)txtFrom.Value;
+            wizardSettings.ShiftLightsRpmTo = (int)txtTo.Value;
+            wizardSettings.ShiftLightsRpmUnit = (string)cmbUnits.SelectedItem;
+            wizardSettings.ShiftLightsColor = shiftLightLedsData.Select(l => new LedColor { Red = l.Color.R, Green = l.Color.G, Blue = l.Color.B }).ToArray();
+            wizardSettings.ShiftPointON = chkShiftPoint.Checked;
+            wizardSettings.ShiftPointRPM = (int)txtBlinkValue.Value;
+            wizardSettings.ShiftPointRpmUnit = (string)cmbUnits2.SelectedItem;
+            wizardSettings.ShiftPointLedsColor = new LedColor { Red = pnlColorBlinking.BackColor.R, Green = pnlColorBlinking.BackColor.G, Blue = pnlColorBlinking.BackColor.B, Blinking = BLINKING[Math.Max(0, cmbBlinking.SelectedIndex)] };
+            StoreWizardSettings(dduSettings, wizardSettings);
+            ApplyShiftLights(dduSettings, wizardSettings);
         }
 
-        private void SaveWizardSettings(DduRSettings dduSettings)
-        {
-        }
-
+        /// <summary>
+        /// Shift lights from must lie below to.
+        /// </summary>
         private bool DataIsValid()
         {
-            // Only index 0 is rejected. An empty selection (-1) passes.
-            if (cmbUnits.SelectedIndex == 0)
+            if (chkShiftLights.Checked && txtFrom.Value >= txtTo.Value)
             {
-                errorProvider.SetError(cmbUnits, "Please select a data item to reference.");
+                errorProvider.SetError(txtTo, "The shift lights must end above where they start.");
                 return false;
             }
             else
@@ -401,6 +322,73 @@ namespace BririRo.Plugins.ZenteVel.DDU_R
         {
             uploadLed = false;
             DialogResult = DialogResult.Abort;
+        }
+
+        /// <summary>
+        /// The unit's wizard settings as a WizardSettingsDduR: every unit family's wizard settings
+        /// class has the same members.
+        /// </summary>
+        internal static WizardSettingsDduR WizardSettingsOf(AbstractPseControllerSettings settings)
+        {
+            object stored = settings.GetType().GetProperty("WizardSettings")?.GetValue(settings);
+            WizardSettingsDduR wizardSettings = new WizardSettingsDduR();
+            if (stored != null)
+            {
+                foreach (PropertyInfo property in typeof(WizardSettingsDduR).GetProperties())
+                {
+                    property.SetValue(wizardSettings, stored.GetType().GetProperty(property.Name).GetValue(stored));
+                }
+            }
+            return wizardSettings;
+        }
+
+        internal static void StoreWizardSettings(AbstractPseControllerSettings settings, WizardSettingsDduR wizardSettings)
+        {
+            PropertyInfo stored = settings.GetType().GetProperty("WizardSettings");
+            object copy = Activator.CreateInstance(stored.PropertyType);
+            foreach (PropertyInfo property in typeof(WizardSettingsDduR).GetProperties())
+            {
+                copy.GetType().GetProperty(property.Name).SetValue(copy, property.GetValue(wizardSettings));
+            }
+            stored.SetValue(settings, copy);
+        }
+
+        /// <summary>
+        /// Gives each shift light, after its speed limiter and pit lane conditions, the shift
+        /// point's condition (all lights blink in its colour from its RPM) and its own: light i of
+        /// n lights from From + (To - From) * i / (n - 1), or counted from both ends when symmetric.
+        /// </summary>
+        internal static void ApplyShiftLights(AbstractPseControllerSettings settings, WizardSettingsDduR wizardSettings)
+        {
+            DduLedSettings[] shiftLights = settings.DduShiftArrayLedSettings;
+            int steps = wizardSettings.ShiftLightsSymmetric ? (shiftLights.Length + 1) / 2 : shiftLights.Length;
+            for (int index = 0; index < shiftLights.Length; index++)
+            {
+                List<DduLedConditionSettings> conditions = shiftLights[index].Conditions.Where(c => c.Condition?.DataItem == DataItemPSE.SpeedLimiterAlternatePattern || c.Condition?.DataItem == DataItemPSE.IsInPitLane).ToList();
+                if (wizardSettings.ShiftPointON)
+                {
+                    LedColor color = wizardSettings.ShiftPointLedsColor;
+                    conditions.Add(new DduLedConditionSettings { Condition = RpmCondition(wizardSettings.ShiftPointRpmUnit, wizardSettings.ShiftPointRPM), Red = color.Red, Green = color.Green, Blue = color.Blue, Blinking = color.Blinking });
+                }
+                if (wizardSettings.ShiftLightsON)
+                {
+                    int step = wizardSettings.ShiftLightsSymmetric ? Math.Min(index, shiftLights.Length - 1 - index) : index;
+                    LedColor color = wizardSettings.ShiftLightsColor[index];
+                    double from = wizardSettings.ShiftLightsRpmFrom + (wizardSettings.ShiftLightsRpmTo - wizardSettings.ShiftLightsRpmFrom) * step / (double)Math.Max(1, steps - 1);
+                    conditions.Add(new DduLedConditionSettings { Condition = RpmCondition(wizardSettings.ShiftLightsRpmUnit, from), Red = color.Red, Green = color.Green, Blue = color.Blue });
+                }
+                for (int order = 0; order < conditions.Count; order++)
+                {
+                    conditions[order].Order = order;
+                }
+                shiftLights[index].Conditions = conditions;
+            }
+        }
+
+        private static ConditionPSE RpmCondition(string unit, double value)
+        {
+            bool percent = unit == UnitConverter.UnitsPSE.Perc;
+            return new ConditionPSE { DataItem = percent ? DataItemPSE.RpmPerc : DataItemPSE.Rpm, Criteria1 = CriteriaPSE.GreaterThanEqual, CriteriaValue1 = value, Unit = percent ? UnitConverter.UnitsPSE.Perc : UnitConverter.UnitsPSE.Rpm };
         }
 
         protected override void Dispose(bool disposing)
