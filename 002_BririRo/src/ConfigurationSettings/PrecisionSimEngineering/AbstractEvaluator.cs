@@ -46,7 +46,8 @@ namespace BririRo.ConfigurationSettings.PrecisionSimEngineering
 
         /// <summary>
         /// The product ids are PrecisionSimEngineeringPlugin's: DDU 19380/19381, DDU MAX 44234, DDU R 40431,
-        /// GPX 61898. LMX has no settings class, so it and any other id give null.
+        /// GPX 61898. LMX has no settings class of its own: the plugin names it a DDU ("DDU LMX"), so
+        /// 61899/12975 get the DDU's. Any other id gives null.
         /// </summary>
         public static AbstractPseControllerSettings CreateInstance(int productId)
         {
@@ -54,6 +55,8 @@ namespace BririRo.ConfigurationSettings.PrecisionSimEngineering
             {
                 case 19380:
                 case 19381:
+                case 61899:
+                case 12975:
                     return CreateLeds(new DduSettings { ProductId = productId, WizardSettings = new WizardSettings() }, 10);
                 case 44234:
                     return CreateLeds(new DduMaxSettings { ProductId = productId, WizardSettings = new WizardSettingsDduMax() }, 10);

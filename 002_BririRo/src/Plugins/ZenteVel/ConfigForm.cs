@@ -87,6 +87,9 @@ namespace BririRo.Plugins.ZenteVel
                     return "DDU R";
                 case PrecisionSimEngineeringPlugin.DDU_GPX_PRODUCT_ID:
                     return "GPX";
+                case PrecisionSimEngineeringPlugin.DDU_LMX_PRODUCT_ID:
+                case PrecisionSimEngineeringPlugin.DDU_LMX_PRODUCT_ID_LICENSED:
+                    return "DDU LMX";
             }
             return "DDU";
         }

@@ -199,7 +199,7 @@ namespace BririRo.Plugins.ZenteVel
 
         /// <summary>
         /// The unit's settings give the frame; it goes out only when it differs from the last one
-        /// sent to the unit. A unit without settings (LMX) gets nothing.
+        /// sent to the unit. A unit without settings gets nothing.
         /// </summary>
         private void EvaluateDDU(SpecifiedDevice device, IBririRoData data)
         {
