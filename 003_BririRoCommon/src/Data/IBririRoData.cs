@@ -305,5 +305,35 @@ namespace BririRo.Common.Data
 		/// Unspecified unless the source sets another member.
 		/// </summary>
 		Simulator ActiveSimulator { get; }
+
+		/// <summary>
+		/// The data comes from a running simulator (the active source).
+		/// </summary>
+		bool IsActive { get; }
+
+		/// <summary>
+		/// The car is close to the pit lane, where the pit limiter pattern is shown.
+		/// </summary>
+		bool UseBlinkForClosePitLane { get; }
+
+		/// <summary>
+		/// The speed limiter's blink pattern is running.
+		/// </summary>
+		bool IsSpeedLimiterBlinkActive { get; }
+
+		/// <summary>
+		/// The second traction control stage is working.
+		/// </summary>
+		bool IsTractionControl2Active { get; }
+
+		/// <summary>
+		/// Session time elapsed, in percent of the session length.
+		/// </summary>
+		double SessionElapsedTimeAsPercentage { get; }
+
+		/// <summary>
+		/// The name of the simulator the data comes from (its input plugin's name).
+		/// </summary>
+		string GameName { get; }
 	}
 }

@@ -4,6 +4,16 @@ using System.Diagnostics.CodeAnalysis;
 namespace BririRo.Common.UsbLibrary
 {
     /// <summary>
+    /// The kinds of device a plugin can tell apart on the same product.
+    /// </summary>
+    internal enum DeviceType
+    {
+        Unknown,
+        OtherGaugeController,
+        FuelMeter
+    }
+
+    /// <summary>
     /// This is the concrete device type used throughout. FindDevices returns these, UsbHidPort
     /// lists them in ConnectedDevices, and UsbManager groups them by product ID.
     /// </summary>
@@ -94,6 +104,49 @@ namespace BririRo.Common.UsbLibrary
         }
         #endregion
 
+        #region Plugin's view of the device
+        /// <summary>
+        /// The device is plugged in and open: false once it has been removed or closed.
+        /// </summary>
+        public bool Online { get; private set; } = true;
+
+        /// <summary>
+        /// A device whose assignment is locked is not offered for configuration.
+        /// </summary>
+        public bool AssignmentLocked { get; set; }
+
+        /// <summary>
+        /// The name a plugin shows for the device.
+        /// </summary>
+        public string FriendlyName { get; set; }
+
+        /// <summary>
+        /// The settings a plugin keeps for the device.
+        /// </summary>
+        public object Settings { get; set; }
+
+        /// <summary>
+        /// The kind of device, for a plugin that drives several kinds (set by the plugin).
+        /// </summary>
+        public DeviceType UsbDeviceType { get; set; }
+
+        /// <summary>
+        /// A configuration form is showing test values on the device.
+        /// </summary>
+        public bool IsTestValuesAcquired { get; set; }
+
+        /// <summary>
+        /// The device has answered with a firmware version its plugin supports.
+        /// </summary>
+        public bool FirmwareVersionVerified { get; set; }
+
+        protected override void HandleDeviceRemoved()
+        {
+            Online = false;
+            base.HandleDeviceRemoved();
+        }
+        #endregion
+
         #region Dispose
         /// <summary>
         /// Dispose method to clean up the stuff that may not be covered in the base call.  
@@ -101,6 +154,7 @@ namespace BririRo.Common.UsbLibrary
         /// <param name="bDisposing">Indicates whether we are disposing or whether the class is in the process of being finalized.</param>
         protected override void Dispose(bool bDisposing)
         {
+            Online = false;
             if (bDisposing)
             {
                 DataReceivedEvent = null;
@@ -108,5 +162,11 @@ namespace BririRo.Common.UsbLibrary
             base.Dispose(bDisposing);
         }
         #endregion
+
+        /// <summary>
+        /// The device's name as a plugin shows it (the SimRacing Hardware configuration form names
+        /// its tabs with it).
+        /// </summary>
+        public string Name { get; set; }
     }
 }

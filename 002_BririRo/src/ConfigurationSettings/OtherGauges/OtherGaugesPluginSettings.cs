@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using BririRo.Common.UsbLibrary;
 
 namespace BririRo.ConfigurationSettings.OtherGauges
 {
@@ -22,7 +23,7 @@ namespace BririRo.ConfigurationSettings.OtherGauges
         {
             get
             {
-                return true;
+                return enabled;
             } set
             {
                 this.enabled = value;
@@ -43,6 +44,11 @@ namespace BririRo.ConfigurationSettings.OtherGauges
 
         [Newtonsoft.Json.JsonIgnore]
         public List<OtherGaugesControllerSettings> OtherGaugesControllerSettings => this.otherGaugesControllers;
+
+        /// <summary>
+        /// The gauge devices the USB stack has handed the plugin; kept while the program runs, not saved.
+        /// </summary>
+        internal IList<SpecifiedDevice> OtherGaugesDevices { get; set; } = new List<SpecifiedDevice>();
 
         /// <summary>
         /// Builds the settings used when none exist yet, with an empty controller list.
@@ -88,7 +94,7 @@ namespace BririRo.ConfigurationSettings.OtherGauges
         {
             get
             {
-                return true;
+                return switchOnOffWithBririRo;
             }
             set
             {
@@ -100,7 +106,7 @@ namespace BririRo.ConfigurationSettings.OtherGauges
         {
             get
             {
-                return true;
+                return switchOnOffWithSimulator;
             }
             set
             {
@@ -130,7 +136,7 @@ namespace BririRo.ConfigurationSettings.OtherGauges
         {
             get
             {
-                return true;
+                return enabled;
             }
             set
             {
@@ -254,7 +260,7 @@ namespace BririRo.ConfigurationSettings.OtherGauges
         {
             get
             {
-                return true;
+                return enabled;
             }
             set
             {
@@ -459,6 +465,19 @@ namespace BririRo.ConfigurationSettings.OtherGauges
             {
                 this.values = value;
             }
+        }
+
+        /// <summary>
+        /// The pulse rate of a quarter of the dial (step 1 is 25 %, 4 is 100 %), 0 when it is not set.
+        /// </summary>
+        public int GetValueOf(byte step)
+        {
+            foreach (SpeedSettingsValue value in this.values ?? new SpeedSettingsValue[0])
+            {
+                if (value.Percentage == step * 25)
+                    return value.PPM;
+            }
+            return 0;
         }
 
     }

@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Diagnostics;
 using System.Linq;
 using System.Windows.Forms;
 using BririRo.Common.Data;
 using BririRo.Common.UsbLibrary;
 using BririRo.ConfigurationSettings.SimracingHardware;
-using BririRo.Records;
 
 namespace BririRo.Plugins.SimracingHardware;
 
@@ -247,6 +247,24 @@ internal class WheelDisplayConfig : UserControl, IBaseControllerConfig
 
     public void Initialize(SpecifiedDevice device, AbstractControllerSettings controllerSetting, SimRacingHardwarePlugin plugin)
 	{
+		// Without stored settings the page edits the ones the plugin uses for the device.
+		this.controllerSettings = (controllerSetting as ProRaceSettings) ?? (plugin?.GetSettings(device.SerialNumber, device.ProductId) as ProRaceSettings) ?? new ProRaceSettings();
+		this.SerialNumber = string.IsNullOrEmpty(this.controllerSettings.SerialNumberFriendlyName) ? device.SerialNumber : this.controllerSettings.SerialNumberFriendlyName;
+		this.ProductId = device.ProductId;
+		foreach (ComboBox comboBox in new[] { this.cmbDataLeftDisplayUp, this.cmbDataLeftDisplayDown, this.cmbDataRightDisplayUp, this.cmbDataRightDisplayDown })
+		{
+			comboBox.DisplayMember = "Name";
+			foreach (ProRaceDataSource dataSource in Enum.GetValues(typeof(ProRaceDataSource)))
+			{
+				if (dataSource != ProRaceDataSource.UNEMPLOYED && dataSource != ProRaceDataSource.CUSTOM_BYTES)
+				{
+					comboBox.Items.Add(new ProRaceDisplayedDataItem { DataItem = dataSource, Index = comboBox.Items.Count });
+				}
+			}
+		}
+		this.LoadSettings(this.controllerSettings);
+		// Set last, so loading the boxes restarts no timer.
+		this.Plugin = plugin;
 	}
 
     /// <summary>
@@ -256,7 +274,7 @@ internal class WheelDisplayConfig : UserControl, IBaseControllerConfig
     /// </summary>
     public void Unload()
 	{
-		Logging.Current.Info("Disabling Leds");
+		Trace.WriteLine("Disabling Leds");
 		this.flushCount = 0;
 		byte[] buffer = new byte[]
 		{
@@ -277,57 +295,37 @@ internal class WheelDisplayConfig : UserControl, IBaseControllerConfig
     /// Copies every control into the settings object. The argument must be a ProRaceSettings, or
     /// each cast throws InvalidCastException. All four data combos need a selected
     /// ProRaceDisplayedDataItem. The polling combo's items must be boxed ints, because the (int)
-    /// cast unboxes and throws on any other type. Sensor toggle N takes the encoder box for pair
-    /// 2N-1/2N, e.g. SensorToggleCheckBox03 from chkRotaryEncoder0506. NumericUpDown.Value is
-    /// decimal, so the gear cast drops any fraction.
+    /// cast unboxes and throws on any other type. Toggle boxes 01 to 20 and the encoder pair boxes
+    /// are the bits of the toggle and encoder rows, e.g. chkRotaryEncoder0506 is bit 2 of
+    /// RotaryEncodersRow1. NumericUpDown.Value is decimal, so the gear cast drops any fraction.
     /// </summary>
     public void Save(AbstractControllerSettings abstractControllerSettings)
 	{
-		((ProRaceSettings)abstractControllerSettings).DataLeftDisplayUp = ((ProRaceDisplayedDataItem)this.cmbDataLeftDisplayUp.SelectedItem).DataItem;
-		((ProRaceSettings)abstractControllerSettings).DataLeftDisplayDown = ((ProRaceDisplayedDataItem)this.cmbDataLeftDisplayDown.SelectedItem).DataItem;
-		((ProRaceSettings)abstractControllerSettings).DataRightDisplayUp = ((ProRaceDisplayedDataItem)this.cmbDataRightDisplayUp.SelectedItem).DataItem;
-		((ProRaceSettings)abstractControllerSettings).DataRightDisplayDown = ((ProRaceDisplayedDataItem)this.cmbDataRightDisplayDown.SelectedItem).DataItem;
-		((ProRaceSettings)abstractControllerSettings).ToggleCheckBox01 = this.chkToggle01.Checked;
-		((ProRaceSettings)abstractControllerSettings).ToggleCheckBox02 = this.chkToggle02.Checked;
-		((ProRaceSettings)abstractControllerSettings).ToggleCheckBox03 = this.chkToggle03.Checked;
-		((ProRaceSettings)abstractControllerSettings).ToggleCheckBox04 = this.chkToggle04.Checked;
-		((ProRaceSettings)abstractControllerSettings).ToggleCheckBox05 = this.chkToggle05.Checked;
-		((ProRaceSettings)abstractControllerSettings).ToggleCheckBox06 = this.chkToggle06.Checked;
-		((ProRaceSettings)abstractControllerSettings).ToggleCheckBox07 = this.chkToggle07.Checked;
-		((ProRaceSettings)abstractControllerSettings).ToggleCheckBox08 = this.chkToggle08.Checked;
-		((ProRaceSettings)abstractControllerSettings).ToggleCheckBox09 = this.chkToggle09.Checked;
-		((ProRaceSettings)abstractControllerSettings).ToggleCheckBox10 = this.chkToggle10.Checked;
-		((ProRaceSettings)abstractControllerSettings).ToggleCheckBox11 = this.chkToggle11.Checked;
-		((ProRaceSettings)abstractControllerSettings).ToggleCheckBox12 = this.chkToggle12.Checked;
-		((ProRaceSettings)abstractControllerSettings).ToggleCheckBox13 = this.chkToggle13.Checked;
-		((ProRaceSettings)abstractControllerSettings).ToggleCheckBox14 = this.chkToggle14.Checked;
-		((ProRaceSettings)abstractControllerSettings).ToggleCheckBox15 = this.chkToggle15.Checked;
-		((ProRaceSettings)abstractControllerSettings).ToggleCheckBox16 = this.chkToggle16.Checked;
-		((ProRaceSettings)abstractControllerSettings).ToggleCheckBox17 = this.chkToggle17.Checked;
-		((ProRaceSettings)abstractControllerSettings).ToggleCheckBox18 = this.chkToggle18.Checked;
-		((ProRaceSettings)abstractControllerSettings).ToggleCheckBox19 = this.chkToggle19.Checked;
-		((ProRaceSettings)abstractControllerSettings).ToggleCheckBox20 = this.chkToggle20.Checked;
-		((ProRaceSettings)abstractControllerSettings).BrightnessDefault = (int)this.trcBrightnessGear.Value;
-		((ProRaceSettings)abstractControllerSettings).BrightnessLeftRightDisplays = (int)this.trcBrightnessRightLeftDisplays.Value;
-		((ProRaceSettings)abstractControllerSettings).BrightnessGreenLeds = (int)this.trcBrightnessLEDsGreen.Value;
-		((ProRaceSettings)abstractControllerSettings).BrightnessRedLeds = (int)this.trcBrightnessLEDsRed.Value;
-		((ProRaceSettings)abstractControllerSettings).BrightnessYellowLeds = (int)this.trcBrightnessLEDsYellow.Value;
-		((ProRaceSettings)abstractControllerSettings).BrightnessBlueLeds = (int)this.trcBrightnessLEDsBlue.Value;
-		((ProRaceSettings)abstractControllerSettings).PollingIntreval = (int)this.cmbPollingInverval.SelectedItem;
-		((ProRaceSettings)abstractControllerSettings).ShowDataDescription = this.chkShowDataDescription.Checked;
-		((ProRaceSettings)abstractControllerSettings).UseSpeedLimiter = this.chkSpeedLimiter.Checked;
-		((ProRaceSettings)abstractControllerSettings).SensorToggleCheckBox01 = this.chkRotaryEncoder0102.Checked;
-		((ProRaceSettings)abstractControllerSettings).SensorToggleCheckBox02 = this.chkRotaryEncoder0304.Checked;
-		((ProRaceSettings)abstractControllerSettings).SensorToggleCheckBox03 = this.chkRotaryEncoder0506.Checked;
-		((ProRaceSettings)abstractControllerSettings).SensorToggleCheckBox04 = this.chkRotaryEncoder0708.Checked;
-		((ProRaceSettings)abstractControllerSettings).SensorToggleCheckBox05 = this.chkRotaryEncoder0910.Checked;
-		((ProRaceSettings)abstractControllerSettings).SensorToggleCheckBox06 = this.chkRotaryEncoder1112.Checked;
-		((ProRaceSettings)abstractControllerSettings).SensorToggleCheckBox07 = this.chkRotaryEncoder1314.Checked;
-		((ProRaceSettings)abstractControllerSettings).SensorToggleCheckBox08 = this.chkRotaryEncoder1516.Checked;
-		((ProRaceSettings)abstractControllerSettings).SensorToggleCheckBox09 = this.chkRotaryEncoder1718.Checked;
-		((ProRaceSettings)abstractControllerSettings).SensorToggleCheckBox10 = this.chkRotaryEncoder1920.Checked;
-		((ProRaceSettings)abstractControllerSettings).DontBlinkGear = this.chkDonBlinkGear.Checked;
-		((ProRaceSettings)abstractControllerSettings).LastKnownGear = (int)this.txtDontBlinkGear.Value;
+		ProRaceSettings settings = (ProRaceSettings)abstractControllerSettings;
+		settings.LeftDisplayItems = new[] { (ProRaceDisplayedDataItem)this.cmbDataLeftDisplayUp.SelectedItem, (ProRaceDisplayedDataItem)this.cmbDataLeftDisplayDown.SelectedItem };
+		settings.RightDisplayItems = new[] { (ProRaceDisplayedDataItem)this.cmbDataRightDisplayUp.SelectedItem, (ProRaceDisplayedDataItem)this.cmbDataRightDisplayDown.SelectedItem };
+		settings.ToggleSwitchesRow1 = ToggleRows.ToRow(this.chkToggle01, this.chkToggle02, this.chkToggle03, this.chkToggle04, this.chkToggle05, this.chkToggle06, this.chkToggle07, this.chkToggle08);
+		settings.ToggleSwitchesRow2 = ToggleRows.ToRow(this.chkToggle09, this.chkToggle10, this.chkToggle11, this.chkToggle12, this.chkToggle13, this.chkToggle14, this.chkToggle15, this.chkToggle16);
+		settings.ToggleSwitchesRow3 = ToggleRows.ToRow(this.chkToggle17, this.chkToggle18, this.chkToggle19, this.chkToggle20);
+		settings.GearIndicatorBrightness = (byte)this.trcBrightnessGear.Value;
+		settings.OtherDisplaysBrightness = (byte)this.trcBrightnessRightLeftDisplays.Value;
+		settings.GreenLEDsBrightness = (byte)this.trcBrightnessLEDsGreen.Value;
+		settings.RedLEDsBrightness = (byte)this.trcBrightnessLEDsRed.Value;
+		settings.YellowLEDsBrightness = (byte)this.trcBrightnessLEDsYellow.Value;
+		settings.BlueLEDsBrightness = (byte)this.trcBrightnessLEDsBlue.Value;
+		settings.PollingInterval = (byte)(int)this.cmbPollingInverval.SelectedItem;
+		settings.ShowDescriptionOnDataChanges = this.chkShowDataDescription.Checked;
+		settings.ShowSpeedLimiterPattern = this.chkSpeedLimiter.Checked;
+		settings.RotaryEncodersRow1 = ToggleRows.ToRow(this.chkRotaryEncoder0102, this.chkRotaryEncoder0304, this.chkRotaryEncoder0506, this.chkRotaryEncoder0708, this.chkRotaryEncoder0910, this.chkRotaryEncoder1112, this.chkRotaryEncoder1314, this.chkRotaryEncoder1516);
+		settings.RotaryEncodersRow2 = ToggleRows.ToRow(this.chkRotaryEncoder1718, this.chkRotaryEncoder1920);
+		settings.DontBlinkGear = this.chkDonBlinkGear.Checked ? (byte)this.txtDontBlinkGear.Value : (byte)0;
+		// The page edits no LEDs or paging buttons, so the new settings keep those it was given.
+		settings.ShiftLightSettings = this.controllerSettings.ShiftLightSettings;
+		settings.OtherLedsSettings = this.controllerSettings.OtherLedsSettings;
+		settings.LeftDisplayNextButton = this.controllerSettings.LeftDisplayNextButton;
+		settings.LeftDisplayPrevButton = this.controllerSettings.LeftDisplayPrevButton;
+		settings.RightDisplayNextButton = this.controllerSettings.RightDisplayNextButton;
+		settings.RightDisplayPrevButton = this.controllerSettings.RightDisplayPrevButton;
 	}
 
     /// <summary>
@@ -343,14 +341,14 @@ internal class WheelDisplayConfig : UserControl, IBaseControllerConfig
 			byte[] array2 = null;
 			byte[] array3 = null;
 			byte[] array4 = null;
-			this.plugin.Evaluator.Evaluate(this.controllerSettings, this.plugin.CurrentData, out array, out array2, out array3, out array4);
+			this.controllerSettings.GetEvaluator().Evaluate(this.controllerSettings, this.plugin.Data, out array, out array2, out array3, out array4);
 			// The overlay below runs only when an iRacing map is present and its ShowHonda flag is
 			// set.
 			if (this.plugin.iRacingMap != null && this.plugin.iRacingMap.ShowHonda)
 			{
 				// The plugin's evaluator must derive from AbstractProRace2Evaluator; any other
 				// evaluator throws InvalidCastException here.
-				bool[] array5 = ((AbstractProRace2Evaluator)this.plugin.Evaluator).EvaluateIRacingShiftLights(5, this.plugin.CurrentData);
+				bool[] array5 = ((AbstractProRace2Evaluator)this.controllerSettings.GetEvaluator()).EvaluateIRacingShiftLights(5, this.plugin.Data);
 				// Light i goes into report byte 14 - i, so five lights fill bytes 14 down to 10.
 				// Panels named shiftLightLedBefore1 to shiftLightLedBefore5 must exist, or
 				// Find(...)[0] throws.
@@ -362,21 +360,72 @@ internal class WheelDisplayConfig : UserControl, IBaseControllerConfig
 			}
 			// The checked casts throw OverflowException for a brightness outside 0 to 255 instead
 			// of wrapping.
-			array[15] = checked((byte)this.controllerSettings.BrightnessGreenLeds);
-			array[16] = checked((byte)this.controllerSettings.BrightnessRedLeds);
-			array[17] = checked((byte)this.controllerSettings.BrightnessYellowLeds);
-			array[18] = checked((byte)this.controllerSettings.BrightnessBlueLeds);
+			array[15] = checked((byte)this.controllerSettings.GreenLEDsBrightness);
+			array[16] = checked((byte)this.controllerSettings.RedLEDsBrightness);
+			array[17] = checked((byte)this.controllerSettings.YellowLEDsBrightness);
+			array[18] = checked((byte)this.controllerSettings.BlueLEDsBrightness);
 			this.Plugin.UsbController.OutputReport(array);
 			// Read after the overlay, so with ShowHonda on it follows the first iRacing shift
 			// light.
 			this.shiftState = ((array[14] > 0) ? "SHIFT" : "BLINK_SHIFT");
 			this.flushCount++;
-			Logging.Current.Info(string.Format("SRWheelDisplay::Controller flush buffer {0}", this.flushCount));
+			Trace.WriteLine(string.Format("SRWheelDisplay::Controller flush buffer {0}", this.flushCount));
 		}
 	}
 
     private void LoadSettings(ProRaceSettings settings)
 	{
+		ProRaceDisplayedDataItem[] left = settings.LeftDisplayItems ?? new ProRaceDisplayedDataItem[0];
+		ProRaceDisplayedDataItem[] right = settings.RightDisplayItems ?? new ProRaceDisplayedDataItem[0];
+		SelectDataItem(this.cmbDataLeftDisplayUp, left.ElementAtOrDefault(0));
+		SelectDataItem(this.cmbDataLeftDisplayDown, left.ElementAtOrDefault(1));
+		SelectDataItem(this.cmbDataRightDisplayUp, right.ElementAtOrDefault(0));
+		SelectDataItem(this.cmbDataRightDisplayDown, right.ElementAtOrDefault(1));
+		// The lists hold the items of each display in their order.
+		this.lstLeftDisplays.Items.Clear();
+		this.lstRightDisplays.Items.Clear();
+		foreach (ProRaceDisplayedDataItem item in new[] { (ProRaceDisplayedDataItem)this.cmbDataLeftDisplayUp.SelectedItem, (ProRaceDisplayedDataItem)this.cmbDataLeftDisplayDown.SelectedItem })
+		{
+			this.lstLeftDisplays.Items.Add(new ListViewItem(item.Name) { Tag = new ProRaceDisplayedDataItem { DataItem = item.DataItem, Index = this.lstLeftDisplays.Items.Count } });
+		}
+		foreach (ProRaceDisplayedDataItem item in new[] { (ProRaceDisplayedDataItem)this.cmbDataRightDisplayUp.SelectedItem, (ProRaceDisplayedDataItem)this.cmbDataRightDisplayDown.SelectedItem })
+		{
+			this.lstRightDisplays.Items.Add(new ListViewItem(item.Name) { Tag = new ProRaceDisplayedDataItem { DataItem = item.DataItem, Index = this.lstRightDisplays.Items.Count } });
+		}
+		ToggleRows.FromRow(settings.ToggleSwitchesRow1, this.chkToggle01, this.chkToggle02, this.chkToggle03, this.chkToggle04, this.chkToggle05, this.chkToggle06, this.chkToggle07, this.chkToggle08);
+		ToggleRows.FromRow(settings.ToggleSwitchesRow2, this.chkToggle09, this.chkToggle10, this.chkToggle11, this.chkToggle12, this.chkToggle13, this.chkToggle14, this.chkToggle15, this.chkToggle16);
+		ToggleRows.FromRow(settings.ToggleSwitchesRow3, this.chkToggle17, this.chkToggle18, this.chkToggle19, this.chkToggle20);
+		ToggleRows.FromRow(settings.RotaryEncodersRow1, this.chkRotaryEncoder0102, this.chkRotaryEncoder0304, this.chkRotaryEncoder0506, this.chkRotaryEncoder0708, this.chkRotaryEncoder0910, this.chkRotaryEncoder1112, this.chkRotaryEncoder1314, this.chkRotaryEncoder1516);
+		ToggleRows.FromRow(settings.RotaryEncodersRow2, this.chkRotaryEncoder1718, this.chkRotaryEncoder1920);
+		this.trcBrightnessGear.Value = settings.GearIndicatorBrightness;
+		this.trcBrightnessRightLeftDisplays.Value = settings.OtherDisplaysBrightness;
+		this.trcBrightnessLEDsGreen.Value = settings.GreenLEDsBrightness;
+		this.trcBrightnessLEDsRed.Value = settings.RedLEDsBrightness;
+		this.trcBrightnessLEDsYellow.Value = settings.YellowLEDsBrightness;
+		this.trcBrightnessLEDsBlue.Value = settings.BlueLEDsBrightness;
+		this.trcBrightnessGear_Scroll(this.trcBrightnessGear, EventArgs.Empty);
+		this.trcBrightnessRightLeftDisplays_Scroll(this.trcBrightnessRightLeftDisplays, EventArgs.Empty);
+		this.trcBrightnessLEDsGreen_Scroll(this.trcBrightnessLEDsGreen, EventArgs.Empty);
+		this.trcBrightnessLEDsRed_Scroll(this.trcBrightnessLEDsRed, EventArgs.Empty);
+		this.trcBrightnessLEDsYellow_Scroll(this.trcBrightnessLEDsYellow, EventArgs.Empty);
+		this.trcBrightnessLEDsBlue_Scroll(this.trcBrightnessLEDsBlue, EventArgs.Empty);
+		this.cmbPollingInverval.SelectedItem = (int)settings.PollingInterval;
+		if (this.cmbPollingInverval.SelectedIndex < 0)
+		{
+			this.cmbPollingInverval.SelectedIndex = 3;
+		}
+		this.chkShowDataDescription.Checked = settings.ShowDescriptionOnDataChanges;
+		this.chkSpeedLimiter.Checked = settings.ShowSpeedLimiterPattern;
+		this.chkDonBlinkGear.Checked = settings.DontBlinkGear != 0;
+		this.txtDontBlinkGear.Value = Math.Min(settings.DontBlinkGear, this.txtDontBlinkGear.Maximum);
+	}
+
+    /// <summary>
+    /// Selects the combo item showing the same data; the first item when there is none.
+    /// </summary>
+    private static void SelectDataItem(ComboBox comboBox, ProRaceDisplayedDataItem dataItem)
+	{
+		comboBox.SelectedItem = comboBox.Items.Cast<ProRaceDisplayedDataItem>().FirstOrDefault(i => i.DataItem == dataItem?.DataItem) ?? comboBox.Items[0];
 	}
 
     /// <summary>
@@ -469,11 +518,12 @@ internal class WheelDisplayConfig : UserControl, IBaseControllerConfig
 
     private void shiftLightLeds_MouseMove(object sender, MouseEventArgs e)
 	{
+		this.toolTip.SetToolTip((Control)sender, this.CreateTooltipShiftLight(GetLedHitShiftLights(e.X, e.Y)));
 	}
 
     private string CreateTooltipShiftLight(int index)
 	{
-		return null;
+		return index == 0 ? null : string.Format("Shift light LED {0}", index);
 	}
 
     /// <summary>
@@ -588,30 +638,37 @@ internal class WheelDisplayConfig : UserControl, IBaseControllerConfig
 
     private void otherLeds_MouseMove(object sender, MouseEventArgs e)
 	{
+		this.toolTip.SetToolTip((Control)sender, this.CreateTooltipOtherLeds(GetLedHitOtherLeds(e.X, e.Y)));
 	}
 
     private void trcBrightnessGear_Scroll(object sender, EventArgs e)
 	{
+		this.lblBrightnessGear.Text = ((TrackBar)sender).Value.ToString();
 	}
 
     private void trcBrightnessRightLeftDisplays_Scroll(object sender, EventArgs e)
 	{
+		this.lblBrightnessLeftRightDisplays.Text = ((TrackBar)sender).Value.ToString();
 	}
 
     private void trcBrightnessLEDsRed_Scroll(object sender, EventArgs e)
 	{
+		this.lblBrightnessLEDsRed.Text = ((TrackBar)sender).Value.ToString();
 	}
 
     private void trcBrightnessLEDsGreen_Scroll(object sender, EventArgs e)
 	{
+		this.lblBrightnessLEDsGreen.Text = ((TrackBar)sender).Value.ToString();
 	}
 
     private void trcBrightnessLEDsYellow_Scroll(object sender, EventArgs e)
 	{
+		this.lblBrightnessLEDsYellow.Text = ((TrackBar)sender).Value.ToString();
 	}
 
     private void trcBrightnessLEDsBlue_Scroll(object sender, EventArgs e)
 	{
+		this.lblBrightnessLEDsBlue.Text = ((TrackBar)sender).Value.ToString();
 	}
 
     /// <summary>
@@ -619,8 +676,7 @@ internal class WheelDisplayConfig : UserControl, IBaseControllerConfig
     /// list's items are ordered by their data item's Index; the first becomes the Up value and the
     /// second the Down value. Each list needs at least two items and every Tag must be a
     /// ProRaceDisplayedDataItem, otherwise the ordering or list[1] throws. The DataItem of the
-    /// object currently selected in each combo is overwritten as well. The remaining fields mirror
-    /// Save one for one.
+    /// object currently selected in each combo is overwritten, and Save then copies the page.
     /// </summary>
     private void btnQuickConfig_Click(object sender, EventArgs e)
 	{
@@ -628,59 +684,15 @@ internal class WheelDisplayConfig : UserControl, IBaseControllerConfig
 		orderby i.Index
 		select i;
 		IList<ProRaceDisplayedDataItem> list = source.ToList<ProRaceDisplayedDataItem>();
-		this.controllerSettings.DataLeftDisplayUp = list[0].DataItem;
-		this.controllerSettings.DataLeftDisplayDown = list[1].DataItem;
 		((ProRaceDisplayedDataItem)this.cmbDataLeftDisplayUp.SelectedItem).DataItem = list[0].DataItem;
 		((ProRaceDisplayedDataItem)this.cmbDataLeftDisplayDown.SelectedItem).DataItem = list[1].DataItem;
 		IEnumerable<ProRaceDisplayedDataItem> enumerable = from i in this.lstRightDisplays.Items.Cast<ListViewItem>().Where(listViewItem => true).Select(listViewItem => listViewItem.Tag as ProRaceDisplayedDataItem)
 		orderby i.Index
 		select i;
 		list = enumerable.ToList<ProRaceDisplayedDataItem>();
-		this.controllerSettings.DataRightDisplayUp = list[0].DataItem;
-		this.controllerSettings.DataRightDisplayDown = list[1].DataItem;
 		((ProRaceDisplayedDataItem)this.cmbDataRightDisplayUp.SelectedItem).DataItem = list[0].DataItem;
 		((ProRaceDisplayedDataItem)this.cmbDataRightDisplayDown.SelectedItem).DataItem = list[1].DataItem;
-		this.controllerSettings.ToggleCheckBox01 = this.chkToggle01.Checked;
-		this.controllerSettings.ToggleCheckBox02 = this.chkToggle02.Checked;
-		this.controllerSettings.ToggleCheckBox03 = this.chkToggle03.Checked;
-		this.controllerSettings.ToggleCheckBox04 = this.chkToggle04.Checked;
-		this.controllerSettings.ToggleCheckBox05 = this.chkToggle05.Checked;
-		this.controllerSettings.ToggleCheckBox06 = this.chkToggle06.Checked;
-		this.controllerSettings.ToggleCheckBox07 = this.chkToggle07.Checked;
-		this.controllerSettings.ToggleCheckBox08 = this.chkToggle08.Checked;
-		this.controllerSettings.ToggleCheckBox09 = this.chkToggle09.Checked;
-		this.controllerSettings.ToggleCheckBox10 = this.chkToggle10.Checked;
-		this.controllerSettings.ToggleCheckBox11 = this.chkToggle11.Checked;
-		this.controllerSettings.ToggleCheckBox12 = this.chkToggle12.Checked;
-		this.controllerSettings.ToggleCheckBox13 = this.chkToggle13.Checked;
-		this.controllerSettings.ToggleCheckBox14 = this.chkToggle14.Checked;
-		this.controllerSettings.ToggleCheckBox15 = this.chkToggle15.Checked;
-		this.controllerSettings.ToggleCheckBox16 = this.chkToggle16.Checked;
-		this.controllerSettings.ToggleCheckBox17 = this.chkToggle17.Checked;
-		this.controllerSettings.ToggleCheckBox18 = this.chkToggle18.Checked;
-		this.controllerSettings.ToggleCheckBox19 = this.chkToggle19.Checked;
-		this.controllerSettings.ToggleCheckBox20 = this.chkToggle20.Checked;
-		this.controllerSettings.BrightnessDefault = (int)this.trcBrightnessGear.Value;
-		this.controllerSettings.BrightnessLeftRightDisplays = (int)this.trcBrightnessRightLeftDisplays.Value;
-		this.controllerSettings.BrightnessGreenLeds = (int)this.trcBrightnessLEDsGreen.Value;
-		this.controllerSettings.BrightnessRedLeds = (int)this.trcBrightnessLEDsRed.Value;
-		this.controllerSettings.BrightnessYellowLeds = (int)this.trcBrightnessLEDsYellow.Value;
-		this.controllerSettings.BrightnessBlueLeds = (int)this.trcBrightnessLEDsBlue.Value;
-		this.controllerSettings.PollingIntreval = (int)this.cmbPollingInverval.SelectedItem;
-		this.controllerSettings.ShowDataDescription = this.chkShowDataDescription.Checked;
-		this.controllerSettings.UseSpeedLimiter = this.chkSpeedLimiter.Checked;
-		this.controllerSettings.SensorToggleCheckBox01 = this.chkRotaryEncoder0102.Checked;
-		this.controllerSettings.SensorToggleCheckBox02 = this.chkRotaryEncoder0304.Checked;
-		this.controllerSettings.SensorToggleCheckBox03 = this.chkRotaryEncoder0506.Checked;
-		this.controllerSettings.SensorToggleCheckBox04 = this.chkRotaryEncoder0708.Checked;
-		this.controllerSettings.SensorToggleCheckBox05 = this.chkRotaryEncoder0910.Checked;
-		this.controllerSettings.SensorToggleCheckBox06 = this.chkRotaryEncoder1112.Checked;
-		this.controllerSettings.SensorToggleCheckBox07 = this.chkRotaryEncoder1314.Checked;
-		this.controllerSettings.SensorToggleCheckBox08 = this.chkRotaryEncoder1516.Checked;
-		this.controllerSettings.SensorToggleCheckBox09 = this.chkRotaryEncoder1718.Checked;
-		this.controllerSettings.SensorToggleCheckBox10 = this.chkRotaryEncoder1920.Checked;
-		this.controllerSettings.DontBlinkGear = this.chkDonBlinkGear.Checked;
-		this.controllerSettings.LastKnownGear = (int)this.txtDontBlinkGear.Value;
+		this.Save(this.controllerSettings);
 		// Kept last so the stored profile holds every field copied above.
 		ProfileManager.Current.SaveCurrectProfile();
 	}
@@ -713,7 +725,7 @@ internal class WheelDisplayConfig : UserControl, IBaseControllerConfig
 
     /// <summary>
     /// Only an OK result changes anything. The entered text goes into
-    /// controllerSettings.SerialNumber, not this control's SerialNumber property. The profile is
+    /// controllerSettings.SerialNumberFriendlyName, not this control's SerialNumber property. The profile is
     /// saved before the report, so the value persists even with no plugin attached. The 13-byte
     /// report holds fixed values only; the entered text is not part of it.
     /// </summary>
@@ -724,7 +736,7 @@ internal class WheelDisplayConfig : UserControl, IBaseControllerConfig
 		formSetDescription.Owner = BririRoApplication.Current.MainForm;
 		if (formSetDescription.ShowDialog() == DialogResult.OK)
 		{
-			this.controllerSettings.SerialNumber = formSetDescription.Description;
+			this.controllerSettings.SerialNumberFriendlyName = formSetDescription.Description;
 			ProfileManager.Current.SaveCurrectProfile();
 			if (this.plugin != null)
 			{
@@ -760,9 +772,155 @@ internal class WheelDisplayConfig : UserControl, IBaseControllerConfig
 
     protected override void Dispose(bool disposing)
 	{
+		if (disposing)
+		{
+			this.timer.Dispose();
+			this.components?.Dispose();
+		}
+		base.Dispose(disposing);
 	}
 
+    /// <summary>
+    /// Brightness track bars run 0 to 255, the range of the settings' bytes. The polling combo
+    /// holds boxed ints, as Save needs.
+    /// </summary>
     private void InitializeComponent()
 	{
+		this.components = new Container();
+		this.toolTip = new ToolTip(this.components);
+		this.tabControl1 = new TabControl { Dock = DockStyle.Fill, Name = "tabControl1" };
+		this.tabPageBrightness = new TabPage { Name = "tabPageBrightness", Text = "Brightness" };
+		this.tabPageBrightnessLeds = new TabPage { Name = "tabPageBrightnessLeds", Text = "LEDs brightness" };
+		this.tabPageData = new TabPage { Name = "tabPageData", Text = "Data" };
+		this.tabPageButtons = new TabPage { Name = "tabPageButtons", Text = "Buttons" };
+		this.tabShiftLights = new TabPage { Name = "tabShiftLights", Text = "Shift lights" };
+		this.tabOtherLEDs = new TabPage { Name = "tabOtherLEDs", Text = "Other LEDs" };
+		this.tabControl1.TabPages.AddRange(new[] { this.tabPageBrightness, this.tabPageBrightnessLeds, this.tabPageData, this.tabPageButtons, this.tabShiftLights, this.tabOtherLEDs });
+		// 
+		// tabPageBrightness
+		// 
+		this.grpGear = this.BrightnessGroup("grpGear", "Gear indicator", 10, out this.trcBrightnessGear, out this.lblBrightnessGear, this.trcBrightnessGear_Scroll);
+		this.grpLeftRightDisplays = this.BrightnessGroup("grpLeftRightDisplays", "Left and right displays", 90, out this.trcBrightnessRightLeftDisplays, out this.lblBrightnessLeftRightDisplays, this.trcBrightnessRightLeftDisplays_Scroll);
+		this.btnSerialNumber = new Button { Name = "btnSerialNumber", Text = "Description...", Location = new System.Drawing.Point(10, 175), Size = new System.Drawing.Size(120, 25) };
+		this.btnSerialNumber.Click += new EventHandler(this.btnSerialNumber_Click);
+		this.tabPageBrightness.Controls.AddRange(new Control[] { this.grpGear, this.grpLeftRightDisplays, this.btnSerialNumber });
+		// 
+		// tabPageBrightnessLeds
+		// 
+		this.grpLEDsRed = this.BrightnessGroup("grpLEDsRed", "Red LEDs", 10, out this.trcBrightnessLEDsRed, out this.lblBrightnessLEDsRed, this.trcBrightnessLEDsRed_Scroll);
+		this.grpLEDsGreen = this.BrightnessGroup("grpLEDsGreen", "Green LEDs", 90, out this.trcBrightnessLEDsGreen, out this.lblBrightnessLEDsGreen, this.trcBrightnessLEDsGreen_Scroll);
+		this.grpLEDsYellow = this.BrightnessGroup("grpLEDsYellow", "Yellow LEDs", 170, out this.trcBrightnessLEDsYellow, out this.lblBrightnessLEDsYellow, this.trcBrightnessLEDsYellow_Scroll);
+		this.grpLEDsBlue = this.BrightnessGroup("grpLEDsBlue", "Blue LEDs", 250, out this.trcBrightnessLEDsBlue, out this.lblBrightnessLEDsBlue, this.trcBrightnessLEDsBlue_Scroll);
+		this.tabPageBrightnessLeds.Controls.AddRange(new Control[] { this.grpLEDsRed, this.grpLEDsGreen, this.grpLEDsYellow, this.grpLEDsBlue });
+		// 
+		// tabPageData
+		// 
+		this.label1 = new Label { Name = "label1", Text = "Left display", Location = new System.Drawing.Point(10, 10), AutoSize = true };
+		this.label2 = new Label { Name = "label2", Text = "Right display", Location = new System.Drawing.Point(330, 10), AutoSize = true };
+		this.columnHeader2 = new ColumnHeader { Text = "Data", Width = 280 };
+		this.columnHeader1 = new ColumnHeader { Text = "Data", Width = 280 };
+		this.lstLeftDisplays = new ListView { Name = "lstLeftDisplays", View = View.Details, FullRowSelect = true, HideSelection = false, Location = new System.Drawing.Point(10, 30), Size = new System.Drawing.Size(300, 80) };
+		this.lstLeftDisplays.Columns.Add(this.columnHeader2);
+		this.lstRightDisplays = new ListView { Name = "lstRightDisplays", View = View.Details, FullRowSelect = true, HideSelection = false, Location = new System.Drawing.Point(330, 30), Size = new System.Drawing.Size(300, 80) };
+		this.lstRightDisplays.Columns.Add(this.columnHeader1);
+		this.label3 = new Label { Name = "label3", Text = "Up", Location = new System.Drawing.Point(10, 123), AutoSize = true };
+		this.cmbDataLeftDisplayUp = new ComboBox { Name = "cmbDataLeftDisplayUp", DropDownStyle = ComboBoxStyle.DropDownList, Location = new System.Drawing.Point(60, 120), Width = 250 };
+		this.label4 = new Label { Name = "label4", Text = "Down", Location = new System.Drawing.Point(10, 153), AutoSize = true };
+		this.cmbDataLeftDisplayDown = new ComboBox { Name = "cmbDataLeftDisplayDown", DropDownStyle = ComboBoxStyle.DropDownList, Location = new System.Drawing.Point(60, 150), Width = 250 };
+		this.label6 = new Label { Name = "label6", Text = "Up", Location = new System.Drawing.Point(330, 123), AutoSize = true };
+		this.cmbDataRightDisplayUp = new ComboBox { Name = "cmbDataRightDisplayUp", DropDownStyle = ComboBoxStyle.DropDownList, Location = new System.Drawing.Point(380, 120), Width = 250 };
+		this.label5 = new Label { Name = "label5", Text = "Down", Location = new System.Drawing.Point(330, 153), AutoSize = true };
+		this.cmbDataRightDisplayDown = new ComboBox { Name = "cmbDataRightDisplayDown", DropDownStyle = ComboBoxStyle.DropDownList, Location = new System.Drawing.Point(380, 150), Width = 250 };
+		this.groupBox2 = new GroupBox { Name = "groupBox2", Text = "Data changes", Location = new System.Drawing.Point(10, 185), Size = new System.Drawing.Size(300, 50) };
+		this.chkShowDataDescription = new CheckBox { Name = "chkShowDataDescription", Text = "Show data description", Location = new System.Drawing.Point(10, 20), AutoSize = true };
+		this.groupBox2.Controls.Add(this.chkShowDataDescription);
+		this.btnQuickConfig = new Button { Name = "btnQuickConfig", Text = "Apply and save", Location = new System.Drawing.Point(330, 200), Size = new System.Drawing.Size(120, 25) };
+		this.btnQuickConfig.Click += new EventHandler(this.btnQuickConfig_Click);
+		this.tabPageData.Controls.AddRange(new Control[] { this.label1, this.label2, this.lstLeftDisplays, this.lstRightDisplays, this.label3, this.cmbDataLeftDisplayUp, this.label4, this.cmbDataLeftDisplayDown, this.label6, this.cmbDataRightDisplayUp, this.label5, this.cmbDataRightDisplayDown, this.groupBox2, this.btnQuickConfig });
+		// 
+		// tabPageButtons
+		// 
+		this.groupBox1 = new GroupBox { Name = "groupBox1", Text = "Rotary encoders", Location = new System.Drawing.Point(10, 10), Size = new System.Drawing.Size(620, 75) };
+		CheckBox[] encoders =
+		{
+			this.chkRotaryEncoder0102 = new CheckBox(), this.chkRotaryEncoder0304 = new CheckBox(), this.chkRotaryEncoder0506 = new CheckBox(), this.chkRotaryEncoder0708 = new CheckBox(), this.chkRotaryEncoder0910 = new CheckBox(),
+			this.chkRotaryEncoder1112 = new CheckBox(), this.chkRotaryEncoder1314 = new CheckBox(), this.chkRotaryEncoder1516 = new CheckBox(), this.chkRotaryEncoder1718 = new CheckBox(), this.chkRotaryEncoder1920 = new CheckBox()
+		};
+		for (int i = 0; i < encoders.Length; i++)
+		{
+			encoders[i].Name = string.Format("chkRotaryEncoder{0:00}{1:00}", 2 * i + 1, 2 * i + 2);
+			encoders[i].Text = string.Format("{0:00}/{1:00}", 2 * i + 1, 2 * i + 2);
+			encoders[i].Location = new System.Drawing.Point(10 + i % 5 * 120, 20 + i / 5 * 25);
+			encoders[i].AutoSize = true;
+			encoders[i].CheckedChanged += new EventHandler(this.chkRotaryEncoder_CheckedChanged);
+		}
+		this.groupBox1.Controls.AddRange(encoders);
+		this.groupBox4 = new GroupBox { Name = "groupBox4", Text = "Toggle switches", Location = new System.Drawing.Point(10, 90), Size = new System.Drawing.Size(620, 125) };
+		CheckBox[] toggles =
+		{
+			this.chkToggle01 = new CheckBox(), this.chkToggle02 = new CheckBox(), this.chkToggle03 = new CheckBox(), this.chkToggle04 = new CheckBox(), this.chkToggle05 = new CheckBox(),
+			this.chkToggle06 = new CheckBox(), this.chkToggle07 = new CheckBox(), this.chkToggle08 = new CheckBox(), this.chkToggle09 = new CheckBox(), this.chkToggle10 = new CheckBox(),
+			this.chkToggle11 = new CheckBox(), this.chkToggle12 = new CheckBox(), this.chkToggle13 = new CheckBox(), this.chkToggle14 = new CheckBox(), this.chkToggle15 = new CheckBox(),
+			this.chkToggle16 = new CheckBox(), this.chkToggle17 = new CheckBox(), this.chkToggle18 = new CheckBox(), this.chkToggle19 = new CheckBox(), this.chkToggle20 = new CheckBox()
+		};
+		for (int i = 0; i < toggles.Length; i++)
+		{
+			toggles[i].Name = string.Format("chkToggle{0:00}", i + 1);
+			toggles[i].Text = string.Format("Button {0:00}", i + 1);
+			toggles[i].Location = new System.Drawing.Point(10 + i % 5 * 120, 20 + i / 5 * 25);
+			toggles[i].AutoSize = true;
+			toggles[i].CheckedChanged += new EventHandler(this.chkToggle_CheckedChanged);
+		}
+		this.groupBox4.Controls.AddRange(toggles);
+		this.groupBox3 = new GroupBox { Name = "groupBox3", Text = "Buttons", Location = new System.Drawing.Point(10, 220), Size = new System.Drawing.Size(300, 50) };
+		this.label13 = new Label { Name = "label13", Text = "Polling interval (ms)", Location = new System.Drawing.Point(10, 23), AutoSize = true };
+		this.cmbPollingInverval = new ComboBox { Name = "cmbPollingInverval", DropDownStyle = ComboBoxStyle.DropDownList, Location = new System.Drawing.Point(150, 20), Width = 100 };
+		this.cmbPollingInverval.Items.AddRange(new object[] { 1, 2, 4, 8, 16 });
+		this.groupBox3.Controls.AddRange(new Control[] { this.label13, this.cmbPollingInverval });
+		this.tabPageButtons.Controls.AddRange(new Control[] { this.groupBox1, this.groupBox4, this.groupBox3 });
+		// 
+		// tabShiftLights
+		// 
+		this.label7 = new Label { Name = "label7", Text = "Point at a LED to see its number.", Location = new System.Drawing.Point(10, 10), AutoSize = true };
+		this.panelShiftLight = new Panel { Name = "panelShiftLight", BorderStyle = BorderStyle.FixedSingle, Location = new System.Drawing.Point(10, 30), Size = new System.Drawing.Size(720, 150) };
+		this.panelShiftLight.MouseClick += new MouseEventHandler(this.shiftLightLeds_MouseClick);
+		this.panelShiftLight.MouseMove += new MouseEventHandler(this.shiftLightLeds_MouseMove);
+		this.panelShiftLight.MouseLeave += new EventHandler(this.shiftLightLeds_MouseLeave);
+		this.tabShiftLights.Controls.AddRange(new Control[] { this.label7, this.panelShiftLight });
+		for (int i = 1; i <= 5; i++)
+		{
+			this.tabShiftLights.Controls.Add(new Panel { Name = "shiftLightLedBefore" + i, BackColor = System.Drawing.Color.DimGray, Location = new System.Drawing.Point(10 + (i - 1) * 30, 190), Size = new System.Drawing.Size(20, 20) });
+		}
+		this.chkSpeedLimiter = new CheckBox { Name = "chkSpeedLimiter", Text = "Speed limiter pattern", Location = new System.Drawing.Point(200, 190), AutoSize = true };
+		this.chkDonBlinkGear = new CheckBox { Name = "chkDonBlinkGear", Text = "Don't blink gear", Location = new System.Drawing.Point(10, 220), AutoSize = true };
+		this.chkDonBlinkGear.CheckedChanged += new EventHandler(this.chkDonBlinkGear_CheckedChanged);
+		this.lblDontBlinkGear = new Label { Name = "lblDontBlinkGear", Text = "Gear", Location = new System.Drawing.Point(150, 223), AutoSize = true, Enabled = false };
+		this.txtDontBlinkGear = new NumericUpDown { Name = "txtDontBlinkGear", Location = new System.Drawing.Point(200, 220), Width = 60, Maximum = 9, Enabled = false };
+		this.tabShiftLights.Controls.AddRange(new Control[] { this.chkSpeedLimiter, this.chkDonBlinkGear, this.lblDontBlinkGear, this.txtDontBlinkGear });
+		// 
+		// tabOtherLEDs
+		// 
+		this.label8 = new Label { Name = "label8", Text = "Point at a LED to see what it shows.", Location = new System.Drawing.Point(10, 10), AutoSize = true };
+		this.panelOtherLeds = new Panel { Name = "panelOtherLeds", BorderStyle = BorderStyle.FixedSingle, Location = new System.Drawing.Point(10, 30), Size = new System.Drawing.Size(720, 110) };
+		this.panelOtherLeds.MouseClick += new MouseEventHandler(this.othertLeds_MouseClick);
+		this.panelOtherLeds.MouseMove += new MouseEventHandler(this.otherLeds_MouseMove);
+		this.panelOtherLeds.MouseLeave += new EventHandler(this.otherLeds_MouseLeave);
+		this.tabOtherLEDs.Controls.AddRange(new Control[] { this.label8, this.panelOtherLeds });
+		// 
+		// WheelDisplayConfig
+		// 
+		this.Controls.Add(this.tabControl1);
+		this.Name = "WheelDisplayConfig";
+		this.Size = new System.Drawing.Size(750, 320);
+	}
+
+    private GroupBox BrightnessGroup(string name, string text, int top, out TrackBar trackBar, out Label label, EventHandler scroll)
+	{
+		GroupBox groupBox = new GroupBox { Name = name, Text = text, Location = new System.Drawing.Point(10, top), Size = new System.Drawing.Size(320, 75) };
+		trackBar = new TrackBar { Name = "trc" + name.Substring(3), Maximum = 255, TickFrequency = 16, Location = new System.Drawing.Point(10, 20), Size = new System.Drawing.Size(240, 45) };
+		trackBar.Scroll += scroll;
+		label = new Label { Name = "lbl" + name.Substring(3), Text = "0", Location = new System.Drawing.Point(260, 25), AutoSize = true };
+		groupBox.Controls.AddRange(new Control[] { trackBar, label });
+		return groupBox;
 	}
 }
