@@ -9,68 +9,30 @@ using BririRo.Plugins.GearIndicatorsPlugin.GI160;
 using BririRo.Plugins.GIMax;
 using BririRo.Stubs;
 using System;
-using System.Collections.Generic;
-using System.Diagnostics;
-using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
+using static BririRo.Tests.Devices;
 
 namespace BririRo.Tests
 {
-    /// <summary>
-    /// The gear indicator, GI-Max and fan controller tests use the one settings holder, so they run
-    /// apart from the other tests.
-    /// </summary>
-    [CollectionDefinition(nameof(GearsTests), DisableParallelization = true)]
-    public class GearsTestsCollection
-    {
-    }
-
-    [Collection(nameof(GearsTests))]
     public class GearsTests : IDisposable
     {
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "BririRoGears" + Guid.NewGuid().ToString("N"));
-        private readonly List<IDisposable> connected = new List<IDisposable>();
+        private readonly Devices devices = new Devices();
 
-        public GearsTests()
-        {
-            Configuration.FilePath = Path.Combine(folder, "PluginsSettings.json");
-            Configuration.Instance.Load();
-        }
-
-        public void Dispose()
-        {
-            connected.ForEach(item => item.Dispose());
-            if (Directory.Exists(folder)) Directory.Delete(folder, true);
-        }
+        public void Dispose() => devices.Dispose();
 
         private static PluginsSettings Settings => Configuration.Instance.ConfigurationSettings;
 
         private static GI160Settings GI160(string serial) => (GI160Settings)Settings.GearIndicatorsSettings.FindControllerSettings(serial);
-
-        private static void WaitFor(Func<bool> condition)
-        {
-            var watch = Stopwatch.StartNew();
-            while (!condition())
-            {
-                Assert.True(watch.ElapsedMilliseconds < 5000, "timed out");
-                Thread.Sleep(10);
-            }
-        }
 
         /// <summary>
         /// Plugs a device and hands it to the plugin through the host's USB wiring.
         /// </summary>
         private UsbStandIn Connect(IDataOutputPlugin plugin, int productId, string serial, int inputLength, int outputLength)
         {
-            var device = UsbStandIn.Plug(0x1234, productId, serial, inputLength, outputLength);
-            var usb = new UsbDevices();
-            connected.Add(device);
-            connected.Add(usb);
-            usb.Register(plugin, UsbDevices.ProductIdsOf(plugin));
-            usb.Start(IntPtr.Zero);
+            var device = devices.Plug(0x1234, productId, serial, inputLength, outputLength);
+            devices.Add(plugin);
             return device;
         }
 
@@ -83,7 +45,7 @@ namespace BririRo.Tests
             };
         }
 
-        private static byte[] Report(params byte[] data) => new byte[] { 0 }.Concat(data).Concat(new byte[3 - data.Length]).ToArray();
+        private static byte[] Report(params byte[] data) => Devices.Report(4, data);
 
         private static readonly byte[][] LightsOff = Enumerable.Repeat(Report(0x11), 4).ToArray();
 

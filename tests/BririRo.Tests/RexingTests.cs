@@ -5,58 +5,25 @@ using BririRo.Stubs;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
-using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
+using static BririRo.Tests.Devices;
 
 namespace BririRo.Tests
 {
-    /// <summary>
-    /// The Rexing tests use the one settings holder, so they run apart from the other tests.
-    /// </summary>
-    [CollectionDefinition(nameof(RexingTests), DisableParallelization = true)]
-    public class RexingTestsCollection
-    {
-    }
-
-    [Collection(nameof(RexingTests))]
     public class RexingTests : IDisposable
     {
         private const int ReportLength = 44;
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "BririRoRexing" + Guid.NewGuid().ToString("N"));
-        private readonly List<IDisposable> connected = new List<IDisposable>();
+        private readonly Devices devices = new Devices();
 
-        public RexingTests()
-        {
-            Configuration.FilePath = Path.Combine(folder, "PluginsSettings.json");
-            Configuration.Instance.Load();
-        }
-
-        public void Dispose()
-        {
-            connected.ForEach(item => item.Dispose());
-            if (Directory.Exists(folder)) Directory.Delete(folder, true);
-        }
-
-        private static void WaitFor(Func<bool> condition)
-        {
-            var watch = Stopwatch.StartNew();
-            while (!condition())
-            {
-                Assert.True(watch.ElapsedMilliseconds < 5000, "timed out");
-                Thread.Sleep(10);
-            }
-        }
+        public void Dispose() => devices.Dispose();
 
         /// <summary>
         /// A whole output report: report id 0, then the bytes given, then zeros.
         /// </summary>
-        private static byte[] Report(params byte[] bytes)
-        {
-            return new byte[] { 0 }.Concat(bytes).Concat(new byte[ReportLength - 1 - bytes.Length]).ToArray();
-        }
+        private static byte[] Report(params byte[] bytes) => Devices.Report(ReportLength, bytes);
 
         /// <summary>
         /// Plugs a wheel and hands it to the plugin through the host's USB wiring; the plugin asks
@@ -64,12 +31,8 @@ namespace BririRo.Tests
         /// </summary>
         private UsbStandIn Connect(RexingPlugin plugin, string serial)
         {
-            var device = UsbStandIn.Plug(0x16C0, RexingPlugin.PRODUCT_ID, serial, 8, ReportLength);
-            var usb = new UsbDevices();
-            connected.Add(device);
-            connected.Add(usb);
-            usb.Register(plugin, UsbDevices.ProductIdsOf(plugin));
-            usb.Start(IntPtr.Zero);
+            var device = devices.Plug(0x16C0, RexingPlugin.PRODUCT_ID, serial, 8, ReportLength);
+            devices.Add(plugin);
             WaitFor(() => device.OutputReports.Count > 0);
             Assert.Equal(Report(0), device.OutputReports[0]);
             device.SendInput(0, 0, 1);
