@@ -31,7 +31,7 @@ namespace BririRo.Tests
         /// </summary>
         public UsbDevices Add(IDataOutputPlugin plugin)
         {
-            UsbDevices usb = Connect(plugin);
+            UsbDevices usb = Connect(new UsbDevices(), plugin);
             plugged.Insert(0, usb);
             return usb;
         }
@@ -41,12 +41,13 @@ namespace BririRo.Tests
             plugged.ForEach(item => item.Dispose());
         }
 
+        public static UsbDevices Connect(IDataOutputPlugin plugin) => Connect(new UsbDevices(), plugin);
+
         /// <summary>
         /// Registers the plugin with its product IDs and has the wiring hand it the devices plugged in now.
         /// </summary>
-        public static UsbDevices Connect(IDataOutputPlugin plugin)
+        public static UsbDevices Connect(UsbDevices usb, IDataOutputPlugin plugin)
         {
-            var usb = new UsbDevices();
             usb.Register(plugin, UsbDevices.ProductIdsOf(plugin));
             usb.Start(IntPtr.Zero);
             return usb;

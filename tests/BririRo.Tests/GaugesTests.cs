@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -12,33 +11,14 @@ using BririRo.Plugins.OtherGauges;
 using BririRo.Plugins.X27MotorsControllerPlugin;
 using BririRo.Stubs;
 using Xunit;
+using static BririRo.Tests.Devices;
 using GaugeUnits = BririRo.ConfigurationSettings.OtherGauges.Units;
 using MotorUnits = BririRo.ConfigurationSettings.X27MotorsPluginSettings.Units;
 
 namespace BririRo.Tests
 {
-    public class GaugesTests : IDisposable
+    public class GaugesTests
     {
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "BririRoGauges" + Guid.NewGuid().ToString("N"));
-
-        public GaugesTests()
-        {
-            Configuration.FilePath = Path.Combine(folder, "PluginsSettings.json");
-            Configuration.Instance.Load();
-        }
-
-        public void Dispose()
-        {
-            if (Directory.Exists(folder)) Directory.Delete(folder, true);
-        }
-
-        private static void WaitFor(Func<bool> condition) => Assert.True(SpinWait.SpinUntil(condition, 5000));
-
-        /// <summary>
-        /// A whole output report: the report ID, the bytes, zeros up to the device's length.
-        /// </summary>
-        private static byte[] Report(int length, params byte[] bytes) => new byte[] { 0 }.Concat(bytes).Concat(new byte[length - 1 - bytes.Length]).ToArray();
-
         private static byte[] Gauge(params byte[] bytes) => Report(33, bytes);
 
         private static byte[] X27(params byte[] bytes) => Report(75, bytes);
@@ -54,20 +34,12 @@ namespace BririRo.Tests
             int answered = 0;
             plugin.FirmwareVersionReceived += (sender, e) => Interlocked.Increment(ref answered);
             plugin.Init();
-            usb.Register(plugin, UsbDevices.ProductIdsOf(plugin));
-            usb.Start(IntPtr.Zero);
+            Devices.Connect(usb, plugin);
             for (int i = 0; i < gauges.Length; i++)
             {
-                WaitFor(() => gauges[i].device.OutputReports.Contains(Gauge(0x01), new BytesComparer()));
-                WaitFor(() => answered > i || gauges[i].device.SendInput(0, 0x01, gauges[i].firmware) < 0 || SpinWait.SpinUntil(() => answered > i, 200));
+                WaitFor(() => gauges[i].device.OutputReports.Contains(Gauge(0x01), SameBytes));
+                Answer(gauges[i].device, () => answered > i, 0, 0x01, gauges[i].firmware);
             }
-        }
-
-        private class BytesComparer : IEqualityComparer<byte[]>
-        {
-            public bool Equals(byte[] x, byte[] y) => x.SequenceEqual(y);
-
-            public int GetHashCode(byte[] bytes) => bytes.Length;
         }
 
         [Fact]
@@ -243,8 +215,7 @@ namespace BririRo.Tests
                 try
                 {
                     plugin.Init();
-                    usb.Register(plugin, UsbDevices.ProductIdsOf(plugin));
-                    usb.Start(IntPtr.Zero);
+                    Devices.Connect(usb, plugin);
                     plugin.Enabled = true;
                     WaitFor(() => controller.OutputReports.Count == 2);
                     Assert.Equal(new[] { X27(0x03), X27(0x04) }, controller.OutputReports);
@@ -255,7 +226,7 @@ namespace BririRo.Tests
                     Assert.Equal(2, controller.OutputReports.Count);
 
                     SpecifiedDevice device = plugin.SpecifiedDevices.Single();
-                    WaitFor(() => device.FirmwareVersionVerified || controller.SendInput(0, 0x04, 1, X27MotorsPlugin.FIRMWARE_X27) < 0 || SpinWait.SpinUntil(() => device.FirmwareVersionVerified, 200));
+                    Answer(controller, () => device.FirmwareVersionVerified, 0, 0x04, 1, X27MotorsPlugin.FIRMWARE_X27);
                     WaitFor(() => controller.OutputReports.Count == 4);
                     // Both acceleration tables: 24 entries of 3780 steps (low byte first) and a delay, from 0 to 255.
                     byte[] table = controller.OutputReports[2];
@@ -307,8 +278,7 @@ namespace BririRo.Tests
             using (var usb = new UsbDevices())
             {
                 plugin.Init();
-                usb.Register(plugin, UsbDevices.ProductIdsOf(plugin));
-                usb.Start(IntPtr.Zero);
+                Devices.Connect(usb, plugin);
                 using (var form = plugin.PluginConfigForm)
                 {
                     form.Show();

@@ -6,57 +6,22 @@ using BririRo.Plugins.NordaNorControllerPlugin;
 using BririRo.Stubs;
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
+using static BririRo.Tests.Devices;
 
 namespace BririRo.Tests
 {
-    /// <summary>
-    /// Runs alone: the plugin keeps its settings in the one settings holder, and the stand-in
-    /// boards use the plugin's own product ids.
-    /// </summary>
-    [CollectionDefinition(nameof(NordaNorTests), DisableParallelization = true)]
-    public class NordaNorTestsCollection
+    public class NordaNorTests
     {
-    }
-
-    [Collection(nameof(NordaNorTests))]
-    public class NordaNorTests : IDisposable
-    {
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "BririRoNordaNor" + Guid.NewGuid().ToString("N"));
-
-        public NordaNorTests()
-        {
-            Directory.CreateDirectory(folder);
-            Configuration.FilePath = Path.Combine(folder, "PluginsSettings.json");
-            Configuration.Instance.Load();
-        }
-
-        public void Dispose()
-        {
-            Directory.Delete(folder, true);
-        }
-
         /// <summary>
         /// A whole output report: report ID 0, the bytes, zeros up to the stand-in's 65 bytes.
         /// </summary>
-        private static byte[] Report(params byte[] bytes) => new byte[] { 0 }.Concat(bytes).Concat(new byte[64 - bytes.Length]).ToArray();
+        private static byte[] Report(params byte[] bytes) => Devices.Report(65, bytes);
 
         private static readonly byte[] VersionRequest = Report(0x00);
-
-        private static void WaitFor(Func<bool> condition)
-        {
-            var watch = Stopwatch.StartNew();
-            while (!condition())
-            {
-                Assert.True(watch.ElapsedMilliseconds < 5000, "timed out");
-                Thread.Sleep(10);
-            }
-        }
 
         /// <summary>
         /// Has the program hand the plugin its boards and each board answer the version request
@@ -64,18 +29,16 @@ namespace BririRo.Tests
         /// </summary>
         private static List<SpecifiedDevice> Connect(NordaNorControllerPlugin plugin, UsbDevices usb, params UsbStandIn[] boards)
         {
-            usb.Register(plugin, UsbDevices.ProductIdsOf(plugin));
-            usb.Start(IntPtr.Zero);
+            Devices.Connect(usb, plugin);
             var devices = boards.Select(board => plugin.SpecifiedDevices.Single(d => d.SerialNumber == board.SerialNumber)).ToList();
             for (int i = 0; i < boards.Length; i++)
             {
                 UsbStandIn board = boards[i];
                 SpecifiedDevice device = devices[i];
                 WaitFor(() => board.OutputReports.Any(r => r.SequenceEqual(VersionRequest)));
-                // Answered again until the program has read it.
-                WaitFor(() => device.FirmwareIsCorrect == true || board.SendInput(board.ProductId == NordaNorControllerPlugin.PRODUCT_ID
+                Answer(board, () => device.FirmwareIsCorrect == true, board.ProductId == NordaNorControllerPlugin.PRODUCT_ID
                     ? new byte[] { 0, 0x00, 1, 5, 6, 7, 0x03, 0, 0, 0, 0x04, 0, 0, 0, 0, 0, 0, 0, 20 }
-                    : new byte[] { 0, 0x00, 1 }) < 0 || SpinWait.SpinUntil(() => device.FirmwareIsCorrect == true, 200));
+                    : new byte[] { 0, 0x00, 1 });
             }
             return devices;
         }
@@ -219,7 +182,7 @@ namespace BririRo.Tests
             Group(board, DataItemsNordaNor.LapTime, new LapTimeSettingsNordaNor { TimeFormat = LapTimeFormatNordaNor.ThreeDecimalDigits });
             Led(board, DataItemsNordaNor.Abs, Criteria.Equals, 1).SlowBlinkSettings = new BlinkingSettings { BlinkMode = BlinkMode.BlinkSlow, BlinkAlways = true };
             board.BrightnessSettings.Add(new ledBrightness { SerialNumber = "NN-B4", ProductID = board.ProductId, Brightness = 7 });
-            string file = Path.Combine(folder, "board.json");
+            string file = Path.Combine(Directory.CreateDirectory(Path.GetDirectoryName(Configuration.FilePath)).FullName, "board.json");
             board.Write(file);
 
             var imported = new NordaNorControllerSettings();

@@ -10,26 +10,15 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
+using static BririRo.Tests.Devices;
 
 namespace BririRo.Tests
 {
-    /// <summary>
-    /// Runs alone: it uses the one settings holder and its file, and the plugin's timer needs pool
-    /// threads.
-    /// </summary>
-    [CollectionDefinition(nameof(SimracingHardwareTests), DisableParallelization = true)]
-    public class SimracingHardwareCollection
-    {
-    }
-
-    [Collection(nameof(SimracingHardwareTests))]
     public class SimracingHardwareTests : IDisposable
     {
         private const int VENDOR_ID = 0x16C0;
 
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "BririRoSrh" + Guid.NewGuid().ToString("N"));
-
-        private readonly List<IDisposable> disposables = new List<IDisposable>();
+        private readonly Devices connected = new Devices();
 
         private readonly SimRacingHardwarePlugin plugin = new SimRacingHardwarePlugin();
 
@@ -37,7 +26,6 @@ namespace BririRo.Tests
         {
             // Each open stand-in device holds a pool thread in its read; the plugin's timer needs one more.
             ThreadPool.SetMinThreads(16, 16);
-            Configuration.FilePath = Path.Combine(folder, "PluginsSettings.json");
             Configuration.Instance.ConfigurationSettings.SimRacingHardwareSettings = SimRacingHardwarePluginSettings.CreateDefault();
             plugin.Init();
         }
@@ -45,8 +33,7 @@ namespace BririRo.Tests
         public void Dispose()
         {
             plugin.Enabled = false;
-            disposables.ForEach(d => d.Dispose());
-            if (Directory.Exists(folder)) Directory.Delete(folder, true);
+            connected.Dispose();
         }
 
         /// <summary>
@@ -55,14 +42,9 @@ namespace BririRo.Tests
         /// </summary>
         private UsbStandIn[] Connect(params (int productId, string serial, int outLength)[] units)
         {
-            UsbStandIn[] devices = units.Select(u => UsbStandIn.Plug(VENDOR_ID, u.productId, u.serial, 65, u.outLength)).ToArray();
-            disposables.AddRange(devices);
-            UsbDevices usb = new UsbDevices();
-            disposables.Insert(0, usb);
-            usb.Register(plugin, UsbDevices.ProductIdsOf(plugin));
-            usb.Start(IntPtr.Zero);
-            for (int i = 0; i < 200 && plugin.SuspendDataSend; i++) Thread.Sleep(10);
-            Assert.False(plugin.SuspendDataSend);
+            UsbStandIn[] devices = units.Select(u => connected.Plug(VENDOR_ID, u.productId, u.serial, 65, u.outLength)).ToArray();
+            connected.Add(plugin);
+            WaitFor(() => !plugin.SuspendDataSend, "the units' version requests");
             Assert.All(devices, d => Assert.Equal(new byte[] { 0, (byte)Command.ReadVersion }, d.OutputReports[0].Take(2)));
             return devices;
         }
@@ -170,11 +152,6 @@ namespace BririRo.Tests
             plugin.OnUpdateData(new BririRoData());
             Assert.Equal(200, Frames(devices[0], Command.SetDisplays).Last()[16]);
             Assert.Contains("\"RedLEDsBrightness\": 200", File.ReadAllText(Configuration.FilePath));
-        }
-
-        private static void WaitFor(Func<bool> done)
-        {
-            for (int i = 0; i < 200 && !done(); i++) Thread.Sleep(10);
         }
 
         [Fact]
