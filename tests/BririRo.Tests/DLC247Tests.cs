@@ -1,34 +1,20 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using BririRo.Common.Data;
 using BririRo.ConfigurationSettings;
 using BririRo.Plugins.DLC247;
 using BririRo.Stubs;
 using Xunit;
+using static BririRo.Tests.Devices;
 
 namespace BririRo.Tests
 {
-    public class DLC247Tests : IDisposable
+    public class DLC247Tests
     {
         // 7-segment patterns: bit n is segment n (a..g, then the point).
         private const byte _0 = 63, _1 = 6, _2 = 91, _3 = 79, _4 = 102, _6 = 125, _7 = 7, Dash = 64, Point = 128;
-
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "BririRoDLC247" + Guid.NewGuid().ToString("N"));
-
-        public DLC247Tests()
-        {
-            Configuration.FilePath = Path.Combine(folder, "PluginsSettings.json");
-            Configuration.Instance.Load();
-        }
-
-        public void Dispose()
-        {
-            if (Directory.Exists(folder)) Directory.Delete(folder, true);
-        }
 
         private static DisplayGroupSettings Group(string name, DataItemsDLC item, Action<AdvanceSettings> set = null)
         {
@@ -58,12 +44,6 @@ namespace BririRo.Tests
             return new[] { (1, segments), (2, slow), (4, fast), (3, norm) }.Select(r => new byte[] { 0, (byte)r.Item1 }.Concat(r.Item2).ToArray()).ToArray();
         }
 
-        private static void WaitForReports(UsbStandIn device, int count)
-        {
-            for (int i = 0; i < 100 && device.OutputReports.Count < count; i++)
-                Thread.Sleep(50);
-        }
-
         [Fact]
         public void EachDeviceGetsItsGroupsAsFourReports()
         {
@@ -78,8 +58,7 @@ namespace BririRo.Tests
             using (var usb = new UsbDevices())
             {
                 plugin.Enabled = true;
-                usb.Register(plugin, UsbDevices.ProductIdsOf(plugin));
-                usb.Start(IntPtr.Zero);
+                Devices.Connect(usb, plugin);
                 plugin.Init();
                 try
                 {

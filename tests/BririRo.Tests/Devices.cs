@@ -68,6 +68,8 @@ namespace BririRo.Tests
             }
         }
 
+        public static void WaitForReports(UsbStandIn device, int count) => WaitFor(() => device.OutputReports.Count >= count, count + " reports");
+
         /// <summary>
         /// Sends the device's answer again until the program has taken it (a report sent before the
         /// program reads the device is lost).

@@ -8,6 +8,7 @@ using BririRo.ConfigurationSettings;
 using BririRo.Plugins.iFlag;
 using BririRo.Stubs;
 using Xunit;
+using static BririRo.Tests.Devices;
 
 namespace BririRo.Tests
 {
@@ -21,12 +22,6 @@ namespace BririRo.Tests
         private static byte[] Report(byte red, byte green, byte blue) =>
             new byte[] { 0, 1 }.Concat(Enumerable.Repeat(new[] { red, green, blue }, 64).SelectMany(led => led)).ToArray();
 
-        private static void WaitFor(Func<bool> condition)
-        {
-            for (int i = 0; i < 100 && !condition(); i++)
-                Thread.Sleep(20);
-        }
-
         [Fact]
         public void PanelBlinksTheYellowFlagOnceItsFirmwareIsRightAndShowsTheBrightnessOfItsButtons()
         {
@@ -38,11 +33,10 @@ namespace BririRo.Tests
             using (var usb = new UsbDevices())
             {
                 plugin.Init();
-                usb.Register(plugin, UsbDevices.ProductIdsOf(plugin));
-                usb.Start(IntPtr.Zero);
+                Devices.Connect(usb, plugin);
                 try
                 {
-                    WaitFor(() => device.OutputReports.Count > 0);
+                    WaitForReports(device, 1);
                     plugin.OnUpdateData(yellowFlag);
                     Assert.Equal(new[] { new byte[194] }, device.OutputReports);   // asked for its version (0x00), no page yet
 

@@ -40,8 +40,7 @@ namespace BririRo.Tests
             using (var usb = new UsbDevices())
             {
                 plugin.Init();
-                usb.Register(plugin, UsbDevices.ProductIdsOf(plugin));
-                usb.Start(IntPtr.Zero);
+                Devices.Connect(usb, plugin);
                 // a step (75%), between steps (51%: 30000..33000), below the first step, past max, standing
                 foreach (int rpm in new[] { 6000, 4100, 100, 9000 })
                     plugin.OnUpdateData(new BririRoData { RPM = rpm, Speed = 80 });
@@ -122,8 +121,7 @@ namespace BririRo.Tests
             using (var usb = new UsbDevices())
             {
                 plugin.Init();
-                usb.Register(plugin, UsbDevices.ProductIdsOf(plugin));
-                usb.Start(IntPtr.Zero);
+                Devices.Connect(usb, plugin);
                 plugin.OnUpdateData(new BririRoData { Speed = 105 });
                 plugin.Enabled = true;
                 plugin.OnUpdateData(new BririRoData { Speed = 105 });

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using BririRo.Common.Data;
 using BririRo.Common.Framework.USB;
@@ -11,6 +10,7 @@ using BririRo.ConfigurationSettings;
 using BririRo.Plugins.SPI_D;
 using BririRo.Stubs;
 using Xunit;
+using static BririRo.Tests.Devices;
 
 namespace BririRo.Tests
 {
@@ -28,12 +28,6 @@ namespace BririRo.Tests
             return report;
         }
 
-        private static void WaitForReports(UsbStandIn device, int count)
-        {
-            for (int i = 0; i < 100 && device.OutputReports.Count < count; i++)
-                Thread.Sleep(50);
-        }
-
         private static SpidControllerSetting ShiftAt7000(string serial) => new SpidControllerSetting
         {
             ProductId = SPIDPlugin.PRODUCT_ID_NEW, SerialNumber = serial, Brightness = 1, DisplayData = DataItemsSpid.Rpm,
@@ -46,13 +40,10 @@ namespace BririRo.Tests
             var plugin = new SPIDPlugin();
             DashboardSettings.ControllerSettings.Add(ShiftAt7000("SPID-1"));
             using (var device = UsbStandIn.Plug(0x04D8, SPIDPlugin.PRODUCT_ID_NEW, "SPID-1", 65, 64))
-            using (var usb = new UsbDevices())
+            using (Devices.Connect(plugin))
             {
-                usb.Register(plugin, UsbDevices.ProductIdsOf(plugin));
-                usb.Start(IntPtr.Zero);
                 // The plugin's timer enables it once the unit is there.
-                for (int i = 0; i < 40 && !plugin.Enabled; i++)
-                    Thread.Sleep(50);
+                WaitFor(() => plugin.Enabled, "the plugin's timer to enable it");
                 // Before the unit tells its firmware, only the unchecked reports go out.
                 var display = Report(Command.SET_DISPLAY, (byte)DataItemsSpid.Rpm, (byte)CriteriaSpid.GreaterThan, 0, 0, 1);
                 Assert.Equal(new[] { Report(Command.READ_ID), display, Report(Command.SET_BRIGHTNESS, 1), Report(Command.SET_IN_GAME_STATE_BLINK, 1), display }, device.OutputReports);
@@ -79,10 +70,8 @@ namespace BririRo.Tests
             setting.ShiftLightOnValue1 = 200;
             DashboardSettings.ControllerSettings.Add(setting);
             using (var device = UsbStandIn.Plug(0x04D8, SPIDPlugin.PRODUCT_ID_OLD, "SPID-2", 65, 64))
-            using (var usb = new UsbDevices())
+            using (Devices.Connect(plugin))
             {
-                usb.Register(plugin, UsbDevices.ProductIdsOf(plugin));
-                usb.Start(IntPtr.Zero);
                 using (var form = plugin.PluginConfigForm)
                 {
                     form.Show();
