@@ -11,37 +11,21 @@ using BririRo.Plugins.NextionDisplays;
 using BririRo.Public.Display;
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Text;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
+using static BririRo.Tests.Devices;
 using VoCore;
 using NextionCommand = BririRo.Plugins.NextionDisplays.Command;
 
 namespace BririRo.Tests
 {
-    /// <summary>
-    /// The LCD services and the Sim Monitor picture are shared by the program, so these tests run
-    /// one after the other.
-    /// </summary>
-    [Collection("LCD services")]
     public class LcdTests
     {
         private static readonly string Folder = Path.Combine(Path.GetTempPath(), "BririRoLcdTests");
-
-        internal static void WaitFor(Func<bool> condition, string what)
-        {
-            Stopwatch watch = Stopwatch.StartNew();
-            while (!condition())
-            {
-                Assert.True(watch.ElapsedMilliseconds < 5000, "timed out waiting for " + what);
-                Thread.Sleep(20);
-            }
-        }
 
         /// <summary>
         /// Saves a 128×64 design: a white bar of the RPM over the top 8 rows and the gear as text.
@@ -57,23 +41,10 @@ namespace BririRo.Tests
             return path;
         }
 
-        internal static void DeviceChange(UsbDevices usb, int change) => usb.ProcessMessage(IntPtr.Zero, Win32Usb.WM_DEVICECHANGE, (IntPtr)change, IntPtr.Zero);
-
-        /// <summary>
-        /// Plugs a device and hands it to the plugin through the program's USB wiring.
-        /// </summary>
-        internal static UsbDevices Connect(IDataOutputPlugin plugin)
-        {
-            var usb = new UsbDevices();
-            usb.Register(plugin, UsbDevices.ProductIdsOf(plugin));
-            usb.Start(IntPtr.Zero);
-            return usb;
-        }
-
         /// <summary>
         /// A report as the device records it: report ID 0, then the command and its data, zero-padded to 65 bytes.
         /// </summary>
-        internal static byte[] Report(byte command, params byte[] data) => new[] { (byte)0, command }.Concat(data).Concat(new byte[63 - data.Length]).ToArray();
+        internal static byte[] Report(byte command, params byte[] data) => Devices.Report(65, new[] { command }.Concat(data).ToArray());
 
         /// <summary>
         /// The last whole frame the device got: the data of the last 32 SetData reports [0, SetData, chunk, 32 bytes],
@@ -100,7 +71,7 @@ namespace BririRo.Tests
             var plugin = new LcdDisplayPlugin();
             plugin.Init();
             using (var device = UsbStandIn.Plug(0x04D8, LcdDisplayPlugin.SIMSCREEN1_PID, "LCD-J2"))
-            using (var usb = Connect(plugin))
+            using (var usb = Devices.Connect(plugin))
             {
                 NDD display = (NDD)Assert.Single(plugin.GetOwnDisplays()).Display;
                 Assert.Contains(Report((byte)BririRo.Plugins.LcdPlugin.Command.ReadVersion), device.OutputReports);
@@ -191,7 +162,7 @@ namespace BririRo.Tests
             plugin.Init();
             LcdDisplayPlugin.GetDisplaySettings("LCD-J3").Brightness = 40;
             using (var device = UsbStandIn.Plug(0x04D8, LcdDisplayPlugin.SIMSCREEN1_NEW_PID, "LCD-J3"))
-            using (var usb = Connect(plugin))
+            using (var usb = Devices.Connect(plugin))
             {
                 using (var form = (ConfigForm)plugin.PluginConfigForm)
                 {
@@ -214,7 +185,6 @@ namespace BririRo.Tests
         }
     }
 
-    [Collection("LCD services")]
     public class NextionTests
     {
         /// <summary>
@@ -230,7 +200,7 @@ namespace BririRo.Tests
             var plugin = new NextionDisplaysPlugin();
             using (var right = UsbStandIn.Plug(0x04D8, NextionDisplaysPlugin.PRODUCT_ID, "NX-1"))
             using (var wrong = UsbStandIn.Plug(0x04D8, NextionDisplaysPlugin.PRODUCT_ID, "NX-2"))
-            using (var usb = LcdTests.Connect(plugin))
+            using (var usb = Devices.Connect(plugin))
             {
                 plugin.Init();
                 try
@@ -243,7 +213,7 @@ namespace BririRo.Tests
                     plugin.OnUpdateData(data);
                     right.SendInput(0, (byte)NextionCommand.ReturnVersion, 1);
                     wrong.SendInput(0, (byte)NextionCommand.ReturnVersion, 2);
-                    LcdTests.WaitFor(() => plugin.SpecifiedDevices.All(d => d.FirmwareIsCorrect != null), "the version replies");
+                    WaitFor(() => plugin.SpecifiedDevices.All(d => d.FirmwareIsCorrect != null), "the version replies");
                     Assert.True(plugin.SpecifiedDevices.Single(d => d.SerialNumber == "NX-1").FirmwareIsCorrect);
                     Assert.False(plugin.SpecifiedDevices.Single(d => d.SerialNumber == "NX-2").FirmwareIsCorrect);
 
@@ -251,12 +221,12 @@ namespace BririRo.Tests
                     plugin.OnUpdateData(data);
                     new NextionDisplayEvaluator(null).Evaluate(data, out string[] all);
                     Assert.Subset(new HashSet<string>(all), new HashSet<string> { "RPM.val=5000", "Gear.val=3", "Speed.val=124", "Pit.val=1" });
-                    LcdTests.WaitFor(() => Written(right).Count >= all.Length, "the instructions");
+                    WaitFor(() => Written(right).Count >= all.Length, "the instructions");
                     Assert.Equal(all.Select(Report), Written(right));
 
                     data.RPM = 5100;
                     plugin.OnUpdateData(data);
-                    LcdTests.WaitFor(() => Written(right).Count > all.Length, "the changed value");
+                    WaitFor(() => Written(right).Count > all.Length, "the changed value");
                     Assert.Equal(new[] { Report("RPM.val=5100") }, Written(right).Skip(all.Length));
                     Assert.Empty(Written(wrong));
                 }
@@ -268,7 +238,6 @@ namespace BririRo.Tests
         }
     }
 
-    [Collection("LCD services")]
     public class SimMonitorTests
     {
         private static bool Lit(int x, int y) => VirtualSimScreen.VirtualSimscreenBitmap?.GetPixel(x, y).GetBrightness() > 0.5f;
@@ -292,14 +261,14 @@ namespace BririRo.Tests
             var screen = new VirtualSimScreen();
             ManagedDisplay managed = LcdDisplayPlugin.GetDisplayManager().SetDisplay(screen);
             plugin.OnUpdateData(new BririRoData { RPM = 2000 });
-            LcdTests.WaitFor(() => Lit(31, 4) && !Lit(33, 4), "a quarter bar");
+            WaitFor(() => Lit(31, 4) && !Lit(33, 4), "a quarter bar");
 
             screen.KeysManager.NotifyKeyPressed(new ButtonData("1", 0, 19));
-            LcdTests.WaitFor(() => Lit(100, 40), "the second design");
+            WaitFor(() => Lit(100, 40), "the second design");
             screen.TouchScreenManager.NotifyTouch(new TouchData(10, 10));
-            LcdTests.WaitFor(() => !Lit(100, 40), "the first design again");
+            WaitFor(() => !Lit(100, 40), "the first design again");
             screen.KeysManager.NotifyKeyPressed(new ButtonData("1", 0, 18));
-            LcdTests.WaitFor(() => Lit(100, 40), "the previous design, from the first the last");
+            WaitFor(() => Lit(100, 40), "the previous design, from the first the last");
 
             managed.Unload();
             screen.DataReceived(Enumerable.Repeat((byte)0xFF, 1024 * 512 * 2).ToArray());

@@ -11,6 +11,7 @@ using System.Linq;
 using System.Text;
 using System.Threading;
 using Xunit;
+using static BririRo.Tests.Devices;
 
 namespace BririRo.Tests
 {
@@ -22,17 +23,7 @@ namespace BririRo.Tests
         /// <summary>
         /// A whole output report: report ID 0, the bytes, zeros up to the stand-in's 65 bytes.
         /// </summary>
-        private static byte[] Report(params byte[] bytes) => new byte[] { 0 }.Concat(bytes).Concat(new byte[64 - bytes.Length]).ToArray();
-
-        private static void WaitFor(Func<bool> condition)
-        {
-            var watch = Stopwatch.StartNew();
-            while (!condition())
-            {
-                Assert.True(watch.ElapsedMilliseconds < 5000, "timed out");
-                Thread.Sleep(10);
-            }
-        }
+        private static byte[] Report(params byte[] bytes) => Devices.Report(65, bytes);
 
         /// <summary>
         /// Plugs a relay board in, has the program hand it to the plugin and answers the plugin's
@@ -42,9 +33,8 @@ namespace BririRo.Tests
         {
             var plugin = new RelayControllerPlugin();
             plugin.Init();
-            usb.Register(plugin, UsbDevices.ProductIdsOf(plugin));
-            usb.Start(IntPtr.Zero);
-            WaitFor(() => board.OutputReports.Contains(Report(1), new ReportComparer()));
+            Devices.Connect(usb, plugin);
+            WaitFor(() => board.OutputReports.Contains(Report(1), SameBytes));
             board.SendInput(new byte[] { 0 }.Concat(BitConverter.GetBytes(SH_ID_BT.ID_BT)).Concat(Encoding.ASCII.GetBytes("Relay board")).ToArray());
             WaitFor(() => !plugin.SuspendDataSend);
             return plugin;
@@ -58,13 +48,6 @@ namespace BririRo.Tests
             plugin.OnUpdateData(data);
             WaitFor(() => board.OutputReports.Count > count);
             return board.OutputReports.Last();
-        }
-
-        private class ReportComparer : IEqualityComparer<byte[]>
-        {
-            public bool Equals(byte[] x, byte[] y) => x.SequenceEqual(y);
-
-            public int GetHashCode(byte[] obj) => obj.Length;
         }
 
         [Fact]
@@ -185,9 +168,8 @@ namespace BririRo.Tests
         {
             var plugin = new ProShiftPlugin();
             plugin.Init();
-            usb.Register(plugin, UsbDevices.ProductIdsOf(plugin));
-            usb.Start(IntPtr.Zero);
-            WaitFor(() => unit.OutputReports.Contains(Report(2), new ReportComparer()));
+            Devices.Connect(usb, plugin);
+            WaitFor(() => unit.OutputReports.Contains(Report(2), SameBytes));
             unit.SendInput(0, 2, firmware);
             SpecifiedDevice device = plugin.SpecifiedDevices.Single();
             WaitFor(() => device.FirmwareIsCorrect != null);
@@ -268,8 +250,8 @@ namespace BririRo.Tests
                     Thread.Sleep(10);
                 }
                 var frames = unit.OutputReports.Skip(count).Where(r => r[1] == 1).ToList();
-                Assert.Contains(Report(1, 0x01), frames, new ReportComparer());
-                Assert.Contains(Report(1), frames, new ReportComparer());
+                Assert.Contains(Report(1, 0x01), frames, SameBytes);
+                Assert.Contains(Report(1), frames, SameBytes);
                 Assert.All(frames.Zip(frames.Skip(1), (a, b) => a[2] != b[2]), Assert.True);
 
                 plugin.UpdateProShiftBrightness("PS-3", 35);

@@ -7,6 +7,7 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using Xunit;
+using static BririRo.Tests.Devices;
 
 namespace BririRo.Tests
 {
@@ -38,8 +39,6 @@ namespace BririRo.Tests
             internal const int GAUGE_PRODUCT_ID = 0x7A03;
             public override string PluginCode => "GAUGE";
         }
-
-        private static void DeviceChange(UsbDevices usb, int change) => usb.ProcessMessage(IntPtr.Zero, Win32Usb.WM_DEVICECHANGE, (IntPtr)change, IntPtr.Zero);
 
         [Fact]
         public void PluginGetsItsDeviceWritesItReadsItAndLosesIt()
@@ -86,10 +85,8 @@ namespace BririRo.Tests
             var lights = new ShiftLightsPlugin();
             using (UsbStandIn.Plug(0x1234, ShiftLightsPlugin.PRODUCT_ID_WITH_BUTTONS, "A"))
             using (UsbStandIn.Plug(0x4321, ShiftLightsPlugin.PRODUCT_ID, "B"))
-            using (var usb = new UsbDevices())
+            using (var usb = Devices.Connect(lights))
             {
-                usb.Register(lights, UsbDevices.ProductIdsOf(lights));
-                usb.Start(IntPtr.Zero);
                 Assert.Equal(new[] { "A", "B" }, lights.Updates.Single().Select(d => d.SerialNumber).OrderBy(s => s));
 
                 DeviceChange(usb, Win32Usb.DEVICE_ARRIVAL);
