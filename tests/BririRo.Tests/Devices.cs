@@ -31,7 +31,7 @@ namespace BririRo.Tests
         /// </summary>
         public UsbDevices Add(IDataOutputPlugin plugin)
         {
-            UsbDevices usb = Connect(new UsbDevices(), plugin);
+            UsbDevices usb = Connect(plugin);
             plugged.Insert(0, usb);
             return usb;
         }
