@@ -173,6 +173,8 @@ namespace BririRo.Tests
             unit.SendInput(0, 2, firmware);
             SpecifiedDevice device = plugin.SpecifiedDevices.Single();
             WaitFor(() => device.FirmwareIsCorrect != null);
+            if (device.FirmwareIsCorrect == true)
+                WaitFor(() => !plugin.SuspendDataSend);
             return plugin;
         }
 
