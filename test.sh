@@ -6,6 +6,8 @@ cd "$(dirname "$0")"
 dotnet build BririRo.sln -c Release -nologo -v q
 runner=$(ls -d "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 export MONO_IOMAP=all
+# A home of its own for the run, so Mono's remembered dialog folders (~/.mono) from other runs play no part.
+export HOME="$(mktemp -d)"
 xvfb-run -a -n $((100 + RANDOM % 800)) mono "$runner" tests/BririRo.Tests/bin/Release/net48/BririRo.Tests.dll -noshadow -xml TestResults.xml "$@"
 python3 - <<'PY'
 import xml.etree.ElementTree as ET
