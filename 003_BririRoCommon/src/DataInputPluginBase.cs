@@ -44,18 +44,26 @@ namespace BririRo.Common
         }
 
         /// <summary>
-        /// Copies every reading of this plugin into a new BririRoData.
+        /// Copies every reading of this plugin into a new BririRoData; null while a reading cannot be
+        /// read (before Start, or after OnDetach).
         /// </summary>
         public BririRoData Data
         {
             get
             {
                 BririRoData data = new BririRoData();
-                foreach (System.Reflection.PropertyInfo property in typeof(IBririRoData).GetProperties())
+                try
                 {
-                    System.Reflection.PropertyInfo target = typeof(BririRoData).GetProperty(property.Name);
-                    if (target != null && target.CanWrite)
-                        target.SetValue(data, property.GetValue(this));
+                    foreach (System.Reflection.PropertyInfo property in typeof(IBririRoData).GetProperties())
+                    {
+                        System.Reflection.PropertyInfo target = typeof(BririRoData).GetProperty(property.Name);
+                        if (target != null && target.CanWrite)
+                            target.SetValue(data, property.GetValue(this));
+                    }
+                }
+                catch (System.Exception)
+                {
+                    return null;
                 }
                 return data;
             }

@@ -249,6 +249,41 @@ namespace BririRo.Tests
             }
         }
 
+        [Fact]
+        public void AnX27ControllerWithAnotherFirmwareStaysRefusedAndTheProgramGoesOn()
+        {
+            Configuration.Instance.ConfigurationSettings.X27PluginSettings.Controllers.Add(new X27MotorsControllerSettings
+            {
+                ProductId = X27MotorsPlugin.X27_CONTROLLER_PRODUCT_ID, SerialNumber = "X27-B",
+                Motor1Settings = new MotorSettings { Data = DataItemX27.Rpm, MaxValueNativeValue = 8000 }
+            });
+            var plugin = new X27MotorsPlugin();
+            using (var devices = new Devices())
+            {
+                UsbStandIn controller = devices.Plug(0x2341, X27MotorsPlugin.X27_CONTROLLER_PRODUCT_ID, "X27-B", 9, 75);
+                try
+                {
+                    plugin.Init();
+                    devices.Add(plugin);
+                    plugin.Enabled = true;
+                    WaitFor(() => controller.OutputReports.Count == 2);
+                    // The refusal (UsbbErrorFirmwareVersionException on the read path) ends that report only.
+                    for (int i = 0; i < 5; i++)
+                    {
+                        controller.SendInput(0, 0x04, 1, 2);
+                        Thread.Sleep(100);
+                    }
+                    Assert.False(plugin.SpecifiedDevices.Single().FirmwareVersionVerified);
+                    plugin.OnUpdateData(new BririRoData { RPM = 4000 });
+                    Assert.Equal(2, controller.OutputReports.Count);
+                }
+                finally
+                {
+                    plugin.OnUnload();
+                }
+            }
+        }
+
         public static IEnumerable<object[]> StepRows()
         {
             MotorScaleStepSettings[] steps = { new MotorScaleStepSettings(100, 3000), new MotorScaleStepSettings(0, 100), new MotorScaleStepSettings(50, 1000) };

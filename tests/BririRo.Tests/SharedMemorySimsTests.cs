@@ -1,8 +1,12 @@
 using System;
+using System.IO;
 using System.IO.MemoryMappedFiles;
+using System.Linq;
 using System.Runtime.InteropServices;
+using System.Windows.Forms;
 using BririRo.Common;
 using BririRo.Common.Data;
+using BririRo.Dll;
 using Xunit;
 
 namespace BririRo.Tests
@@ -14,14 +18,14 @@ namespace BririRo.Tests
     /// </summary>
     public class SharedMemorySimsTests
     {
-        private static MemoryMappedFile Game<T>(string name, T data) where T : struct
+        internal static MemoryMappedFile Game<T>(string name, T data) where T : struct
         {
             MemoryMappedFile map = MemoryMappedFile.CreateNew(name, Marshal.SizeOf(typeof(T)) + 64);
             Write(map, data);
             return map;
         }
 
-        private static void Write<T>(MemoryMappedFile map, T data) where T : struct
+        internal static void Write<T>(MemoryMappedFile map, T data) where T : struct
         {
             byte[] bytes = new byte[Marshal.SizeOf(typeof(T))];
             GCHandle handle = GCHandle.Alloc(bytes, GCHandleType.Pinned);
@@ -296,6 +300,91 @@ namespace BririRo.Tests
             plugin.OnDetach();
         }
     
+        /// <summary>
+        /// Picks the named folder under the desktop in the next folder dialog (Mono's own form), as a user does.
+        /// </summary>
+        private static void AnswerFolderDialog(string folder)
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Text == "Browse For Folder");
+                if (dialog == null)
+                    return;
+                timer.Dispose();
+                TreeView tree = dialog.Controls.OfType<TreeView>().Single();
+                tree.Nodes[0].Expand();
+                tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == folder);
+                dialog.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+            };
+            timer.Start();
+        }
+
+        /// <summary>
+        /// The window's Settings -> Input Plugin...: the simulator's form from its PluginConfigForm, saved with OK.
+        /// </summary>
+        [Fact]
+        public void ASimulatorsFormFromItsPluginSavesIntoThePluginAndTheSettingsFile()
+        {
+            IDataInputPlugin[] plugins = ActivePlugins.Initial(null, DllPluginFileType.Console, new IDataInputPlugin[0]).DataInputPluginsArray;
+            var dirt3 = plugins.OfType<Plugins.Dirt3.Dirt3Plugin>().Single();
+            using (BaseConfigForm form = dirt3.PluginConfigForm)
+            {
+                form.Show();
+                Assert.Contains("port=\"20777\"", form.Controls.OfType<TextBox>().Single().Text);
+                form.Controls.OfType<NumericUpDown>().Single().Value = 20999;
+                Assert.True(form.OK());
+            }
+
+            string game = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Desktop), "rFactor" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(game);
+            File.WriteAllText(Path.Combine(game, "rFactor.exe"), "");
+            var rFactor = plugins.OfType<Plugins.rFactor.rFactorPlugin>().Single();
+            try
+            {
+                using (BaseConfigForm form = rFactor.PluginConfigForm)
+                {
+                    form.Show();
+                    AnswerFolderDialog(Path.GetFileName(game));
+                    ((Button)form.Controls.Find("btnFolder", true).Single()).PerformClick();
+                    Assert.Equal(Path.Combine(game, "Plugins"), form.Controls.Find("label1", true).Single().Text);
+                    Assert.True(form.OK());
+                }
+            }
+            finally
+            {
+                Directory.Delete(game, true);
+            }
+
+            var xSim = plugins.OfType<Plugins.XSim.XSimPlugin>().Single();
+            using (BaseConfigForm form = xSim.PluginConfigForm)
+            {
+                form.Show();
+                var rows = form.Controls.Find("SingleDataItemConfig", true).Cast<Plugins.Simulators.X_Sim.ConfigControls.SingleDataItemConfig>().ToList();
+                Assert.Equal(Enum.GetValues(typeof(Plugins.Simulators.X_Sim.ConfigControls.DataItems)).Length, rows.Count);
+                var rpm = rows.Single(r => r.DataItem == Plugins.Simulators.X_Sim.ConfigControls.DataItems.Rpm);
+                ((ComboBox)rpm.Controls.Find("cmbSlot", true).Single()).SelectedIndex = 3;
+                ((NumericUpDown)rpm.Controls.Find("numericAdd", true).Single()).Value = 0;
+                Assert.True(form.OK());
+            }
+
+            Configuration.Instance.Load();
+            Assert.Equal(20999, dirt3.Configuration.GetIntValue("Port", 0));
+            Assert.Equal(game, rFactor.Configuration.GetValue("Folder", null));
+            var data = Blank<Plugins.XSim.XSimData>();
+            data.SlotData[3] = 4200;
+            xSim.Start();
+            using (Game("Global\\xsimgaugeslot", data))
+                Assert.Equal(4200, xSim.RPM);
+            xSim.OnDetach();
+
+            using (BaseConfigForm form = plugins.OfType<Plugins.Simulators.Race07.Race07Plugin>().Single().PluginConfigForm)
+            {
+                form.Show();
+                Assert.Equal(16, form.Icon.Width);
+            }
+        }
+
         [Theory]
         [InlineData(typeof(Plugins.rFactor.rFactorPlugin))]
         [InlineData(typeof(Plugins.rFactor2.rFactor2Plugin))]

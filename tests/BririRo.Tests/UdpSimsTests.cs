@@ -108,7 +108,6 @@ namespace BririRo.Tests
                 }
                 else
                 {
-                    form.Plugin = plugin;
                     form.Show();
                     NumericUpDown port = form.Controls.OfType<NumericUpDown>().Single();
                     Assert.Equal(20777, port.Value);
@@ -146,6 +145,51 @@ namespace BririRo.Tests
             }
         }
 
+        /// <summary>
+        /// The window's order: picking a simulator activates it and reads its Data before Start, and the data
+        /// pump reads Data after the simulator is stopped.
+        /// </summary>
+        [Fact]
+        public void APickedSimulatorGivesNoSnapshotBeforeStartAndAfterDetach()
+        {
+            ActivePlugins plugins = ActivePlugins.Initial(null, DllPluginFileType.Console, new IDataInputPlugin[0]);
+            var dirt3 = plugins.DataInputPluginsArray.OfType<Plugins.Dirt3.Dirt3Plugin>().Single();
+            var rFactor = plugins.DataInputPluginsArray.OfType<Plugins.rFactor.rFactorPlugin>().Single();
+            int port = FreePort();
+            dirt3.Configuration.SetValue("Port", port.ToString());
+
+            plugins.Activate(dirt3);
+            Assert.Null(dirt3.Data);
+            dirt3.Start();
+            try
+            {
+                SendUntil(port, () => dirt3.Data?.RPM == 6500, Bytes(Codemasters(1, 61.5f, 0, 6500, 100)));
+                Assert.Equal(3, dirt3.Data.Gear);
+                SendUntil(port, () => dirt3.Data?.RPM == 7000, Bytes(Codemasters(2, 0.5f, 61.5f, 7000, 101)));
+                Assert.Equal(2, dirt3.Data.CurrentLap);
+            }
+            finally
+            {
+                dirt3.OnDetach();
+            }
+            _ = dirt3.Data;
+
+            plugins.Activate(rFactor);
+            Assert.Null(rFactor.Data);
+            rFactor.Start();
+            var block = new Plugins.rFactor.rFactorData { Rpm = 9000, Gear = 3 };
+            using (var map = SharedMemorySimsTests.Game("$BririRo-rFactor$", block))
+            {
+                Assert.Equal(9000, rFactor.Data.RPM);
+                block.Rpm = 9500;
+                SharedMemorySimsTests.Write(map, block);
+                Assert.Equal(9500, rFactor.Data.RPM);
+                Assert.Equal(3, rFactor.Data.Gear);
+                rFactor.OnDetach();
+                Assert.Null(rFactor.Data);
+            }
+        }
+
         private static byte[] F12019(byte packetId, params byte[][] body)
         {
             var header = new Plugins.Simulators.F1_2019.PacketHeader { m_packetFormat = 2019, m_packetId = packetId, m_playerCarIndex = 1 };
@@ -159,7 +203,6 @@ namespace BririRo.Tests
             int listenPort = FreePort();
             using (BaseConfigForm form = plugin.PluginConfigForm)
             {
-                form.Plugin = plugin;
                 form.Show();
                 NumericUpDown port = form.Controls.OfType<NumericUpDown>().Single();
                 Assert.Equal(20777, port.Value);
@@ -224,7 +267,6 @@ namespace BririRo.Tests
         {
             using (BaseConfigForm form = plugin.PluginConfigForm)
             {
-                form.Plugin = plugin;
                 form.Show();
                 form.Controls.OfType<NumericUpDown>().Single().Value = port;
                 Assert.True(form.OK());
@@ -372,6 +414,11 @@ namespace BririRo.Tests
                 Plugins.KartKraft.Frame.StartFrame(builder);
                 Plugins.KartKraft.Frame.AddDash(builder, dash);
                 builder.Finish(Plugins.KartKraft.Frame.EndFrame(builder).Value);
+                // A malformed datagram (its root offset points past its end) is dropped and the listener goes on.
+                byte[] malformed = BitConverter.GetBytes(1000).Concat(new byte[4]).ToArray();
+                using (var client = new UdpClient())
+                    client.Send(malformed, malformed.Length, new IPEndPoint(IPAddress.Loopback, port));
+                Thread.Sleep(200);
                 SendUntil(port, () => plugin.RPM == 12500, builder.SizedByteArray());
                 BririRoData data = plugin.Data;
                 Assert.Equal(72, data.Speed, 3);

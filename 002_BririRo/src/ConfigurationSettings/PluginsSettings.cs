@@ -102,6 +102,7 @@ namespace BririRo.ConfigurationSettings
         public Wrc2023Settings Wrc2023Settings { get; set; }
         public WreckFest2Settings WreckFest2Settings { get; set; }
         public FuridashiSettings FuridashiSettings { get; set; }
+        public rFactorSettings rFactorSettings { get; set; }
         public Plugins.SimHub.SimHubSettings SimHubSettings { get; set; }
     }
 

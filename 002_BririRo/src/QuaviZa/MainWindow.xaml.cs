@@ -514,8 +514,8 @@ namespace QuaviZa
 
         private void Window_Closing(object sender, CancelEventArgs e)
         {
-            // The SystemTray getter always returns true, so a close is always cancelled. The
-            // window is minimised and hidden instead, and it comes back through the tray icon.
+            // While SystemTray is set (until File -> Exit), a close is cancelled: the window is
+            // minimised and hidden instead, and it comes back through the tray icon.
             if (SystemTray)
             {
                 // The window is minimised through WM_SYSCOMMAND before hiding. ShowForm brings it
@@ -1504,16 +1504,18 @@ namespace QuaviZa
             form.Show();
         }
 
+        /// <summary>
+        /// Exit closes the window for good and ends the program, other windows (the Sim Monitor)
+        /// with it; the application's exit lets the USB devices go.
+        /// </summary>
         private void exitMenuItem_Click(object sender, RoutedEventArgs e)
         {
+            SystemTray = false;
             Close();
+            System.Windows.Application.Current.Shutdown();
         }
 
-        internal bool SystemTray
-        {
-            get { return true; }
-            set { }
-        }
+        internal bool SystemTray { get; set; } = true;
         #endregion user clicks and toolstrip buttons helpers
 
         #region status tray (system icon) features
@@ -1645,14 +1647,10 @@ namespace QuaviZa
         {
             try
             {
-                foreach (IDataInputPlugin inputPlugin in mprocesstoinputplugin.Values)
-                {
-                    // Only the first plugin enumerated is configured, through its own form.
-                    BaseConfigForm configForm = inputPlugin.PluginConfigForm;
-                    if (configForm != null)
-                        configForm.ShowDialog();
-                    break;
-                }
+                // The simulator in use is configured, through its own form.
+                BaseConfigForm configForm = forcedInputPlugin?.PluginConfigForm;
+                if (configForm != null)
+                    configForm.ShowDialog();
             }
             catch
             {

@@ -141,11 +141,22 @@ namespace BririRo.Common.UsbLibrary
             ConnectedDevicesChangedEvent?.Invoke(this, EventArgs.Empty);
         }
 
+        /// <summary>
+        /// A report the plugin refuses (it throws) ends here, and the device goes on being read.
+        /// </summary>
         private void usb_DataRecieved(object sender, DataRecievedEventArgs e)
         {
             if (MatchesProductId(e.SpecifiedDevice.ProductId))
             {
-                pluginsMap[e.SpecifiedDevice.ProductId].DataReceived(e.SpecifiedDevice, e.Data);
+                IDataOutputPlugin plugin = pluginsMap[e.SpecifiedDevice.ProductId];
+                try
+                {
+                    plugin.DataReceived(e.SpecifiedDevice, e.Data);
+                }
+                catch (Exception exception)
+                {
+                    Console.WriteLine(plugin.PluginCode + ": " + exception);
+                }
             }
         }
 

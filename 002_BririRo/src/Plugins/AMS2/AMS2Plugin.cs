@@ -141,7 +141,7 @@ namespace BririRo.Plugins.AMS2
         public override BaseConfigForm PluginConfigForm
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return null; }
+            get { return new ConfigurationForm { Plugin = this }; }
         }
 
         /// <summary>

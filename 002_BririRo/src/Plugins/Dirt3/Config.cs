@@ -34,11 +34,12 @@ to:
         #region Configuration
         protected override void ReadConfiguration()
         {
-            // Uses 20777 when nothing is stored. Setting Value fires ValueChanged, which fills in
-            // the instructions.
+            // Uses 20777 when nothing is stored. The instructions are filled in directly, as
+            // assigning the value the designer already holds raises no ValueChanged.
             txtPort.Value = base.Configuration.HasValue("Port") ?
                 Convert.ToInt32(base.Configuration.GetValue("Port", 20777)) :
                 20777;
+            txtPort_ValueChanged(this, EventArgs.Empty);
         }
 
         protected override bool SaveConfiguration()

@@ -16,7 +16,7 @@ namespace BririRo.Plugins.Dirt3
 
         public override BaseConfigForm PluginConfigForm
         {
-            get { return new Config(); }
+            get { return new Config { Plugin = this }; }
         }
 
         public override bool SupportsConfigurationScreen => true;

@@ -32,7 +32,7 @@ namespace BririRo.Plugins.DirtRally
 
         public override BaseConfigForm PluginConfigForm
         {
-            get { return new Config(); }
+            get { return new Config { Plugin = this }; }
         }
 
         public override bool SupportsConfigurationScreen

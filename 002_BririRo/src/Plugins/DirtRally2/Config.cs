@@ -41,11 +41,12 @@ to:
 
         protected override void ReadConfiguration()
         {
-            // Falls back to 20777 when no port is stored. Assigning Value raises ValueChanged,
-            // which rebuilds the instructions text.
+            // Uses 20777 when nothing is stored. The instructions are filled in directly, as
+            // assigning the value the designer already holds raises no ValueChanged.
             txtPort.Value = base.Configuration.HasValue("Port") ?
                 Convert.ToInt32(base.Configuration.GetValue("Port", 20777)) :
                 20777;
+            txtPort_ValueChanged(this, EventArgs.Empty);
         }
 
         protected override bool SaveConfiguration()

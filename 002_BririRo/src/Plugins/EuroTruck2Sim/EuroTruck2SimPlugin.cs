@@ -54,7 +54,7 @@ namespace BririRo.Plugins.EuroTruck2Sim
 
         public override BaseConfigForm PluginConfigForm
         {
-            get { return null; }
+            get { return new ConfigurationForm { Plugin = this }; }
         }
 
         public override bool SupportsConfigurationScreen

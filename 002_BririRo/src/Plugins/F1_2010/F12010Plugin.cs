@@ -38,7 +38,7 @@ namespace BririRo.Plugins.F1_2010
 
         public override BaseConfigForm PluginConfigForm
         {
-            get { return new Config(); }
+            get { return new Config { Plugin = this }; }
         }
 
         public override bool SupportsConfigurationScreen

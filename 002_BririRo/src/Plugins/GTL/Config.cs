@@ -15,6 +15,7 @@ namespace BririRo.Plugins.GTL
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Config()
 		{
+			InitializeComponent();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -36,6 +37,10 @@ namespace BririRo.Plugins.GTL
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void InitializeComponent()
 		{
+			txtText = new TextBox { Location = new System.Drawing.Point(12, 12), Size = new System.Drawing.Size(678, 241), Multiline = true, ReadOnly = true, Text = INSTRUCTIONS };
+			ClientSize = new System.Drawing.Size(702, 377);
+			Controls.Add(txtText);
+			Text = "GT Legends plugin";
 		}
 
 		private IContainer components;

@@ -59,7 +59,7 @@ namespace BririRo.Plugins.GTL
             }
         }
 
-        public override BaseConfigForm PluginConfigForm => null;
+        public override BaseConfigForm PluginConfigForm => new Config { Plugin = this };
 
         public override bool SupportsConfigurationScreen
         {

@@ -59,7 +59,7 @@ namespace BririRo.Plugins.GTR2
 			}
 		}
 
-		public override BaseConfigForm PluginConfigForm => null;
+		public override BaseConfigForm PluginConfigForm => new Config { Plugin = this };
 
 		public override bool SupportsConfigurationScreen
 		{

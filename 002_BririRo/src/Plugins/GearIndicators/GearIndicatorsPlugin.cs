@@ -85,10 +85,12 @@ namespace BririRo.Plugins.GearIndicators
 
         public override void Init()
         {
-            // The first callback fires at once, and timer_callback then sets the real schedule.
+            // The first callback fires at once, once the new timer is stored, and timer_callback then
+            // sets the real schedule.
             timer?.Dispose();
+            timer = new Timer(timer_callback, null, Timeout.Infinite, DataUpdateIntervalMs);
             start = true;
-            timer = new Timer(timer_callback, null, 0, DataUpdateIntervalMs);
+            timer.Change(0, DataUpdateIntervalMs);
         }
 
         public override string PluginCode

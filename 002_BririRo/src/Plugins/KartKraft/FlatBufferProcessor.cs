@@ -9,13 +9,26 @@ namespace BririRo.Plugins.KartKraft
 	internal static class FlatBufferProcessor
 	{
 		/// <summary>
-		/// Null when the datagram is too short to hold a root offset or its frame has no dashboard.
+		/// Null when the datagram is too short to hold a root offset, cannot be read as a frame or its
+		/// frame has no dashboard.
 		/// </summary>
 		public static Data Process(byte[] packet)
 		{
 			if (packet.Length < sizeof(int))
 				return null;
 
+			try
+			{
+				return Read(packet);
+			}
+			catch (ArgumentOutOfRangeException)
+			{
+				return null;
+			}
+		}
+
+		private static Data Read(byte[] packet)
+		{
 			Dashboard? dash = Frame.GetRootAsFrame(new ByteBuffer(packet)).Dash;
 			if (dash == null)
 				return null;

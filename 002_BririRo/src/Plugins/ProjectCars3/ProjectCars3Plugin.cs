@@ -83,7 +83,7 @@ namespace BririRo.Plugins.ProjectCars3
         public override System.Drawing.Image PluginImage => null;
         public override bool SupportsConfigurationScreen => true;
         public override string PluginName => "Project CARS 3";
-        public override Common.BaseConfigForm PluginConfigForm => null;
+        public override Common.BaseConfigForm PluginConfigForm => new ConfigurationForm { Plugin = this };
 
         /// <summary>
         /// Names of the game's processes, kept exactly as spelled. Either one identifies the game.

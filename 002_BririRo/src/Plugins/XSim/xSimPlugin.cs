@@ -1,7 +1,12 @@
+using System;
 using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
 using BririRo.Common;
+using BririRo.Common.Presentation.Forms;
 using BririRo.ConfigurationSettings;
 using BririRo.Framework.SharedMemory;
+using BririRo.Plugins.Simulators.X_Sim.ConfigControls;
 
 namespace BririRo.Plugins.XSim;
 
@@ -36,13 +41,37 @@ internal sealed class XSimPlugin : DataInputPluginBase
 	/// </summary>
 	public XSimPluginSettings Settings => BririRo.Configuration.Instance.ConfigurationSettings.XSimSettings;
 
+	/// <summary>
+	/// One row per data item (its slot and scaling); OK saves each row into its entry of the
+	/// X-Sim section.
+	/// </summary>
 	public override BaseConfigForm PluginConfigForm
 	{
 		get
 		{
-			return null;
+			var rows = new FlowLayoutPanel { Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown, WrapContents = false, AutoScroll = true };
+			foreach (DataItems item in Enum.GetValues(typeof(DataItems)))
+			{
+				var row = new SingleDataItemConfig();
+				row.Initialize((XSimDataItemSettings)SettingOf(item).GetValue(Settings), item);
+				rows.Controls.Add(row);
+			}
+			var panel = new UserControl { Size = new Size(730, 500) };
+			panel.Controls.Add(rows);
+			return new GenericConfigForm(panel, () =>
+			{
+				foreach (SingleDataItemConfig row in rows.Controls)
+					SettingOf(row.DataItem).SetValue(Settings, row.Save());
+				return true;
+			}) { Plugin = this };
 		}
 	}
+
+	/// <summary>
+	/// The entry of XSimPluginSettings for an item: named as the item, or with "Settings" after it.
+	/// </summary>
+	private static PropertyInfo SettingOf(DataItems item) =>
+		typeof(XSimPluginSettings).GetProperty(item.ToString()) ?? typeof(XSimPluginSettings).GetProperty(item + "Settings");
 
 	public override bool SupportsConfigurationScreen => true;
 

@@ -26,7 +26,13 @@ namespace BririRo.Plugins.rFactor
         public ConfigurationForm()
         {
             InitializeComponent();
+        }
 
+        /// <summary>
+        /// Runs on load, once the form has been handed its plugin.
+        /// </summary>
+        protected override void ReadConfiguration()
+        {
             // If no Folder value is stored, the default install path is used.
             string path = (Configuration.GetValue("Folder", null) as string) ?? "C:\\Program Files (x86)\\rFactor";
             // The label shows the plugins folder only when the folder holds GAME_FILE.

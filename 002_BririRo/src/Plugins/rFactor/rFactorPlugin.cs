@@ -115,7 +115,7 @@ namespace BririRo.Plugins.rFactor {
         public override bool EngineFailure { get; }
 
         public override BaseConfigForm PluginConfigForm {
-            get { return null; }
+            get { return new ConfigurationForm { Plugin = this }; }
         }
 
         public override bool SupportsConfigurationScreen {

@@ -100,7 +100,7 @@ namespace BririRo.Plugins.rFactor2 {
         }
 
         public override BaseConfigForm PluginConfigForm {
-            get { return null; }
+            get { return new ConfigurationForm { Plugin = this }; }
         }
 
         public override bool SupportsConfigurationScreen {

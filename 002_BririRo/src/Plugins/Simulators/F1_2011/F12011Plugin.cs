@@ -41,7 +41,7 @@ namespace BririRo.Plugins.Simulators.F1_2011
         {
             get
             {
-                return new Config();
+                return new Config { Plugin = this };
             }
         }
 

@@ -21,7 +21,7 @@ namespace BririRo.Plugins.Simulators.F1_2019
         {
             get
             {
-                return new F1_2018.Config();
+                return new F1_2018.Config { Plugin = this };
             }
         }
 

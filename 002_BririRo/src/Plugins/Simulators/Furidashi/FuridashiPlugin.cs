@@ -11,7 +11,7 @@ namespace BririRo.Plugins.Simulators.Furidashi
 
         public override BaseConfigForm PluginConfigForm
         {
-            get { return new Config(); }
+            get { return new Config { Plugin = this }; }
         }
 
         public override bool SupportsConfigurationScreen

@@ -38,13 +38,12 @@ namespace BririRo.Plugins.Simulators.R3E
         #endregion
 
         /// <summary>
-        /// Null even though SupportsConfigurationScreen returns true, so callers have to check for
-        /// null before showing the form.
+        /// The settings screen, handed this plugin.
         /// </summary>
         public override Common.BaseConfigForm PluginConfigForm
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return null; }
+            get { return new Config { Plugin = this }; }
         }
         public override bool SupportsConfigurationScreen
         {

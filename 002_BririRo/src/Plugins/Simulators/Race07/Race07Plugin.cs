@@ -89,13 +89,12 @@ namespace BririRo.Plugins.Simulators.Race07
             }
         }
         /// <summary>
-        /// Null even though SupportsConfigurationScreen returns true, so code that opens the
-        /// settings screen has to check for null before using the form.
+        /// The settings screen, handed this plugin.
         /// </summary>
         public override Common.BaseConfigForm PluginConfigForm
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return null; }
+            get { return new Config { Plugin = this }; }
         }
         public override bool SupportsConfigurationScreen
         {

@@ -20,7 +20,7 @@ namespace BririRo.Plugins.Simulators.WRC2023
         /// </summary>
         private static readonly string[] procs = new string[] { "WRC" };
 
-        public override BaseConfigForm PluginConfigForm => new Config();
+        public override BaseConfigForm PluginConfigForm => new Config { Plugin = this };
 
         public override bool SupportsConfigurationScreen => true;
 

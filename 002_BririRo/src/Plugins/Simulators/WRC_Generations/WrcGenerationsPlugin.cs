@@ -21,7 +21,7 @@ namespace BririRo.Plugins.Simulators.WRC_Generations
         /// </summary>
         private static readonly string[] procs = new string[] { "WRCG" };
 
-        public override BaseConfigForm PluginConfigForm => new Config();
+        public override BaseConfigForm PluginConfigForm => new Config { Plugin = this };
 
         public override bool SupportsConfigurationScreen => true;
 

@@ -14,7 +14,7 @@ namespace BririRo.Plugins.Simulators.WreckFest2
 
         public override BaseConfigForm PluginConfigForm
         {
-            get { return new Config(); }
+            get { return new Config { Plugin = this }; }
         }
 
         public override bool SupportsConfigurationScreen
