@@ -15,7 +15,6 @@ namespace BririRo.Plugins.GTL
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Config()
 		{
-			InitializeComponent();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -37,10 +36,6 @@ namespace BririRo.Plugins.GTL
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void InitializeComponent()
 		{
-			txtText = new TextBox { Location = new System.Drawing.Point(12, 12), Size = new System.Drawing.Size(678, 241), Multiline = true, ReadOnly = true, Text = INSTRUCTIONS };
-			ClientSize = new System.Drawing.Size(702, 377);
-			Controls.Add(txtText);
-			Text = "GT Legends plugin";
 		}
 
 		private IContainer components;

@@ -23,7 +23,6 @@ internal class Config : BaseConfigForm
 
     public Config()
     {
-        InitializeComponent();
     }
 
     #endregion
@@ -56,10 +55,6 @@ internal class Config : BaseConfigForm
 
     private void InitializeComponent()
     {
-        txtText = new TextBox { Location = new System.Drawing.Point(12, 12), Size = new System.Drawing.Size(678, 241), Multiline = true, ReadOnly = true, Text = INSTRUCTIONS };
-        ClientSize = new System.Drawing.Size(702, 377);
-        Controls.Add(txtText);
-        Text = "GTR2 plugin";
     }
     #endregion
 }

@@ -59,7 +59,8 @@ namespace BririRo.Plugins.GTR2
 			}
 		}
 
-		public override BaseConfigForm PluginConfigForm => new Config { Plugin = this };
+		// RACE 07's form: the same instructions (this folder's Config holds them but no layout).
+		public override BaseConfigForm PluginConfigForm => new Simulators.Race07.Config { Plugin = this, Text = PluginName };
 
 		public override bool SupportsConfigurationScreen
 		{
