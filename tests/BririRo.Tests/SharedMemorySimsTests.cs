@@ -301,6 +301,41 @@ namespace BririRo.Tests
         }
     
         /// <summary>
+        /// Through the plugin's form and its "..." button, picks a desktop folder holding the game's executable, which
+        /// the label shows, then one without it, which is left unkept; saves with OK and gives the first folder.
+        /// </summary>
+        private static string PickGameFolder(DataInputPluginBase plugin, string executable)
+        {
+            string game = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Desktop), "game" + Guid.NewGuid().ToString("N"));
+            string other = game + "other";
+            Directory.CreateDirectory(game);
+            Directory.CreateDirectory(other);
+            File.WriteAllText(Path.Combine(game, executable), "");
+            try
+            {
+                using (BaseConfigForm form = plugin.PluginConfigForm)
+                {
+                    form.Show();
+                    Control label = form.Controls.Find("label1", true).Single();
+                    foreach (string folder in new[] { game, other })
+                    {
+                        AnswerFolderDialog(Path.GetFileName(folder));
+                        ((Button)form.Controls.Find("btnFolder", true).Single()).PerformClick();
+                        Assert.Contains(game, label.Text);
+                        Assert.DoesNotContain(other, label.Text);
+                    }
+                    Assert.True(form.OK());
+                }
+            }
+            finally
+            {
+                Directory.Delete(game, true);
+                Directory.Delete(other, true);
+            }
+            return game;
+        }
+
+        /// <summary>
         /// Picks the named folder under the desktop in the next folder dialog (Mono's own form), as a user does.
         /// </summary>
         private static void AnswerFolderDialog(string folder)
@@ -336,25 +371,14 @@ namespace BririRo.Tests
                 Assert.True(form.OK());
             }
 
-            string game = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Desktop), "rFactor" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(game);
-            File.WriteAllText(Path.Combine(game, "rFactor.exe"), "");
             var rFactor = plugins.OfType<Plugins.rFactor.rFactorPlugin>().Single();
-            try
-            {
-                using (BaseConfigForm form = rFactor.PluginConfigForm)
-                {
-                    form.Show();
-                    AnswerFolderDialog(Path.GetFileName(game));
-                    ((Button)form.Controls.Find("btnFolder", true).Single()).PerformClick();
-                    Assert.Equal(Path.Combine(game, "Plugins"), form.Controls.Find("label1", true).Single().Text);
-                    Assert.True(form.OK());
-                }
-            }
-            finally
-            {
-                Directory.Delete(game, true);
-            }
+            string game = PickGameFolder(rFactor, "rFactor.exe");
+            var rFactor2 = plugins.OfType<Plugins.rFactor2.rFactor2Plugin>().Single();
+            string game2 = PickGameFolder(rFactor2, "rFactor2.exe");
+            var simraceway = plugins.OfType<Plugins.Simraceway.SimracewayPlugin>().Single();
+            string simracewayGame = PickGameFolder(simraceway, "SimracewayGame.exe");
+            using (BaseConfigForm form = plugins.OfType<Plugins.EuroTruck2Sim.EuroTruck2SimPlugin>().Single().PluginConfigForm)
+                Assert.StartsWith("Please install ETS2 plugin located in " + Path.Combine(Environment.CurrentDirectory, "Plugins") + "/ets2/", form.Controls.Find("label1", true).Single().Text);
 
             var xSim = plugins.OfType<Plugins.XSim.XSimPlugin>().Single();
             using (BaseConfigForm form = xSim.PluginConfigForm)
@@ -371,6 +395,8 @@ namespace BririRo.Tests
             Configuration.Instance.Load();
             Assert.Equal(20999, dirt3.Configuration.GetIntValue("Port", 0));
             Assert.Equal(game, rFactor.Configuration.GetValue("Folder", null));
+            Assert.Equal(game2, rFactor2.Configuration.GetValue("Folder", null));
+            Assert.Equal(simracewayGame, simraceway.Configuration.GetValue("Folder", null));
             var data = Blank<Plugins.XSim.XSimData>();
             data.SlotData[3] = 4200;
             xSim.Start();

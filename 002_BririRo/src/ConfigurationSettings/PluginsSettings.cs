@@ -103,6 +103,8 @@ namespace BririRo.ConfigurationSettings
         public WreckFest2Settings WreckFest2Settings { get; set; }
         public FuridashiSettings FuridashiSettings { get; set; }
         public rFactorSettings rFactorSettings { get; set; }
+        public rFactorSettings rFactor2Settings { get; set; }
+        public rFactorSettings SimracewaySettings { get; set; }
         public Plugins.SimHub.SimHubSettings SimHubSettings { get; set; }
     }
 

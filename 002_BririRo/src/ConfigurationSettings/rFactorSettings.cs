@@ -3,7 +3,7 @@ using System;
 namespace BririRo.ConfigurationSettings
 {
     /// <summary>
-    /// rFactor's section: the game folder its configuration form stores (Folder).
+    /// The section of rFactor, rFactor 2 and Simraceway: the game folder their configuration forms store (Folder).
     /// </summary>
     [Serializable]
     public class rFactorSettings

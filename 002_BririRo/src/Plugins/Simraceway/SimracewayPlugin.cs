@@ -142,7 +142,7 @@ namespace BririRo.Plugins.Simraceway
 
         public override Common.BaseConfigForm PluginConfigForm
         {
-            get { return null; }
+            get { return new ConfigurationForm { Plugin = this }; }
         }
 
         /// <summary>

@@ -11,6 +11,11 @@ namespace BririRo.Plugins.rFactor2 {
     internal class ConfigurationForm : BaseConfigForm {
         #region Fields
 
+        /// <summary>
+        /// The game's executable (the plugin's process name), whose presence marks the right folder.
+        /// </summary>
+        private const string GAME_FILE = "rFactor2.exe";
+
         private System.ComponentModel.IContainer components;
         private Label label1;
         private Button btnFolder;
@@ -31,12 +36,29 @@ namespace BririRo.Plugins.rFactor2 {
 
         #region Methods
 
+        /// <summary>
+        /// Runs on load, once the form has been handed its plugin: shows the stored folder.
+        /// </summary>
+        protected override void ReadConfiguration() {
+            string path = Configuration.GetValue("Folder", null) as string;
+            if (IsCorrectFolder(path)) {
+                label1.Text = "rF2 Install Directory: " + path;
+            }
+        }
+
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void btnFolder_Click(object sender, EventArgs e) { }
+        private void btnFolder_Click(object sender, EventArgs e) {
+            // A folder without GAME_FILE leaves the label and the stored folder as they were.
+            if (fbd.ShowDialog() == DialogResult.OK && IsCorrectFolder(fbd.SelectedPath)) {
+                label1.Text = "rF2 Install Directory: " + fbd.SelectedPath;
+                Configuration.SetValue("Folder", fbd.SelectedPath);
+            }
+        }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static bool IsCorrectFolder(string path) {
-            return true;
+            // Checked first because GetFiles throws on a missing directory.
+            return Directory.Exists(path) && Directory.GetFiles(path, GAME_FILE).Length > 0;
         }
         #endregion Methods
 
