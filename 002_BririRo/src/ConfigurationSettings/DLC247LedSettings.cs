@@ -59,10 +59,10 @@ namespace BririRo.ConfigurationSettings
         public DLC247BlinkingSettings FastBlinkSettings { get; set; }
 
         /// <summary>
-        /// DefaultValue only guides the property grid and serialization. A new instance still
-        /// starts with InvertLed false.
+        /// DefaultValue only guides the property grid and serialization; it matches a new
+        /// instance, which starts with InvertLed false.
         /// </summary>
-        [Category("Leds"),DisplayName("Invert Led"),DefaultValue(true)]
+        [Category("Leds"),DisplayName("Invert Led"),DefaultValue(false)]
         public bool InvertLed { get; set; }
 
         /// <summary>
