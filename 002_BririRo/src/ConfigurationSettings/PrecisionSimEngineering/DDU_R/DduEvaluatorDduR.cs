@@ -186,22 +186,22 @@ namespace BririRo.ConfigurationSettings.PrecisionSimEngineering.DDU_R
 									// Slow pattern
 									if (ledCondition.ActionData == slowPatternMs)
 									{
-										ledsData[ledCondition.Index] = (tsInMs % 2 * slowPatternMs == 0) ? (byte) LedState.On : (byte) LedState.Off;
+										ledsData[ledCondition.Index] = (tsInMs % (2 * slowPatternMs) < slowPatternMs) ? (byte) LedState.On : (byte) LedState.Off;
 									}
 									// Medium pattern
 									else if (ledCondition.ActionData == mediumPatterMs)
 									{
-										ledsData[ledCondition.Index] = (tsInMs % 2 * mediumPatterMs == 0) ? (byte) LedState.On : (byte) LedState.Off;
+										ledsData[ledCondition.Index] = (tsInMs % (2 * mediumPatterMs) < mediumPatterMs) ? (byte) LedState.On : (byte) LedState.Off;
 									}
 									// Fast pattern
 									else if (ledCondition.ActionData == fastPatternMs)
 									{
-										ledsData[ledCondition.Index] = (tsInMs % 2 * fastPatternMs == 0) ? (byte) LedState.On : (byte) LedState.Off;
+										ledsData[ledCondition.Index] = (tsInMs % (2 * fastPatternMs) < fastPatternMs) ? (byte) LedState.On : (byte) LedState.Off;
 									}
 									// Custom pattern
 									else
 									{
-										ledsData[ledCondition.Index] = (tsInMs % 2 * ledCondition.ActionData == 0) ? (byte) LedState.On : (byte) LedState.Off;
+										ledsData[ledCondition.Index] = (tsInMs % (2 * ledCondition.ActionData) < ledCondition.ActionData) ? (byte) LedState.On : (byte) LedState.Off;
 									}
 								}
 								else if (ledCondition.Action == ConditionAction.On)
