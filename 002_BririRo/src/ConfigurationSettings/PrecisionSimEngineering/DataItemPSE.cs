@@ -279,7 +279,7 @@ namespace BririRo.ConfigurationSettings.PrecisionSimEngineering
 
         AdBlue = 82,
 
-        [Description("Full Beam")]
+        [Description("Head Lights")]
         [IsFlag(true)]
         HeadLights = 83,
 
