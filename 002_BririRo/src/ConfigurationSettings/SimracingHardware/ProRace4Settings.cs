@@ -21,8 +21,8 @@ namespace BririRo.ConfigurationSettings.SimracingHardware
 
         byte noBlinkGear = (byte)0;
 
-        private LedSettingsSRH[] shiftLightSettings = Enumerable.Repeat<LedSettingsSRH>(new LedSettingsSRH(), 20).ToArray<LedSettingsSRH>();
-        private LedSettingsSRH[] otherLedsSettings = Enumerable.Repeat<LedSettingsSRH>(new LedSettingsSRH(), 12).ToArray<LedSettingsSRH>();
+        private LedSettingsSRH[] shiftLightSettings = Enumerable.Range(0, 20).Select(i => new LedSettingsSRH()).ToArray<LedSettingsSRH>();
+        private LedSettingsSRH[] otherLedsSettings = Enumerable.Range(0, 12).Select(i => new LedSettingsSRH()).ToArray<LedSettingsSRH>();
 
         /// <summary>
         /// Six data items per display. Each slot holds its type's default until it is assigned, so
