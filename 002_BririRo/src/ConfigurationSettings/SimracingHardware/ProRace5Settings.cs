@@ -50,8 +50,8 @@ namespace BririRo.ConfigurationSettings.SimracingHardware
         /// 32 shift-light and 32 other-LED entries. Code that walks these should use the array
         /// length, not ProRace4's 20 and 12.
         /// </summary>
-        private LedSettingsSRH[] shiftLightSettings = Enumerable.Repeat<LedSettingsSRH>(new LedSettingsSRH(), 32).ToArray<LedSettingsSRH>();
-        private LedSettingsSRH[] otherLedsSettings = Enumerable.Repeat<LedSettingsSRH>(new LedSettingsSRH(), 32).ToArray<LedSettingsSRH>();
+        private LedSettingsSRH[] shiftLightSettings = Enumerable.Range(0, 32).Select(_ => new LedSettingsSRH()).ToArray<LedSettingsSRH>();
+        private LedSettingsSRH[] otherLedsSettings = Enumerable.Range(0, 32).Select(_ => new LedSettingsSRH()).ToArray<LedSettingsSRH>();
 
         private ProRaceDisplayedDataItem[] rightDisplayItems = new ProRaceDisplayedDataItem[6];
         private ProRaceDisplayedDataItem[] leftDisplayItems = new ProRaceDisplayedDataItem[6];
