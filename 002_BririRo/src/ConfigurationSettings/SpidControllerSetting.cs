@@ -428,7 +428,7 @@ namespace BririRo.ConfigurationSettings
                 var shiftLightValue1 = EvaluateDoubleData(bririRoData.GetValue<double>(ShiftLightData1.ToString()), ShiftLightUnit1);
                 // A negative value never meets the condition. The value returned by
                 // CriteriaSpid.Evaluate counts as met only when it equals 255.
-                var result1 = shiftLightValue1 >= 0 && CriteriaSpid.Evaluate(ShiftLightOnCriteria1, shiftLightValue1, EvaluateDoubleDataInverted(ShiftLightOnValue1, ShiftLightUnit1)) == 255;
+                var result1 = shiftLightValue1 >= 0 && CriteriaSpid.Evaluate(ShiftLightOnCriteria1, shiftLightValue1, ShiftLightOnValue1) == 255;
                 var result2 = true;
 
                 // If the native threshold of the second condition is effectively zero, the
@@ -437,7 +437,7 @@ namespace BririRo.ConfigurationSettings
                 if (Math.Abs(ShiftLightOnValueNativeUnit2) >= 0.001)
                 {
                     var shiftLightValue2 = EvaluateDoubleData(bririRoData.GetValue<double>(ShiftLightData2.ToString()), ShiftLightUnit2);
-                    result2 = shiftLightValue2 >= 0 && CriteriaSpid.Evaluate(ShiftLightOnCriteria2, shiftLightValue2, EvaluateDoubleDataInverted(ShiftLightOnValue2, ShiftLightUnit2)) == 255;
+                    result2 = shiftLightValue2 >= 0 && CriteriaSpid.Evaluate(ShiftLightOnCriteria2, shiftLightValue2, ShiftLightOnValue2) == 255;
                 }
 
                 bool shiftLightActive;
@@ -583,7 +583,7 @@ namespace BririRo.ConfigurationSettings
             }
             else if (unit.Equals("Kelvin"))
             {
-                return (int)(value - 273.15);
+                return (int)(value);
             }
 
             return (int)(value);
@@ -613,7 +613,7 @@ namespace BririRo.ConfigurationSettings
             }
             else if (unit.Equals("Kelvin"))
             {
-                return (value + 273.15);
+                return value;
             }
 
             return value;
