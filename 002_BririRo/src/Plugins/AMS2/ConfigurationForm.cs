@@ -25,6 +25,7 @@ namespace BririRo.Plugins.AMS2
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void Dispose(Boolean disposing)
         {
+            base.Dispose(disposing);
         }
     }
 }
