@@ -228,7 +228,7 @@ namespace BririRo.Plugins.Automobilista
         public override Boolean SupportsConfigurationScreen
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return true; }
+            get { return false; }
         }
 
         /// <summary>
