@@ -111,7 +111,7 @@ namespace BririRo.Plugins.DLC247
                     {
                         // While frozen, the frozen value is written back into the lap-time item on
                         // every frame until the timer elapses.
-                        data.GetItemValue<LapTimes>().CurrentLapTime = this.frozenLapTime;
+                        data.GetItemValue<LapTimes>().CurrentLapTime = this.frozenLapTime * DefaultSettings.LAP_TIME_DIVIDER;
                     }
                     // Determine whether the lap time has changed
                     else 
