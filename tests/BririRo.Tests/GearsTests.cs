@@ -47,7 +47,10 @@ namespace BririRo.Tests
 
         private static byte[] Report(params byte[] data) => Devices.Report(4, data);
 
-        private static readonly byte[][] LightsOff = Enumerable.Repeat(Report(0x11), 4).ToArray();
+        // A shift light's packet: command 0x8B, the light's address, then its bits.
+        private static byte[] Light(int address, byte bits) => Report(0x8B, (byte)address, bits);
+
+        private static readonly byte[][] LightsOff = Enumerable.Range(2, 4).Select(i => Light(i, 0x11)).ToArray();
 
         [Fact]
         public void GI160GetsTheSequenceOfItsShiftLightsAndGearOnceForEachChange()
@@ -67,7 +70,7 @@ namespace BririRo.Tests
 
             // Light 1 green blinking (H, blink, green), light 2 steady red (H, passthrough, then its
             // second packet), lights 3 to 6 off; then the gear framed by enter and exit passthrough.
-            var lights = new[] { Report(0x07), Report(0x11), Report(0x00) }.Concat(LightsOff);
+            var lights = new[] { Light(0, 0x07), Light(1, 0x11), Report(0x68, 18, (byte)'B') }.Concat(LightsOff);
             var third = lights.Concat(new[] { Report(0x68, 0x14, 0xA1), Report(0x3C), Report(0x3E), Report(0x68, 0x00, 0xA3) });
             var reverse = lights.Concat(new[] { Report(0x68, 0x14, 0xA1), Report(0x3C), Report(0x43), Report(0x68, 0x00, 0xA3) });
             Assert.Equal(third.Concat(reverse), device.OutputReports);
@@ -188,9 +191,9 @@ namespace BririRo.Tests
             // In the pit lane every light blinks in the wizard's blue (H, blink, blue); out of it the
             // sixth light shows its condition's blinking blue above 4000 RPM.
             plugin.OnUpdateData(new BririRoData { Gear = 1, IsInPitLane = true });
-            Assert.Equal(Enumerable.Repeat(Report(0x0B), 6), device.OutputReports.Take(6));
+            Assert.Equal(Enumerable.Range(0, 6).Select(i => Light(i, 0x0B)), device.OutputReports.Take(6));
             plugin.OnUpdateData(new BririRoData { Gear = 1, RPM = 4500 });
-            Assert.Equal(Enumerable.Repeat(Report(0x11), 5).Concat(new[] { Report(0x0B) }), device.OutputReports.Skip(10).Take(6));
+            Assert.Equal(Enumerable.Range(0, 5).Select(i => Light(i, 0x11)).Concat(new[] { Light(5, 0x0B) }), device.OutputReports.Skip(10).Take(6));
         }
 
         [Fact]

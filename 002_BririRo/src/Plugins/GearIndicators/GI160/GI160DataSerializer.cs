@@ -80,7 +80,7 @@ namespace BririRo.Plugins.GearIndicators.GI160
                 var serializedData = bitmask.ToByte();
                 yield return new byte[]
                 {
-                    (byte) ((0x8B << 16) | (byte) (i << 8) | serializedData << 0)
+                    0x8B, (byte) i, serializedData
                 }; // bitmask _ address _ cc_command
 
                 // A steady red light gets a second packet after its bitmask packet.
@@ -88,7 +88,7 @@ namespace BririRo.Plugins.GearIndicators.GI160
                     ledStateToSend.Blinking == false)
                 {
                     yield return new byte[]
-                        {(byte) ((0x68 << 16) | (byte) (18 + (char) (i + 65) << 16))}; // A=65, B=66, ect to address 1,2,ect
+                        {0x68, 18, (byte) (char) (i + 65)}; // A=65, B=66, ect to address 1,2,ect
                 }
             }
 
