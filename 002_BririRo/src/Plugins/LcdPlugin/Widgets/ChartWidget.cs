@@ -325,7 +325,7 @@ namespace BririRo.Plugins.LcdPlugin.Widgets
                         case Mode.Lines:
                             // Pixel height of the sample. With Min 0, Max 100 and Height 30, a
                             // value of 50 is 15 px above the bottom edge.
-                            int value = (int)(((_dataList[i] * Height) / (Max - Min)) - Min);
+                            int value = (int)(((_dataList[i] - Min) * Height) / (Max - Min));
                             if (extraLineOffset == 0)
                             {
                                 // This local hides the lastValue field. It holds the previous
@@ -333,7 +333,7 @@ namespace BririRo.Plugins.LcdPlugin.Widgets
                                 int lastValue;
                                 if (i > 0)
                                 {
-                                    lastValue = (int)(((_dataList[i - 1] * Height) / (Max - Min)) - Min);
+                                    lastValue = (int)(((_dataList[i - 1] - Min) * Height) / (Max - Min));
                                 }
                                 else
                                 {
@@ -424,6 +424,10 @@ namespace BririRo.Plugins.LcdPlugin.Widgets
                     _dataList.RemoveAt(0);
                     _dataList.Add(value);
                 }
+            }
+            else if (MeasureInterval > 0)
+            {
+                _currentResetLoop++;
             }
             // Always reports the item as accepted, even when the sample was skipped.
             return true;
