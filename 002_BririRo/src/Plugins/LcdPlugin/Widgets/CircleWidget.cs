@@ -401,10 +401,9 @@ namespace BririRo.Plugins.LcdPlugin.Widgets
                     angle = (valueDbl - ArcMinDataValue) * 100.0 / (ArcMaxDataValue - ArcMinDataValue);
                     angle = (ArcEndAngle - ArcStartAngle) * angle / 100.0 + ArcStartAngle;
                 }
-                // The bounding box starts Height pixels in from the widget's top-left corner and
-                // is 2*Height narrower. GDI+ angles are in degrees, clockwise from the positive
-                // x-axis.
-                g.DrawArc(pen, new RectangleF(new PointF((float)(location.X + (location.Size.Height)), (float)(location.Y + (location.Size.Height))), new SizeF(location.Size.Width - (float)(location.Size.Height * 2), location.Size.Height - (float)(location.Size.Height * 2))), (float)ArcStartAngle, (float)angle);
+                // The bounding box is the widget's own rectangle. GDI+ angles are in degrees,
+                // clockwise from the positive x-axis, and the last one is the sweep.
+                g.DrawArc(pen, location, (float)ArcStartAngle, (float)(angle - ArcStartAngle));
             }
         }
 
