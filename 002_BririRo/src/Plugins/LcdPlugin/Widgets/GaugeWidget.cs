@@ -149,10 +149,10 @@ namespace BririRo.Plugins.LcdPlugin.Widgets
             PointF[] ptArray = { top, left, right };
 
 
-            //origin of rotation is central point and M11 stores the cos(fRadians) - M21 stores sin(fRadians)
+            //origin of rotation is central point and M11 stores the cos(fRadians) - M12 stores sin(fRadians)
             float cosRadians = (float)System.Math.Cos(fRadians);
             float sinRadians = (float)System.Math.Sin(fRadians);
-            System.Drawing.Drawing2D.Matrix translateMatrix = new System.Drawing.Drawing2D.Matrix(cosRadians, sinRadians, sinRadians, -1 * cosRadians, p.X - (p.X * cosRadians) - (p.Y * sinRadians), p.Y + (p.X * sinRadians) - (p.Y * cosRadians));
+            System.Drawing.Drawing2D.Matrix translateMatrix = new System.Drawing.Drawing2D.Matrix(cosRadians, sinRadians, -1 * sinRadians, cosRadians, p.X - (p.X * cosRadians) + (p.Y * sinRadians), p.Y - (p.X * sinRadians) - (p.Y * cosRadians));
 
             //transform the matrix so the needle will rotate around the p point
             translateMatrix.TransformPoints(ptArray);
@@ -192,10 +192,10 @@ namespace BririRo.Plugins.LcdPlugin.Widgets
 
         private void RenderType2(Graphics g)
         {
-            // The centre comes from the widget size only. Start moves it down, or up when
+            // The centre is the middle of the widget's bounds. Start moves it down, or up when
             // negative.
-            int iCenterX = location.Width / 2;
-            int iCenterY = location.Height / 2 + _Type2Start;
+            int iCenterX = location.X + location.Width / 2;
+            int iCenterY = location.Y + location.Height / 2 + _Type2Start;
 
             Color foreColor = Color;
             Pen drawingPen = new Pen(foreColor, 2);
