@@ -406,9 +406,9 @@ namespace BririRo.Plugins.LcdPlugin.Widgets
                 // From 300 to 900 ms the normal colour rules apply.
                 if (this.BlinkingEnabled == true && flag2 && !(DateTime.UtcNow.Millisecond >= 300 && DateTime.UtcNow.Millisecond <= 900))
                 {
-                    // A pen as wide as the widget makes the outline strokes cover the whole
-                    // interior, so the result is a filled rectangle.
-                    graphics.DrawRectangle(new Pen(color, base.Width), (int)base.X, (int)base.Y, (int)base.Width, (int)base.Height);
+                    // The whole interior is filled, so the result is a filled rectangle
+                    // confined to the widget bounds.
+                    graphics.FillRectangle(new SolidBrush(color), (int)base.X, (int)base.Y, (int)base.Width, (int)base.Height);
                 }
                 else
                 {
@@ -418,18 +418,18 @@ namespace BririRo.Plugins.LcdPlugin.Widgets
                     Boolean flag3 = (base.RunMode == RunMode.Standalone || base.RunMode == RunMode.Normal) && this.AlternateColor2Enabled == true && this.ShouldUseAlternateColor2();
                     if (flag3)
                     {
-                        graphics.DrawRectangle(new Pen(this.AlternateColor2, base.Width), (int)base.X, (int)base.Y, (int)base.Width, (int)base.Height);
+                        graphics.FillRectangle(new SolidBrush(this.AlternateColor2), (int)base.X, (int)base.Y, (int)base.Width, (int)base.Height);
                     }
                     else
                     {
                         Boolean flag4 = (base.RunMode == RunMode.Standalone || base.RunMode == RunMode.Normal) && this.AlternateColor1Enabled == true && this.ShouldUseAlternateColor1();
                         if (flag4)
                         {
-                            graphics.DrawRectangle(new Pen(this.AlternateColor1, base.Width), (int)base.X, (int)base.Y, (int)base.Width, (int)base.Height);
+                            graphics.FillRectangle(new SolidBrush(this.AlternateColor1), (int)base.X, (int)base.Y, (int)base.Width, (int)base.Height);
                         }
                         else
                         {
-                            graphics.DrawRectangle(new Pen(this.Color, base.Width), (int)base.X, (int)base.Y, (int)base.Width, (int)base.Height);
+                            graphics.FillRectangle(new SolidBrush(this.Color), (int)base.X, (int)base.Y, (int)base.Width, (int)base.Height);
                         }
                     }
                 }
