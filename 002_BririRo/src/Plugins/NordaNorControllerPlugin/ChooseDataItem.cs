@@ -250,7 +250,7 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
         /// </summary>
         private void btnOK_Click(object sender, EventArgs e)
         {
-            foreach (Control control in this.Controls)
+            foreach (Control control in tabControl1.Controls)
             {
                 if (control.Controls != null)
                 {
@@ -287,9 +287,9 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
                                 }
                             }
 
-                            if (grpButton == c)
+                            if (grpButton == c && rbButton.Checked)
                             {
-                                foreach (Control c2 in c.Controls)
+                                foreach (Control c2 in grpButtonDetails.Controls)
                                 {
                                     if (c2.GetType() == typeof(NumericUpDown))
                                     {
@@ -445,7 +445,7 @@ namespace BririRo.Plugins.NordaNorControllerPlugin
                 grpButtonDetails.Enabled = true;
                 rbButton.Checked = true;
 
-                if (checkedRadioButton != null)
+                if (checkedRadioButton != null && checkedRadioButton != rbButton)
                 {
                     checkedRadioButton.Checked = false;
                 }
