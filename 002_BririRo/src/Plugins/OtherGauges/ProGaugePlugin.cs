@@ -416,6 +416,9 @@ namespace BririRo.Plugins.OtherGauges
         internal static Tuple<UInt16, byte> GetTimerValueSpeedStatic(int ppm) {
             // Clamps the rate to 0..MAX_SPEED_PPM before it is used as a divisor.
             var trimmedPpm = ppm > MAX_SPEED_PPM ? MAX_SPEED_PPM : ppm < 0 ? 0 : ppm;
+            if (trimmedPpm == 0) {
+                return new Tuple<UInt16, byte>(0, 0);
+            }
             // Integer part of 16666666 / (2048 * ppm) goes in Item1 and the fraction in 1/256
             // steps goes in Item2. Example: ppm 100 gives 81.38, so Item1 = 81 and Item2 = 97.
             var timerValueDecimal = 16666666.0 / (8.0 * 256.0 * trimmedPpm);
