@@ -63,7 +63,7 @@ namespace BririRo.Plugins.RelayController
         protected override bool SaveConfiguration()
         {
             // Returning false tells the base form that the values could not be accepted.
-            if (!this.RelayControllerPlugin.ControllerSetting.Any())
+            if (this.RelayControllerPlugin.ControllerSetting == null || !this.RelayControllerPlugin.ControllerSetting.Any())
             {
                 MessageBox.Show("No compatible devices found.", Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return false;
