@@ -278,6 +278,7 @@ namespace BririRo.Plugins.RelayController
                 txtCriteriaValue.Enabled = false;
                 lblLine.Visible = false;
                 chkSwitchOnOffWithBririRo.Visible = false;
+                btnTest.Visible = true;
                 btnBlinking.BackColor = Color.Gainsboro;
                 btnBlinking.Text = "";
                 var dataItem = (DataItemCombo)cmbData.SelectedItem;
@@ -301,6 +302,7 @@ namespace BririRo.Plugins.RelayController
                 txtCriteriaValue.Maximum = 100;
                 txtCriteriaValue.Enabled = true;
                 lblLine.Visible = false;
+                btnTest.Visible = true;
 
                 chkSwitchOnOffWithBririRo.Visible = false;
             }
