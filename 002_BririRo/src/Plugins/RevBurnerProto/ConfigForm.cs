@@ -58,15 +58,19 @@ namespace BririRo.Plugins.RevBurnerProto
 
         /// <summary>
         /// Checks every row without stopping at the first failure, so each bad row gets its own
-        /// error text. Percent must be 0 to 100 and Value 0 to MAX_TIMER_VALUE. Empty or
-        /// non-numeric cells fail to parse. An empty grid counts as valid.
+        /// error text. Percent must be 0 to 100 and above the previous valid row's percent, and
+        /// Value 0 to MAX_TIMER_VALUE. Empty or non-numeric cells fail to parse. An empty grid
+        /// counts as valid.
         /// </summary>
         protected override bool ValidateData()
         {
             var valid = true;
+            var previousPercent = -1;
             foreach (DataGridViewRow row in dtgValues.Rows)
             {
-                var percentOk = ushort.TryParse(Convert.ToString(row.Cells[Percent.Index].Value), out var percent) && percent <= 100;
+                var percentOk = ushort.TryParse(Convert.ToString(row.Cells[Percent.Index].Value), out var percent) && percent <= 100 && percent > previousPercent;
+                if (percentOk)
+                    previousPercent = percent;
                 var valueOk = ushort.TryParse(Convert.ToString(row.Cells[Value.Index].Value), out var value) && value <= TachometerPluginProto.MAX_TIMER_VALUE;
                 row.ErrorText = percentOk && valueOk ? string.Empty : "Invalid value";
                 valid &= percentOk && valueOk;
