@@ -262,7 +262,7 @@ namespace BririRo.Plugins.RevBurnerProto
         }
 
         /// <summary>
-        /// Linear interpolation over the table. Needs at least one entry, and percentages strictly
+        /// Linear interpolation over the table; an empty table gives 0. Percentages must be strictly
         /// increasing, because equal neighbours make xd zero and the division throws. At or below
         /// the first percentage it returns the first timer value. Above the last it extrapolates
         /// from the last pair. Example: percents {0,50,100} and timers {0,20000,40000} with
@@ -275,6 +275,8 @@ namespace BririRo.Plugins.RevBurnerProto
             var settings = TachometerSettings;
             var percentiles = settings.PercentValues;
             var tscaling = settings.TimerValues;
+            if (percentiles.Length == 0 || tscaling.Length == 0)
+                return 0;
             int i = 0;
             while (i < (percentiles.Length - 1) && perc > percentiles[i])
                 i++;
