@@ -64,7 +64,7 @@ namespace BririRo.Plugins.SPI_D
         {
             if (InvokeRequired)
             {
-                Invoke(new Action<SpecifiedDevice[]>(LoadConfigurationControls), devices);
+                Invoke(new Action<SpecifiedDevice[]>(LoadConfigurationControls), new object[] { devices });
                 return;
             }
 
