@@ -124,17 +124,17 @@ internal abstract class AbstractProRace2Evaluator : AbstractEvaluator
 	}
 
     /// <summary>
-    /// Builds six characters: sign or blank, minute or sign, seconds, '.', then two characters from
-    /// the milliseconds. They go to the right displays when rightDisplays is true, otherwise to the
-    /// left ones. NaN, infinite or extremely large deltas throw OverflowException in the checked
-    /// int casts.
+    /// Builds six characters: the sign, the minute and the units of seconds, or under a minute the
+    /// seconds with the sign just before their first digit; then '.', the tenths and hundredths.
+    /// They go to the right displays when rightDisplays is true, otherwise to the left ones. NaN,
+    /// infinite or extremely large deltas throw OverflowException in the checked int casts.
     /// </summary>
     protected void EvaluateDeltaTime(byte[] buff, double deltaTime, bool rightDisplays)
 	{
 		string arg = ((!(deltaTime >= 0.0)) ? "-" : "+");
-		int num = checked((int)Math.Floor(deltaTime / 60.0));
-		int num2 = checked((int)Math.Floor(deltaTime - (double)(num * 60)));
-		int num3 = (int)Math.Round((deltaTime - (double)(num * 60) - (double)num2) * 1000.0);
+		int num = checked((int)Math.Floor(Math.Abs(deltaTime) / 60.0));
+		int num2 = checked((int)Math.Floor(Math.Abs(deltaTime) - (double)(num * 60)));
+		int num3 = (int)Math.Round((Math.Abs(deltaTime) - (double)(num * 60) - (double)num2) * 1000.0);
 		char c;
 		char c2;
 		char c3;
@@ -142,22 +142,21 @@ internal abstract class AbstractProRace2Evaluator : AbstractEvaluator
 		{
 			c = arg[0];
 			c2 = (char)('0' + num);
-			c3 = (char)(((num2 < 10) ? '0' : char.MinValue) + Math.Abs(num2));
+			c3 = (char)('0' + num2 % 10);
 		}
 		else
 		{
-			c = ' ';
-			c2 = ((-1 < num2 && num2 < 10) ? arg[0] : ' ');
-			c3 = (char)(((num2 < 10) ? '0' : char.MinValue) + Math.Abs(num2));
+			c = ((num2 < 10) ? ' ' : arg[0]);
+			c2 = ((-1 < num2 && num2 < 10) ? arg[0] : (char)('0' + num2 / 10));
+			c3 = (char)('0' + num2 % 10);
 		}
-		char c4 = (num3 < 10) ? '0' : char.MinValue;
 		char[] array = new char[6]
 		{
 			c,
 			c2,
 			c3,
 			'.',
-			(char)(c4 + (num3 / 100)),
+			(char)('0' + num3 / 100),
 			(char)('0' + num3 % 100 / 10)
 		};
 		if (!ProRace2Segments_SmallDisplays.dict_displays_123.TryGetValue(array[0], out var value))
@@ -205,10 +204,10 @@ internal abstract class AbstractProRace2Evaluator : AbstractEvaluator
 	}
 
     /// <summary>
-    /// "0:00:00" is a custom numeric format, so ':' is literal and the value is rounded to a whole
-    /// number: 125.4 becomes "0:01:25", and the fixed substrings read its digit groups. Negative
-    /// times start with '-', which int.Parse rejects with FormatException. Values of 100000 or more
-    /// widen the first group and shift every later position. Results go to the right display bytes.
+    /// The time is the number H MM SS. "0:00:00" is a custom numeric format, so ':' is literal
+    /// and the value is rounded to a whole number: 205.4 becomes "0:02:05", and the fixed
+    /// substrings read its digit groups. Values of 100000 or more widen the first group and shift
+    /// every later position. A blank, h, m, m, s and s go to the right display bytes.
     /// </summary>
     protected void EvaluateLapTime_Hmmss_Right_Displays(byte[] buff, double time)
 	{
@@ -216,32 +215,27 @@ internal abstract class AbstractProRace2Evaluator : AbstractEvaluator
 		string text2 = text.Substring(0, 1);
 		string text3 = text.Substring(2, 2);
 		string text4 = text.Substring(5, 2);
-		bool num = string.IsNullOrWhiteSpace(text2);
-		string text5 = (num ? "0" : " ");
-		string text6 = (char)checked(text5[0] + (char)Math.Abs(unchecked(checked(int.Parse(text2) * 10)))) + text3;
-		string value = (num ? ((char)checked('0' + (char)Math.Abs(Convert.ToSByte(text3[0] + text4[0] + 96)))).ToString() : text5);
-		string text7 = value + text4;
-		if (!ProRace2Segments_SmallDisplays.dict_displays_123.TryGetValue(checked(text7[0]), out var value2))
+		if (!ProRace2Segments_SmallDisplays.dict_displays_123.TryGetValue(' ', out var value2))
 		{
 			value2 = 0;
 		}
-		if (!ProRace2Segments_SmallDisplays.dict_displays_456.TryGetValue(checked(text7[1]), out var value3))
+		if (!ProRace2Segments_SmallDisplays.dict_displays_456.TryGetValue(text2[0], out var value3))
 		{
 			value3 = 0;
 		}
-		if (!ProRace2Segments_SmallDisplays.dict_displays_789.TryGetValue(checked(text6[2]), out var value4))
+		if (!ProRace2Segments_SmallDisplays.dict_displays_789.TryGetValue(text3[0], out var value4))
 		{
 			value4 = 0;
 		}
-		if (!ProRace2Segments_SmallDisplays.dict_displays_10_11_12.TryGetValue(checked(text6[1]), out var value5))
+		if (!ProRace2Segments_SmallDisplays.dict_displays_10_11_12.TryGetValue(text3[1], out var value5))
 		{
 			value5 = 0;
 		}
-		if (!ProRace2Segments_SmallDisplays.dict_displays_10_11_12.TryGetValue(checked(text6[0]), out var value6))
+		if (!ProRace2Segments_SmallDisplays.dict_displays_10_11_12.TryGetValue(text4[0], out var value6))
 		{
 			value6 = 0;
 		}
-		if (!ProRace2Segments_SmallDisplays.dict_displays_10_11_12.TryGetValue(checked(text7[2]), out var value7))
+		if (!ProRace2Segments_SmallDisplays.dict_displays_10_11_12.TryGetValue(text4[1], out var value7))
 		{
 			value7 = 0;
 		}
@@ -263,32 +257,27 @@ internal abstract class AbstractProRace2Evaluator : AbstractEvaluator
 		string text2 = text.Substring(0, 1);
 		string text3 = text.Substring(2, 2);
 		string text4 = text.Substring(5, 2);
-		bool num = string.IsNullOrWhiteSpace(text2);
-		string text5 = (num ? "0" : " ");
-		string text6 = (char)checked(text5[0] + (char)Math.Abs(unchecked(checked(int.Parse(text2) * 10)))) + text3;
-		string value = (num ? ((char)checked('0' + (char)Math.Abs(Convert.ToSByte(text3[0] + text4[0] + 96)))).ToString() : text5);
-		string text7 = value + text4;
-		if (!ProRace2Segments_SmallDisplays.dict_displays_123.TryGetValue(checked(text7[0]), out var value2))
+		if (!ProRace2Segments_SmallDisplays.dict_displays_123.TryGetValue(' ', out var value2))
 		{
 			value2 = 0;
 		}
-		if (!ProRace2Segments_SmallDisplays.dict_displays_456.TryGetValue(checked(text7[1]), out var value3))
+		if (!ProRace2Segments_SmallDisplays.dict_displays_456.TryGetValue(text2[0], out var value3))
 		{
 			value3 = 0;
 		}
-		if (!ProRace2Segments_SmallDisplays.dict_displays_789.TryGetValue(checked(text6[2]), out var value4))
+		if (!ProRace2Segments_SmallDisplays.dict_displays_789.TryGetValue(text3[0], out var value4))
 		{
 			value4 = 0;
 		}
-		if (!ProRace2Segments_SmallDisplays.dict_displays_10_11_12.TryGetValue(checked(text6[1]), out var value5))
+		if (!ProRace2Segments_SmallDisplays.dict_displays_10_11_12.TryGetValue(text3[1], out var value5))
 		{
 			value5 = 0;
 		}
-		if (!ProRace2Segments_SmallDisplays.dict_displays_10_11_12.TryGetValue(checked(text6[0]), out var value6))
+		if (!ProRace2Segments_SmallDisplays.dict_displays_10_11_12.TryGetValue(text4[0], out var value6))
 		{
 			value6 = 0;
 		}
-		if (!ProRace2Segments_SmallDisplays.dict_displays_10_11_12.TryGetValue(checked(text7[2]), out var value7))
+		if (!ProRace2Segments_SmallDisplays.dict_displays_10_11_12.TryGetValue(text4[1], out var value7))
 		{
 			value7 = 0;
 		}
