@@ -245,7 +245,7 @@ internal static class ProRace2Segments_SmallDisplays
 		},
 		{
 			'M',
-			44
+			26
 		},
 		{
 			'O',
@@ -365,7 +365,7 @@ internal static class ProRace2Segments_SmallDisplays
 		},
 		{
 			'H',
-			122
+			125
 		},
 		{
 			'L',
@@ -501,7 +501,7 @@ internal static class ProRace2Segments_SmallDisplays
 		},
 		{
 			'H',
-			212
+			215
 		},
 		{
 			'L',
