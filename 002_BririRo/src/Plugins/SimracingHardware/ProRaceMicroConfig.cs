@@ -735,6 +735,11 @@ namespace BririRo.Plugins.SimracingHardware
                 components.Dispose();
             }
 
+            if (disposing)
+            {
+                timer.Dispose();
+            }
+
             base.Dispose(disposing);
         }
 
