@@ -355,7 +355,15 @@ internal class WheelDisplayConfig : UserControl, IBaseControllerConfig
 				for (int i = 0; i < array5.Length; i++)
 				{
 					array[14 - i] = (array5[i] ? byte.MaxValue : (byte)0);
-					((Control)this.tabShiftLights.Controls.Find("shiftLightLedBefore" + (i + 1), false)[0]).BackColor = (array5[i] ? System.Drawing.Color.Red : System.Drawing.Color.DimGray);
+					int led = i + 1;
+					bool on = array5[i];
+					if (this.IsHandleCreated)
+					{
+						this.BeginInvoke((MethodInvoker)delegate
+						{
+							((Control)this.tabShiftLights.Controls.Find("shiftLightLedBefore" + led, false)[0]).BackColor = (on ? System.Drawing.Color.Red : System.Drawing.Color.DimGray);
+						});
+					}
 				}
 			}
 			// The checked casts throw OverflowException for a brightness outside 0 to 255 instead
