@@ -31,8 +31,9 @@ namespace BririRo.Plugins.Simulators.Furidashi
             Stream stream = GetType().Assembly.GetManifestResourceStream(ResourcePrefix + name);
             if (stream == null) return null;
             using (stream)
+            using (Image image = Image.FromStream(stream))
             {
-                return Image.FromStream(stream);
+                return new Bitmap(image);
             }
         }
 
