@@ -53,7 +53,15 @@ namespace BririRo.Plugins.Simulators.Furidashi
         {
             remoteEP = new IPEndPoint(IPAddress.Any, port);
             listener = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
-            listener.Bind(remoteEP);
+            try
+            {
+                listener.Bind(remoteEP);
+            }
+            catch (SocketException e)
+            {
+                BaseLogger.LogMessage(LogLevel.Warn, $"Could not bind UDP port {port}: {e.Message}");
+                return;
+            }
             // Set on the listener thread only after Bind succeeds, so it can still be false just
             // after Start returns.
             IsRunning = true;
@@ -61,7 +69,20 @@ namespace BririRo.Plugins.Simulators.Furidashi
             byte[] buffer = new byte[1024];
             while (true)
             {
-                int available = listener.Receive(buffer, 0, buffer.Length, SocketFlags.None);
+                int available;
+                try
+                {
+                    available = listener.Receive(buffer, 0, buffer.Length, SocketFlags.None);
+                }
+                catch (SocketException e)
+                {
+                    BaseLogger.LogMessage(LogLevel.Trace, $"UDP listener stopped: {e.Message}");
+                    return;
+                }
+                catch (ObjectDisposedException)
+                {
+                    return;
+                }
                 BaseLogger.LogMessage(LogLevel.Trace, $"UDP packet received from {remoteEP} with {available} bytes");
 
                 bool valid = false;
