@@ -71,7 +71,7 @@ namespace BririRo.Plugins.Simulators.Furidashi
         public override int RPM
         {
             // With no packet in the last 5 seconds, RPM, Gear and Speed report 0.
-            get { return HasData ? (int)Math.Ceiling(Packet.Rpm) : 0; }
+            get { FuridashiPacket p = Packet; return p != null ? (int)Math.Ceiling(p.Rpm) : 0; }
         }
 
         public override int MaxRPM
@@ -102,12 +102,12 @@ namespace BririRo.Plugins.Simulators.Furidashi
 
         public override int Gear
         {
-            get { return HasData ? Packet.Gear : 0; }
+            get { FuridashiPacket p = Packet; return p != null ? p.Gear : 0; }
         }
 
         public override double Speed
         {
-            get { return HasData ? Packet.SpeedKmh : 0; }
+            get { FuridashiPacket p = Packet; return p != null ? p.SpeedKmh : 0; }
         }
     }
 }
