@@ -185,9 +185,12 @@ namespace BririRo.Plugins.ZenteVel.DDUMAX
                 this.components.Dispose();
             }
 
-            // Blanks the device so a test preview does not stay lit. DduConfigScreen must be
-            // assigned before this control is disposed, because it is dereferenced here.
-            this.DduConfigScreen.OutputHelper.SetBlank();
+            // Blanks the device so a test preview does not stay lit. Skipped when no
+            // DduConfigScreen is assigned or when called from the finalizer.
+            if (disposing && this.DduConfigScreen != null)
+            {
+                this.DduConfigScreen.OutputHelper.SetBlank();
+            }
 
             base.Dispose(disposing);
         }
