@@ -107,7 +107,7 @@ namespace BririRo.Plugins.ZenteVel.DDUMAX
 
             // Every index assignment below fires its change handler, so the device preview can be
             // re-sent several times during load.
-            this.cmbLogicOp.SelectedIndex = (int)this.ledCondition.NextOperator;
+            this.cmbLogicOp.SelectedIndex = (this.ledCondition.NextOperator == LogicalOperator.Or ? 2 : 0) + (this.ledCondition.Negated ? 1 : 0);
             this.cmbData.SelectedIndex = this.SelectedDataItemIndex(this.cmbData, this.ledCondition.Data);
             this.cmbData2.SelectedIndex = this.SelectedDataItemIndex(this.cmbData2, this.ledCondition.Data2);
             this.cmbBlinking.SelectedIndex = Array.IndexOf(blinkingData, this.ledCondition.BlinkingMode);
