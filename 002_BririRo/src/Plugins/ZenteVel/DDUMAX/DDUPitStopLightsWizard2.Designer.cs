@@ -175,7 +175,7 @@ namespace BririRo.Plugins.ZenteVel.DDUMAX {
             // 
             this.rdPitStopLightsAlternate.AutoSize = true;
             this.rdPitStopLightsAlternate.Checked = true;
-            this.rdPitStopLightsAlternate.Location = new System.Drawing.Point(31, 307);
+            this.rdPitStopLightsAlternate.Location = new System.Drawing.Point(400, 307);
             this.rdPitStopLightsAlternate.Name = "rdPitStopLightsAlternate";
             this.rdPitStopLightsAlternate.Size = new System.Drawing.Size(65, 17);
             this.rdPitStopLightsAlternate.TabIndex = 2;
