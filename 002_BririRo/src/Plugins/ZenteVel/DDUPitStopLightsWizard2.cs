@@ -238,8 +238,8 @@ namespace BririRo.Plugins.ZenteVel
         {
             dduSettings.ShiftLightSettings.Enabled = false;
 
-            // Config 3 is used for the alternate mode. The disable path in btnOk_Click uses 1.
-            if (this.rdPitStopLightsAlternate.Checked)
+            // Config 3 is used for the alternate and individual modes. The disable path in btnOk_Click uses 1.
+            if (this.rdPitStopLightsAlternate.Checked || this.rdConfigurePitStopLightsIndividually.Checked)
             {
                 dduSettings.PitStopLightsSettings.SetConfigPit(3);
             }
