@@ -174,7 +174,14 @@ namespace BririRo.Plugins.ZenteVel
         /// </summary>
         private void chkShiftLights_CheckedChanged(object sender, EventArgs e)
         {
-            this.grpShiftLights.Enabled = this.chkShiftLights.Checked;
+            foreach (Control control in this.grpShiftLights.Controls)
+            {
+                if (control != this.chkShiftLights)
+                {
+                    control.Enabled = this.chkShiftLights.Checked;
+                }
+            }
+
             this.chkShiftPoint.Checked = false;
         }
 
