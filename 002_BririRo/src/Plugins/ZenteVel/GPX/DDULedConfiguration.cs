@@ -98,6 +98,8 @@ namespace BririRo.Plugins.ZenteVel.GPX
 
             // Each row takes 20 px. With 3 conditions, New sits at y 60 and Paste at 60 + 25 + 10
             // = 95.
+            pnlConditions.Controls.Add(btnNew);
+            pnlConditions.Controls.Add(btnPaste);
             btnNew.Location = new Point(10, y);
             btnNew.Width = pnlConditions.Width - 20;
 
@@ -141,8 +143,11 @@ namespace BririRo.Plugins.ZenteVel.GPX
             var ledCondition = condition.LedCondition;
 
             var ledConditions = LedSettings.Conditions;
-            // The remaining conditions keep their Order values, since nothing renumbers them here.
+            // Conditions after the removed one move down by one Order value, so no gap remains.
             ledConditions.Remove(ledCondition);
+            foreach (var c in ledConditions)
+                if (c.Order > ledCondition.Order)
+                    c.Order--;
             LoadSettings();
         }
 
@@ -167,7 +172,11 @@ namespace BririRo.Plugins.ZenteVel.GPX
                 DduConfigScreen = DduConfigScreen
             };
             if (editor.ShowDialog(this) == DialogResult.OK)
+            {
+                editor.LedCondition.Order = (byte)LedSettings.Conditions.Count;
+                LedSettings.Conditions.Add(editor.LedCondition);
                 LoadSettings();
+            }
         }
 
         private void btnOk_Click(object sender, EventArgs e)
