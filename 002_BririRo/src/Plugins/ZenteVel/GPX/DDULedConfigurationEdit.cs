@@ -121,6 +121,11 @@ namespace BririRo.Plugins.ZenteVel.GPX
                 cmbCriteria1.SelectItem(ledCondition.Criteria1);
                 cmbCriteria2.SelectItem(ledCondition.Criteria2);
                 cmbLogicOp.SelectItem(ledCondition.LogicOperator);
+                cmbUnits.SelectItem(ledCondition.Criteria1Units);
+                cmbUnits2.SelectItem(ledCondition.Criteria2Units);
+
+                if (ledCondition.Color != null && ledCondition.Color.Length > 0)
+                    pnlColor.BackColor = ledCondition.Color[0];
 
                 // The range is widened before Value is set, because NumericUpDown throws
                 // ArgumentOutOfRangeException outside Minimum..Maximum and the designer range is
@@ -151,10 +156,10 @@ namespace BririRo.Plugins.ZenteVel.GPX
             if (cmbData.SelectedIndex >= 0)
             {
                 var item1 = cmbData.SelectedItem as DataItemWrapper;
-                if (item1 != null && item1.Name != "None")
+                if (item1 != null && item1.Name != "None" && cmbCriteria1.SelectedItem != null && cmbUnits.SelectedItem != null)
                 {
                     settings.Data1 = (DataItemPSE)item1.Item;
-                    // Criterion and unit must both be selected, or ToString throws. The criteria
+                    // Criterion and unit must both be selected, or the row is not saved. The criteria
                     // boxes are Sorted, so their display order differs from the designer list. The
                     // stored value is the symbol text itself.
                     settings.Criteria1 = cmbCriteria1.SelectedItem.ToString();
@@ -166,7 +171,7 @@ namespace BririRo.Plugins.ZenteVel.GPX
             if (cmbData2.SelectedIndex >= 0)
             {
                 var item2 = cmbData2.SelectedItem as DataItemWrapper;
-                if (item2 != null && item2.Name != "None")
+                if (item2 != null && item2.Name != "None" && cmbCriteria2.SelectedItem != null && cmbUnits2.SelectedItem != null)
                 {
                     settings.Data2 = (DataItemPSE)item2.Item;
                     settings.Criteria2 = cmbCriteria2.SelectedItem.ToString();
