@@ -75,7 +75,7 @@ namespace BririRo.Plugins.ZenteVel
 
         private void chkBlink_CheckedChanged(object sender, EventArgs e)
         {
-            this.groupBox2.Enabled = this.chkBlink.Checked;
+            this.cmbBlinking.Enabled = this.txtBlinkValue.Enabled = this.pnlColorBlinking.Enabled = this.chkBlink.Checked;
         }
 
         /// <summary>
@@ -120,22 +120,22 @@ namespace BririRo.Plugins.ZenteVel
                     ddusettings.ShiftLightSettings.IsSymetric = this.chkSymmetric.Checked;
 
                     ddusettings.ShiftLightSettings.FuelUsageAvailable = ddusettings.ShiftLightSettings.LstDduLedSetting[0].ToDduLedSetting(this.pnlColorShiftLights.BackColor);
-                    ddusettings.ShiftLightSettings.FuelUsageAvailable.BlinkingSetting = new DduBlinkingSettings(customBlinking.Item.Color, customBlinking.Item.Condition, customBlinking.Item.Value);
+                    ddusettings.ShiftLightSettings.FuelUsageAvailable.BlinkingSetting = new DduBlinkingSettings(this.pnlColorBlinking.BackColor, customBlinking.Item.Condition, customBlinking.Item.Value);
 
                     ddusettings.ShiftLightSettings.FuelUsageCritical = ddusettings.ShiftLightSettings.LstDduLedSetting[1].ToDduLedSetting(this.pnlColorShiftLights.BackColor);
-                    ddusettings.ShiftLightSettings.FuelUsageCritical.BlinkingSetting = new DduBlinkingSettings(customBlinking.Item.Color, customBlinking.Item.Condition, customBlinking.Item.Value);
+                    ddusettings.ShiftLightSettings.FuelUsageCritical.BlinkingSetting = new DduBlinkingSettings(this.pnlColorBlinking.BackColor, customBlinking.Item.Condition, customBlinking.Item.Value);
 
                     ddusettings.ShiftLightSettings.LowOilPressure = ddusettings.ShiftLightSettings.LstDduLedSetting[2].ToDduLedSetting(this.pnlColorShiftLights.BackColor);
-                    ddusettings.ShiftLightSettings.LowOilPressure.BlinkingSetting = new DduBlinkingSettings(customBlinking.Item.Color, customBlinking.Item.Condition, customBlinking.Item.Value);
+                    ddusettings.ShiftLightSettings.LowOilPressure.BlinkingSetting = new DduBlinkingSettings(this.pnlColorBlinking.BackColor, customBlinking.Item.Condition, customBlinking.Item.Value);
 
                     ddusettings.ShiftLightSettings.ShiftPoint = ddusettings.ShiftLightSettings.LstDduLedSetting[3].ToDduLedSetting(this.pnlColorShiftLights.BackColor);
-                    ddusettings.ShiftLightSettings.ShiftPoint.BlinkingSetting = new DduBlinkingSettings(customBlinking.Item.Color, customBlinking.Item.Condition, customBlinking.Item.Value);
+                    ddusettings.ShiftLightSettings.ShiftPoint.BlinkingSetting = new DduBlinkingSettings(this.pnlColorBlinking.BackColor, customBlinking.Item.Condition, customBlinking.Item.Value);
 
                     ddusettings.ShiftLightSettings.StartSequence = ddusettings.ShiftLightSettings.LstDduLedSetting[4].ToDduLedSetting(this.pnlColorShiftLights.BackColor);
-                    ddusettings.ShiftLightSettings.StartSequence.BlinkingSetting = new DduBlinkingSettings(customBlinking.Item.Color, customBlinking.Item.Condition, customBlinking.Item.Value);
+                    ddusettings.ShiftLightSettings.StartSequence.BlinkingSetting = new DduBlinkingSettings(this.pnlColorBlinking.BackColor, customBlinking.Item.Condition, customBlinking.Item.Value);
 
                     ddusettings.ShiftLightSettings.WaterTemp = ddusettings.ShiftLightSettings.LstDduLedSetting[5].ToDduLedSetting(this.pnlColorShiftLights.BackColor);
-                    ddusettings.ShiftLightSettings.WaterTemp.BlinkingSetting = new DduBlinkingSettings(customBlinking.Item.Color, customBlinking.Item.Condition, customBlinking.Item.Value);
+                    ddusettings.ShiftLightSettings.WaterTemp.BlinkingSetting = new DduBlinkingSettings(this.pnlColorBlinking.BackColor, customBlinking.Item.Condition, customBlinking.Item.Value);
                 }
                 else
                 {
