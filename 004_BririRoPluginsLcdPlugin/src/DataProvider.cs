@@ -194,8 +194,8 @@ namespace BririRo.Plugins.LcdPlugin
 			if (this.dataItems.TryGetValue(key, out item))
 			{
 				// A null current value always counts as changed. Compare uses the invariant
-				// culture and throws when the two values are not comparable with each other.
-				if (item.Value == null || 0 != this.x.Compare(item.Value, Value))
+				// culture; values not comparable with each other are checked with Equals.
+				if (item.Value == null || this.IsChanged(item.Value, Value))
 				{
 					item.Value = Value;
 					this.evtService.PostEvent(new LcdItemUpdatedEvent(item));
@@ -204,6 +204,18 @@ namespace BririRo.Plugins.LcdPlugin
 			else
 			{
 				return;
+			}
+		}
+
+        private bool IsChanged(object oldValue, object newValue)
+		{
+			try
+			{
+				return 0 != this.x.Compare(oldValue, newValue);
+			}
+			catch (ArgumentException)
+			{
+				return !object.Equals(oldValue, newValue);
 			}
 		}
 
