@@ -4,6 +4,7 @@ using System.ComponentModel.Design;
 using System.Drawing;
 using System.Drawing.Design;
 using System.Drawing.Imaging;
+using System.Globalization;
 using System.Runtime;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
@@ -433,19 +434,18 @@ namespace BririRo.Plugins.LcdPlugin
         public static int GetLoopCount(Image i)
         {
             int num2;
-            // The image must have at least one property item whose value has five or more bytes,
-            // because the indexing and Substring calls sit outside the try.
-            byte[] buffer1 = i.PropertyItems[0].Value;
+            // The image must have a loop-count property item with two or more bytes, because the
+            // lookup and Substring calls sit outside the try.
+            byte[] buffer1 = i.GetPropertyItem(20737).Value;
             string text1 = BitConverter.ToString(buffer1);
-            // BitConverter.ToString writes each byte as two hex digits joined by dashes. Offset 9
-            // is therefore the fourth byte and offset 12 the fifth, and they are joined fifth
-            // first. For example, bytes ..,05,00 give "0005", which parses to 5.
-            string text2 = text1.Substring(12, 2) + text1.Substring(9, 2);
+            // BitConverter.ToString writes each byte as two hex digits joined by dashes. Offset 0
+            // is therefore the first byte and offset 3 the second, and they are joined second
+            // first. For example, bytes 05,00 give "0005", which parses to 5.
+            string text2 = text1.Substring(3, 2) + text1.Substring(0, 2);
             try
             {
-                // The text is parsed as decimal. A byte that shows a hex letter, such as "0A",
-                // makes the parse fail, and the result becomes 1.
-                num2 = int.Parse(text2);
+                // The text is parsed as hexadecimal. If the parse fails, the result becomes 1.
+                num2 = int.Parse(text2, NumberStyles.HexNumber);
             }
             catch (Exception)
             {
@@ -456,13 +456,13 @@ namespace BririRo.Plugins.LcdPlugin
 
         /// <summary>
         /// Reads one 32-bit value per frame at offset idx * 4, so idx must be within the frame
-        /// count. A stored zero is replaced by 100. The result is -1 only if the property item
-        /// comes back null.
+        /// count. A stored zero is replaced by 100. The result is -1 only if the image has no
+        /// frame-delay property item.
         /// </summary>
         public static int IntGetFrameTime(Image i, int idx)
         {
             int num1 = -1;
-            if (i.GetPropertyItem(20736) != null)
+            if (Array.IndexOf(i.PropertyIdList, 20736) >= 0)
             {
                 byte[] buffer1 = i.GetPropertyItem(20736).Value;
                 num1 = BitConverter.ToInt32(buffer1, idx * 4);
