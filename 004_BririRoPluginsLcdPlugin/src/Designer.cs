@@ -140,7 +140,10 @@ namespace BririRo.Plugins.LcdPlugin
                         // failed frame does not end the redraw loop.
                         try
                         {
-                            this._design.Render(Graphics.FromImage(this._canvas));
+                            using (Graphics g = Graphics.FromImage(this._canvas))
+                            {
+                                this._design.Render(g);
+                            }
                             this.display.DrawFrame(this._canvas);
                         }
                         catch (System.Exception)
