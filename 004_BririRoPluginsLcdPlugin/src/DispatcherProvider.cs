@@ -53,8 +53,14 @@ namespace BririRo.Plugins.LcdPlugin
 
                 foreach (Dispatch d in ditype)
                 {
-                    // An exception thrown by a callback ends the dispatch thread.
-                    d.Callback(d.Argument);
+                    // An exception thrown by a callback does not end the dispatch thread.
+                    try
+                    {
+                        d.Callback(d.Argument);
+                    }
+                    catch (System.Exception)
+                    {
+                    }
                 }
             }
     		while (true); 
