@@ -37,6 +37,8 @@ namespace BririRo.Plugins.LcdPlugin
             // Layout window and initialize variables and controls
             this.InitializeComponent();
 
+            instance = this;
+
             // Add all widget controls
             LoadWidgets(designerSurface.ActiveDesign);
 
@@ -61,8 +63,8 @@ namespace BririRo.Plugins.LcdPlugin
         {
             NewWidgetAddedEvent ne = e as NewWidgetAddedEvent;
 
-            // The list holds a clone, so the control's Widget is a copy of the added widget.
-            AddWidget(ne.widget.Clone() as BaseWidget);
+            // The list holds the added widget itself, so reference matches find its control.
+            AddWidget(ne.widget);
         }
 
         private void WidgetDeleted(CoreEvent e)
@@ -132,6 +134,11 @@ namespace BririRo.Plugins.LcdPlugin
         /// <param name="e"></param>
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
+            Design.NewWidgetAdded -= new CoreEventHandler(NewWidgetAdded);
+            Design.WidgetDeleted -= new CoreEventHandler(WidgetDeleted);
+            Design.NameChanged -= new CoreEventHandler(NameChanged);
+            Design.WidgetsSelected -= new CoreEventHandler(WidgetsSelected);
+
             base.OnFormClosing(e);
         }
 
@@ -196,9 +203,9 @@ namespace BririRo.Plugins.LcdPlugin
                 //Check if a control is already present
                 if (!panelLayers.Controls.OfType<WidgetControl>().Any(existingControl => existingControl.Widget == widget))
                 {
-                    // Adds a clone, so the reference check above may not match it on a later
+                    // Adds the widget itself, so the reference check above matches it on a later
                     // reload.
-                    AddWidget(widget.Clone() as BaseWidget);
+                    AddWidget(widget);
                 }
             }
         }
