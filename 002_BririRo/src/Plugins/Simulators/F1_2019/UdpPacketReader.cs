@@ -191,7 +191,15 @@ namespace BririRo.Plugins.Simulators.F1_2019
 
             using (listener = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp))
             {
-                listener.Bind(localEndPoint);
+                try
+                {
+                    listener.Bind(localEndPoint);
+                }
+                catch (SocketException)
+                {
+                    // The port is taken: this thread ends, and not the program.
+                    return;
+                }
 
                 var message = new byte[1460];
                 // ReceiveFrom overwrites this with each sender's address.

@@ -54,7 +54,15 @@ namespace BririRo.Plugins.Simulators.WRC2023
         {
             remoteEP = new IPEndPoint(IPAddress.Any, 0);
             listener = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
-            listener.Bind(new IPEndPoint(IPAddress.Any, port));
+            try
+            {
+                listener.Bind(new IPEndPoint(IPAddress.Any, port));
+            }
+            catch (SocketException)
+            {
+                // The port is taken: this thread ends, and not the program.
+                return;
+            }
             int size = Marshal.SizeOf(typeof(Data));
             byte[] message = new byte[2048];
             while (true)

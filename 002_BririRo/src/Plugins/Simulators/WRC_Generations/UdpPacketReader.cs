@@ -63,7 +63,15 @@ namespace BririRo.Plugins.Simulators.WRC_Generations
         {
             remoteEP = new IPEndPoint(IPAddress.Any, 0);
             listener = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
-            listener.Bind(new IPEndPoint(IPAddress.Any, port));
+            try
+            {
+                listener.Bind(new IPEndPoint(IPAddress.Any, port));
+            }
+            catch (SocketException)
+            {
+                // The port is taken: this thread ends, and not the program.
+                return;
+            }
             while (true)
             {
                 byte[] message = new byte[Math.Max(1024, packetSessionDatasize)];

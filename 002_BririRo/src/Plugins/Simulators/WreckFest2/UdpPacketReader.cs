@@ -48,7 +48,12 @@ namespace BririRo.Plugins.Simulators.WreckFest2 {
     private void Listen() {
       this.remoteEP = new IPEndPoint(IPAddress.Any, 0);
       this.listener = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
-      this.listener.Bind(new IPEndPoint(IPAddress.Any, this.port));
+      try {
+        this.listener.Bind(new IPEndPoint(IPAddress.Any, this.port));
+      } catch (SocketException) {
+        // The port is taken: this thread ends, and not the program.
+        return;
+      }
       int size = Marshal.SizeOf(typeof(Data));
       byte[] buffer = new byte[1024];
       while (true) {
