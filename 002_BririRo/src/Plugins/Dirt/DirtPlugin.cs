@@ -109,7 +109,7 @@ namespace BririRo.Plugins.Dirt
 
         public override bool SupportsConfigurationScreen
         {
-            get { return true; }
+            get { return false; }
         }
 
         public override string PluginName

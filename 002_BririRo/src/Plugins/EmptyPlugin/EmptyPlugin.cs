@@ -16,7 +16,7 @@ namespace BririRo.Plugins.EmptyPlugin
 
         public override bool SupportsConfigurationScreen
         {
-            get { return true; }
+            get { return false; }
         }
 
         public override string PluginName

@@ -365,7 +365,7 @@ namespace BririRo.Plugins.IRacingDotNet
 
         #region property
 
-        public override bool SupportsConfigurationScreen { get => true; }
+        public override bool SupportsConfigurationScreen { get => false; }
 
         public override Image? PluginImage { get; }
 

@@ -11,7 +11,7 @@ namespace BririRo.Plugins.KartKraft
     {
         private UdpPacketReader udpReader;
         private static readonly string[] procs = new string[] { "KartKraft", "project_k-Win64-Shipping" };
-        public override bool SupportsConfigurationScreen => true;
+        public override bool SupportsConfigurationScreen => false;
 
         /// <summary>
         /// No config form or notes are supplied here; the port is the stored "Port" (5000, the

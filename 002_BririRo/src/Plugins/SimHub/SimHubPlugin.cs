@@ -502,7 +502,7 @@ namespace BririRo.Plugins.SimHub
 
         #region PluginInfo
         public override BaseConfigForm PluginConfigForm => null;
-        public override bool SupportsConfigurationScreen => true;
+        public override bool SupportsConfigurationScreen => false;
         /// <summary>
         /// A blank placeholder: the hub's logo is not part of the program.
         /// </summary>
