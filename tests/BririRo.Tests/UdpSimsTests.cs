@@ -316,6 +316,37 @@ namespace BririRo.Tests
             }
         }
 
+        [Theory]
+        [InlineData(typeof(Plugins.Simulators.Furidashi.FuridashiPlugin))]
+        [InlineData(typeof(Plugins.Simulators.WreckFest2.WreckFest2Plugin))]
+        [InlineData(typeof(Plugins.Simulators.WRC2023.Wrc2023Plugin))]
+        [InlineData(typeof(Plugins.Simulators.WRC_Generations.WrcGenerationsPlugin))]
+        [InlineData(typeof(Plugins.Simulators.F1_2019.F12019Plugin))]
+        public void ASimulatorWhosePortIsTakenReadsNothingAndTheProgramGoesOn(Type type)
+        {
+            var plugin = Scanned(type);
+            int port = FreePort();
+            using (var taken = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp))
+            {
+                // Mono lets sockets share a port unless the holder refuses it.
+                taken.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, false);
+                taken.Bind(new IPEndPoint(IPAddress.Any, port));
+                SetPortThroughForm(plugin, port);
+                plugin.Start();
+                try
+                {
+                    // The listener thread meets the taken port at once; an exception escaping it
+                    // would end the whole run.
+                    Thread.Sleep(500);
+                    Assert.Equal(0, plugin.RPM);
+                }
+                finally
+                {
+                    plugin.OnDetach();
+                }
+            }
+        }
+
         [Fact]
         public void WreckFest2ReadsItsPacketOnTheConfiguredPort()
         {
