@@ -142,6 +142,9 @@ namespace BririRo.Tests
             { "and, second unmet", s => { s.ShiftLightOnValue1 = 800; s.ShiftLightOnValue2 = s.ShiftLightOnValueNativeUnit2 = 9000; }, new BririRoData { RPM = 850, MaxRPM = 8000, IsActive = true }, false, new byte[5] },
             { "or, second met", s => { s.ShiftLightLogicOp = LogicOperatorSPID.Or; s.ShiftLightOnValue2 = s.ShiftLightOnValueNativeUnit2 = 8000; }, new BririRoData { RPM = 850, MaxRPM = 8000, IsActive = true }, true, new byte[5] },
             { "equals", s => { s.ShiftLightOnCriteria1 = CriteriaSpid.Equals; s.ShiftLightOnValue1 = 850; }, new BririRoData { RPM = 850, IsActive = true }, true, new byte[5] },
+            // The threshold is in the shift light's unit, as the value is: 0.4 l a second is 24 a minute.
+            { "per minute, unmet", s => { s.ShiftLightData1 = DataItemsSpid.Fuel; s.ShiftLightUnit1 = "Liters_minute"; s.ShiftLightOnValue1 = 30; }, new BririRoData { Fuel = 0.4, IsActive = true }, false, new byte[5] },
+            { "kelvin, met", s => { s.ShiftLightData1 = DataItemsSpid.WaterTemp; s.ShiftLightUnit1 = "Kelvin"; s.ShiftLightOnValue1 = 360; }, new BririRoData { WaterTemp = 370, IsActive = true }, true, new byte[5] },
         };
 
         [Theory]
