@@ -176,6 +176,31 @@ namespace BririRo.Tests
         }
 
         [Fact]
+        public void ChooseDataItemReturnsTheCheckedItemOrTheButtonWithItsNumbers()
+        {
+            // As a group of LEDs opens it: LED items and the buttons tab.
+            using (var dialog = new ChooseDataItem { LEDsDataItems = true, ShowButtonsTab = true })
+            {
+                dialog.Show();
+                ((RadioButton)dialog.Controls.Find("rdGear", true).Single()).Checked = true;
+                ((Button)dialog.Controls.Find("btnOK", true).Single()).PerformClick();
+                Assert.Equal(DialogResult.OK, dialog.DialogResult);
+                Assert.Equal(DataItemsNordaNor.Gear, PluginUtilities.DataItemOf(dialog.DataItemInfo));
+            }
+            using (var dialog = new ChooseDataItem { LEDsDataItems = true, ShowButtonsTab = true })
+            {
+                dialog.Show();
+                ((RadioButton)dialog.Controls.Find("rbButton", true).Single()).Checked = true;
+                ((NumericUpDown)dialog.Controls.Find("numControllerId", true).Single()).Value = 2;
+                ((NumericUpDown)dialog.Controls.Find("numButtonNumber", true).Single()).Value = 5;
+                ((Button)dialog.Controls.Find("btnOK", true).Single()).PerformClick();
+                Assert.Equal(DialogResult.OK, dialog.DialogResult);
+                DataItemInfo info = dialog.DataItemInfo;
+                Assert.Equal((DataItemsNordaNor.Button, 2, 5), (PluginUtilities.DataItemOf(info), info.ButtonControllerId, info.ButtonNumber));
+            }
+        }
+
+        [Fact]
         public void ExportedBoardSettingsImportWhole()
         {
             var board = (NordaNorControllerSettings)AbstractNordaNorControllerSettings.CreateInstance(NordaNorControllerPlugin.PRODUCT_ID, "NN-B4");
