@@ -94,6 +94,10 @@ namespace BririRo.Tests
                     ((Button)form.Controls.Find("btnImport", true).Single()).PerformClick();
                     Assert.Equal(RevBurnerSettings.Percentages.Select((p, i) => i == 10 ? 31000 : p * 600), grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToInt32(r.Cells["Value"].Value)));
 
+                    // A percent not above the row before it would make the needle's interpolation divide by zero.
+                    grid.Rows[10].Cells["Percent"].Value = "45";
+                    Assert.False(form.OK());
+                    grid.Rows[10].Cells["Percent"].Value = "50";
                     Assert.True(form.OK());
                 }
                 Configuration.Instance.Load();
