@@ -105,6 +105,21 @@ namespace BririRo.Tests
             Assert.Single(Frames(proRace2, Command.SetBlinkingFast));
         }
 
+        [Theory]
+        [InlineData(ProRaceDataSource.DeltaToBestLap, -12.34, new byte[] { 16, 130, 155, 4, 171, 195 })]
+        [InlineData(ProRaceDataSource.SessionTimeLeft, 3725, new byte[] { 0, 130, 235, 185, 250, 107 })]
+        public void ProRace2RightDigitsShowADeltaWithItsSignAndTheTimeLeftAsHMmSs(ProRaceDataSource item, double value, byte[] digits)
+        {
+            UsbStandIn proRace2 = Connect((SimRacingHardwarePlugin.PRORACE2_PRODUCT_ID, "PR2-" + item, 64))[0];
+            Settings<ProRace2Settings>(proRace2).RightDisplayItems = new[] { new ProRaceDisplayedDataItem { DataItem = item } };
+
+            plugin.OnUpdateData(new BririRoData { LapDeltaToBestLap = value, SessionTimeLeft = value });
+
+            // "-12.34" and " 10205" (1:02:05), digit by digit in bytes 3, 4, 11, 0, 1 and 2.
+            byte[] segments = Frames(proRace2, Command.SetDisplays).Single();
+            Assert.Equal(digits, new[] { 3, 4, 11, 0, 1, 2 }.Select(i => segments[i]));
+        }
+
         [Fact]
         public void WheelDisplayShiftLightsFollowAnRpmRamp()
         {
