@@ -56,71 +56,71 @@ internal abstract class AbstractProRace2Evaluator : AbstractEvaluator
     /// </summary>
     protected void DisplayDataItemDescription(byte[] buff, ProRaceDisplayedDataItem dataItemDescription)
 	{
-		object obj = (!string.IsNullOrWhiteSpace(dataItemDescription.Description) ? dataItemDescription.Description.Trim() : dataItemDescription.Name.Trim());
-		string text = (!string.IsNullOrWhiteSpace(dataItemDescription.Unit) ? dataItemDescription.Unit.Replace('/', 'p').Trim() : "");
-		string text2 = string.Format("{0} {1}", obj, text);
-		text2 = text2.Length <= 13 ? text2.PadLeft(13) : text2.Substring(0, 13);
-		char[] array = text2.ToCharArray();
-		if (!ProRace2Segments_SmallDisplays.dict_displays_123.TryGetValue(array[0], out var value))
+		string title = (!string.IsNullOrWhiteSpace(dataItemDescription.Description) ? dataItemDescription.Description.Trim() : dataItemDescription.Name.Trim());
+		string unit = (!string.IsNullOrWhiteSpace(dataItemDescription.Unit) ? dataItemDescription.Unit.Replace('/', 'p').Trim() : "");
+		string field = string.Format("{0} {1}", title, unit);
+		field = field.Length <= 13 ? field.PadLeft(13) : field.Substring(0, 13);
+		char[] chars = field.ToCharArray();
+		if (!ProRace2Segments_SmallDisplays.dict_displays_123.TryGetValue(chars[0], out var leftDigit1Segments))
 		{
-			value = 0;
+			leftDigit1Segments = 0;
 		}
-		if (!ProRace2Segments_SmallDisplays.dict_displays_456.TryGetValue(array[1], out var value2))
+		if (!ProRace2Segments_SmallDisplays.dict_displays_456.TryGetValue(chars[1], out var leftDigit2Segments))
 		{
-			value2 = 0;
+			leftDigit2Segments = 0;
 		}
-		if (!ProRace2Segments_SmallDisplays.dict_displays_789.TryGetValue(array[2], out var value3))
+		if (!ProRace2Segments_SmallDisplays.dict_displays_789.TryGetValue(chars[2], out var leftDigit3Segments))
 		{
-			value3 = 0;
+			leftDigit3Segments = 0;
 		}
-		if (!ProRace2Segments_SmallDisplays.dict_displays_10_11_12.TryGetValue(array[3], out var value4))
+		if (!ProRace2Segments_SmallDisplays.dict_displays_10_11_12.TryGetValue(chars[3], out var leftDigit4Segments))
 		{
-			value4 = 0;
+			leftDigit4Segments = 0;
 		}
-		if (!ProRace2Segments_SmallDisplays.dict_displays_10_11_12.TryGetValue(array[4], out var value5))
+		if (!ProRace2Segments_SmallDisplays.dict_displays_10_11_12.TryGetValue(chars[4], out var leftDigit5Segments))
 		{
-			value5 = 0;
+			leftDigit5Segments = 0;
 		}
-		if (!ProRace2Segments_SmallDisplays.dict_displays_10_11_12.TryGetValue(array[5], out var value6))
+		if (!ProRace2Segments_SmallDisplays.dict_displays_10_11_12.TryGetValue(chars[5], out var leftDigit6Segments))
 		{
-			value6 = 0;
+			leftDigit6Segments = 0;
 		}
-		buff[10] = value;
-		buff[9] = value2;
-		buff[8] = value3;
-		buff[7] = value4;
-		buff[6] = value5;
-		buff[5] = value6;
-		if (!ProRace2Segments_SmallDisplays.dict_displays_123.TryGetValue(array[0 + 7], out var value7))
+		buff[10] = leftDigit1Segments;
+		buff[9] = leftDigit2Segments;
+		buff[8] = leftDigit3Segments;
+		buff[7] = leftDigit4Segments;
+		buff[6] = leftDigit5Segments;
+		buff[5] = leftDigit6Segments;
+		if (!ProRace2Segments_SmallDisplays.dict_displays_123.TryGetValue(chars[0 + 7], out var rightDigit1Segments))
 		{
-			value7 = 0;
+			rightDigit1Segments = 0;
 		}
-		if (!ProRace2Segments_SmallDisplays.dict_displays_456.TryGetValue(array[1 + 7], out var value8))
+		if (!ProRace2Segments_SmallDisplays.dict_displays_456.TryGetValue(chars[1 + 7], out var rightDigit2Segments))
 		{
-			value8 = 0;
+			rightDigit2Segments = 0;
 		}
-		if (!ProRace2Segments_SmallDisplays.dict_displays_789.TryGetValue(array[2 + 7], out var value9))
+		if (!ProRace2Segments_SmallDisplays.dict_displays_789.TryGetValue(chars[2 + 7], out var rightDigit3Segments))
 		{
-			value9 = 0;
+			rightDigit3Segments = 0;
 		}
-		if (!ProRace2Segments_SmallDisplays.dict_displays_10_11_12.TryGetValue(array[3 + 7], out var value10))
+		if (!ProRace2Segments_SmallDisplays.dict_displays_10_11_12.TryGetValue(chars[3 + 7], out var rightDigit4Segments))
 		{
-			value10 = 0;
+			rightDigit4Segments = 0;
 		}
-		if (!ProRace2Segments_SmallDisplays.dict_displays_10_11_12.TryGetValue(array[4 + 7], out var value11))
+		if (!ProRace2Segments_SmallDisplays.dict_displays_10_11_12.TryGetValue(chars[4 + 7], out var rightDigit5Segments))
 		{
-			value11 = 0;
+			rightDigit5Segments = 0;
 		}
-		if (!ProRace2Segments_SmallDisplays.dict_displays_10_11_12.TryGetValue(array[5 + 7], out var value12))
+		if (!ProRace2Segments_SmallDisplays.dict_displays_10_11_12.TryGetValue(chars[5 + 7], out var rightDigit6Segments))
 		{
-			value12 = 0;
+			rightDigit6Segments = 0;
 		}
-		buff[3] = value7;
-		buff[4] = value8;
-		buff[11] = value9;
-		buff[0] = value10;
-		buff[1] = value11;
-		buff[2] = value12;
+		buff[3] = rightDigit1Segments;
+		buff[4] = rightDigit2Segments;
+		buff[11] = rightDigit3Segments;
+		buff[0] = rightDigit4Segments;
+		buff[1] = rightDigit5Segments;
+		buff[2] = rightDigit6Segments;
 	}
 
     /// <summary>
@@ -131,75 +131,75 @@ internal abstract class AbstractProRace2Evaluator : AbstractEvaluator
     /// </summary>
     protected void EvaluateDeltaTime(byte[] buff, double deltaTime, bool rightDisplays)
 	{
-		string arg = ((!(deltaTime >= 0.0)) ? "-" : "+");
-		int num = checked((int)Math.Floor(Math.Abs(deltaTime) / 60.0));
-		int num2 = checked((int)Math.Floor(Math.Abs(deltaTime) - (double)(num * 60)));
-		int num3 = (int)Math.Round((Math.Abs(deltaTime) - (double)(num * 60) - (double)num2) * 1000.0);
-		char c;
-		char c2;
-		char c3;
-		if (num > 0)
+		string sign = ((!(deltaTime >= 0.0)) ? "-" : "+");
+		int minutes = checked((int)Math.Floor(Math.Abs(deltaTime) / 60.0));
+		int seconds = checked((int)Math.Floor(Math.Abs(deltaTime) - minutes * 60));
+		int milliseconds = (int)Math.Round((Math.Abs(deltaTime) - minutes * 60 - seconds) * 1000.0);
+		char digit1Char;
+		char digit2Char;
+		char digit3Char;
+		if (minutes > 0)
 		{
-			c = arg[0];
-			c2 = (char)('0' + num);
-			c3 = (char)('0' + num2 % 10);
+			digit1Char = sign[0];
+			digit2Char = (char)('0' + minutes);
+			digit3Char = (char)('0' + seconds % 10);
 		}
 		else
 		{
-			c = ((num2 < 10) ? ' ' : arg[0]);
-			c2 = ((-1 < num2 && num2 < 10) ? arg[0] : (char)('0' + num2 / 10));
-			c3 = (char)('0' + num2 % 10);
+			digit1Char = ((seconds < 10) ? ' ' : sign[0]);
+			digit2Char = ((-1 < seconds && seconds < 10) ? sign[0] : (char)('0' + seconds / 10));
+			digit3Char = (char)('0' + seconds % 10);
 		}
-		char[] array = new char[6]
+		char[] chars = new char[6]
 		{
-			c,
-			c2,
-			c3,
+			digit1Char,
+			digit2Char,
+			digit3Char,
 			'.',
-			(char)('0' + num3 / 100),
-			(char)('0' + num3 % 100 / 10)
+			(char)('0' + milliseconds / 100),
+			(char)('0' + milliseconds % 100 / 10)
 		};
-		if (!ProRace2Segments_SmallDisplays.dict_displays_123.TryGetValue(array[0], out var value))
+		if (!ProRace2Segments_SmallDisplays.dict_displays_123.TryGetValue(chars[0], out var digit1Segments))
 		{
-			value = 0;
+			digit1Segments = 0;
 		}
-		if (!ProRace2Segments_SmallDisplays.dict_displays_456.TryGetValue(array[1], out var value2))
+		if (!ProRace2Segments_SmallDisplays.dict_displays_456.TryGetValue(chars[1], out var digit2Segments))
 		{
-			value2 = 0;
+			digit2Segments = 0;
 		}
-		if (!ProRace2Segments_SmallDisplays.dict_displays_789.TryGetValue(array[2], out var value3))
+		if (!ProRace2Segments_SmallDisplays.dict_displays_789.TryGetValue(chars[2], out var digit3Segments))
 		{
-			value3 = 0;
+			digit3Segments = 0;
 		}
-		if (!ProRace2Segments_SmallDisplays.dict_displays_10_11_12.TryGetValue(array[3], out var value4))
+		if (!ProRace2Segments_SmallDisplays.dict_displays_10_11_12.TryGetValue(chars[3], out var digit4Segments))
 		{
-			value4 = 0;
+			digit4Segments = 0;
 		}
-		if (!ProRace2Segments_SmallDisplays.dict_displays_10_11_12.TryGetValue(array[4], out var value5))
+		if (!ProRace2Segments_SmallDisplays.dict_displays_10_11_12.TryGetValue(chars[4], out var digit5Segments))
 		{
-			value5 = 0;
+			digit5Segments = 0;
 		}
-		if (!ProRace2Segments_SmallDisplays.dict_displays_10_11_12.TryGetValue(array[5], out var value6))
+		if (!ProRace2Segments_SmallDisplays.dict_displays_10_11_12.TryGetValue(chars[5], out var digit6Segments))
 		{
-			value6 = 0;
+			digit6Segments = 0;
 		}
 		if (rightDisplays)
 		{
-			buff[3] = value;
-			buff[4] = value2;
-			buff[11] = value3;
-			buff[0] = value4;
-			buff[1] = value5;
-			buff[2] = value6;
+			buff[3] = digit1Segments;
+			buff[4] = digit2Segments;
+			buff[11] = digit3Segments;
+			buff[0] = digit4Segments;
+			buff[1] = digit5Segments;
+			buff[2] = digit6Segments;
 		}
 		else
 		{
-			buff[10] = value;
-			buff[9] = value2;
-			buff[8] = value3;
-			buff[7] = value4;
-			buff[6] = value5;
-			buff[5] = value6;
+			buff[10] = digit1Segments;
+			buff[9] = digit2Segments;
+			buff[8] = digit3Segments;
+			buff[7] = digit4Segments;
+			buff[6] = digit5Segments;
+			buff[5] = digit6Segments;
 		}
 	}
 
@@ -211,40 +211,40 @@ internal abstract class AbstractProRace2Evaluator : AbstractEvaluator
     /// </summary>
     protected void EvaluateLapTime_Hmmss_Right_Displays(byte[] buff, double time)
 	{
-		string text = time.ToString("0:00:00", CultureInfo.InvariantCulture);
-		string text2 = text.Substring(0, 1);
-		string text3 = text.Substring(2, 2);
-		string text4 = text.Substring(5, 2);
-		if (!ProRace2Segments_SmallDisplays.dict_displays_123.TryGetValue(' ', out var value2))
+		string timeText = time.ToString("0:00:00", CultureInfo.InvariantCulture);
+		string hourDigit = timeText.Substring(0, 1);
+		string minuteDigits = timeText.Substring(2, 2);
+		string secondDigits = timeText.Substring(5, 2);
+		if (!ProRace2Segments_SmallDisplays.dict_displays_123.TryGetValue(' ', out var digit1Segments))
 		{
-			value2 = 0;
+			digit1Segments = 0;
 		}
-		if (!ProRace2Segments_SmallDisplays.dict_displays_456.TryGetValue(text2[0], out var value3))
+		if (!ProRace2Segments_SmallDisplays.dict_displays_456.TryGetValue(hourDigit[0], out var digit2Segments))
 		{
-			value3 = 0;
+			digit2Segments = 0;
 		}
-		if (!ProRace2Segments_SmallDisplays.dict_displays_789.TryGetValue(text3[0], out var value4))
+		if (!ProRace2Segments_SmallDisplays.dict_displays_789.TryGetValue(minuteDigits[0], out var digit3Segments))
 		{
-			value4 = 0;
+			digit3Segments = 0;
 		}
-		if (!ProRace2Segments_SmallDisplays.dict_displays_10_11_12.TryGetValue(text3[1], out var value5))
+		if (!ProRace2Segments_SmallDisplays.dict_displays_10_11_12.TryGetValue(minuteDigits[1], out var digit4Segments))
 		{
-			value5 = 0;
+			digit4Segments = 0;
 		}
-		if (!ProRace2Segments_SmallDisplays.dict_displays_10_11_12.TryGetValue(text4[0], out var value6))
+		if (!ProRace2Segments_SmallDisplays.dict_displays_10_11_12.TryGetValue(secondDigits[0], out var digit5Segments))
 		{
-			value6 = 0;
+			digit5Segments = 0;
 		}
-		if (!ProRace2Segments_SmallDisplays.dict_displays_10_11_12.TryGetValue(text4[1], out var value7))
+		if (!ProRace2Segments_SmallDisplays.dict_displays_10_11_12.TryGetValue(secondDigits[1], out var digit6Segments))
 		{
-			value7 = 0;
+			digit6Segments = 0;
 		}
-		buff[3] = value2;
-		buff[4] = value3;
-		buff[11] = value4;
-		buff[0] = value5;
-		buff[1] = value6;
-		buff[2] = value7;
+		buff[3] = digit1Segments;
+		buff[4] = digit2Segments;
+		buff[11] = digit3Segments;
+		buff[0] = digit4Segments;
+		buff[1] = digit5Segments;
+		buff[2] = digit6Segments;
 	}
 
     /// <summary>
@@ -253,40 +253,40 @@ internal abstract class AbstractProRace2Evaluator : AbstractEvaluator
     /// </summary>
     protected void EvaluateLapTime_Hmmss_Left_Displays(byte[] buff, double time)
 	{
-		string text = time.ToString("0:00:00", CultureInfo.InvariantCulture);
-		string text2 = text.Substring(0, 1);
-		string text3 = text.Substring(2, 2);
-		string text4 = text.Substring(5, 2);
-		if (!ProRace2Segments_SmallDisplays.dict_displays_123.TryGetValue(' ', out var value2))
+		string timeText = time.ToString("0:00:00", CultureInfo.InvariantCulture);
+		string hourDigit = timeText.Substring(0, 1);
+		string minuteDigits = timeText.Substring(2, 2);
+		string secondDigits = timeText.Substring(5, 2);
+		if (!ProRace2Segments_SmallDisplays.dict_displays_123.TryGetValue(' ', out var digit1Segments))
 		{
-			value2 = 0;
+			digit1Segments = 0;
 		}
-		if (!ProRace2Segments_SmallDisplays.dict_displays_456.TryGetValue(text2[0], out var value3))
+		if (!ProRace2Segments_SmallDisplays.dict_displays_456.TryGetValue(hourDigit[0], out var digit2Segments))
 		{
-			value3 = 0;
+			digit2Segments = 0;
 		}
-		if (!ProRace2Segments_SmallDisplays.dict_displays_789.TryGetValue(text3[0], out var value4))
+		if (!ProRace2Segments_SmallDisplays.dict_displays_789.TryGetValue(minuteDigits[0], out var digit3Segments))
 		{
-			value4 = 0;
+			digit3Segments = 0;
 		}
-		if (!ProRace2Segments_SmallDisplays.dict_displays_10_11_12.TryGetValue(text3[1], out var value5))
+		if (!ProRace2Segments_SmallDisplays.dict_displays_10_11_12.TryGetValue(minuteDigits[1], out var digit4Segments))
 		{
-			value5 = 0;
+			digit4Segments = 0;
 		}
-		if (!ProRace2Segments_SmallDisplays.dict_displays_10_11_12.TryGetValue(text4[0], out var value6))
+		if (!ProRace2Segments_SmallDisplays.dict_displays_10_11_12.TryGetValue(secondDigits[0], out var digit5Segments))
 		{
-			value6 = 0;
+			digit5Segments = 0;
 		}
-		if (!ProRace2Segments_SmallDisplays.dict_displays_10_11_12.TryGetValue(text4[1], out var value7))
+		if (!ProRace2Segments_SmallDisplays.dict_displays_10_11_12.TryGetValue(secondDigits[1], out var digit6Segments))
 		{
-			value7 = 0;
+			digit6Segments = 0;
 		}
-		buff[10] = value2;
-		buff[9] = value3;
-		buff[8] = value4;
-		buff[7] = value5;
-		buff[6] = value6;
-		buff[5] = value7;
+		buff[10] = digit1Segments;
+		buff[9] = digit2Segments;
+		buff[8] = digit3Segments;
+		buff[7] = digit4Segments;
+		buff[6] = digit5Segments;
+		buff[5] = digit6Segments;
 	}
 
     /// <summary>
@@ -299,38 +299,38 @@ internal abstract class AbstractProRace2Evaluator : AbstractEvaluator
 	{
 		if (!string.IsNullOrWhiteSpace(strValue))
 		{
-			char[] array = strValue.Replace('/', 'p').PadLeft(6).ToUpper()
+			char[] chars = strValue.Replace('/', 'p').PadLeft(6).ToUpper()
 				.ToCharArray();
-			if (!ProRace2Segments_SmallDisplays.dict_displays_123.TryGetValue(array[0], out var value))
+			if (!ProRace2Segments_SmallDisplays.dict_displays_123.TryGetValue(chars[0], out var digit1Segments))
 			{
-				value = 0;
+				digit1Segments = 0;
 			}
-			if (!ProRace2Segments_SmallDisplays.dict_displays_456.TryGetValue(array[1], out var value2))
+			if (!ProRace2Segments_SmallDisplays.dict_displays_456.TryGetValue(chars[1], out var digit2Segments))
 			{
-				value2 = 0;
+				digit2Segments = 0;
 			}
-			if (!ProRace2Segments_SmallDisplays.dict_displays_789.TryGetValue(array[2], out var value3))
+			if (!ProRace2Segments_SmallDisplays.dict_displays_789.TryGetValue(chars[2], out var digit3Segments))
 			{
-				value3 = 0;
+				digit3Segments = 0;
 			}
-			if (!ProRace2Segments_SmallDisplays.dict_displays_10_11_12.TryGetValue(array[3], out var value4))
+			if (!ProRace2Segments_SmallDisplays.dict_displays_10_11_12.TryGetValue(chars[3], out var digit4Segments))
 			{
-				value4 = 0;
+				digit4Segments = 0;
 			}
-			if (!ProRace2Segments_SmallDisplays.dict_displays_10_11_12.TryGetValue(array[4], out var value5))
+			if (!ProRace2Segments_SmallDisplays.dict_displays_10_11_12.TryGetValue(chars[4], out var digit5Segments))
 			{
-				value5 = 0;
+				digit5Segments = 0;
 			}
-			if (!ProRace2Segments_SmallDisplays.dict_displays_10_11_12.TryGetValue(array[5], out var value6))
+			if (!ProRace2Segments_SmallDisplays.dict_displays_10_11_12.TryGetValue(chars[5], out var digit6Segments))
 			{
-				value6 = 0;
+				digit6Segments = 0;
 			}
-			buff[10] = value;
-			buff[9] = value2;
-			buff[8] = value3;
-			buff[7] = value4;
-			buff[6] = value5;
-			buff[5] = value6;
+			buff[10] = digit1Segments;
+			buff[9] = digit2Segments;
+			buff[8] = digit3Segments;
+			buff[7] = digit4Segments;
+			buff[6] = digit5Segments;
+			buff[5] = digit6Segments;
 		}
 	}
 
@@ -342,38 +342,38 @@ internal abstract class AbstractProRace2Evaluator : AbstractEvaluator
 	{
 		if (!string.IsNullOrWhiteSpace(strValue))
 		{
-			char[] array = strValue.Replace('/', 'p').PadLeft(6).ToUpper()
+			char[] chars = strValue.Replace('/', 'p').PadLeft(6).ToUpper()
 				.ToCharArray();
-			if (!ProRace2Segments_SmallDisplays.dict_displays_123.TryGetValue(array[0], out var value))
+			if (!ProRace2Segments_SmallDisplays.dict_displays_123.TryGetValue(chars[0], out var digit1Segments))
 			{
-				value = 0;
+				digit1Segments = 0;
 			}
-			if (!ProRace2Segments_SmallDisplays.dict_displays_456.TryGetValue(array[1], out var value2))
+			if (!ProRace2Segments_SmallDisplays.dict_displays_456.TryGetValue(chars[1], out var digit2Segments))
 			{
-				value2 = 0;
+				digit2Segments = 0;
 			}
-			if (!ProRace2Segments_SmallDisplays.dict_displays_789.TryGetValue(array[2], out var value3))
+			if (!ProRace2Segments_SmallDisplays.dict_displays_789.TryGetValue(chars[2], out var digit3Segments))
 			{
-				value3 = 0;
+				digit3Segments = 0;
 			}
-			if (!ProRace2Segments_SmallDisplays.dict_displays_10_11_12.TryGetValue(array[3], out var value4))
+			if (!ProRace2Segments_SmallDisplays.dict_displays_10_11_12.TryGetValue(chars[3], out var digit4Segments))
 			{
-				value4 = 0;
+				digit4Segments = 0;
 			}
-			if (!ProRace2Segments_SmallDisplays.dict_displays_10_11_12.TryGetValue(array[4], out var value5))
+			if (!ProRace2Segments_SmallDisplays.dict_displays_10_11_12.TryGetValue(chars[4], out var digit5Segments))
 			{
-				value5 = 0;
+				digit5Segments = 0;
 			}
-			if (!ProRace2Segments_SmallDisplays.dict_displays_10_11_12.TryGetValue(array[5], out var value6))
+			if (!ProRace2Segments_SmallDisplays.dict_displays_10_11_12.TryGetValue(chars[5], out var digit6Segments))
 			{
-				value6 = 0;
+				digit6Segments = 0;
 			}
-			buff[3] = value;
-			buff[4] = value2;
-			buff[11] = value3;
-			buff[0] = value4;
-			buff[1] = value5;
-			buff[2] = value6;
+			buff[3] = digit1Segments;
+			buff[4] = digit2Segments;
+			buff[11] = digit3Segments;
+			buff[0] = digit4Segments;
+			buff[1] = digit5Segments;
+			buff[2] = digit6Segments;
 		}
 	}
 
@@ -385,24 +385,23 @@ internal abstract class AbstractProRace2Evaluator : AbstractEvaluator
     /// </summary>
     internal bool[] EvaluateIRacingShiftLights(int numberShiftLights, IBririRoData data)
 	{
-		bool[] array = new bool[numberShiftLights];
-		double[] array2 = new double[numberShiftLights];
+		bool[] lightsOn = new bool[numberShiftLights];
+		double[] thresholds = new double[numberShiftLights];
 		if (data.MaxRPM > 0)
 		{
-			double value = (double)data.MaxRPM * 0.92;
-			double value2 = data.RPM;
-			double value3 = value * 0.8;
-			double num = Math.Floor(value * 0.05);
+			double baseRpm = data.MaxRPM * 0.92;
+			double rpm = data.RPM;
+			double startRpm = baseRpm * 0.8;
+			double stepRpm = Math.Floor(baseRpm * 0.05);
 			for (int i = 0; i < numberShiftLights; i++)
 			{
-				double num2 = value3 + (double)(i + 1) * num;
-				array2[i] = num2;
+				thresholds[i] = startRpm + (i + 1) * stepRpm;
 			}
 			for (int j = 0; j < numberShiftLights; j++)
 			{
-				array[j] = value2 > array2[j];
+				lightsOn[j] = rpm > thresholds[j];
 			}
 		}
-		return array;
+		return lightsOn;
 	}
 }
