@@ -27,7 +27,7 @@ namespace BririRo.Plugins.LcdPlugin
             {
                 ImageBox box = new ImageBox();
                 // A null value leaves the ImageBox with its own starting image.
-                if (((Image)value) != null)
+                if (value != null)
                 {
                     box.image = (Image)value;
                 }
@@ -398,17 +398,17 @@ namespace BririRo.Plugins.LcdPlugin
             // dimensions returns null.
             foreach (Guid guid in i.FrameDimensionsList)
             {
-                FrameDimension dimension1 = new FrameDimension(guid);
+                FrameDimension frameDimension = new FrameDimension(guid);
                 // This also changes the active frame of the caller's image as a side effect, so
                 // the caller's image is left on frame idx.
-                i.SelectActiveFrame(dimension1, idx);
-                Image image1 = (Image)i.Clone();
-                image1.SelectActiveFrame(dimension1, idx);
+                i.SelectActiveFrame(frameDimension, idx);
+                Image frameImage = (Image)i.Clone();
+                frameImage.SelectActiveFrame(frameDimension, idx);
                 // The frame is copied into a new 32bpp ARGB bitmap, so the result is a single
                 // still image independent of the clone. For example, GetFrame(img, 2) returns the
                 // third frame in the first dimension.
-                bitmap = new Bitmap(image1.Width, image1.Height, PixelFormat.Format32bppArgb);
-                Graphics.FromImage(bitmap).DrawImage(image1, new Point(0, 0));
+                bitmap = new Bitmap(frameImage.Width, frameImage.Height, PixelFormat.Format32bppArgb);
+                Graphics.FromImage(bitmap).DrawImage(frameImage, new Point(0, 0));
                 break;
             }
             return bitmap;
@@ -418,40 +418,40 @@ namespace BririRo.Plugins.LcdPlugin
         {
             // Starts at -1. If there are no dimensions, or the count is zero or negative, the
             // result becomes 1, so callers always see at least one frame.
-            int num1 = -1;
+            int frameCount = -1;
             foreach (Guid guid in i.FrameDimensionsList)
             {
-                num1 = i.GetFrameCount(new FrameDimension(guid));
+                frameCount = i.GetFrameCount(new FrameDimension(guid));
                 break;
             }
-            if (num1 <= 0)
+            if (frameCount <= 0)
             {
-                num1 = 1;
+                frameCount = 1;
             }
-            return num1;
+            return frameCount;
         }
 
         public static int GetLoopCount(Image i)
         {
-            int num2;
+            int loopCount;
             // The image must have a loop-count property item with two or more bytes, because the
             // lookup and Substring calls sit outside the try.
-            byte[] buffer1 = i.GetPropertyItem(20737).Value;
-            string text1 = BitConverter.ToString(buffer1);
+            byte[] loopCountBytes = i.GetPropertyItem(20737).Value;
+            string loopCountBytesHex = BitConverter.ToString(loopCountBytes);
             // BitConverter.ToString writes each byte as two hex digits joined by dashes. Offset 0
             // is therefore the first byte and offset 3 the second, and they are joined second
             // first. For example, bytes 05,00 give "0005", which parses to 5.
-            string text2 = text1.Substring(3, 2) + text1.Substring(0, 2);
+            string loopCountHex = loopCountBytesHex.Substring(3, 2) + loopCountBytesHex.Substring(0, 2);
             try
             {
                 // The text is parsed as hexadecimal. If the parse fails, the result becomes 1.
-                num2 = int.Parse(text2, NumberStyles.HexNumber);
+                loopCount = int.Parse(loopCountHex, NumberStyles.HexNumber);
             }
             catch (Exception)
             {
-                num2 = 1;
+                loopCount = 1;
             }
-            return num2;
+            return loopCount;
         }
 
         /// <summary>
@@ -461,17 +461,17 @@ namespace BririRo.Plugins.LcdPlugin
         /// </summary>
         public static int IntGetFrameTime(Image i, int idx)
         {
-            int num1 = -1;
+            int frameDelay = -1;
             if (Array.IndexOf(i.PropertyIdList, 20736) >= 0)
             {
-                byte[] buffer1 = i.GetPropertyItem(20736).Value;
-                num1 = BitConverter.ToInt32(buffer1, idx * 4);
+                byte[] frameDelayBytes = i.GetPropertyItem(20736).Value;
+                frameDelay = BitConverter.ToInt32(frameDelayBytes, idx * 4);
             }
-            if (num1 == 0)
+            if (frameDelay == 0)
             {
-                num1 = 100;
+                frameDelay = 100;
             }
-            return num1;
+            return frameDelay;
         }
 
         public static Image ResizeImage(Image sourceImage, int width, int heigh)

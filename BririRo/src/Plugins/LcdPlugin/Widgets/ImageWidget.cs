@@ -55,8 +55,7 @@ namespace BririRo.Plugins.LcdPlugin.Widgets
 
         protected override BaseWidgetPropertyGrid CreatePropertyGridObject()
         {
-            ImageWidgetPropertyGrid result = new ImageWidgetPropertyGrid(this);
-            return result;
+            return new ImageWidgetPropertyGrid(this);
         }
 
         public override string WidgetType
@@ -142,8 +141,7 @@ namespace BririRo.Plugins.LcdPlugin.Widgets
             {
                 if (Image != null)
                 {
-                    Image image = new Bitmap(Image);
-                    return image;
+                    return new Bitmap(Image);
                 }
                 else
                 {
@@ -345,10 +343,10 @@ namespace BririRo.Plugins.LcdPlugin.Widgets
                 {
                     return String.Empty;
                 }
-                Stream memoryStream = new MemoryStream(2048);
+                MemoryStream memoryStream = new MemoryStream(2048);
                 Image.Save(memoryStream, ImageFormat.Png);
-                Byte[] value = (memoryStream as MemoryStream).ToArray();
-                return Convert.ToBase64String(value);
+                Byte[] pngBytes = memoryStream.ToArray();
+                return Convert.ToBase64String(pngBytes);
             }
             set
             {
@@ -356,9 +354,9 @@ namespace BririRo.Plugins.LcdPlugin.Widgets
                 {
                     return;
                 }
-                Byte[] array = Convert.FromBase64String(value);
-                MemoryStream memoryStream = new MemoryStream(array.Length);
-                memoryStream.Write(array, 0, array.Length);
+                Byte[] pngBytes = Convert.FromBase64String(value);
+                MemoryStream memoryStream = new MemoryStream(pngBytes.Length);
+                memoryStream.Write(pngBytes, 0, pngBytes.Length);
                 memoryStream.Position = 0L;
                 Image = Sync.ToArgb(Sync.FromStream(memoryStream));
                 ProcessImage();
@@ -369,11 +367,11 @@ namespace BririRo.Plugins.LcdPlugin.Widgets
         protected override void Load(XmlNode widgetNode)
         {
             base.Load(widgetNode);
-            XmlNode xmlNode = widgetNode.SelectSingleNode("WidgetAction");
+            XmlNode widgetActionNode = widgetNode.SelectSingleNode("WidgetAction");
             this._widgetAction = WidgetAction.SwitchPage;
-            if (xmlNode != null)
+            if (widgetActionNode != null)
             {
-                Sync.XmlStringToEnum<WidgetAction>(xmlNode.InnerText, ref this._widgetAction, WidgetAction.SwitchPage);
+                Sync.XmlStringToEnum<WidgetAction>(widgetActionNode.InnerText, ref this._widgetAction, WidgetAction.SwitchPage);
             }
             this.RotationCenterX = FileFormat.ReadInt(widgetNode, "RotationCenterX", 0);
             this.RotationCenterY = FileFormat.ReadInt(widgetNode, "RotationCenterY", 0);
@@ -385,20 +383,20 @@ namespace BririRo.Plugins.LcdPlugin.Widgets
             this.ThresholdModeBlinkInterval = FileFormat.ReadDouble(widgetNode, "ThresholdModeBlinkInterval", 0.0);
             // This is stored as 1 or 0, and any other number reads as false.
             this.ThresholdModeBlink = (FileFormat.ReadInt(widgetNode, "ThresholdModeBlink", 0) == 1);
-            XmlNode xmlNode2 = widgetNode.SelectSingleNode("ComparisonCriteria");
-            if (xmlNode2 != null)
+            XmlNode comparisonCriteriaNode = widgetNode.SelectSingleNode("ComparisonCriteria");
+            if (comparisonCriteriaNode != null)
             {
                 // Enum fields are assigned directly, so loading them does not run the setters'
                 // reprocessing and rendering. A missing element leaves the field at its current
                 // value.
                 this._comparisonCriteria = ComparisonCriteria.NotEqualTo;
-                Sync.XmlStringToEnum<ComparisonCriteria>(xmlNode2.InnerText, ref this._comparisonCriteria, ComparisonCriteria.NotEqualTo);
+                Sync.XmlStringToEnum<ComparisonCriteria>(comparisonCriteriaNode.InnerText, ref this._comparisonCriteria, ComparisonCriteria.NotEqualTo);
             }
-            XmlNode xmlNode3 = widgetNode.SelectSingleNode("Mode");
-            if (xmlNode3 != null)
+            XmlNode modeNode = widgetNode.SelectSingleNode("Mode");
+            if (modeNode != null)
             {
                 this._mode = Mode.AutoLinear;
-                Sync.XmlStringToEnum<Mode>(xmlNode3.InnerText, ref this._mode, Mode.AutoLinear);
+                Sync.XmlStringToEnum<Mode>(modeNode.InnerText, ref this._mode, Mode.AutoLinear);
             }
             // A saved path that no longer exists is cleared instead of kept, and no image is
             // loaded from it.
@@ -420,11 +418,11 @@ namespace BririRo.Plugins.LcdPlugin.Widgets
             {
                 this.XmlImage = widgetNode.SelectSingleNode("XmlImage").InnerText;
             }
-            XmlNode xmlNode4 = widgetNode.SelectSingleNode("SizeMode");
-            if (xmlNode4 != null)
+            XmlNode sizeModeNode = widgetNode.SelectSingleNode("SizeMode");
+            if (sizeModeNode != null)
             {
                 this._sizeMode = SizeMode.Stretch;
-                Sync.XmlStringToEnum<SizeMode>(xmlNode4.InnerText, ref this._sizeMode, SizeMode.Stretch);
+                Sync.XmlStringToEnum<SizeMode>(sizeModeNode.InnerText, ref this._sizeMode, SizeMode.Stretch);
                 // Only a size mode other than Stretch rebuilds and renders during load.
                 if (this._sizeMode != SizeMode.Stretch)
                 {
@@ -489,11 +487,11 @@ namespace BririRo.Plugins.LcdPlugin.Widgets
 
         private Double CalculateRotationDegrees()
         {
-            Double num = ((this.RotationMaxDataRotation - this.RotationMinDataRotation) / (this.RotationMaxDataValue - this.RotationMinDataValue) * (Double)DataValue + this.RotationMinDataRotation) * 0.017453292519943295;
+            Double rotationRadians = ((this.RotationMaxDataRotation - this.RotationMinDataRotation) / (this.RotationMaxDataValue - this.RotationMinDataValue) * DataValue + this.RotationMinDataRotation) * 0.017453292519943295;
             Double result;
-            if (Math.Abs(num) > 6.283185307179586)
+            if (Math.Abs(rotationRadians) > 6.283185307179586)
             {
-                result = (Double)Convert.ToInt32(num / 6.283185307179586) * 360.0;
+                result = Convert.ToInt32(rotationRadians / 6.283185307179586) * 360.0;
             }
             else
             {
@@ -725,18 +723,18 @@ namespace BririRo.Plugins.LcdPlugin.Widgets
             this._lastFlip = DateTime.UtcNow;
             // AutoLoop counts up and every other mode counts down, wrapping at both ends. Example:
             // with 4 frames, AutoLoop goes from 3 to 0 and the other modes go from 0 to 3.
-            Int32 num = (Int32)((this._mode == Mode.AutoLoop) ? (this._curFrame + 1) : (this._curFrame - 1));
-            if (num < 0)
+            Int32 nextFrame = (this._mode == Mode.AutoLoop) ? (this._curFrame + 1) : (this._curFrame - 1);
+            if (nextFrame < 0)
             {
                 this._curFrame = FrameCount - 1;
             }
-            else if (num > FrameCount - 1)
+            else if (nextFrame > FrameCount - 1)
             {
                 this._curFrame = 0;
             }
             else
             {
-                this._curFrame = num;
+                this._curFrame = nextFrame;
             }
         }
 
@@ -818,16 +816,16 @@ namespace BririRo.Plugins.LcdPlugin.Widgets
             // not retried until the widget size changes again.
             this.PreviousSize = this.Size;
             this._imageArray = new ImageArray();
-            Int32 num = 0;
-            Int32 num2 = 0;
-            Int32 num3 = 1;
-            Int32 num4 = 1;
+            Int32 offsetX = 0;
+            Int32 offsetY = 0;
+            Int32 scaleX = 1;
+            Int32 scaleY = 1;
             switch (this.SizeMode)
             {
                 case SizeMode.Stretch:
                     this._imageArray.ResizeProcess(this.Image, this.Width, this.Height);
-                    num = 0;
-                    num2 = 0;
+                    offsetX = 0;
+                    offsetY = 0;
                     break;
                 case SizeMode.StretchTopLeft:
                     if (this.Image.Width > this.Width)
@@ -836,102 +834,102 @@ namespace BririRo.Plugins.LcdPlugin.Widgets
                         // than shrunk. Example: a 300-wide image in a 100-wide widget gives a
                         // factor of 3 and frames 900 wide, and a 250-wide image also gives
                         // ceil(2.5) = 3.
-                        num3 = (Int32)Math.Ceiling((Single)((Double)this.Image.Width / (Double)this.Width));
+                        scaleX = (Int32)Math.Ceiling((Single)((Double)this.Image.Width / this.Width));
                     }
                     else
                     {
                         // A narrower image is offset by the full spare width at scale 1. Example:
                         // a 100-wide widget and a 60-wide image give an offset of 40.
-                        num = this.Width - this.Image.Width;
-                        num3 = 1;
+                        offsetX = this.Width - this.Image.Width;
+                        scaleX = 1;
                     }
                     if (this.Image.Height > this.Height)
                     {
-                        num4 = (Int32)Math.Ceiling((Single)((Double)this.Image.Height / (Double)this.Height));
+                        scaleY = (Int32)Math.Ceiling((Single)((Double)this.Image.Height / this.Height));
                     }
                     else
                     {
-                        num2 = this.Height - this.Image.Height;
-                        num4 = 1;
+                        offsetY = this.Height - this.Image.Height;
+                        scaleY = 1;
                     }
-                    this._imageArray.ResizeProcess(this.Image, this.Image.Width * num3, this.Image.Height * num4);
-                    num /= num3;
-                    num2 /= num4;
+                    this._imageArray.ResizeProcess(this.Image, this.Image.Width * scaleX, this.Image.Height * scaleY);
+                    offsetX /= scaleX;
+                    offsetY /= scaleY;
                     break;
                 case SizeMode.StetchTopRight:
                     if (this.Image.Width > this.Width)
                     {
-                        num3 = (Int32)Math.Ceiling((Single)((Double)this.Image.Width / (Double)this.Width));
-                        num = 0;
+                        scaleX = (Int32)Math.Ceiling((Single)((Double)this.Image.Width / this.Width));
+                        offsetX = 0;
                     }
                     else
                     {
-                        num = this.Width - this.Image.Width;
-                        num3 = 1;
+                        offsetX = this.Width - this.Image.Width;
+                        scaleX = 1;
                     }
                     if (this.Image.Height > this.Height)
                     {
-                        num4 = (Int32)Math.Ceiling((Single)((Double)this.Image.Height / (Double)this.Height));
-                        num2 = 0;
+                        scaleY = (Int32)Math.Ceiling((Single)((Double)this.Image.Height / this.Height));
+                        offsetY = 0;
                     }
                     else
                     {
-                        num2 = this.Height - this.Image.Height;
-                        num4 = 1;
+                        offsetY = this.Height - this.Image.Height;
+                        scaleY = 1;
                     }
-                    this._imageArray.ResizeProcess(this.Image, this.Image.Width * num3, this.Image.Height * num4);
-                    num /= num3;
-                    num2 /= num4;
+                    this._imageArray.ResizeProcess(this.Image, this.Image.Width * scaleX, this.Image.Height * scaleY);
+                    offsetX /= scaleX;
+                    offsetY /= scaleY;
                     break;
                 case SizeMode.StetchBottomRight:
                     if (this.Image.Width > this.Width)
                     {
-                        num3 = (Int32)Math.Ceiling((Single)((Double)this.Image.Width / (Double)this.Width));
-                        num = 0;
+                        scaleX = (Int32)Math.Ceiling((Single)((Double)this.Image.Width / this.Width));
+                        offsetX = 0;
                     }
                     else
                     {
-                        num = this.Width - this.Image.Width;
-                        num3 = 1;
+                        offsetX = this.Width - this.Image.Width;
+                        scaleX = 1;
                     }
                     if (this.Image.Height > this.Height)
                     {
-                        num4 = (Int32)Math.Ceiling((Single)((Double)this.Image.Height / (Double)this.Height));
-                        num2 = 0;
+                        scaleY = (Int32)Math.Ceiling((Single)((Double)this.Image.Height / this.Height));
+                        offsetY = 0;
                     }
                     else
                     {
-                        num2 = this.Height - this.Image.Height;
-                        num4 = 1;
+                        offsetY = this.Height - this.Image.Height;
+                        scaleY = 1;
                     }
-                    this._imageArray.ResizeProcess(this.Image, this.Image.Width * num3, this.Image.Height * num4);
-                    num /= num3;
-                    num2 /= num4;
+                    this._imageArray.ResizeProcess(this.Image, this.Image.Width * scaleX, this.Image.Height * scaleY);
+                    offsetX /= scaleX;
+                    offsetY /= scaleY;
                     break;
                 case SizeMode.StetchBottomLeft:
                     if (this.Image.Width > this.Width)
                     {
-                        num3 = (Int32)Math.Ceiling((Single)((Double)this.Image.Width / (Double)this.Width));
-                        num = 0;
+                        scaleX = (Int32)Math.Ceiling((Single)((Double)this.Image.Width / this.Width));
+                        offsetX = 0;
                     }
                     else
                     {
-                        num = this.Width - this.Image.Width;
-                        num3 = 1;
+                        offsetX = this.Width - this.Image.Width;
+                        scaleX = 1;
                     }
                     if (this.Image.Height > this.Height)
                     {
-                        num4 = (Int32)Math.Ceiling((Single)((Double)this.Image.Height / (Double)this.Height));
-                        num2 = 0;
+                        scaleY = (Int32)Math.Ceiling((Single)((Double)this.Image.Height / this.Height));
+                        offsetY = 0;
                     }
                     else
                     {
-                        num2 = this.Height - this.Image.Height;
-                        num4 = 1;
+                        offsetY = this.Height - this.Image.Height;
+                        scaleY = 1;
                     }
-                    this._imageArray.ResizeProcess(this.Image, this.Image.Width * num3, this.Image.Height * num4);
-                    num /= num3;
-                    num2 /= num4;
+                    this._imageArray.ResizeProcess(this.Image, this.Image.Width * scaleX, this.Image.Height * scaleY);
+                    offsetX /= scaleX;
+                    offsetY /= scaleY;
                     break;
                 case SizeMode.CenterImage:
                     if (this.Image.Width > this.Width)
@@ -939,27 +937,27 @@ namespace BririRo.Plugins.LcdPlugin.Widgets
                         // Example: a 250-wide image in a 100-wide widget gives ceil(2.5) * 100 / 2
                         // = 150. A 60-wide image gives (100 - 60) / 2 = 20, and integer division
                         // drops an odd spare pixel.
-                        num = (Int32)Math.Ceiling((Single)((Double)this.Image.Width / (Double)this.Width)) * this.Width / 2;
-                        num3 = 1;
+                        offsetX = (Int32)Math.Ceiling((Single)((Double)this.Image.Width / this.Width)) * this.Width / 2;
+                        scaleX = 1;
                     }
                     else
                     {
-                        num = (this.Width - this.Image.Width) / 2;
-                        num3 = 1;
+                        offsetX = (this.Width - this.Image.Width) / 2;
+                        scaleX = 1;
                     }
                     if (this.Image.Height > this.Height)
                     {
-                        num2 = (Int32)Math.Ceiling((Single)((Double)this.Image.Height / (Double)this.Height)) * this.Height / 2;
-                        num4 = 1;
+                        offsetY = (Int32)Math.Ceiling((Single)((Double)this.Image.Height / this.Height)) * this.Height / 2;
+                        scaleY = 1;
                     }
                     else
                     {
-                        num2 = (this.Height - this.Image.Height) / 2;
-                        num4 = 1;
+                        offsetY = (this.Height - this.Image.Height) / 2;
+                        scaleY = 1;
                     }
-                    this._imageArray.ResizeProcess(this.Image, this.Image.Width * num3, this.Image.Height * num4);
-                    num /= num3;
-                    num2 /= num4;
+                    this._imageArray.ResizeProcess(this.Image, this.Image.Width * scaleX, this.Image.Height * scaleY);
+                    offsetX /= scaleX;
+                    offsetY /= scaleY;
                     break;
             }
             if (this._imageArray.FrameCount > 1)
@@ -974,8 +972,8 @@ namespace BririRo.Plugins.LcdPlugin.Widgets
                 // The transform also scales the drawing position, which is why the offsets were
                 // divided by the same factors first. Example: an offset of 40 at scale 1 stays 40,
                 // while an offset stored as 10 at scale 3 lands 30 pixels in.
-                graphics.ScaleTransform((Single)num3, (Single)num4);
-                graphics.DrawImageUnscaled(this._imageArray[_curFrame].Image, num, num2);
+                graphics.ScaleTransform(scaleX, scaleY);
+                graphics.DrawImageUnscaled(this._imageArray[_curFrame].Image, offsetX, offsetY);
             }
             this.DrawRectangleUnscaled(this.PreviousSize);
         }
@@ -1037,11 +1035,11 @@ namespace BririRo.Plugins.LcdPlugin.Widgets
             }
             if (_internalImage != null)
             {
-                using (Graphics g = Graphics.FromImage(_internalImage))
+                using (Graphics graphics = Graphics.FromImage(_internalImage))
                 {
-                    DrawBackgroundUnscaled(g);
-                    DrawRectangleUnscaled(g);
-                    this.DrawToUnscaled(g, _internalImage);
+                    DrawBackgroundUnscaled(graphics);
+                    DrawRectangleUnscaled(graphics);
+                    this.DrawToUnscaled(graphics, _internalImage);
                 }
             }
         }

@@ -381,22 +381,22 @@ namespace BririRo.Plugins.LcdPlugin.Widgets
             // This draws straight onto the shared LCD bitmap rather than onto a buffer of its own.
             using (Graphics graphics = Graphics.FromImage(this.LCD.Bitmap))
             {
-                Boolean flag = false;
+                Boolean zeroBlinkInterval = false;
                 Color color = Color.Empty;
                 // The blink comparison is evaluated even when blinking is disabled.
                 // BlinkingEnabled is only checked when deciding what to draw.
-                Boolean flag2 = (base.RunMode == RunMode.Standalone || base.RunMode == RunMode.Normal) && this.ShouldBlink();
-                if (flag2)
+                Boolean blinkConditionMet = (base.RunMode == RunMode.Standalone || base.RunMode == RunMode.Normal) && this.ShouldBlink();
+                if (blinkConditionMet)
                 {
-                    int num = LCD.Current.Speed == 0 ? 0 : ((int)(100.0 / (double)LCD.Current.Speed) * 1000);
-                    if (num == 0)
+                    int blinkInterval = LCD.Current.Speed == 0 ? 0 : ((int)(100.0 / LCD.Current.Speed) * 1000);
+                    if (blinkInterval == 0)
                     {
-                        flag = true;
+                        zeroBlinkInterval = true;
                         color = LCD.Current.BackgroundColor;
                     }
                     else
                     {
-                        flag = false;
+                        zeroBlinkInterval = false;
                         color = LCD.Current.BackgroundColor;
                     }
                 }
@@ -404,7 +404,7 @@ namespace BririRo.Plugins.LcdPlugin.Widgets
                 // BlinkingEnabled and the blink comparison. During the first 300 ms and the last
                 // 99 ms of each wall-clock second, the rectangle takes the LCD background colour.
                 // From 300 to 900 ms the normal colour rules apply.
-                if (this.BlinkingEnabled == true && flag2 && !(DateTime.UtcNow.Millisecond >= 300 && DateTime.UtcNow.Millisecond <= 900))
+                if (this.BlinkingEnabled == true && blinkConditionMet && !(DateTime.UtcNow.Millisecond >= 300 && DateTime.UtcNow.Millisecond <= 900))
                 {
                     // The whole interior is filled, so the result is a filled rectangle
                     // confined to the widget bounds.
@@ -415,15 +415,15 @@ namespace BririRo.Plugins.LcdPlugin.Widgets
                     // Alternate colour 2 wins over alternate colour 1 when both comparisons hold.
                     // Example: with colour 1 for values above 50 and colour 2 for values above 80,
                     // a value of 90 shows colour 2 and a value of 60 shows colour 1.
-                    Boolean flag3 = (base.RunMode == RunMode.Standalone || base.RunMode == RunMode.Normal) && this.AlternateColor2Enabled == true && this.ShouldUseAlternateColor2();
-                    if (flag3)
+                    Boolean useAlternateColor2 = (base.RunMode == RunMode.Standalone || base.RunMode == RunMode.Normal) && this.AlternateColor2Enabled == true && this.ShouldUseAlternateColor2();
+                    if (useAlternateColor2)
                     {
                         graphics.FillRectangle(new SolidBrush(this.AlternateColor2), (int)base.X, (int)base.Y, (int)base.Width, (int)base.Height);
                     }
                     else
                     {
-                        Boolean flag4 = (base.RunMode == RunMode.Standalone || base.RunMode == RunMode.Normal) && this.AlternateColor1Enabled == true && this.ShouldUseAlternateColor1();
-                        if (flag4)
+                        Boolean useAlternateColor1 = (base.RunMode == RunMode.Standalone || base.RunMode == RunMode.Normal) && this.AlternateColor1Enabled == true && this.ShouldUseAlternateColor1();
+                        if (useAlternateColor1)
                         {
                             graphics.FillRectangle(new SolidBrush(this.AlternateColor1), (int)base.X, (int)base.Y, (int)base.Width, (int)base.Height);
                         }
