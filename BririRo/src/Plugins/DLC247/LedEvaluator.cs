@@ -17,25 +17,25 @@ namespace BririRo.Plugins.DLC247
             // A null LedSettings returns all four arrays zeroed.
             LedsAdvanceSettings ledSettings = (LedsAdvanceSettings)displaySettings.AdvanceSettings;
 
-            byte[] array1 = new byte[DefaultSettings.SegmentsCount];
-            blinkFast = array1;
+            byte[] blinkFastBuffer = new byte[DefaultSettings.SegmentsCount];
+            blinkFast = blinkFastBuffer;
 
-            byte[] array2 = new byte[DefaultSettings.SegmentsCount];
-            blinkNorm = array2;
+            byte[] blinkNormBuffer = new byte[DefaultSettings.SegmentsCount];
+            blinkNorm = blinkNormBuffer;
 
-            byte[] array3 = new byte[DefaultSettings.SegmentsCount];
-            blinkSlow = array3;
+            byte[] blinkSlowBuffer = new byte[DefaultSettings.SegmentsCount];
+            blinkSlow = blinkSlowBuffer;
 
-            byte[] array4 = new byte[DefaultSettings.SegmentsCount];
-            segments = array4;
+            byte[] segmentsBuffer = new byte[DefaultSettings.SegmentsCount];
+            segments = segmentsBuffer;
 
             // Array filling
             for (int i = 0; i < segments.Length; i++)
             {
-                array4[i] = 0;
-                array3[i] = 0;
-                array2[i] = 0;
-                array1[i] = 0;
+                segmentsBuffer[i] = 0;
+                blinkSlowBuffer[i] = 0;
+                blinkNormBuffer[i] = 0;
+                blinkFastBuffer[i] = 0;
             }
 
             if (ledSettings == null)
@@ -50,7 +50,7 @@ namespace BririRo.Plugins.DLC247
                 {
                     // FlagMatching is cast to byte first, so only 0..255 can match, and the double
                     // must be exactly equal to it.
-                    EvaluateFlagValue(ls, value == (byte)ls.FlagMatching, array4, array3, array2, array1);
+                    EvaluateFlagValue(ls, value == (byte)ls.FlagMatching, segmentsBuffer, blinkSlowBuffer, blinkNormBuffer, blinkFastBuffer);
                 }
                 else
                 {
@@ -109,7 +109,7 @@ namespace BririRo.Plugins.DLC247
                     }
                     else
                     {
-                        EvaluateNumericValue(ls, value, array4, array3, array2, array1);
+                        EvaluateNumericValue(ls, value, segmentsBuffer, blinkSlowBuffer, blinkNormBuffer, blinkFastBuffer);
                     }
                 }
             }

@@ -57,12 +57,12 @@ namespace BririRo.Plugins.Rexing
         {
             // OrderBy is stable, so conditions with equal Order keep their list order. The loop
             // below then renumbers them.
-            System.Collections.Generic.IEnumerable<RexingLedConditionSettings> value1 = this.ledSettings.Conditions.OrderBy(c => c.Order);
+            System.Collections.Generic.IEnumerable<RexingLedConditionSettings> orderedConditions = this.ledSettings.Conditions.OrderBy(c => c.Order);
             System.Collections.Generic.List<RexingLedConditionSettings> list = null;
-            if (value1 is System.Collections.Generic.List<RexingLedConditionSettings>)
-                list = value1 as System.Collections.Generic.List<RexingLedConditionSettings>;
+            if (orderedConditions is System.Collections.Generic.List<RexingLedConditionSettings>)
+                list = orderedConditions as System.Collections.Generic.List<RexingLedConditionSettings>;
             else
-                list = value1?.ToList();
+                list = orderedConditions?.ToList();
             this.pnlConditions.Controls.Clear();
             if ((list != null) && (list.Count > 0))
             {
@@ -182,8 +182,7 @@ namespace BririRo.Plugins.Rexing
 
         protected override void Dispose(bool disposing)
         {
-            bool flag = disposing && this.components != null;
-            if (flag)
+            if (disposing && this.components != null)
             {
                 this.components.Dispose();
             }

@@ -306,10 +306,10 @@ namespace BririRo.Plugins.SimracingHardware
         {
 
             // Unboxing cast, which throws unless obj is a boxed int.
-            int array = (int)obj;
+            int digit = (int)obj;
 
             //Left 7seg
-            if (array == 0)
+            if (digit == 0)
             {
                 //Top
                 TempLedData[1] = 0xff;
@@ -354,7 +354,7 @@ namespace BririRo.Plugins.SimracingHardware
                 PluginSendCommand(Command.LedControl, TempLedData);
             }
             // middle
-            else if (array == 1)
+            else if (digit == 1)
             {
                 // Top
                 TempLedData[8] = 0xff;
@@ -394,7 +394,7 @@ namespace BririRo.Plugins.SimracingHardware
                 TempLedData[14] = 0x00;
                 PluginSendCommand(Command.LedControl, TempLedData);
             }
-            else if (array == 2)
+            else if (digit == 2)
             {
                 //Top
                 TempLedData[15] = 0xff;
@@ -435,7 +435,7 @@ namespace BririRo.Plugins.SimracingHardware
 
                 PluginSendCommand(Command.LedControl, TempLedData);
             }
-           else if (array == 3)
+           else if (digit == 3)
             {
                 // Top
                 TempLedData[22] = 0xff;
@@ -475,7 +475,7 @@ namespace BririRo.Plugins.SimracingHardware
                 TempLedData[28] = 0x00;
                 PluginSendCommand(Command.LedControl, TempLedData);
             }
-            else if (array == 4)
+            else if (digit == 4)
             {
                 //Top
                 TempLedData[29] = 0xff;
@@ -515,7 +515,7 @@ namespace BririRo.Plugins.SimracingHardware
                 TempLedData[35] = 0x00;
                 PluginSendCommand(Command.LedControl, TempLedData);
             }
-            else if (array == 5)
+            else if (digit == 5)
             {
                 //Top
                 TempLedData[36] = 0xff;
@@ -564,10 +564,10 @@ namespace BririRo.Plugins.SimracingHardware
         private void TestDisplay3(object obj)
         {
 
-            int array = (int)obj;
+            int testIndex = (int)obj;
 
 
-           if (array == 10)
+           if (testIndex == 10)
             {
                 //DP 0
                 TempLedData[49] = 0xff;
@@ -576,7 +576,7 @@ namespace BririRo.Plugins.SimracingHardware
 
                 PluginSendCommand(Command.LedControl, TempLedData);
             }
-            if (array == 11)
+            if (testIndex == 11)
             {
                 //DP  1
                 TempLedData[50] = 0xff;
@@ -585,7 +585,7 @@ namespace BririRo.Plugins.SimracingHardware
 
                 PluginSendCommand(Command.LedControl, TempLedData);
             }
-            if (array == 12)
+            if (testIndex == 12)
             {
                 //COL 0
                 TempLedData[51] = 0xff;
@@ -594,7 +594,7 @@ namespace BririRo.Plugins.SimracingHardware
 
                 PluginSendCommand(Command.LedControl, TempLedData);
             }
-            if (array == 13)
+            if (testIndex == 13)
             {
                 //COL 1
                 TempLedData[52] = 0xff;
@@ -612,11 +612,11 @@ namespace BririRo.Plugins.SimracingHardware
         private void TestDisplay2(object obj)
         {
 
-            int array = (int)obj;
+            int led = (int)obj;
 
             //Left 
 
-            if (array == 6)
+            if (led == 6)
             {
                 //R
                 TempLedData[53] = 0xff;
@@ -635,7 +635,7 @@ namespace BririRo.Plugins.SimracingHardware
 
                 PluginSendCommand(Command.LedControl, TempLedData);
             }
-            if (array == 7)
+            if (led == 7)
             {
 
                 //R
@@ -655,7 +655,7 @@ namespace BririRo.Plugins.SimracingHardware
 
                 PluginSendCommand(Command.LedControl, TempLedData);
             }
-            if (array == 8)
+            if (led == 8)
             {
 
                 //R
@@ -675,7 +675,7 @@ namespace BririRo.Plugins.SimracingHardware
 
                 PluginSendCommand(Command.LedControl, TempLedData);
             }
-            if (array == 9)
+            if (led == 9)
             {
 
                 //R

@@ -337,26 +337,26 @@ internal class WheelDisplayConfig : UserControl, IBaseControllerConfig
 	{
 		if (this.plugin != null)
 		{
-			byte[] array = null;
-			byte[] array2 = null;
-			byte[] array3 = null;
-			byte[] array4 = null;
-			this.controllerSettings.GetEvaluator().Evaluate(this.controllerSettings, this.plugin.Data, out array, out array2, out array3, out array4);
+			byte[] segments = null;
+			byte[] blinkSlow = null;
+			byte[] blinkMedium = null;
+			byte[] blinkFast = null;
+			this.controllerSettings.GetEvaluator().Evaluate(this.controllerSettings, this.plugin.Data, out segments, out blinkSlow, out blinkMedium, out blinkFast);
 			// The overlay below runs only when an iRacing map is present and its ShowHonda flag is
 			// set.
 			if (this.plugin.iRacingMap != null && this.plugin.iRacingMap.ShowHonda)
 			{
 				// The plugin's evaluator must derive from AbstractProRace2Evaluator; any other
 				// evaluator throws InvalidCastException here.
-				bool[] array5 = ((AbstractProRace2Evaluator)this.controllerSettings.GetEvaluator()).EvaluateIRacingShiftLights(5, this.plugin.Data);
+				bool[] shiftLights = ((AbstractProRace2Evaluator)this.controllerSettings.GetEvaluator()).EvaluateIRacingShiftLights(5, this.plugin.Data);
 				// Light i goes into report byte 14 - i, so five lights fill bytes 14 down to 10.
 				// Panels named shiftLightLedBefore1 to shiftLightLedBefore5 must exist, or
 				// Find(...)[0] throws.
-				for (int i = 0; i < array5.Length; i++)
+				for (int i = 0; i < shiftLights.Length; i++)
 				{
-					array[14 - i] = (array5[i] ? byte.MaxValue : (byte)0);
+					segments[14 - i] = (shiftLights[i] ? byte.MaxValue : (byte)0);
 					int led = i + 1;
-					bool on = array5[i];
+					bool on = shiftLights[i];
 					if (this.IsHandleCreated)
 					{
 						this.BeginInvoke((MethodInvoker)delegate
@@ -368,14 +368,14 @@ internal class WheelDisplayConfig : UserControl, IBaseControllerConfig
 			}
 			// The checked casts throw OverflowException for a brightness outside 0 to 255 instead
 			// of wrapping.
-			array[15] = checked((byte)this.controllerSettings.GreenLEDsBrightness);
-			array[16] = checked((byte)this.controllerSettings.RedLEDsBrightness);
-			array[17] = checked((byte)this.controllerSettings.YellowLEDsBrightness);
-			array[18] = checked((byte)this.controllerSettings.BlueLEDsBrightness);
-			this.Plugin.UsbController.OutputReport(array);
+			segments[15] = checked((byte)this.controllerSettings.GreenLEDsBrightness);
+			segments[16] = checked((byte)this.controllerSettings.RedLEDsBrightness);
+			segments[17] = checked((byte)this.controllerSettings.YellowLEDsBrightness);
+			segments[18] = checked((byte)this.controllerSettings.BlueLEDsBrightness);
+			this.Plugin.UsbController.OutputReport(segments);
 			// Read after the overlay, so with ShowHonda on it follows the first iRacing shift
 			// light.
-			this.shiftState = ((array[14] > 0) ? "SHIFT" : "BLINK_SHIFT");
+			this.shiftState = ((segments[14] > 0) ? "SHIFT" : "BLINK_SHIFT");
 			this.flushCount++;
 			Trace.WriteLine(string.Format("SRWheelDisplay::Controller flush buffer {0}", this.flushCount));
 		}

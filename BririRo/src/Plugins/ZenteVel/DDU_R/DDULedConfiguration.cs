@@ -84,7 +84,7 @@ namespace BririRo.Plugins.ZenteVel.DDU_R
                 conditionConfiguration.LedCondition = ledCondition;
                 conditionConfiguration.LedIndex = this.LedIndex;
                 conditionConfiguration.DduConfigScreen = this.DduConfigScreen;
-                int num1 = (int)conditionConfiguration.ShowDialog();
+                conditionConfiguration.ShowDialog();
 
             }
             this.LoadSettings();
@@ -102,16 +102,14 @@ namespace BririRo.Plugins.ZenteVel.DDU_R
             if (ledSetting1 == null)
             {
                 nullable = this.LedSettings.Conditions.LastOrDefault()?.Order;
-                int num = order;
-                if (!(nullable.GetValueOrDefault() == num & nullable.HasValue))
+                if (!(nullable.GetValueOrDefault() == order & nullable.HasValue))
                     return;
             }
             DduLedConditionSettings ledSetting2 = this.LedSettings.Conditions.FirstOrDefault<DduLedConditionSettings>((Func<DduLedConditionSettings, bool>)(c => c.Order == order));
             this.LedSettings.Conditions.Remove(ledSetting2);
             int index = this.LedSettings.Conditions.IndexOf(ledSetting1);
             nullable = ledSetting1?.Order;
-            int num1 = order;
-            if (nullable.GetValueOrDefault() == num1 & nullable.HasValue)
+            if (nullable.GetValueOrDefault() == order & nullable.HasValue)
                 ++index;
             this.LedSettings.Conditions.Insert(index, ledSetting2);
             // The byte cast keeps Order distinct only for up to 256 conditions.
