@@ -96,8 +96,7 @@ namespace BririRo.Plugins.OtherGauges
             }
             else
             {
-                // No pulses: the timer stands still
-                Tuple<ushort, byte> timerValue = ppm == 0 ? Tuple.Create((ushort)0, (byte)0) : ProGaugePlugin.GetTimerValueSpeedStatic(ppm);
+                Tuple<ushort, byte> timerValue = ProGaugePlugin.GetTimerValueSpeedStatic(ppm);
                 buffer[4] = (byte)Command.SetSpeed;
                 buffer[5] = (byte)(timerValue.Item1 >> 8);
                 buffer[6] = (byte)timerValue.Item1;

@@ -416,6 +416,7 @@ namespace BririRo.Plugins.OtherGauges
         internal static Tuple<UInt16, byte> GetTimerValueSpeedStatic(int ppm) {
             // Clamps the rate to 0..MAX_SPEED_PPM before it is used as a divisor.
             var trimmedPpm = ppm > MAX_SPEED_PPM ? MAX_SPEED_PPM : ppm < 0 ? 0 : ppm;
+            // No pulses: the timer stands still.
             if (trimmedPpm == 0) {
                 return new Tuple<UInt16, byte>(0, 0);
             }
