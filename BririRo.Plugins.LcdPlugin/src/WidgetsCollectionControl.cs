@@ -30,10 +30,11 @@ namespace BririRo.Plugins.LcdPlugin
         #endregion
 
         /// <summary>
-        /// Constructor.
+        /// Constructor: the layer manager of the designer surface that opens it.
         /// </summary>
-        public WidgetsCollectionControl()
+        public WidgetsCollectionControl(BririRo.CorePlugins.Gui.DesignerSurface designerSurface)
         {
+            this.designerSurface = designerSurface;
             // Layout window and initialize variables and controls
             this.InitializeComponent();
 

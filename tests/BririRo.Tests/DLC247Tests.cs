@@ -73,6 +73,10 @@ namespace BririRo.Tests
                     plugin.OnUpdateData(new BririRoData { Gear = 3, CurrentLapTime = 83.45, RPM = 6000 });
                     WaitForReports(b, 8);
                     Assert.Equal(Reports(new byte[] { _6, _0, _0, _0, 0 }, none, none, none), b.OutputReports.Skip(4));
+
+                    // A device's first report has the plugin ask it for its firmware version.
+                    var query = new byte[] { 0, (byte)Command.ReadVersion, 0, 0, 0, 0, 0 };
+                    Answer(b, () => b.OutputReports.Contains(query, SameBytes), 0, (byte)Command.ReadVersion, DLC247Plugin.REQUIRED_FIRMWARE);
                 }
                 finally
                 {

@@ -11,6 +11,7 @@ namespace BririRo.Tests
         {
             public override int CurrentLap => 7;
             public override double CurrentLapTime => 83.4567;
+            public override double BestLapTime => 80;
             public override double Speed => 180;
             public override double AirTempCelsius => 25;
         }
@@ -27,6 +28,9 @@ namespace BririRo.Tests
             Assert.Equal("1:23.457", Text("Lap time"));
             Assert.Equal(speed, Text("Forward speed"));
             Assert.Equal(airTemperature, Text("Air temperature"));
+            // The leader's best lap and the player's own sectors have values of their own, not the player's best lap or the leader's sectors.
+            context.Data.Set("mBestLeaderSector1TimeOutput", 30.5);
+            Assert.Equal(new[] { "1:20.000", "--:--.---", "--:--.---", "--:--.---", "0:30.500" }, new[] { "Best lap", "Best leader lap", "Best sector 1", "Sector 1", "Best leader sector 1" }.Select(Text));
         }
 
         [Theory]

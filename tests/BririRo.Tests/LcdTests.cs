@@ -144,6 +144,28 @@ namespace BririRo.Tests
             }
         }
 
+        [Fact]
+        public void ImageShowsTheNewPictureTheEditorGivesIt()
+        {
+            var design = new Design(new Size(4, 4)) { BackgroundColor = Color.Black };
+            var image = new ImageWidget { Width = 4, Height = 4 };
+            design.AddWidget(image);
+            var grid = (ImageWidgetPropertyGrid)image.PropertyGridObject;
+            foreach (Color color in new[] { Color.Red, Color.Blue })
+            {
+                var picture = new Bitmap(4, 4);
+                using (var graphics = Graphics.FromImage(picture))
+                    graphics.Clear(color);
+                // The same size as the last picture, so only the new picture makes the widget rebuild.
+                grid.Picture = picture;
+                using (var bitmap = new Bitmap(4, 4))
+                {
+                    design.Render(Graphics.FromImage(bitmap));
+                    Assert.Equal(color.ToArgb(), bitmap.GetPixel(1, 1).ToArgb());
+                }
+            }
+        }
+
         [Theory]
         [InlineData(12.345, "0.0", "12.3")]
         [InlineData(3, "", "3")]

@@ -287,13 +287,28 @@ namespace BririRo.Tests
                     var rows = Field<System.Windows.Forms.Panel>(config, "panelLedSettings").Controls.OfType<LedSettingControl>().ToList();
                     Assert.Equal(12, rows.Count);
                     Field<System.Windows.Forms.NumericUpDown>(rows[2], "txtCriteriaValue").Value = 65;
+                    // Pit speed: And keeps the row's data item, unit and blinking for both conditions; Outside keeps the value as shown.
+                    Field<System.Windows.Forms.ComboBox>(rows[10], "cmbData").SelectedIndex = Field<System.Windows.Forms.ComboBox>(rows[11], "cmbData").SelectedIndex = 12;
+                    Field<System.Windows.Forms.ComboBox>(rows[10], "cmbLogicOp").SelectedItem = LogicOperatorProShift.And;
+                    Field<System.Windows.Forms.ComboBox>(rows[10], "cmbUnits").SelectedItem = "Mph";
+                    Field<System.Windows.Forms.Button>(rows[10], "btnBlinking").PerformClick();
+                    Field<System.Windows.Forms.ComboBox>(rows[11], "cmbCriteria").SelectedItem = CriteriaProShift.OutSide;
+                    Field<System.Windows.Forms.NumericUpDown>(rows[11], "txtCriteriaValue").Value = 60;
+                    Assert.True(form.OK());
+                }
+                // Reopened and saved unchanged, the rows keep what they hold.
+                using (var form = (Plugins.ProShift.ConfigForm)plugin.PluginConfigForm)
+                {
+                    form.Show();
                     Assert.True(form.OK());
                 }
                 Configuration.Instance.Load();
                 ProShiftControllerSetting saved = Bar(plugin, "PS-4");
                 Assert.Equal(40, saved.Brightness);
                 Assert.Equal(new double?[] { 50, 65 }, saved.LedSettingList.Skip(1).Take(2).Select(l => l.MinCriteriaValue));
-                Assert.Equal(DataItemsProShift.RpmPercentage, Assert.Single(saved.LedSettingList.Select(l => l.Data).Distinct()));
+                Assert.Equal(DataItemsProShift.RpmPercentage, Assert.Single(saved.LedSettingList.Take(10).Select(l => l.Data).Distinct()));
+                Assert.Equal((DataItemsProShift.PitSpeed, DataItemsProShift.PitSpeed, "Mph", true), (saved.LedSettingList[10].Data.Value, saved.LedSettingList[10].Data2, saved.LedSettingList[10].Unit, saved.LedSettingList[10].ProShiftLight.Blink));
+                Assert.Equal((DataItemsProShift.PitSpeed, "Km/h", 60.0), (saved.LedSettingList[11].Data.Value, saved.LedSettingList[11].Unit, saved.LedSettingList[11].MinCriteriaValue.Value));
                 plugin.OnUnload();
 
                 LedSetting led = saved.LedSettingList[2];

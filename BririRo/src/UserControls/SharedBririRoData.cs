@@ -17,7 +17,8 @@ namespace BririRo.Framework.SharedMemory
         public double Rpm, MaxRpm, Throttle, Brake, Clutch;
         public double mSpeedMS, mTrackTemp, mAmbTemp, mCarDist, mSessionTime, mFuelMin, mFuelMax, mFuelLow;
         public double mCurrentLapTimeOutput, mLastLapTimeOutput, mPreviousLapTimeOutput, mBestLapTimeOutput, mFastestLapTimeOutput, mEstimatedLapTimeOutput;
-        public double mBestLeaderSector1TimeOutput, mBestLeaderSector2TimeOutput, mBestLeaderSector3TimeOutput;
+        public double mBestLeaderLapTimeOutput, mBestLeaderSector1TimeOutput, mBestLeaderSector2TimeOutput, mBestLeaderSector3TimeOutput;
+        public double mBestSector1TimeOutput, mBestSector2TimeOutput, mBestSector3TimeOutput, mCurrentSector1TimeOutput, mCurrentSector2TimeOutput, mCurrentSector3TimeOutput;
         public double mTrackPositionDelta, mClosingRate, mPlayerCarAndCarInFront, mFFBValue, mTruckMaximumSpeed;
         public double mPressIL, mPressIR, mTyreTempKFLIRT, mTyreTempKFRIRT, mTyreTempKRLIRT, mTyreTempKRRIRT, mTyreWearFL, mTyreWearFR, mTyreWearRL, mTyreWearRR;
         /// <summary>

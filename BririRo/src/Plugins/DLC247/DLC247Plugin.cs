@@ -623,7 +623,7 @@ namespace BririRo.Plugins.DLC247
                 if (device.FirmwareIsCorrect == null)
                 {
                     device.FirmwareIsCorrect = false;
-                    ConfigSendCommand(device, Command.ReadVersion, null);
+                    ConfigSendCommand(device, Command.ReadVersion, new byte[0]);
                 }
             }
         }

@@ -64,6 +64,9 @@ namespace BririRo.Plugins.DLC247
             var currentItem = (string)this.cmbDisplayGroup.SelectedItem;
             this.cmbDisplayGroup.Items.Clear();
 
+            //<none> display group always first, as Initialize lists it
+            this.cmbDisplayGroup.Items.Add(this.displayGroups[0].Name);
+
             foreach (var item in displayGroups.OrderBy(x => x.Name))
             {
                 if (item.Name != "<none>")

@@ -67,6 +67,8 @@ namespace BririRo.Plugins.ProShift
             // FuelPerc).
             var selectedItem = ledSetting.Data == null ? null : (cmbData.Items.OfType<DataItemCombo>().FirstOrDefault(i => i.DataItem == ledSetting.Data.Value));
             cmbData.SelectedItem = selectedItem;
+            // And selects the data item again, so it comes before what the data handler resets.
+            cmbLogicOp.SelectedItem = ledSetting.Operator;
             // Initialize flips the alternate field without repainting, and the Alternate setter
             // repaints only when the value differs. So a new row (false → true) turns DarkGray
             // when its parent sets Alternate = false. It keeps its default colour when the parent
@@ -77,8 +79,6 @@ namespace BririRo.Plugins.ProShift
 
             // Restores the saved unit; the data handler had selected index 0.
             LoadUnitCombo(selectedItem, ledSetting);
-
-            cmbLogicOp.SelectedItem = ledSetting.Operator;
 
             // Replaces the default criterion chosen by the data handler.
             cmbCriteria.SelectedItem = ledSetting.Criteria;
@@ -116,13 +116,13 @@ namespace BririRo.Plugins.ProShift
             switch (criteria)
             {
                 case CriteriaProShift.GreaterThan:
+                case CriteriaProShift.OutSide:
                     mCriteria = (double)txtCriteriaValue.Value;
                     break;
                 case CriteriaProShift.In:
                     mCriteria = ConvertCriteriaValue((double)txtCriteriaValue.Value, unitDecoded);
                     MCriteria = ConvertCriteriaValue((double)txtCriteriaValue2.Value, unitDecoded);
                     break;
-                case CriteriaProShift.OutSide:
                 default:
                     mCriteria = ConvertCriteriaValue((double)txtCriteriaValue.Value, unitDecoded);
                     break;
@@ -344,7 +344,9 @@ namespace BririRo.Plugins.ProShift
             cmbCriteria2.Enabled = txtCriteriaValue2.Enabled = op == LogicOperatorProShift.And;
 
             // Any operator other than Ignore clears the data item and resets the first value to 0
-            // with a 0–1,000,000 range, so negatives are no longer accepted.
+            // with a 0–1,000,000 range, so negatives are no longer accepted. And then selects the
+            // data item again, taken before the clear.
+            var item = (DataItemCombo)cmbData.SelectedItem;
             if (op != LogicOperatorProShift.None)
             {
                 cmbData.SelectedItem = null;
@@ -355,7 +357,6 @@ namespace BririRo.Plugins.ProShift
 
             if (op == LogicOperatorProShift.And)
             {
-                var item = (DataItemCombo)cmbData.SelectedItem;
                 cmbData.SelectedItem = null;
                 cmbData.SelectedItem = item;
             }

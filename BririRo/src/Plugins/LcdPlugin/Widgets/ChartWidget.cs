@@ -221,10 +221,10 @@ namespace BririRo.Plugins.LcdPlugin.Widgets
                 {
                     _max = value + 1;
                 }
-                // Needs _dataList created by an earlier Render. The count stays the same because
-                // one item is removed for each one added.
-                _dataList.RemoveAt(0);
-                _dataList.Add(value);
+                // A value before the first Render, which creates _dataList, is dropped. The count
+                // stays the same because one item is removed for each one added.
+                _dataList?.RemoveAt(0);
+                _dataList?.Add(value);
                 _currentResetLoop++;
             }
         }
@@ -421,8 +421,8 @@ namespace BririRo.Plugins.LcdPlugin.Widgets
                 }
                 lock (_dataLock)
                 {
-                    _dataList.RemoveAt(0);
-                    _dataList.Add(value);
+                    _dataList?.RemoveAt(0);
+                    _dataList?.Add(value);
                 }
             }
             else if (MeasureInterval > 0)

@@ -808,13 +808,16 @@ namespace BririRo.Plugins.LcdPlugin.Widgets
 
         protected void ProcessImage(Boolean force)
         {
-            if (this.Image == null || this.PreviousSize == this.Size)
+            if (this.Image == null || (!force && this.PreviousSize == this.Size))
             {
                 return;
             }
             // The size is recorded before the frames are built, so a failure part way through is
             // not retried until the widget size changes again.
             this.PreviousSize = this.Size;
+            // A rebuild (each Render in the run modes) releases the frames and bitmap it replaces.
+            this._imageArray?.Dispose();
+            this._internalImage?.Dispose();
             this._imageArray = new ImageArray();
             Int32 offsetX = 0;
             Int32 offsetY = 0;
@@ -960,10 +963,10 @@ namespace BririRo.Plugins.LcdPlugin.Widgets
                     offsetY /= scaleY;
                     break;
             }
-            if (this._imageArray.FrameCount > 1)
+            if (this._curFrame >= this._imageArray.FrameCount)
             {
-                // With several frames, the display starts on the middle one, e.g. frame 4 of 9.
-                // Reset uses the same starting frame outside AutoLoop.
+                // A frame the new frames lack falls back to the middle one, e.g. frame 4 of 9; a
+                // chosen frame is kept, and Reset sets the starting frame.
                 this._curFrame = this._imageArray.FrameCount / 2;
             }
             this._internalImage = new Bitmap(this.Width, this.Height, PixelFormat.Format32bppPArgb);
