@@ -31,6 +31,12 @@ namespace BririRo.Tests
             // The leader's best lap and the player's own sectors have values of their own, not the player's best lap or the leader's sectors.
             context.Data.Set("mBestLeaderSector1TimeOutput", 30.5);
             Assert.Equal(new[] { "1:20.000", "--:--.---", "--:--.---", "--:--.---", "0:30.500" }, new[] { "Best lap", "Best leader lap", "Best sector 1", "Sector 1", "Best leader sector 1" }.Select(Text));
+            // Each tyre shows its own pressure and temperatures.
+            context.Data.Set("mPressIL", 250.0);
+            context.Data.Set("mTyreTempRL", new float[] { 360, 360, 360, 360, 360, 360 });
+            string Tyre(string title, string label) => TelemetryCatalog.Build().Single(s => s.Title == title).Sensors.Single(f => f.Label == label).Format(context);
+            Assert.NotEqual(Tyre("Front left tyre", "Tyre pressure"), Tyre("Rear left tyre", "Tyre pressure"));
+            Assert.NotEqual(Tyre("Front left tyre", "Left inside temperature"), Tyre("Rear left tyre", "Left inside temperature"));
         }
 
         [Theory]

@@ -164,6 +164,20 @@ namespace BririRo.Tests
                     Assert.Equal(color.ToArgb(), bitmap.GetPixel(1, 1).ToArgb());
                 }
             }
+            // A new size mode lays the picture out anew: a 2 × 2 picture stretched over the widget, then moved off its middle.
+            var small = new Bitmap(2, 2);
+            using (var graphics = Graphics.FromImage(small))
+                graphics.Clear(Color.Red);
+            grid.Picture = small;
+            foreach (var (mode, red) in new[] { (SizeMode.Stretch, true), (SizeMode.StretchTopLeft, false) })
+            {
+                grid.SizeMode = mode;
+                using (var bitmap = new Bitmap(4, 4))
+                {
+                    design.Render(Graphics.FromImage(bitmap));
+                    Assert.Equal(red, bitmap.GetPixel(1, 1).ToArgb() == Color.Red.ToArgb());
+                }
+            }
         }
 
         [Theory]

@@ -245,6 +245,8 @@ namespace BririRo.Tests
             Group(board, item, advance, unit);
             board.GetEvaluator().Evaluate(board, (BririRoData)data, out byte[] segments, out _, out _, out _);
             Assert.Equal(digits.Concat(new byte[32 - digits.Length]), segments);
+            // The group takes a place on the board for each digit it shows, and no more.
+            Assert.Equal(digits.Length, board.DisplaySettings.Count);
         }
 
         [Theory]

@@ -294,8 +294,19 @@ namespace BririRo.Tests
                     Field<System.Windows.Forms.Button>(rows[10], "btnBlinking").PerformClick();
                     Field<System.Windows.Forms.ComboBox>(rows[11], "cmbCriteria").SelectedItem = CriteriaProShift.OutSide;
                     Field<System.Windows.Forms.NumericUpDown>(rows[11], "txtCriteriaValue").Value = 60;
+                    // A unit's box sits before the blink button, clear of the value boxes; a data item without units then saves no unit.
+                    Field<System.Windows.Forms.ComboBox>(rows[8], "cmbData").SelectedIndex = 5;
+                    Field<System.Windows.Forms.ComboBox>(rows[8], "cmbUnits").SelectedItem = "Strict";
+                    var (units, value2) = (Field<System.Windows.Forms.ComboBox>(rows[8], "cmbUnits"), Field<System.Windows.Forms.NumericUpDown>(rows[8], "txtCriteriaValue2"));
+                    Assert.True(units.Left >= value2.Right && value2.Width >= 80);
+                    Field<System.Windows.Forms.ComboBox>(rows[8], "cmbData").SelectedIndex = 2;
+                    // Fuel level below 5 gallons reopens as fuel level in gallons, 5.
+                    Field<System.Windows.Forms.ComboBox>(rows[9], "cmbData").SelectedIndex = 9;
+                    Field<System.Windows.Forms.ComboBox>(rows[9], "cmbUnits").SelectedItem = Units.Gallons;
+                    Field<System.Windows.Forms.NumericUpDown>(rows[9], "txtCriteriaValue").Value = 5;
                     Assert.True(form.OK());
                 }
+                Assert.Equal((DataItemsProShift.Rpm, (string)null), (Bar(plugin, "PS-4").LedSettingList[8].Data.Value, Bar(plugin, "PS-4").LedSettingList[8].Unit));
                 // Reopened and saved unchanged, the rows keep what they hold.
                 using (var form = (Plugins.ProShift.ConfigForm)plugin.PluginConfigForm)
                 {
@@ -306,7 +317,8 @@ namespace BririRo.Tests
                 ProShiftControllerSetting saved = Bar(plugin, "PS-4");
                 Assert.Equal(40, saved.Brightness);
                 Assert.Equal(new double?[] { 50, 65 }, saved.LedSettingList.Skip(1).Take(2).Select(l => l.MinCriteriaValue));
-                Assert.Equal(DataItemsProShift.RpmPercentage, Assert.Single(saved.LedSettingList.Take(10).Select(l => l.Data).Distinct()));
+                Assert.Equal(DataItemsProShift.RpmPercentage, Assert.Single(saved.LedSettingList.Take(8).Select(l => l.Data).Distinct()));
+                Assert.Equal((CriteriaProShift.SmallerThan, Units.Gallons, LedSettingControl.ConvertCriteriaValue(5, Units.Gallons)), (saved.LedSettingList[9].Criteria, saved.LedSettingList[9].Unit, saved.LedSettingList[9].MinCriteriaValue.Value));
                 Assert.Equal((DataItemsProShift.PitSpeed, DataItemsProShift.PitSpeed, "Mph", true), (saved.LedSettingList[10].Data.Value, saved.LedSettingList[10].Data2, saved.LedSettingList[10].Unit, saved.LedSettingList[10].ProShiftLight.Blink));
                 Assert.Equal((DataItemsProShift.PitSpeed, "Km/h", 60.0), (saved.LedSettingList[11].Data.Value, saved.LedSettingList[11].Unit, saved.LedSettingList[11].MinCriteriaValue.Value));
                 plugin.OnUnload();

@@ -85,6 +85,10 @@ namespace BririRo.Tests
                 data.Rpm = 9500;
                 Write(map, data);
                 Assert.Equal(9500, plugin.RPM);
+                Assert.False(plugin.ShiftLight);
+                data.Rpm = 11500;
+                Write(map, data);
+                Assert.True(plugin.ShiftLight);
             }
             // The game has gone: no data.
             Assert.Equal(0, plugin.Data.RPM);

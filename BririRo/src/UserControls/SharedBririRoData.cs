@@ -20,7 +20,7 @@ namespace BririRo.Framework.SharedMemory
         public double mBestLeaderLapTimeOutput, mBestLeaderSector1TimeOutput, mBestLeaderSector2TimeOutput, mBestLeaderSector3TimeOutput;
         public double mBestSector1TimeOutput, mBestSector2TimeOutput, mBestSector3TimeOutput, mCurrentSector1TimeOutput, mCurrentSector2TimeOutput, mCurrentSector3TimeOutput;
         public double mTrackPositionDelta, mClosingRate, mPlayerCarAndCarInFront, mFFBValue, mTruckMaximumSpeed;
-        public double mPressIL, mPressIR, mTyreTempKFLIRT, mTyreTempKFRIRT, mTyreTempKRLIRT, mTyreTempKRRIRT, mTyreWearFL, mTyreWearFR, mTyreWearRL, mTyreWearRR;
+        public double mPressIL, mPressIR, mPressRL, mPressRR, mTyreTempKFLIRT, mTyreTempKFRIRT, mTyreTempKRLIRT, mTyreTempKRRIRT, mTyreWearFL, mTyreWearFR, mTyreWearRL, mTyreWearRR;
         /// <summary>
         /// Null until the motion seat reports its position.
         /// </summary>
@@ -37,7 +37,7 @@ namespace BririRo.Framework.SharedMemory
         public bool mRedFlag, mBlueFlag, mYellowFlag, mBlackFlag, mInGarage, mCutTrack, mOffTrack, mInPit, mRaceStarting;
         public bool mTruckLogisticsSeriesDetected, mTruckLogisticsCruiseActive, mCruiseSpeedChangerActive, mIsOvertakingModeActive, mMotionPathChanged, mMotionAndFfbChanged;
         public string mSessionPhase, mTrackAndLayoutName, LS4LiveData;
-        public float[] mLocalAcceleration, mTyreTemp, mXSimFilterOut;
+        public float[] mLocalAcceleration, mTyreTemp, mTyreTempFR, mTyreTempRL, mTyreTempRR, mXSimFilterOut;
         public byte[] mIRacingStat, mDamageDisplayState, mFfbFuelSetting;
         public GuiInfo GuiData = new GuiInfo();
 

@@ -262,9 +262,9 @@ namespace BririRo.UserControls
 
                 // ---- Tyres -------------------------------------------------
                 Tyre("Front left tyre", d => d.mTyreTemp, c => c.Data.mPressIL, c => c.Data.mTyreTempKFLIRT, c => c.Data.mTyreWearFL),
-                Tyre("Front right tyre", d => d.mTyreTemp, c => c.Data.mPressIR, c => c.Data.mTyreTempKFRIRT, c => c.Data.mTyreWearFR),
-                Tyre("Rear left tyre", d => d.mTyreTemp, c => c.Data.mPressIL, c => c.Data.mTyreTempKRLIRT, c => c.Data.mTyreWearRL),
-                Tyre("Rear right tyre", d => d.mTyreTemp, c => c.Data.mPressIR, c => c.Data.mTyreTempKRRIRT, c => c.Data.mTyreWearRR),
+                Tyre("Front right tyre", d => d.mTyreTempFR, c => c.Data.mPressIR, c => c.Data.mTyreTempKFRIRT, c => c.Data.mTyreWearFR),
+                Tyre("Rear left tyre", d => d.mTyreTempRL, c => c.Data.mPressRL, c => c.Data.mTyreTempKRLIRT, c => c.Data.mTyreWearRL),
+                Tyre("Rear right tyre", d => d.mTyreTempRR, c => c.Data.mPressRR, c => c.Data.mTyreTempKRRIRT, c => c.Data.mTyreWearRR),
 
                 // ---- Status & Flags ----------------------------------------
                 new TelemetrySection { Title = "Status & Flags", Icon = "🚩", Sensors = new List<TelemetrySensor>

@@ -147,8 +147,8 @@ namespace BririRo.ConfigurationSettings.NordaNorControllerPlugin
 		/// <returns>The total number of digits.</returns>
 		internal override byte GetTotalNumberOfDigits()
 		{
-			// Fixed count that does not depend on any setting of this object.
-			return 86;
+			// The sign and four digits, e.g. -0.123; no setting of this object changes it.
+			return 5;
 		}
 
 		#endregion AdvanceSettingsNordaNor

@@ -1,4 +1,5 @@
 using BririRo.ConfigurationSettings.DDU;
+using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -49,6 +50,9 @@ namespace BririRo.Plugins.DDU
     private void LoadSettings()
     {
       pnlConditions.Controls.Clear();
+      // The placeholders of the last load (nothing to check in either clause) go before new ones
+      // are added, so the list does not grow with each load.
+      this.LedSettings.LedConditions.RemoveAll(c => c.Condition != null && c.Condition.DataItem == ConfigurationSettings.DDU.DataItemDDU.None && c.Condition.DataItem2 == ConfigurationSettings.DDU.DataItemDDU.None);
       //Sort conditions by order.
       this.LedSettings.LedConditions.Sort((x, y) => { return x.Order.CompareTo(y.Order); });
       int i = 0;
@@ -251,6 +255,9 @@ namespace BririRo.Plugins.DDU
     {
       if (DduConfigScreen.DduLedClipBoard?.Condition == null)
         return;
+
+      // Each paste adds a copy of its own, so a later paste changes no condition pasted before.
+      DduConfigScreen.DduLedClipBoard.Condition = JsonConvert.DeserializeObject<CalriDorDduLedConditionSettings>(JsonConvert.SerializeObject(DduConfigScreen.DduLedClipBoard.Condition));
 
       var LastIndex = LedSettings.LedConditions.Count;
 

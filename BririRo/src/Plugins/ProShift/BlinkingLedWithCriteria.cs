@@ -425,7 +425,7 @@ namespace BririRo.Plugins.ProShift
         /// Only the Conditions choice is validated; the other four radio buttons return true at
         /// once. Each group is checked unless its Never box is ticked, and its second value only
         /// when a logic operation is selected. Every failing group is marked, not only the first.
-        /// The \d+ pattern is not anchored, so any text holding a digit passes, for example "12.5".
+        /// A value passes when it reads as the number that saving converts, for example "12.5".
         /// </summary>
         private bool ValidateInput()
         {
@@ -449,7 +449,7 @@ namespace BririRo.Plugins.ProShift
             if (!chkNeverFastSpeed.Checked)
             {
                 //proceed to validate fast
-                if (!Regex.IsMatch(txtCriteria1ValueFast.Text, @"\d+"))
+                if (!float.TryParse(txtCriteria1ValueFast.Text, out _))
                 {
                     // The error icon is attached to the criterion combo beside the value box.
                     this.errorProvider.SetError(this.cmbCriteria1Fast, "Fast must be a value on the left numeric box.");
@@ -457,7 +457,7 @@ namespace BririRo.Plugins.ProShift
                 }
                 if (this.cmbLogicOpFast.SelectedIndex != (int)LogicOperatorProShift.None) //if not disabled
                 {
-                    if (!Regex.IsMatch(txtCriteria2ValueFast.Text, @"\d+"))
+                    if (!float.TryParse(txtCriteria2ValueFast.Text, out _))
                     {
                         this.errorProvider.SetError(this.cmbCriteria2Fast, "Fast must be a value on the right numeric box.");
                         retVal = false;
@@ -469,14 +469,14 @@ namespace BririRo.Plugins.ProShift
             if (!chkNeverNormSpeed.Checked)
             {
                 //proceed to validate norm
-                if (!Regex.IsMatch(txtCriteria1ValueNorm.Text, @"\d+"))
+                if (!float.TryParse(txtCriteria1ValueNorm.Text, out _))
                 {
                     this.errorProvider.SetError(this.cmbCriteria1Norm, "Norm must be a value on the left numeric box.");
                     retVal = false;
                 }
                 if (this.cmbLogicOpNorm.SelectedIndex != (int)LogicOperatorProShift.None) //if not disabled
                 {
-                    if (!Regex.IsMatch(txtCriteria2ValueNorm.Text, @"\d+"))
+                    if (!float.TryParse(txtCriteria2ValueNorm.Text, out _))
                     {
                         this.errorProvider.SetError(this.cmbCriteria2Norm, "Norm must have a value on the right numeric box.");
                         retVal = false;
@@ -488,14 +488,14 @@ namespace BririRo.Plugins.ProShift
             if (!chkNeverSlowSpeed.Checked)
             {
                 //proceed to validate slow
-                if (!Regex.IsMatch(txtCriteria1ValueSlow.Text, @"\d+"))
+                if (!float.TryParse(txtCriteria1ValueSlow.Text, out _))
                 {
                     this.errorProvider.SetError(this.cmbCriteria1Slow, "Slow must be a value on the left numeric box.");
                     retVal = false;
                 }
                 if (this.cmbLogicOpSlow.SelectedIndex != (int)LogicOperatorProShift.None) //if not disabled
                 {
-                    if (!Regex.IsMatch(txtCriteria2ValueSlow.Text, @"\d+"))
+                    if (!float.TryParse(txtCriteria2ValueSlow.Text, out _))
                     {
                         this.errorProvider.SetError(this.cmbCriteria2Slow, "Slow must have a value on the right numeric box.");
                         retVal = false;

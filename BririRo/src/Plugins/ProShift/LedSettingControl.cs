@@ -61,11 +61,11 @@ namespace BririRo.Plugins.ProShift
             LoadDataComboboxes();
 
             // Setting SelectedItem fires cmbData_SelectedIndexChanged, which resets criteria, unit
-            // and blink colour, so those are restored after this. Several entries share a DataItem
-            // and FirstOrDefault takes the first listed. A saved Fuel rule always reopens as
-            // "Fuel Level (dl)"; the percentage entries have their own items (RpmPercentage,
-            // FuelPerc).
-            var selectedItem = ledSetting.Data == null ? null : (cmbData.Items.OfType<DataItemCombo>().FirstOrDefault(i => i.DataItem == ledSetting.Data.Value));
+            // and blink colour, so those are restored after this. Several entries share a DataItem:
+            // the first listed that offers the saved unit is taken, else the first listed. A saved
+            // Fuel rule in Litres or Gallons reopens as "Fuel Level", one without a unit as "Fuel
+            // Level (dl)"; the percentage entries have their own items (RpmPercentage, FuelPerc).
+            var selectedItem = ledSetting.Data == null ? null : (cmbData.Items.OfType<DataItemCombo>().Where(i => i.DataItem == ledSetting.Data.Value).OrderBy(i => i.ShowUnit && i.Units.Contains(ledSetting.Unit) ? 0 : 1).FirstOrDefault());
             cmbData.SelectedItem = selectedItem;
             // And selects the data item again, so it comes before what the data handler resets.
             cmbLogicOp.SelectedItem = ledSetting.Operator;
@@ -83,15 +83,16 @@ namespace BririRo.Plugins.ProShift
             // Replaces the default criterion chosen by the data handler.
             cmbCriteria.SelectedItem = ledSetting.Criteria;
             var criteria = ledSetting.Criteria;
-            // In converts both bounds through the unit and LessThan (default) converts the first.
-            // GreaterThan and OutSide load the stored value as is. The decimal cast must fall
-            // within the boxes' ±1,000,000 range or NumericUpDown throws.
+            // Save converted In's bounds and LessThan's (default) value through the unit, so they
+            // are shown divided by the unit's factor, as entered. GreaterThan and OutSide load the
+            // stored value as is. The decimal cast must fall within the boxes' ±1,000,000 range or
+            // NumericUpDown throws.
             switch (criteria)
             {
                 case CriteriaProShift.In:
-                    var mInRange = ConvertCriteriaValue(ledSetting.MinCriteriaValue ?? 0, ledSetting.Unit);
+                    var mInRange = (ledSetting.MinCriteriaValue ?? 0) / ConvertCriteriaValue(1, ledSetting.Unit);
                     txtCriteriaValue.Value = (decimal)mInRange;
-                    var MInRange = ConvertCriteriaValue(ledSetting.MaxCriteriaValue ?? 0, ledSetting.Unit);
+                    var MInRange = (ledSetting.MaxCriteriaValue ?? 0) / ConvertCriteriaValue(1, ledSetting.Unit);
                     txtCriteriaValue2.Value = (decimal)MInRange;
                     break;
                 case CriteriaProShift.OutSide:
@@ -99,7 +100,7 @@ namespace BririRo.Plugins.ProShift
                     txtCriteriaValue.Value = (decimal)(ledSetting.MinCriteriaValue ?? 0);
                     break;
                 default:
-                    var mLess = ConvertCriteriaValue(ledSetting.MinCriteriaValue ?? 0, ledSetting.Unit);
+                    var mLess = (ledSetting.MinCriteriaValue ?? 0) / ConvertCriteriaValue(1, ledSetting.Unit);
                     txtCriteriaValue.Value = (decimal)mLess;
                     break;
             }
@@ -177,7 +178,8 @@ namespace BririRo.Plugins.ProShift
         /// <summary>
         /// "Normal" passes through. Pressure and volume units are divided by 10 before converting
         /// from SI, e.g. 50 → 5.0. "Strict" divides by 100, e.g. 80 → 0.8. Every other unit,
-        /// including "%", degrees and null, goes straight to ConvertFromSiToUnit.
+        /// including "%", degrees and null, goes straight to ConvertFromSiToUnit. Each is a
+        /// factor, so dividing by the value for 1 undoes it.
         /// </summary>
         internal static double ConvertCriteriaValue(double value, string unit)
         {
@@ -214,12 +216,13 @@ namespace BririRo.Plugins.ProShift
             cmbUnits.Visible = selectedItem?.ShowUnit == true;
             if (cmbUnits.Visible)
             {
-                // With the designer sizes: unit combo Left = 360 - 5 - 70 = 285, value box width =
-                // 285 - 10 - 269 = 6.
-                var mLeftPosition = txtCriteriaValue.Left - 5;
+                // With the designer sizes: unit combo Left = 622 - 5 - 70 = 547, before the blink
+                // button; value box width = 547 - 10 - 446 = 91, so the second box ends 10 short
+                // of it.
+                var mLeftPosition = btnBlinking.Left - 5;
                 var cmbRightPosition = mLeftPosition - cmbUnits.Width;
                 cmbUnits.Left = cmbRightPosition;
-                txtCriteriaValue.Width = txtCriteriaValue2.Width = cmbUnits.Left - 10 - cmbCriteria.Left;
+                txtCriteriaValue.Width = txtCriteriaValue2.Width = cmbUnits.Left - 10 - txtCriteriaValue2.Left;
                 lblLine.Width = cmbRightPosition - lblLine.Left;
                 cmbUnits.Items.Clear();
                 cmbUnits.Items.AddRange(selectedItem.Units);
@@ -228,7 +231,7 @@ namespace BririRo.Plugins.ProShift
             else
             {
                 // Width runs to the unit combo's right edge: 616 - 269 = 347 at designer
-                // positions, less if the combo was moved left earlier.
+                // positions, 348 once a unit has placed the combo before the blink button.
                 txtCriteriaValue.Width = cmbUnits.Right - cmbCriteria.Left;
                 lblLine.Width = cmbUnits.Right - lblLine.Left;
             }
@@ -293,10 +296,10 @@ namespace BririRo.Plugins.ProShift
             cmbUnits.Enabled = cmbUnits.Visible = items?.ShowUnit == true;
             if (cmbUnits.Enabled)
             {
-                var mLeftPosition = txtCriteriaValue.Left - 5;
+                var mLeftPosition = btnBlinking.Left - 5;
                 var cmbRightPosition = mLeftPosition - cmbUnits.Width;
                 cmbUnits.Left = cmbRightPosition;
-                txtCriteriaValue.Width = txtCriteriaValue2.Width = cmbUnits.Left - 10 - cmbCriteria.Left;
+                txtCriteriaValue.Width = txtCriteriaValue2.Width = cmbUnits.Left - 10 - txtCriteriaValue2.Left;
                 lblLine.Width = cmbRightPosition - lblLine.Left;
                 cmbUnits.Items.Clear();
                 cmbUnits.Items.AddRange(items.Units);
@@ -307,6 +310,8 @@ namespace BririRo.Plugins.ProShift
             {
                 txtCriteriaValue.Width = cmbUnits.Right - cmbCriteria.Left;
                 lblLine.Width = cmbUnits.Right - lblLine.Left;
+                // A data item without units keeps no unit of the one before, so Save stores none.
+                cmbUnits.Items.Clear();
             }
 
             if (cmbData.SelectedItem != null)

@@ -110,14 +110,13 @@ namespace BririRo.Plugins.ZenteVel
 
             if (this.chkShiftLights.Checked)
             {
+                ddusettings.ShiftLightSettings.IsSymetric = this.chkSymmetric.Checked;
+
                 // Needs a ComboItem<BlinkingPSE> selected in cmbBlinking. Each entry gets its own
-                // DduBlinkingSettings instance, built from the same preset. IsSymetric is written
-                // only on this path, so the non-blinking path keeps its earlier value.
+                // DduBlinkingSettings instance, built from the same preset.
                 if (this.chkBlink.Checked)
                 {
                     var customBlinking = this.cmbBlinking.SelectedItem as ComboItem<BlinkingPSE>;
-
-                    ddusettings.ShiftLightSettings.IsSymetric = this.chkSymmetric.Checked;
 
                     ddusettings.ShiftLightSettings.FuelUsageAvailable = ddusettings.ShiftLightSettings.LstDduLedSetting[0].ToDduLedSetting(this.pnlColorShiftLights.BackColor);
                     ddusettings.ShiftLightSettings.FuelUsageAvailable.BlinkingSetting = new DduBlinkingSettings(this.pnlColorBlinking.BackColor, customBlinking.Item.Condition, customBlinking.Item.Value);

@@ -149,8 +149,8 @@ namespace BririRo.Plugins.rFactor {
         }
 
         public override bool ShiftLight {
-            // The threshold is its own literal and does not follow MaxRPM if that changes.
-            get { return mSharedMemory.Data.Rpm > 13000; }
+            // Above 95% of MaxRPM, i.e. 11400 rpm.
+            get { return RpmPerc > 0.95; }
         }
 
         public override string[] SimProcessName {

@@ -323,7 +323,9 @@ namespace BririRo.Plugins.LcdPlugin.Widgets
             {
                 if (this._sizeMode != value)
                 {
-                    this.ProcessImage();
+                    // The frames are laid out anew in the new mode, whatever the size.
+                    this._sizeMode = value;
+                    this.ProcessImage(true);
                     this.Render();
                 }
                 this._sizeMode = value;
@@ -640,6 +642,8 @@ namespace BririRo.Plugins.LcdPlugin.Widgets
                     _curFrame = 0;
                     break;
             }
+            // Counts the runs the blink interval divides.
+            _currentRun++;
         }
 
         /// <summary>
