@@ -328,7 +328,6 @@ namespace BririRo.Plugins.LcdPlugin.Widgets
                     this.ProcessImage(true);
                     this.Render();
                 }
-                this._sizeMode = value;
             }
         }
 
