@@ -13,6 +13,11 @@ namespace BririRo.Plugins.LcdPlugin
     {
         private ChartWidget widget;
 
+        public ChartWidgetPropertyGrid(ChartWidget widget) : base(widget)
+        {
+            this.widget = widget;
+        }
+
         public override string TypeDescription
         {
             get { return null; }

@@ -11,6 +11,11 @@ namespace BririRo.Plugins.LcdPlugin
     {
         private readonly Widgets.TextWidget widget;
 
+        public TextWidgetPropertyGrid(Widgets.TextWidget widget) : base(widget)
+        {
+            this.widget = widget;
+        }
+
         public override string TypeDescription
         {
             // Always null, as in the other widget sheets.
